@@ -1,0 +1,429 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+using Autodesk.AutoCAD.DatabaseServices;
+using Autodesk.AutoCAD.Geometry;
+
+// Class: ProjectExplorerForm
+// Description: Main form of the ProjectExplorer command.
+internal sealed partial class ProjectExplorerForm : System.Windows.Forms.Form
+{
+    // Function: SetControlTexts
+    // Description: This function assigns the
+    // default text and tooltip labels to the
+    // category tabs, menus and buttons.
+    private void SetControlTexts()
+    {
+        // Category tabs
+        blocksTab.ToolTipText = ResourceStrings.GetString("EUIcategoryAlignments");
+        gridTab.ToolTipText = ResourceStrings.GetString("EUIcategoryAssemblies");
+        filesTab.ToolTipText = ResourceStrings.GetString("EUIcategoryCorridors");
+        textTab.ToolTipText = ResourceStrings.GetString("EUIcategoryPointGroups");
+        layersTab.ToolTipText = ResourceStrings.GetString("EUIcategorySurfaces");
+        dimensionsTab.ToolTipText = ResourceStrings.GetString("EUIcategorySites");
+        tablesTab.ToolTipText = ResourceStrings.GetString("EUIcategoryPipeNetworks");
+        sampleLinesTab.ToolTipText = ResourceStrings.GetString("EUIcategorySampleLineGroups");
+        projectTab.ToolTipText = ResourceStrings.GetString("EUIcategoryBlocks");
+        objectSetTab.ToolTipText = ResourceStrings.GetString("EUIcategoryReportBuilder");
+
+        // Labels and tooltips set here are fixed texts. The view and filter state is set
+        // separately in ResetViewState.
+        bottomLabel.Text = "Filter By:";
+        bottomCombo.ToolTipText = "Filter By Code";
+        bottomOkButton.ToolTipText = "Include Lines Left of Baseline";
+        bottomCancelButton.ToolTipText = "Include Lines Right of Baseline";
+        scaleLabel.Text = "Line Interval :";
+        heightLabel.Text = "Curve Interval :";
+        spacingLabel.Text = "Spiral Interval :";
+
+        // Profile view
+        footerItemOne.Text = "Copy";
+        footerItemTwo.Text = "Zoom to Profile Extents";
+        footerItemThree.Text = "Pan to Profile Center";
+        footerItemFour.Text = "Preferences...";
+        footerDropDown.Text = "1:1";
+        footerDropDown.ToolTipText = "Scale Factor (Station : Elevation) ";
+        footerDropDownTwo.ToolTipText = "Zoom Mode: All";
+        footerSubItemTwo.Text = "Zoom Mode: All";
+        footerSubItemThree.Text = "Zoom Mode: Station Only";
+        footerSubItemOne.Text = "Zoom Mode: Elevation Only";
+        footerButtonTwo.Text = "Grid";
+        footerButtonTwo.ToolTipText = "Show/Hide Grid";
+        footerButtonOne.Text = "Axis";
+        footerButtonOne.ToolTipText = "Show/Hide Axis";
+        footerButtonThree.Text = "Text";
+        footerButtonThree.ToolTipText = "Show/Hide Text";
+        projectButtonTwo.Text = "HTPS";
+        projectButtonTwo.ToolTipText = "Show/Hide Alignment Tangent Point Ordinates";
+        footerButtonFour.Text = "VTPS";
+        footerButtonFour.ToolTipText = "Show/Hide Layout Profile Ordinates";
+        footerButtonFive.Text = "Ticks";
+        footerButtonFive.ToolTipText = "Show/Hide Layout Profile Ticks";
+        // The coordinate readout starts at zero until the cursor moves over the profile view.
+        statusLabel.Text = "0.000,0.000";
+        statusLabel.ToolTipText = "Profile Coordinates (Station, Elevation)";
+
+        // Assembly view
+        gridMenuItemOne.Text = "Copy";
+        gridMenuItemTwo.Text = "Zoom to Offset Extents";
+        gridMenuItemThree.Text = "Pan to Alignment...";
+        gridMenuItemFour.Text = "Preferences...";
+        gridDropDown.Text = "1:1";
+        gridDropDown.ToolTipText = "Scale Factor (Offset : Elevation) ";
+        gridDropDownTwo.ToolTipText = "Zoom Mode: All";
+        autoFitItem.Text = "Zoom Mode: All";
+        gridItemTwo.Text = "Zoom Mode: Offset Only";
+        gridItemThree.Text = "Zoom Mode: Elevation Only";
+        gridButtonOne.Text = "Grid";
+        gridButtonOne.ToolTipText = "Show/Hide Grid";
+        gridButton.Text = "Axis";
+        gridButton.ToolTipText = "Show/Hide Axis";
+        edgeButton.Text = "Text";
+        edgeButton.ToolTipText = "Show/Hide Text";
+        fillButton.Text = "Icon";
+        fillButton.ToolTipText = "Show/Hide VTPS";
+        gridButtonFive.Text = "Points";
+        gridButtonFive.ToolTipText = "Show/Hide Ticks";
+        coordinateLabel.Text = "0.000,0.000";
+        coordinateLabel.ToolTipText = "Assembly Coordinates (Offset, Elevation)";
+
+        // Page navigation
+        detailAddButton.ToolTipText = "Go to First Page";
+        detailEditButton.ToolTipText = "Go to Previous Page";
+        detailCombo.ToolTipText = "Go to Page";
+        detailDeleteButton.ToolTipText = "Go to Next Page";
+        detailMoveUpButton.ToolTipText = "Go to Last Page";
+        detailSelectButton.Text = "Add/Edit Filter...";
+        applyButton.Text = "Remove Filter";
+        // This second navigation strip has the same page tooltips as the first. Each strip serves
+        // its own list.
+        refreshButton.ToolTipText = "Go to First Page";
+        copyButton.ToolTipText = "Go to Previous Page";
+        pageComboBox.ToolTipText = "Go to Page";
+        filterButton.ToolTipText = "Go to Next Page";
+        groupButton.ToolTipText = "Go to Last Page";
+        clearButton.Text = "Add/Edit Filter...";
+        exportButton2.Text = "Remove Filter";
+
+        // Pipe network view
+        bottomMenuItemOne.Text = "Copy";
+        gridMenuItemFive.Text = "Zoom to Extents (AutoCAD Viewport)";
+        bottomMenuItemTwo.Text = "Zoom to Extents (Network View)";
+        bottomMenuItemThree.Text = "Pan to Center (Network View)";
+        bottomMenuItemFour.Text = "Preferences...";
+        bottomDropDown.Text = "1:1";
+        bottomDropDown.ToolTipText = "Scale Factor (Station : Elevation) ";
+        bottomDropDownTwo.ToolTipText = "Zoom Mode: All";
+        bottomItemOne.Text = "Zoom Mode: All";
+        bottomItemTwo.Text = "Zoom Mode: Distance Only";
+        bottomItemThree.Text = "Zoom Mode: Elevation Only";
+        bottomButtonOne.Text = "Grid";
+        bottomButtonOne.ToolTipText = "Show/Hide Grid";
+        bottomButtonTwo.Text = "Axis";
+        bottomButtonTwo.ToolTipText = "Show/Hide Axis";
+        bottomButtonThree.Text = "Text";
+        bottomButtonThree.ToolTipText = "Show/Hide Text";
+        bottomButtonFour.Text = "VTPS";
+        bottomButtonFour.ToolTipText = "Show/Hide VTPS";
+        bottomButtonFive.Text = "Ticks";
+        bottomButtonFive.ToolTipText = "Show/Hide Ticks";
+        // The structure dropdowns take their start captions from resources. ResetViewState sets
+        // them again, so both places must stay in step.
+        FirstDropDown.Text = ResourceStrings.GetString("EUI_StartStructure");
+        FirstDropDown.ToolTipText = "Start Structure for Pipe Network Viewer";
+        SecondDropDown.Text = ResourceStrings.GetString("EUI_EndStructure");
+        SecondDropDown.ToolTipText = "End Structure for Pipe Network Viewer";
+        dryRunButton.ToolTipText = "Lock Pipe Network View to Selected Pipe";
+        // The distance stays at zero until both a start structure and an end structure are chosen.
+        distanceLabel.Text = "Distance: 0.0";
+        distanceLabel.ToolTipText = "Shortest distance between selected structures";
+        bottomStatusThree.Text = "0.000,0.000";
+        bottomStatusThree.ToolTipText = "Route Coordinates (Distance, Elevation)";
+        footerLabel.Text = "Filter By: ";
+        bottomButtonSix.Text = "Profile View";
+        bottomButtonSix.ToolTipText = "Show/Hide Pipe Network Profile View";
+
+        // Section view
+        viewMenuItem.Text = "Copy";
+        fileMenuItem.Text = "Zoom to Offset Extents";
+        editMenuItem.Text = "Pan to Alignment...";
+        helpMenuItem.Text = "Preferences...";
+        lowerDropDown.Text = "1:1";
+        lowerDropDown.ToolTipText = "Scale Factor (Station : Elevation) ";
+        displayModeButton.ToolTipText = "Zoom Mode: All";
+        lowerItemOne.Text = "Zoom Mode: All";
+        lowerItemTwo.Text = "Zoom Mode: Offset Only";
+        copyModeItem.Text = "Zoom Mode: Elevation Only";
+        lowerButtonOne.Text = "Grid";
+        lowerButtonOne.ToolTipText = "Show/Hide Grid";
+        lowerButtonTwo.Text = "Axis";
+        lowerButtonTwo.ToolTipText = "Show/Hide Axis";
+        lowerButtonThree.Text = "Ords";
+        lowerButtonThree.ToolTipText = "Show/Hide Ordinates";
+        lowerButtonFour.Text = "Ticks";
+        lowerButtonFour.ToolTipText = "Show/Hide Ticks";
+        lowerButtonFive.Text = "Text";
+        lowerButtonFive.ToolTipText = "Show/Hide Text";
+        lowerStatusLabel.Text = "0.000,0.000";
+        lowerStatusLabel.ToolTipText = "Section Coordinates (Offset / Elevation)";
+        gridButtonSix.Text = "Section View";
+        gridButtonSix.ToolTipText = "Show/Hide Section View";
+
+        // Station navigation
+        moveUpButton.ToolTipText = "Go to Start Station";
+        moveDownButton.ToolTipText = "Go to Previous Station";
+        indexCombo.ToolTipText = "Go to Station";
+        printButton.ToolTipText = "Go to Next Station";
+        editButton.ToolTipText = "Go to End Station";
+        rootLabel.Text = "Primary Section:";
+        rootCombo.ToolTipText = "Primary Section";
+
+        // Object Set
+        rootButtonOne.ToolTipText = "Create Object Set...";
+        reportButton.ToolTipText = "Delete Object Set";
+        deleteToolButton.Text = "Run All Actions";
+        deleteToolButton.ToolTipText = "Run All Object Set Actions";
+        projectButton.Text = "View History";
+        projectButton.ToolTipText = "View Output Generation History";
+        lowerToolButtonOne.ToolTipText = "Clear Content from Object Set";
+        lowerToolButtonTwo.ToolTipText = "Move Up";
+        lowerToolButtonThree.ToolTipText = "Move Down";
+        lowerToolButtonFour.ToolTipText = "Remove Selected Item from Object Set";
+        lowerToolButtonFive.Text = "Run Action";
+        addToolButton.Text = "Add Filter...";
+        alignmentButton.Text = "Compare to...";
+
+        // Preferences, Layout Options, About Window
+        addFileButton.Text = "Help";
+        removeFileButton.Text = "Close";
+        moveFileButton.Text = "About...";
+        exportButton.Text = "Layout Options...";
+        closeButton.Text = "Preferences...";
+        browseButton.Text = "Reset Layout";
+
+        // Items are appended, not replaced. SetControlTexts must therefore run once per form
+        // instance, or each call adds the four grouping choices again. The order of the strings is
+        // the index the selection handler sees.
+        profileComboBox.Items.AddRange(new object[]
+        {
+            "Do Not Group by Entity",
+            "Group by Alignment Entity Group",
+            "Group by Alignment Entity",
+            "Group by Layout Profile Entity"
+        });
+
+        // The same one-time rule applies here. The selected index maps to one of the five
+        // pipe/structure filter modes in this order, so reordering the strings changes the meaning
+        // of each index.
+        footerCombo.Items.AddRange(new object[]
+        {
+            "Show All Pipes and Structures",
+            "Filter Pipes by Selected Structure",
+            "Filter Structures by Selected Pipe",
+            "Show All Structures, Hide All Pipes",
+            "Show All Pipes, Hide All Structures"
+        });
+    }
+
+    // Function: ResetViewState(bool resetColumns)
+    // Description: Sets the window title and the
+    // category tab headers, clears the cached view
+    // data, sets up the list columns and resets the
+    // navigation and filter controls.
+    private void ResetViewState(bool resetColumns)
+    {
+        // The window title is reset on every view reset, not only at construction.
+        this.Text = "ProjectExplorer for AutoCAD Civil 3D";
+
+        // Category tab headers
+        if (preferenceOptions.ShowTabText)
+        {
+            blocksTab.Text = ResourceStrings.GetString("EUIcategoryAlignments");
+            gridTab.Text = ResourceStrings.GetString("EUIcategoryAssemblies");
+            filesTab.Text = ResourceStrings.GetString("EUIcategoryCorridors");
+            textTab.Text = ResourceStrings.GetString("EUIcategoryPointGroups");
+            layersTab.Text = ResourceStrings.GetString("EUIcategorySurfaces");
+            dimensionsTab.Text = ResourceStrings.GetString("EUIcategorySites");
+            tablesTab.Text = ResourceStrings.GetString("EUIcategoryPipeNetworks");
+            sampleLinesTab.Text = ResourceStrings.GetString("EUIcategorySampleLineGroups");
+            projectTab.Text = ResourceStrings.GetString("EUIcategoryBlocks");
+            objectSetTab.Text = ResourceStrings.GetString("EUIcategoryReportBuilder");
+        }
+        else
+        {
+            blocksTab.Text = "";
+            gridTab.Text = "";
+            filesTab.Text = "";
+            textTab.Text = "";
+            layersTab.Text = "";
+            dimensionsTab.Text = "";
+            tablesTab.Text = "";
+            sampleLinesTab.Text = "";
+            projectTab.Text = "";
+            objectSetTab.Text = "";
+        }
+
+        // Cached view data
+        pageValues = new Dictionary<uint, double[]>();
+        pageKeys = new List<uint>();
+        itemsById = new Dictionary<uint, string[]>();
+        labelKeys = new List<uint>();
+        entityRegions = new List<KeyValuePair<KeyValuePair<ObjectId, int>, Point2dCollection[]>>();
+        profileEntriesByObject = new Dictionary<ObjectId, List<KeyValuePair<KeyValuePair<ObjectId, int>, Point2dCollection[]>>>();
+        // The default ranges are nonzero spans, for example -100..100 and -10..10, so a view drawn
+        // before any data is loaded has a finite, nonzero extent to scale into.
+        dataMin = -100.0;
+        dataMax = 100.0;
+        minY2 = -10.0;
+        maxY2 = 10.0;
+        // A step of zero marks that no sampling interval has been set yet.
+        sampleStep = 0.0;
+        assemblyPolylines = new List<KeyValuePair<ObjectId, Point2dCollection[]>>();
+        entityOutlines = new List<KeyValuePair<ObjectId, Point2dCollection>>();
+        minOffset = -10.0;
+        maxOffset = 10.0;
+        // extentX is -1 and extentY is 1, giving a span of 2 around the origin. This is a fallback
+        // extent, not a min/max pair from data.
+        extentX = -1.0;
+        extentY = 1.0;
+        objectOutlines = new Dictionary<ObjectId, List<Point2d[]>>();
+        innerOutlinesByEntity = new Dictionary<ObjectId, List<Point2d[]>>();
+        cursorPoints = new List<Point2d>();
+        leftMargin = 0.0;
+        maxX = 100.0;
+        minHeight = 100.0;
+        minY = 0.0;
+        maxY = 10.0;
+        pageNames = new string[0];
+        // ObjectId.Null means that nothing is selected. Code that reads selectedId must test for
+        // Null before opening the object.
+        selectedId = ObjectId.Null;
+        columnsByKind = new Dictionary<ColumnKind, string[]>();
+        kinds = new List<ColumnKind>();
+        bottomMargin = 0.0;
+        pageWidth = 1000.0;
+        pageHeight = 1000.0;
+        rangeEnd = 0.0;
+        gutter = 10.0;
+        // An index of -1 means no item is under the cursor.
+        hoverIndex = -1;
+
+        // List columns
+        ListViewHelpers.ConfigureListView(dimensionBlockList, resetColumns, displayOptions.DimensionBlockColumnNames, displayOptions.DimensionBlockColumnIndexes, displayOptions.DimensionBlockColumnChecked, displayOptions.DimensionBlockColumnAlignment, false, displayOptions.DimensionBlockColumnWidths);
+        // Lists given a zero-filled width array (new int[n], one entry per column index) keep no
+        // saved widths. The width array is always as long as the index array, so ConfigureListView
+        // receives matching lengths.
+        ListViewHelpers.ConfigureListView(itemsView, resetColumns, displayOptions.ItemsColumnNames, displayOptions.ItemsColumnIndexes, displayOptions.ItemsColumnChecked, displayOptions.ItemsColumnAlignment, preferenceOptions.ShowGridLines, new int[displayOptions.ItemsColumnIndexes.Length]);
+        ListViewHelpers.ConfigureListView(alignmentsList, resetColumns, displayOptions.AlignmentColumnNames, displayOptions.AlignmentColumnIndexes, displayOptions.AlignmentColumnChecked, displayOptions.AlignmentColumnAlignment, false, displayOptions.AlignmentColumnWidths);
+        ListViewHelpers.ConfigureListView(corridorList, resetColumns, displayOptions.CorridorListColumnNames, displayOptions.CorridorListColumnIndexes, displayOptions.CorridorListColumnChecked, displayOptions.CorridorListColumnAlignment, false, displayOptions.CorridorListColumnWidths);
+        ListViewHelpers.ConfigureListView(auxList, resetColumns, displayOptions.AuxColumnNames, displayOptions.AuxColumnIndexes, displayOptions.AuxColumnChecked, displayOptions.AuxColumnAlignment, false, new int[displayOptions.AuxColumnIndexes.Length]);
+        ListViewHelpers.ConfigureListView(MainListView, resetColumns, displayOptions.MainColumnNames, displayOptions.MainColumnIndexes, displayOptions.MainColumnChecked, displayOptions.MainColumnAlignment, preferenceOptions.ShowGridLines, new int[displayOptions.MainColumnIndexes.Length]);
+        ListViewHelpers.ConfigureListView(PointGroupsList, resetColumns, displayOptions.PointGroupColumnNames, displayOptions.PointGroupColumnIndexes, displayOptions.PointGroupColumnChecked, displayOptions.PointGroupColumnAlignment, false, displayOptions.PointGroupColumnWidths);
+        ListViewHelpers.ConfigureListView(PointGroupDetailList, resetColumns, displayOptions.PointGroupDetailColumnNames, displayOptions.PointGroupDetailColumnIndexes, displayOptions.PointGroupDetailColumnChecked, displayOptions.PointGroupDetailColumnAlignment, preferenceOptions.ShowGridLines, displayOptions.PointGroupDetailColumnWidths);
+        ListViewHelpers.ConfigureListView(FeatureLineList, resetColumns, displayOptions.FeatureLineColumnNames, displayOptions.FeatureLineColumnIndexes, displayOptions.FeatureLineColumnChecked, displayOptions.FeatureLineColumnAlignment, false, displayOptions.FeatureLineColumnWidths);
+        ListViewHelpers.ConfigureListView(DetailList, resetColumns, displayOptions.DetailColumnNames, displayOptions.DetailColumnIndexes, displayOptions.DetailColumnChecked, displayOptions.DetailColumnAlignment, preferenceOptions.ShowGridLines, new int[displayOptions.DetailColumnIndexes.Length]);
+        ListViewHelpers.ConfigureListView(FeatureLineList2, resetColumns, displayOptions.FeatureLine2ColumnNames, displayOptions.FeatureLine2ColumnIndexes, displayOptions.FeatureLine2ColumnChecked, displayOptions.FeatureLine2ColumnAlignment, false, displayOptions.FeatureLine2ColumnWidths);
+        ListViewHelpers.ConfigureListView(FeatureLineTargets, resetColumns, displayOptions.FeatureLineTargetColumnNames, displayOptions.FeatureLineTargetColumnIndexes, displayOptions.FeatureLineTargetColumnChecked, displayOptions.FeatureLineTargetColumnAlignment, preferenceOptions.ShowGridLines, displayOptions.FeatureLineTargetColumnWidths);
+        ListViewHelpers.ConfigureListView(FeatureLinePointList, resetColumns, displayOptions.FeatureLinePointColumnNames, displayOptions.FeatureLinePointColumnIndexes, displayOptions.FeatureLinePointColumnChecked, displayOptions.FeatureLinePointColumnAlignment, false, displayOptions.FeatureLinePointColumnWidths);
+        ListViewHelpers.ConfigureListView(BaselineListView, resetColumns, displayOptions.BaselineColumnNames, displayOptions.BaselineColumnIndexes, displayOptions.BaselineColumnChecked, displayOptions.BaselineColumnAlignment, preferenceOptions.ShowGridLines, displayOptions.BaselineColumnWidths);
+        ListViewHelpers.ConfigureListView(PrimaryList, resetColumns, displayOptions.PrimaryColumnNames, displayOptions.PrimaryColumnIndexes, displayOptions.PrimaryColumnChecked, displayOptions.PrimaryColumnAlignment, preferenceOptions.ShowGridLines, displayOptions.PrimaryColumnWidths);
+        ListViewHelpers.ConfigureListView(CorridorListView, resetColumns, displayOptions.CorridorViewColumnNames, displayOptions.CorridorViewColumnIndexes, displayOptions.CorridorViewColumnChecked, displayOptions.CorridorViewColumnAlignment, false, displayOptions.CorridorViewColumnWidths);
+        ListViewHelpers.ConfigureListView(SectionListView, resetColumns, displayOptions.SectionColumnNames, displayOptions.SectionColumnIndexes, displayOptions.SectionColumnChecked, displayOptions.SectionColumnAlignment, false, displayOptions.SectionColumnWidths);
+        ListViewHelpers.ConfigureListView(ViewListView, resetColumns, displayOptions.ViewColumnNames, displayOptions.ViewColumnIndexes, displayOptions.ViewColumnChecked, displayOptions.ViewColumnAlignment, preferenceOptions.ShowGridLines, new int[displayOptions.ViewColumnIndexes.Length]);
+        ListViewHelpers.ConfigureListView(SourceList, resetColumns, displayOptions.SourceColumnNames, displayOptions.SourceColumnIndexes, displayOptions.SourceColumnChecked, displayOptions.SourceColumnAlignment, false, displayOptions.SourceColumnWidths);
+        ListViewHelpers.ConfigureListView(TargetList, resetColumns, displayOptions.TargetColumnNames, displayOptions.TargetColumnIndexes, displayOptions.TargetColumnChecked, displayOptions.TargetColumnAlignment, false, displayOptions.TargetColumnWidths);
+        ListViewHelpers.ConfigureListView(EditorList, resetColumns, displayOptions.EditorColumnNames, displayOptions.EditorColumnIndexes, displayOptions.EditorColumnChecked, displayOptions.EditorColumnAlignment, preferenceOptions.ShowGridLines, displayOptions.EditorColumnWidths);
+        ListViewHelpers.ConfigureListView(assemblyListView, resetColumns, displayOptions.AssemblyColumnNames, displayOptions.AssemblyColumnIndexes, displayOptions.AssemblyColumnChecked, displayOptions.AssemblyColumnAlignment, false, displayOptions.AssemblyColumnWidths);
+        ListViewHelpers.ConfigureListView(auxListView, resetColumns, displayOptions.AuxViewColumnNames, displayOptions.AuxViewColumnIndexes, displayOptions.AuxViewColumnChecked, displayOptions.AuxViewColumnAlignment, false, displayOptions.AuxViewColumnWidths);
+        ListViewHelpers.ConfigureListView(categoryListView, resetColumns, displayOptions.CategoryColumnNames, displayOptions.CategoryColumnIndexes, displayOptions.CategoryColumnChecked, displayOptions.CategoryColumnAlignment, false, new int[displayOptions.CategoryColumnIndexes.Length]);
+        ListViewHelpers.ConfigureListView(GroupList, resetColumns, displayOptions.ReportBuilderSetColumnNames, displayOptions.ReportBuilderSetColumnIndexes, displayOptions.ReportBuilderSetColumnChecked, displayOptions.ReportBuilderSetColumnAlignment, false, new int[displayOptions.ReportBuilderSetColumnIndexes.Length]);
+        ListViewHelpers.ConfigureListView(GridSurfaceList, resetColumns, displayOptions.ReportBuilderContentColumnNames, displayOptions.ReportBuilderContentColumnIndexes, displayOptions.ReportBuilderContentColumnChecked, displayOptions.ReportBuilderContentColumnAlignment, false, new int[displayOptions.ReportBuilderContentColumnIndexes.Length]);
+        // SecondaryList reuses the Items column settings, so any change to the Items column
+        // options also changes this list.
+        ListViewHelpers.ConfigureListView(SecondaryList, resetColumns, displayOptions.ItemsColumnNames, displayOptions.ItemsColumnIndexes, displayOptions.ItemsColumnChecked, displayOptions.ItemsColumnAlignment, preferenceOptions.ShowGridLines, new int[displayOptions.ItemsColumnIndexes.Length]);
+
+        // Page selection
+        detailCombo.SelectedIndexChanged -= new EventHandler(OnPageChanged);
+        detailCombo.SelectedIndex = -1;
+        detailCombo.Items.Clear();
+        detailCombo.ToolTipText = "";
+
+        // All four page handlers are removed because any one of them may be attached, depending on
+        // the surface view last shown. Removing a handler that is not attached has no effect, so
+        // this is harmless for the other three. Whoever fills the combo again must attach exactly
+        // one of them.
+        pageComboBox.SelectedIndexChanged -= new EventHandler(ShowTinPage);
+        pageComboBox.SelectedIndexChanged -= new EventHandler(ShowGridPage);
+        pageComboBox.SelectedIndexChanged -= new EventHandler(ShowTinVolumePage);
+        pageComboBox.SelectedIndexChanged -= new EventHandler(ShowGridVolumePage);
+        // This runs after the handlers are gone, so clearing the selection does not rebuild a page
+        // from empty data.
+        pageComboBox.SelectedIndex = -1;
+        pageComboBox.Items.Clear();
+        pageComboBox.ToolTipText = "";
+
+        // Station navigation
+        moveUpButton.Enabled = false;
+        moveDownButton.Enabled = false;
+        printButton.Enabled = false;
+        editButton.Enabled = false;
+        // The selection is cleared before the items. Items are cleared before the combo is
+        // disabled, so a later fill starts from an empty list with no selection.
+        indexCombo.SelectedIndex = -1;
+        indexCombo.Items.Clear();
+        indexCombo.Enabled = false;
+
+        rootCombo.SelectedIndex = -1;
+        rootCombo.Items.Clear();
+        rootCombo.Enabled = false;
+        profileComboBox.Enabled = false;
+        footerCombo.Enabled = false;
+
+        // Start and end structures
+        FirstDropDown.DropDownItems.Clear();
+        SecondDropDown.DropDownItems.Clear();
+        FirstDropDown.Text = ResourceStrings.GetString("EUI_StartStructure");
+        SecondDropDown.Text = ResourceStrings.GetString("EUI_EndStructure");
+
+        // Setting every dirty flag forces each category to reload on its next display instead of
+        // showing data from before the reset.
+        alignmentsDirty = true;
+        corridorsDirty = true;
+        assembliesDirty = true;
+        ghostMode = true;
+        pointsDirty = true;
+        lockAspect = true;
+        autoFit = true;
+        showTooltips = true;
+        blocksDirty = true;
+        hasChanges2 = true;
+
+        // Filters and Object Set
+        detailSelectButton.Enabled = false;
+        applyButton.Enabled = false;
+        clearButton.Enabled = false;
+        exportButton2.Enabled = false;
+        deleteToolButton.Enabled = false;
+        projectButton.Enabled = false;
+        addToolButton.Enabled = false;
+        alignmentButton.Enabled = false;
+        lowerToolButtonTwo.Enabled = false;
+        lowerToolButtonThree.Enabled = false;
+        lowerToolButtonFour.Enabled = false;
+        lowerToolButtonFive.Enabled = false;
+        lowerToolButtonOne.Enabled = false;
+        rootButtonOne.Enabled = false;
+        reportButton.Enabled = false;
+        bottomOkButton.Enabled = false;
+        bottomCancelButton.Enabled = false;
+
+        // Both left and right baseline lines start included, so the default filter hides nothing.
+        bottomOkButton.Checked = true;
+        bottomCancelButton.Checked = true;
+        // The filter-by-code list is emptied. It must be filled again from the loaded data before
+        // it can be used.
+        bottomCombo.SelectedIndex = -1;
+        bottomCombo.Items.Clear();
+    }
+}

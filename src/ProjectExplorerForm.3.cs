@@ -1,0 +1,587 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Globalization;
+using System.IO;
+using System.Windows.Forms;
+using Autodesk.AutoCAD.DatabaseServices;
+using Autodesk.Civil.ApplicationServices;
+using Autodesk.Civil.DatabaseServices;
+using Application = Autodesk.AutoCAD.ApplicationServices.Core.Application;
+
+internal sealed partial class ProjectExplorerForm : Form
+{
+    /// <summary>
+    /// Copies the saved display options onto the controls. It runs in three passes: plain property
+    /// sets, then check states with their handlers detached, then list colours and fonts.
+    /// </summary>
+    private void ApplyViewOptions()
+    {
+        this.previewBox.BackColor = ColumnStyles.PreviewBackColor;
+        this.TinyPreview.BackColor = ColumnStyles.TinyPreviewBackColor;
+        this.MediumPreview.BackColor = ColumnStyles.MediumPreviewBackColor;
+        this.LargePreview.BackColor = ColumnStyles.LargePreviewBackColor;
+        // SelectedIndex must be -1 or a valid item index. Any other stored value throws when it is
+        // assigned.
+        this.profileComboBox.SelectedIndex = ColumnStyles.ProfileComboIndex;
+        this.footerCombo.SelectedIndex = ColumnStyles.FooterComboIndex;
+        this.dryRunButton.Checked = ColumnStyles.DryRun;
+        this.bottomButtonSix.Checked = ColumnStyles.ShowBottomPanel;
+        this.autoUpdateCheck.Checked = ColumnStyles.ShowSidePanel;
+        this.gridButtonSix.Checked = ColumnStyles.ShowReportPanel;
+        // The Collapsed properties take the inverse of the Show flags. Show = true keeps the panel
+        // open.
+        this.lowerSplit.Panel2Collapsed = !ColumnStyles.ShowBottomPanel;
+        this.mainSplit.Panel1Collapsed = !ColumnStyles.ShowSidePanel;
+        this.reportLowerSplit.Panel1Collapsed = !ColumnStyles.ShowReportPanel;
+        string text = "1 : ";
+        double num = ColumnStyles.GridScale;
+        // The scale text is always built with the invariant culture, so the decimal mark is a dot
+        // on every locale. For example, 500 gives "1 : 500.00".
+        this.gridDropDown.Text = text + num.ToString("F2", CultureInfo.InvariantCulture);
+        string text2 = "1 : ";
+        num = ColumnStyles.FooterScale;
+        this.footerDropDown.Text = text2 + num.ToString("F2", CultureInfo.InvariantCulture);
+        string text3 = "1 : ";
+        num = ColumnStyles.LowerScale;
+        this.lowerDropDown.Text = text3 + num.ToString("F2", CultureInfo.InvariantCulture);
+        ToolStripDropDownButton toolStripDropDownButton = this.bottomDropDown;
+        string text4 = "1 : ";
+        num = ColumnStyles.BottomScale;
+        toolStripDropDownButton.Text = text4 + num.ToString("F2", CultureInfo.InvariantCulture);
+        // Setting Checked raises CheckedChanged. Each handler is detached before the assignment
+        // and reattached after it, so loading a saved option does not run the toggle logic as if
+        // the user had clicked. Keep the same detach, set, reattach order for any new toggle.
+        this.lowerButtonTwo.CheckedChanged -= this.OnShowMinorToggled;
+        this.lowerButtonTwo.Checked = ColumnStyles.LowerShowMinor;
+        this.lowerButtonTwo.CheckedChanged += this.OnShowMinorToggled;
+        this.lowerButtonOne.CheckedChanged -= this.OnShowMajorToggled;
+        this.lowerButtonOne.Checked = ColumnStyles.LowerShowMajor;
+        this.lowerButtonOne.CheckedChanged += this.OnShowMajorToggled;
+        this.lowerButtonThree.CheckedChanged -= this.OnShowLabelsToggled;
+        this.lowerButtonThree.Checked = ColumnStyles.LowerShowLabels;
+        this.lowerButtonThree.CheckedChanged += this.OnShowLabelsToggled;
+        this.lowerButtonFive.CheckedChanged -= this.OnShowAxesToggled;
+        this.lowerButtonFive.Checked = ColumnStyles.LowerShowAxes;
+        this.lowerButtonFive.CheckedChanged += this.OnShowAxesToggled;
+        this.lowerButtonFour.CheckedChanged -= this.OnShowCursorToggled;
+        this.lowerButtonFour.Checked = ColumnStyles.LowerShowCursor;
+        this.lowerButtonFour.CheckedChanged += this.OnShowCursorToggled;
+        this.footerButtonOne.CheckedChanged -= this.OnShowGridChanged;
+        this.footerButtonOne.Checked = ColumnStyles.FooterShowGrid;
+        this.footerButtonOne.CheckedChanged += this.OnShowGridChanged;
+        this.footerButtonTwo.CheckedChanged -= this.OnShowAxesChanged;
+        this.footerButtonTwo.Checked = ColumnStyles.FooterShowAxes;
+        this.footerButtonTwo.CheckedChanged += this.OnShowAxesChanged;
+        this.footerButtonFour.CheckedChanged -= this.OnShowLabelsChanged;
+        this.footerButtonFour.Checked = ColumnStyles.FooterShowLabels;
+        this.footerButtonFour.CheckedChanged += this.OnShowLabelsChanged;
+        this.projectButtonTwo.CheckedChanged -= this.OnShowMarkersChanged;
+        this.projectButtonTwo.Checked = ColumnStyles.FooterShowMarkers;
+        this.projectButtonTwo.CheckedChanged += this.OnShowMarkersChanged;
+        this.footerButtonThree.CheckedChanged -= this.OnShowGuidesChanged;
+        this.footerButtonThree.Checked = ColumnStyles.FooterShowGuides;
+        this.footerButtonThree.CheckedChanged += this.OnShowGuidesChanged;
+        this.footerButtonFive.CheckedChanged -= this.OnShowOutlineChanged;
+        this.footerButtonFive.Checked = ColumnStyles.FooterShowOutline;
+        this.footerButtonFive.CheckedChanged += this.OnShowOutlineChanged;
+        this.bottomButtonTwo.CheckedChanged -= this.OnGuidesToggled;
+        this.bottomButtonTwo.Checked = ColumnStyles.BottomShowGuides;
+        this.bottomButtonTwo.CheckedChanged += this.OnGuidesToggled;
+        this.bottomButtonOne.CheckedChanged -= this.OnGridToggled;
+        this.bottomButtonOne.Checked = ColumnStyles.BottomShowGrid;
+        this.bottomButtonOne.CheckedChanged += this.OnGridToggled;
+        this.bottomButtonFour.CheckedChanged -= this.OnPolylinesToggled;
+        this.bottomButtonFour.Checked = ColumnStyles.BottomShowPolylines;
+        this.bottomButtonFour.CheckedChanged += this.OnPolylinesToggled;
+        this.bottomButtonThree.CheckedChanged -= this.OnLabelsToggled;
+        this.bottomButtonThree.Checked = ColumnStyles.BottomShowLabels;
+        this.bottomButtonThree.CheckedChanged += this.OnLabelsToggled;
+        this.bottomButtonFive.CheckedChanged -= this.OnExtrasToggled;
+        this.bottomButtonFive.Checked = ColumnStyles.BottomShowExtras;
+        this.bottomButtonFive.CheckedChanged += this.OnExtrasToggled;
+        this.gridButton.CheckedChanged -= this.GridChanged;
+        this.gridButton.Checked = ColumnStyles.GridShowGrid;
+        this.gridButton.CheckedChanged += this.GridChanged;
+        this.gridButtonOne.CheckedChanged -= this.SmoothingChanged;
+        this.gridButtonOne.Checked = ColumnStyles.GridSmoothing;
+        this.gridButtonOne.CheckedChanged += this.SmoothingChanged;
+        this.fillButton.CheckedChanged -= this.FillChanged;
+        this.fillButton.Checked = ColumnStyles.GridFill;
+        this.fillButton.CheckedChanged += this.FillChanged;
+        this.edgeButton.CheckedChanged -= this.EdgeChanged;
+        this.edgeButton.Checked = ColumnStyles.GridEdge;
+        this.edgeButton.CheckedChanged += this.EdgeChanged;
+        this.gridButtonFive.CheckedChanged -= this.GuideChanged;
+        this.gridButtonFive.Checked = ColumnStyles.GridGuide;
+        this.gridButtonFive.CheckedChanged += this.GuideChanged;
+        ListViewHelpers.ApplyInfoColorSchemeToListView(this.dimensionBlockList);
+        ListViewHelpers.ApplyInfoColorSchemeToListView(this.itemsView);
+        ListViewHelpers.ApplyInfoColorSchemeToListView(this.FeatureLineList);
+        ListViewHelpers.ApplyInfoColorSchemeToListView(this.DetailList);
+        ListViewHelpers.ApplyInfoColorSchemeToListView(this.FeatureLineList2);
+        ListViewHelpers.ApplyInfoColorSchemeToListView(this.FeatureLineTargets);
+        ListViewHelpers.ApplyInfoColorSchemeToListView(this.FeatureLinePointList);
+        ListViewHelpers.ApplyInfoColorSchemeToListView(this.BaselineListView);
+        ListViewHelpers.ApplyInfoColorSchemeToListView(this.PrimaryList);
+        ListViewHelpers.ApplyInfoColorSchemeToListView(this.CorridorListView);
+        ListViewHelpers.ApplyInfoColorSchemeToListView(this.SectionListView);
+        ListViewHelpers.ApplyInfoColorSchemeToListView(this.ViewListView);
+        ListViewHelpers.ApplyInfoColorSchemeToListView(this.SourceList);
+        ListViewHelpers.ApplyInfoColorSchemeToListView(this.TargetList);
+        ListViewHelpers.ApplyInfoColorSchemeToListView(this.EditorList);
+        ListViewHelpers.ApplyInfoColorSchemeToListView(this.PointGroupsList);
+        ListViewHelpers.ApplyInfoColorSchemeToListView(this.PointGroupDetailList);
+        ListViewHelpers.ApplyInfoColorSchemeToListView(this.assemblyListView);
+        ListViewHelpers.ApplyInfoColorSchemeToListView(this.auxListView);
+        ListViewHelpers.ApplyInfoColorSchemeToListView(this.categoryListView);
+        ListViewHelpers.ApplyInfoColorSchemeToListView(this.alignmentsList);
+        ListViewHelpers.ApplyInfoColorSchemeToListView(this.corridorList);
+        ListViewHelpers.ApplyInfoColorSchemeToListView(this.auxList);
+        ListViewHelpers.ApplyInfoColorSchemeToListView(this.MainListView);
+        ListViewHelpers.ApplyInfoColorSchemeToListView(this.GroupList);
+        ListViewHelpers.ApplyInfoColorSchemeToListView(this.GridSurfaceList);
+        ListViewHelpers.ApplyInfoColorSchemeToListView(this.SecondaryList);
+        ListViewHelpers.ApplyInfoColorSchemeToTree(this.projectTree);
+        if (ColumnStyles.UnderlineLinks)
+        {
+            // Both fonts are replaced on every call, and only the style changes: Segoe UI, 8.25 pt
+            // in both cases.
+            this.DefaultFont = new Font("Segoe UI", 8.25f, FontStyle.Underline, GraphicsUnit.Point, 0);
+        }
+        else
+        {
+            this.DefaultFont = new Font("Segoe UI", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
+        }
+        if (ColumnStyles.BoldHeaders)
+        {
+            this.HeaderFont = new Font("Segoe UI", 8.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
+        }
+        else
+        {
+            this.HeaderFont = new Font("Segoe UI", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
+        }
+    }
+
+    /// <summary>
+    /// Loads the numeric inputs, their enabled state and the number formats used by the lists.
+    /// </summary>
+    private void LoadNumericOptions()
+    {
+        // Same detach, set, reattach pattern as the toggles. Assigning a Value outside the
+        // control's Minimum..Maximum throws ArgumentOutOfRangeException, so a stored setting must
+        // fall inside the designer range.
+        this.heightNumeric.ValueChanged -= this.OnSecondValueChanged;
+        this.heightNumeric.Value = (decimal)ColumnSettings.HeightValue;
+        this.heightNumeric.ValueChanged += this.OnSecondValueChanged;
+        this.firstValueUpDown.ValueChanged -= this.OnFirstValueChanged;
+        this.firstValueUpDown.Value = (decimal)ColumnSettings.FirstValue;
+        this.firstValueUpDown.ValueChanged += this.OnFirstValueChanged;
+        this.spacingNumeric.ValueChanged -= this.OnThirdValueChanged;
+        this.spacingNumeric.Value = (decimal)ColumnSettings.SpacingValue;
+        this.spacingNumeric.ValueChanged += this.OnThirdValueChanged;
+        // Each input and its label share one enabled flag, so they are always enabled or disabled
+        // together.
+        NumericUpDown numericUpDown = this.firstValueUpDown;
+        System.Windows.Forms.Label label = this.scaleLabel;
+        bool flag = ColumnSettings.FirstValueEnabled;
+        numericUpDown.Enabled = flag;
+        label.Enabled = flag;
+        NumericUpDown numericUpDown2 = this.heightNumeric;
+        System.Windows.Forms.Label label2 = this.heightLabel;
+        bool flag2 = ColumnSettings.HeightEnabled;
+        numericUpDown2.Enabled = flag2;
+        label2.Enabled = flag2;
+        NumericUpDown numericUpDown3 = this.spacingNumeric;
+        System.Windows.Forms.Label label3 = this.spacingLabel;
+        bool flag3 = ColumnSettings.SpacingEnabled;
+        numericUpDown3.Enabled = flag3;
+        label3.Enabled = flag3;
+        // These fields are standard .NET numeric format strings. With DecimalPlaces = 3,
+        // numberFormat is "F3" and 12.3456 shows as "12.346". The "P" format multiplies by 100, so
+        // "P2" shows 0.125 as 12.50 with a percent sign.
+        this.numberFormat = "F" + ColumnSettings.DecimalPlaces.ToString();
+        this.styleName = "P" + ColumnSettings.PercentPlaces.ToString();
+        this.NetworkStyleName = "F" + ColumnSettings.NetworkPlaces.ToString();
+        this.LabelStyleName = "F" + ColumnSettings.LabelPlaces.ToString();
+        this.ContextName = "F" + ColumnSettings.ContextPlaces.ToString();
+        this.ParcelStyleName = "F" + ColumnSettings.ParcelPlaces.ToString();
+        this.countFormat = "F" + ColumnSettings.CountPlaces.ToString();
+    }
+
+    /// <summary>
+    /// LoadIndex and LoadGroups must run before LoadSelectionSets, because it receives both by ref
+    /// and may replace them.
+    /// </summary>
+    private void LoadDocumentItems()
+    {
+        this.SetNames = SurfaceDescriber.LoadIndex();
+        this.objectSets = SurfaceDescriber.LoadGroups();
+        SurfaceDescriber.LoadSelectionSets(ref this.SetNames, ref this.objectSets, this.nextCounterToken);
+        this.GroupIndexes = SurfaceDescriber.LoadRecords();
+        // Marks the object set tab so the next RefreshView rebuilds it from the reloaded data.
+        this.hasChanges2 = true;
+    }
+
+    /// <summary>
+    /// Updates the title and every tab count, then rebuilds only the tab in view, and only if its
+    /// dirty flag is set. Tabs that are not in view keep their flags until they are selected.
+    /// </summary>
+    private void RefreshView(ListView sourceList, string selectedName)
+    {
+        // Only the exact pair null and "" falls back to the remembered ActiveList and
+        // SelectedName. A null list with a real name is used as given.
+        if (sourceList == null && selectedName == "")
+        {
+            sourceList = this.ActiveList;
+            selectedName = this.SelectedName;
+        }
+        // With no active drawing, only the title is reset. The tab counts and lists keep their
+        // previous values.
+        if (Application.DocumentManager.MdiActiveDocument == null)
+        {
+            this.Text = "ProjectExplorer for AutoCAD Civil 3D";
+            return;
+        }
+        this.Text = "ProjectExplorer for AutoCAD Civil 3D [" + Path.GetFileName(Application.DocumentManager.MdiActiveDocument.Name.ToString()) + "]";
+        int num = 0;
+        int num2 = 0;
+        int num3 = 0;
+        int num4 = 0;
+        int num5 = 0;
+        int num6 = 0;
+        int num7 = 0;
+        int num8 = 0;
+        int num9 = 0;
+        CivilDocument activeDocument = CivilApplication.ActiveDocument;
+        // The transaction is used only to open objects for read. It is disposed without Commit, so
+        // nothing is written to the drawing.
+        using (Transaction transaction = Application.DocumentManager.MdiActiveDocument.Database.TransactionManager.StartTransaction())
+        {
+            num = activeDocument.GetSiteIds().Count;
+            num2 = activeDocument.CorridorCollection.Count;
+            num3 = activeDocument.PointGroups.Count;
+            num4 = activeDocument.GetPipeNetworkIds().Count;
+            num5 = activeDocument.GetSurfaceIds().Count;
+            num6 = activeDocument.AssemblyCollection.Count;
+            ObjectIdCollection objectIdCollection = activeDocument.GetAlignmentIds();
+            // Alignments are counted one by one, skipping null ids, instead of taking Count,
+            // because each one is also opened to reach its sample line groups.
+            foreach (ObjectId objectId in objectIdCollection)
+            {
+                if (objectId != ObjectId.Null)
+                {
+                    num7++;
+                    Alignment alignment = transaction.GetObject(objectId, OpenMode.ForRead) as Alignment;
+                    ObjectIdCollection sampleLineGroupIds = alignment.GetSampleLineGroupIds();
+                    foreach (ObjectId objectId2 in sampleLineGroupIds)
+                    {
+                        if (objectId2 != ObjectId.Null)
+                        {
+                            SampleLineGroup sampleLineGroup = transaction.GetObject(objectId2, OpenMode.ForRead) as SampleLineGroup;
+                            // A sample line group is counted only when the id opens as a
+                            // SampleLineGroup. Ids that open as another type are ignored.
+                            if (!ReferenceEquals(sampleLineGroup, null))
+                            {
+                                num8++;
+                            }
+                        }
+                    }
+                }
+            }
+            // The block count depends on the panel's child and hidden settings and on the saved
+            // anonymous and xref options. Changing any of these changes the number shown on the
+            // tab.
+            num9 = SurfaceDescriber.GetBlockRecordIds(transaction, this.IncludeChildren, this.IncludeHidden, true, ColumnStyles.IncludeAnonymousBlocks, ColumnStyles.IncludeXrefBlocks).Count;
+        }
+        string text = "";
+        string text2 = "";
+        string text3 = "";
+        string text4 = "";
+        string text5 = "";
+        string text6 = "";
+        string text7 = "";
+        string text8 = "";
+        string text9 = "";
+        // With category names on, a label reads like "Alignments (4)". With them off, it is just
+        // "(4)". The leading space before "(" is added only when a name precedes it.
+        if (ColumnStyles.ShowCategoryNames)
+        {
+            text += ResourceStrings.GetString("EUIcategoryAlignments");
+            text2 += ResourceStrings.GetString("EUIcategoryCorridors");
+            text3 += ResourceStrings.GetString("EUIcategorySurfaces");
+            text4 += ResourceStrings.GetString("EUIcategorySites");
+            text5 += ResourceStrings.GetString("EUIcategoryPointGroups");
+            text6 += ResourceStrings.GetString("EUIcategoryPipeNetworks");
+            text9 += ResourceStrings.GetString("EUIcategorySampleLineGroups");
+            text7 += ResourceStrings.GetString("EUIcategoryAssemblies");
+            text8 += ResourceStrings.GetString("EUIcategoryBlocks");
+        }
+        string text10 = "(";
+        string text11 = ")";
+        if (ColumnStyles.ShowCategoryNames)
+        {
+            text10 = " (";
+        }
+        text += text10 + num7.ToString() + text11;
+        text2 += text10 + num2.ToString() + text11;
+        text3 += text10 + num5.ToString() + text11;
+        text4 += text10 + num.ToString() + text11;
+        text5 += text10 + num3.ToString() + text11;
+        text6 += text10 + num4.ToString() + text11;
+        text9 += text10 + num8.ToString() + text11;
+        text7 += text10 + num6.ToString() + text11;
+        text8 += text10 + num9.ToString() + text11;
+        // The tab fields are named differently from the data they show. For example, the alignment
+        // count goes on blocksTab and the corridor count on filesTab. Match by the text variable,
+        // not by the field name.
+        this.blocksTab.Text = text;
+        this.filesTab.Text = text2;
+        this.layersTab.Text = text3;
+        this.dimensionsTab.Text = text4;
+        this.textTab.Text = text5;
+        this.tablesTab.Text = text6;
+        this.sampleLineGroupsTab.Text = text9;
+        this.gridTab.Text = text7;
+        this.projectTab.Text = text8;
+        this.objectSetTab.Text = this.BuildCountLabel(this.SetNames.Count);
+        // Each tab branch follows the same rule. If the passed list is that tab's list,
+        // selectedName is used to restore the selection. Otherwise the list's current single
+        // selection is read before it is refilled. The dirty flag is cleared only after the fill.
+        if (this.mainTabs.SelectedTab == this.blocksTab)
+        {
+            if (this.alignmentsDirty)
+            {
+                this.profileComboBox.Enabled = true;
+                string text12;
+                if (sourceList != this.dimensionBlockList)
+                {
+                    text12 = this.GetSingleSelectedName(this.dimensionBlockList);
+                }
+                else
+                {
+                    text12 = selectedName;
+                }
+                this.FillAlignmentTree(this.dimensionBlockList, this.itemsView, false, null, text12, ColumnSettings.AlignmentColumns, this.contextMenu);
+                this.alignmentsDirty = false;
+                return;
+            }
+            // When the alignment data has not changed, only the plot is redrawn from SmallBuffer
+            // and the list is left as it is.
+            this.DrawPlot(this.SmallBuffer, false);
+            return;
+        }
+        if (this.mainTabs.SelectedTab == this.filesTab)
+        {
+            if (this.corridorsDirty)
+            {
+                // The corridor page combo, page names and dependent lists are emptied before the
+                // corridors are refilled, so no entries from the previous selection remain.
+                this.bottomCombo.SelectedIndex = -1;
+                this.bottomCombo.Items.Clear();
+                this.pageNames = new string[0];
+                this.MainListView.Items.Clear();
+                this.auxList.Items.Clear();
+                string text13;
+                if (sourceList != this.alignmentsList)
+                {
+                    text13 = this.GetSingleSelectedName(this.alignmentsList);
+                }
+                else
+                {
+                    text13 = selectedName;
+                }
+                this.PopulateCorridors(false, this.alignmentsList, this.corridorList, text13, ColumnSettings.CorridorColumns);
+                this.corridorsDirty = false;
+            }
+            return;
+        }
+        if (this.mainTabs.SelectedTab == this.textTab)
+        {
+            if (this.pointsDirty)
+            {
+                string text14;
+                if (sourceList != this.PointGroupsList)
+                {
+                    text14 = this.GetSingleSelectedName(this.PointGroupsList);
+                }
+                else
+                {
+                    text14 = selectedName;
+                }
+                this.FillPointGroups(false, this.PointGroupsList, this.PointGroupDetailList, text14, ColumnSettings.PointGroupColumns);
+                this.pointsDirty = false;
+            }
+            return;
+        }
+        if (this.mainTabs.SelectedTab == this.layersTab)
+        {
+            // On this tab, showTooltips acts as the surfaces dirty flag and is cleared after the
+            // surfaces are filled.
+            if (this.showTooltips)
+            {
+                string text15;
+                if (sourceList != this.FeatureLineList)
+                {
+                    text15 = this.GetSingleSelectedName(this.FeatureLineList);
+                }
+                else
+                {
+                    text15 = selectedName;
+                }
+                this.PopulateSurfaces(false, this.FeatureLineList, this.DetailList, text15, ColumnSettings.SurfaceColumns, this.ItemContextMenu);
+                this.showTooltips = false;
+            }
+            return;
+        }
+        if (this.mainTabs.SelectedTab == this.dimensionsTab)
+        {
+            // On the sites tab, autoFit acts as the dirty flag. The sites are rebuilt without any
+            // selection being carried over.
+            if (this.autoFit)
+            {
+                this.PopulateSites();
+                this.autoFit = false;
+            }
+            return;
+        }
+        if (this.mainTabs.SelectedTab == this.tablesTab)
+        {
+            // On this tab, ghostMode acts as the pipe network dirty flag. When it is clear, only
+            // the active ids are redrawn.
+            if (this.ghostMode)
+            {
+                this.footerCombo.Enabled = true;
+                string text16;
+                if (sourceList != this.FeatureLinePointList)
+                {
+                    text16 = this.GetSingleSelectedName(this.FeatureLinePointList);
+                }
+                else
+                {
+                    text16 = selectedName;
+                }
+                this.AddNetworkItems(false, this.FeatureLinePointList, text16, ColumnSettings.NetworkColumns);
+                this.ghostMode = false;
+                return;
+            }
+            this.Redraw(this.ActiveIds, false);
+            return;
+        }
+        if (this.mainTabs.SelectedTab == this.sampleLineGroupsTab)
+        {
+            // On this tab, lockAspect acts as the sample line group dirty flag. When it is clear,
+            // only the section preview is repainted.
+            if (this.lockAspect)
+            {
+                string text17;
+                if (sourceList != this.CorridorListView)
+                {
+                    text17 = this.GetSingleSelectedName(this.CorridorListView);
+                }
+                else
+                {
+                    text17 = selectedName;
+                }
+                this.LoadSampleLineGroups(false, this.CorridorListView, text17, ColumnSettings.SampleLineGroupColumns);
+                this.lockAspect = false;
+                return;
+            }
+            this.PaintSectionPreview(this.MediumBuffer, this.sampleCount, this.sampleStep, false);
+            return;
+        }
+        if (this.mainTabs.SelectedTab == this.projectTab)
+        {
+            if (this.blocksDirty)
+            {
+                // EditorList is emptied before the block lists are refilled, so it never shows a
+                // block from the old fill.
+                this.EditorList.Items.Clear();
+                string text18;
+                if (sourceList != this.SourceList)
+                {
+                    text18 = this.GetSingleSelectedName(this.SourceList);
+                }
+                else
+                {
+                    text18 = selectedName;
+                }
+                this.PopulateBlockList(false, this.SourceList, this.TargetList, text18, ColumnSettings.BlockColumns);
+                this.blocksDirty = false;
+            }
+            return;
+        }
+        if (this.mainTabs.SelectedTab == this.gridTab)
+        {
+            if (this.assembliesDirty)
+            {
+                string text19;
+                if (sourceList != this.assemblyListView)
+                {
+                    text19 = this.GetSingleSelectedName(this.assemblyListView);
+                }
+                else
+                {
+                    text19 = selectedName;
+                }
+                this.PopulateAssemblyList(false, this.assemblyListView, this.auxListView, text19, ColumnSettings.AssemblyColumns);
+                this.assembliesDirty = false;
+                return;
+            }
+            // When the assemblies have not changed, the preview is repainted, and its returned
+            // scale is stored in fitScale.
+            this.fitScale = this.PaintPreview(this.TinyBuffer, this.activeItemIndex, false);
+            return;
+        }
+        if (this.mainTabs.SelectedTab == this.objectSetTab)
+        {
+            // When the object sets have not changed, only the item images and tooltips are
+            // refreshed, through AssignItemImages.
+            if (this.hasChanges2)
+            {
+                string text20;
+                if (sourceList != this.GroupList)
+                {
+                    text20 = this.GetSingleSelectedName(this.GroupList);
+                }
+                else
+                {
+                    text20 = selectedName;
+                }
+                this.PopulateGroupItems(false, this.GroupList, text20);
+                this.hasChanges2 = false;
+                return;
+            }
+            this.AssignItemImages();
+            return;
+        }
+        // Every matching tab branch returns before this point. The remembered list and name are
+        // cleared only when the selected tab matches none of the branches above.
+        this.ActiveList = null;
+        this.SelectedName = "";
+    }
+
+    /// <summary>
+    /// Walks SetNames in enumeration order and pairs the n-th entry with GroupList.Items[n].
+    /// GroupList must hold at least as many items as SetNames, in the same order, or the indexer
+    /// throws.
+    /// </summary>
+    private void AssignItemImages()
+    {
+        int num = -1;
+        foreach (KeyValuePair<int, string[]> keyValuePair in this.SetNames)
+        {
+            num++;
+            int index = num;
+            ListViewItem listViewItem = this.GroupList.Items[index];
+            if (listViewItem != null)
+            {
+                List<string> list;
+                // ValidateOutputPaths returns the image index and fills the list of lines that
+                // SetItemToolTip shows for the same item.
+                listViewItem.ImageIndex = this.ValidateOutputPaths(keyValuePair, out list);
+                ListViewHelpers.SetItemToolTip(list.ToArray(), listViewItem, 89, ColumnStyles.ToolTipColor, this.HeaderFont, this.ItemToolTip, listViewItem.Text);
+            }
+        }
+    }
+}

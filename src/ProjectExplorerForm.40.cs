@@ -1,0 +1,765 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Windows.Forms;
+using Autodesk.AutoCAD.ApplicationServices;
+using Autodesk.AutoCAD.DatabaseServices;
+using Autodesk.AutoCAD.Geometry;
+using Autodesk.Civil.DatabaseServices;
+using ObreRel.C3D.ProjectExplorer;
+using AcadApplication = Autodesk.AutoCAD.ApplicationServices.Core.Application;
+using Surface = Autodesk.Civil.DatabaseServices.Surface;
+
+internal sealed partial class ProjectExplorerForm : Form
+{
+  #region ListViewItem Selection
+
+  /// <summary>
+  /// Rebuilds the detail list for the one object selected in GroupList and GridSurfaceList. It
+  /// clears the list first, so an empty list is left when no single object is chosen.
+  /// </summary>
+  private void RefreshDetailView(bool UpdateColumnWidth)
+  {
+    Document doc = 
+      AcadApplication.DocumentManager.MdiActiveDocument;
+
+    ListView.ListViewItemCollection viewItems = 
+      SecondaryList.Items;
+
+    viewItems.Clear();
+    SecondaryList.Tag = null;
+
+    // The detail list is shown only when exactly one set and exactly one object are selected. With
+    // none or several selected, the list stays cleared.
+    if (GroupList.SelectedItems.Count != 1 || GridSurfaceList.SelectedItems.Count != 1)
+    {
+      return;
+    }
+
+    // Every key and selection handler any branch below may attach is detached here first. Without
+    // this, moving from one object type to another would stack handlers and fire several of them
+    // per keystroke. Removing a handler that was never attached does nothing, so detaching all of
+    // them is harmless.
+    SecondaryList.KeyDown -= 
+      (ExpandSidebarItems);
+
+    SecondaryList.KeyDown -=
+      (ExpandPrimaryTree);
+
+    SecondaryList.KeyDown -=
+      (SelectListNode);
+
+    SecondaryList.KeyDown -=
+      (ApplySelectedPointsWithCtrl);
+
+    SecondaryList.KeyDown -=
+      (SelectKeyedPoints);
+
+    SecondaryList.KeyDown -=
+      (SelectTaggedItem);
+
+    SecondaryList.KeyDown -=
+      (PassKeyDownToPanel);
+
+    SecondaryList.KeyDown -=
+      (HandleDetailKeyDown);
+
+    SecondaryList.KeyDown -=
+      (PassKeyDownToToolbar);
+
+    SecondaryList.KeyDown -=
+      (CommitListSelectionOnKey);
+
+    SecondaryList.KeyUp -=
+      (DeselectKeyedPoints);
+
+    SecondaryList.KeyUp -=
+      (CollapseSidebarItems);
+
+    SecondaryList.KeyUp -=
+      (CollapsePrimaryTree);
+
+    SecondaryList.KeyUp -=
+      (DeselectListNode);
+
+    SecondaryList.KeyUp -=
+      (ApplySelectedPoints);
+
+    SecondaryList.KeyUp -=
+      (DeselectTaggedItem);
+
+    SecondaryList.KeyUp -=
+      (PassKeyUpToPanel);
+
+    SecondaryList.KeyUp -=
+      (HandleDetailKeyUp);
+
+    SecondaryList.KeyUp -=
+      (PassKeyUpToToolbar);
+
+    SecondaryList.KeyUp -=
+      (CommitListSelectionOnKeyAlt);
+
+    SecondaryList.SelectedIndexChanged -=
+      (StartTimerForSurfaceLists);
+
+    // Both buttons start disabled. Only the alignment branch and the corridor branch turn one back
+    // on.
+    addToolButton.Enabled =
+      alignmentButton.Enabled =
+      false;
+
+    ObjectId objectId;
+    int selectedGroupIndex = 
+      GroupList.SelectedItems[0].Index;
+
+    int selectedItemIndex = 
+      GridSurfaceList.SelectedItems[0].Index;
+
+    // Key holds the object's ObjectId. Value holds a text payload that the alignment and corridor
+    // branches parse.
+    objectId = objectSets[selectedGroupIndex][selectedItemIndex].Key;
+
+    // An erased, invalid or null id would throw in GetObject, so the list is left empty instead.
+    if (objectId.IsErased || !objectId.IsValid || objectId.IsNull)
+    {
+      return;
+    }
+
+    Profile profile;
+    Surface surface;
+    Corridor corridor;
+    PointGroup pointGroup;
+    Assembly assembly;
+    FeatureLine featureLine;
+    SampleLineGroup sampleLineGroup;
+    Network network;
+    Parcel parcel;
+    BlockTableRecord blockTableRecord;
+    Alignment alignment;
+
+    // Every type cast happens inside one read transaction. After it closes, the references are
+    // only tested against null and passed on; their properties are not read again.
+    using (Transaction transaction = doc.Database.TransactionManager.StartTransaction())
+    {
+      DBObject dbObject = transaction.GetObject
+      (
+        objectId, 
+        OpenMode.ForRead
+      );
+
+      profile = 
+        dbObject as Profile;
+
+      surface =
+        dbObject as Surface;
+
+      corridor =
+        dbObject as Corridor;
+
+      pointGroup =
+        dbObject as PointGroup;
+
+      assembly =
+        dbObject as Assembly;
+
+      featureLine =
+        dbObject as FeatureLine;
+
+      sampleLineGroup =
+        dbObject as SampleLineGroup;
+
+      network =
+        dbObject as Network;
+
+      parcel =
+        dbObject as Parcel;
+
+      blockTableRecord =
+        dbObject as BlockTableRecord;
+
+      // A profile is shown through its parent alignment. Selecting either a profile or an
+      // alignment leads to the alignment branch.
+      if (profile == null)
+      {
+        alignment = dbObject as Alignment;
+      }
+      else
+      {
+        alignment = transaction.GetObject
+        (
+          profile.AlignmentId,
+          OpenMode.ForRead
+        ) as Alignment;
+      }
+    }
+
+    // The branches are tested in a fixed order and only the first match runs. An object that
+    // matches more than one cast is therefore shown by the earliest branch.
+    if(alignment != null)
+    {
+      alignmentButton.Enabled = true;
+
+      Dictionary<ColumnKind, string[]> specifiedFormatValues =
+        new Dictionary<ColumnKind, string[]>();
+
+      List<ColumnKind> specifiedFormatValuesKeys =
+        new List<ColumnKind>();
+
+      double plotOrdinate = 0;
+      double plotScale = 0;
+      double pointStyle = 0;
+      double pointSize = 0;
+      double pointSizeScale = 0;
+      int pointCodeStatus = -1;
+      ObjectId pointStyleId = ObjectId.Null;
+
+      ObjectId alignmentObjectId = ObjectId.Null;
+      // For alignments, the stored Value is treated as a handle string and resolved to an ObjectId
+      // in its own short transaction.
+      using (Transaction handleTransaction = doc.Database.TransactionManager.StartTransaction())
+      {
+        alignmentObjectId = SurfaceDescriber.GetObjectIdFromHandle
+        (
+          handleTransaction,
+          objectSets[selectedGroupIndex][selectedItemIndex].Value
+        );
+      }
+
+      // These locals exist only to satisfy BuildProfileList's ref parameters. Their results are
+      // discarded when this branch ends.
+      BuildProfileList
+      (
+        UpdateColumnWidth, 
+        GridSurfaceList, 
+        SecondaryList, 
+        alignmentObjectId,
+        ref specifiedFormatValues, 
+        ref specifiedFormatValuesKeys, 
+        ref plotOrdinate,
+        ref plotScale,
+        ref pointStyle, 
+        ref pointSize, 
+        ref pointSizeScale, 
+        false, 
+        ref pointStyleId, 
+        ref pointCodeStatus
+      );
+
+      SecondaryList.KeyDown +=
+        ExpandSidebarItems;
+
+      SecondaryList.KeyUp +=
+        CollapseSidebarItems;
+    }
+    else if (assembly != null)
+    {
+      BuildAssemblyTree
+      (
+        UpdateColumnWidth, 
+        GridSurfaceList, 
+        SecondaryList, 
+        "", 
+        new int[displayOptions.Widths24.Length]
+      );
+      SecondaryList.KeyDown +=
+        HandleDetailKeyDown;
+
+      SecondaryList.KeyUp +=
+        HandleDetailKeyUp;
+    }
+    else if (corridor != null)
+    {
+      addToolButton.Enabled = true;
+
+      // The corridor payload is '|'-separated. The first field must parse as an integer, and the
+      // last field holds a comma list of entries. Convert.ToInt32 throws on a non-numeric first
+      // field. For example, "3|a, b" gives firstField 3 and entries ["a","b"].
+      string[] fields =
+        objectSets[selectedGroupIndex][selectedItemIndex].Value.Split('|');
+
+      string[] entries =
+        SplitAndTrimFields(fields);
+
+      int firstField =
+        Convert.ToInt32(fields[0]);
+
+      FillCorridorItems
+      (
+        UpdateColumnWidth,
+        GridSurfaceList,
+        SecondaryList,
+        entries,
+        0,
+        3,
+        firstField,
+        -1,
+        -1,
+        false,
+        displayOptions.FooterRowCount,
+        false
+      );
+
+      SecondaryList.KeyDown +=
+        SelectTaggedItem;
+
+      SecondaryList.KeyUp +=
+        DeselectTaggedItem;
+    }
+    else if (pointGroup != null)
+    {
+      Dictionary<uint, string[]> pointRows =
+        new Dictionary<uint, string[]>();
+
+      List<uint> pointKeys =
+        new List<uint>();
+
+      // The point rows are collected in their own transaction. Their keys are sorted so that
+      // points are listed in ascending key order no matter how the dictionary enumerates.
+      using (var tr = doc.Database.TransactionManager.StartTransaction())
+      {
+        pointRows = SurfaceDescriber.GetPointGroupPointRows
+        (
+          tr, 
+          objectId, 
+          numberFormat, 
+          ContextName, 
+          unitSuffix, 
+          IsLoading, 
+          (AngleFormat)displayOptions.PageNumberPosition, 
+          LabelStyleName, 
+          (AngleDisplayMode)displayOptions.PageNumberStart
+        );
+        pointKeys = new List<uint>(pointRows.Keys);
+        pointKeys.Sort();
+      }
+
+      FillSubEntries
+      (
+        UpdateColumnWidth, 
+        displayOptions.Width5,
+        0,
+        GridSurfaceList,
+        SecondaryList, 
+        "", 
+        pointRows, 
+        pointKeys, 
+        displayOptions.Widths9
+      );
+
+      SecondaryList.KeyDown +=
+        SelectListNode;
+
+      SecondaryList.KeyUp +=
+        DeselectListNode;
+
+    }
+    else if(surface != null)
+    {
+      TinSurface tinSurface =
+        surface as TinSurface;
+      GridSurface gridSurface =
+        surface as GridSurface;
+      TinVolumeSurface tinVolumeSurface =
+        surface as TinVolumeSurface;
+      GridVolumeSurface gridVolumeSurface =
+        surface as GridVolumeSurface;
+      // Each surface kind is checked as its own type. A surface that matches none of the four
+      // still gets the surface handlers but no rows.
+      using (Transaction surfaceTransaction = doc.Database.TransactionManager.StartTransaction())
+      {
+        if (tinSurface != null)
+        {
+          Dictionary<uint, double[]> tinSurfaceDictionary =
+            SurfaceDescriber.CollectTriangleMetrics
+            (
+              surfaceTransaction,
+              surface, 
+              false
+            );
+
+          List<uint> valueIndexes =
+            new List<uint>(tinSurfaceDictionary.Keys);
+          FillTinSurfaceEntries
+          (
+            UpdateColumnWidth, 
+            displayOptions.Count5,
+            0,
+            GridSurfaceList,
+            SecondaryList, 
+            tinSurfaceDictionary, 
+            valueIndexes
+          );
+        }
+        else if (tinVolumeSurface != null)
+        {
+          Dictionary<uint, double[]> tinVolumeSurfaceDictionary =
+            SurfaceDescriber.CollectVolumeFaceMetrics
+            (
+              surfaceTransaction,
+              surface,
+              false
+            );
+
+          List<uint> valueIndexes =
+            new List<uint>(tinVolumeSurfaceDictionary.Keys);
+          FillTinVolumeSurfaceEntries
+          (
+            UpdateColumnWidth,
+            displayOptions.Count5,
+            0,
+            GridSurfaceList,
+            SecondaryList,
+            tinVolumeSurfaceDictionary,
+            valueIndexes
+          );
+        }
+        else if (gridSurface != null)
+        {
+          Dictionary<uint, double[]> gridSurfaceDictionary =
+            SurfaceDescriber.CollectGridSurfaceData
+            (
+              surfaceTransaction,
+              surface,
+              false
+            );
+
+          List<uint> valueIndexes =
+            new List<uint>(gridSurfaceDictionary.Keys);
+          FillGridSurfaceEntries
+          (
+            UpdateColumnWidth,
+            displayOptions.Count5,
+            0,
+            GridSurfaceList,
+            SecondaryList,
+            gridSurfaceDictionary,
+            valueIndexes
+          );
+        }
+        else if (gridVolumeSurface != null)
+        {
+          Dictionary<uint, double[]> gridVolumeSurfaceDictionary =
+            SurfaceDescriber.CollectVolumeSurfaceData
+            (
+              surfaceTransaction,
+              surface,
+              false
+            );
+
+          List<uint> valueIndexes =
+            new List<uint>(gridVolumeSurfaceDictionary.Keys);
+          FillGridVolumeSurfaceEntries
+          (
+            UpdateColumnWidth,
+            displayOptions.Count5,
+            0,
+            GridSurfaceList,
+            SecondaryList,
+            gridVolumeSurfaceDictionary,
+            valueIndexes
+          );
+        }
+
+        // The surface handlers are attached after the rows are filled. This way, filling the list
+        // does not fire StartTimerForSurfaceLists.
+        SecondaryList.SelectedIndexChanged +=
+          StartTimerForSurfaceLists;
+
+        SecondaryList.KeyDown +=
+          SelectKeyedPoints;
+
+        SecondaryList.KeyUp +=
+          DeselectKeyedPoints;
+      }
+    }
+    else if(featureLine != null)
+    {
+      AddFeatureLinePoints
+      (
+        UpdateColumnWidth,
+        GridSurfaceList,
+        SecondaryList,
+        new int[displayOptions.Widths12.Length]
+      );
+
+      SecondaryList.KeyDown += 
+        ApplySelectedPointsWithCtrl;
+
+      SecondaryList.KeyUp +=
+        ApplySelectedPoints;
+    }
+    else if (parcel != null)
+    {
+      AddParcelPoints
+      (
+        UpdateColumnWidth, 
+        GridSurfaceList, 
+        SecondaryList
+      );
+      SecondaryList.KeyDown += 
+        (ApplySelectedPointsWithCtrl);
+      SecondaryList.KeyUp += 
+        (ApplySelectedPoints);
+    }
+    else if (blockTableRecord != null)
+    {
+      PopulateEntityList
+      (
+        UpdateColumnWidth,
+        GridSurfaceList,
+        SecondaryList,
+        "",
+        new int[displayOptions.Widths21.Length]
+      );
+      SecondaryList.KeyDown +=
+        (CommitListSelectionOnKey);
+      SecondaryList.KeyUp += 
+        (CommitListSelectionOnKeyAlt);
+    }
+    else if (network != null)
+    {
+      CollectStructureItems(
+        ObjectId.Null,
+        UpdateColumnWidth,
+        GridSurfaceList,
+        SecondaryList,
+        new int[displayOptions.Indexes16.Length],
+        ""
+      );
+      SecondaryList.KeyDown +=
+        (PassKeyDownToPanel);
+      SecondaryList.KeyUp += 
+        (PassKeyUpToPanel);
+    }
+    else
+    {
+      // Sample line groups are handled last. Any other object type leaves the list empty with no
+      // handlers attached.
+      if (sampleLineGroup != null)
+      {
+        Dictionary<ObjectId, List<KeyValuePair<KeyValuePair<ObjectId, int>, Point2dCollection[]>>> 
+          sectionPoints = 
+          new Dictionary<ObjectId, 
+          List<KeyValuePair<KeyValuePair<ObjectId, int>, 
+          Point2dCollection[]>>>();
+
+        LoadAlignmentSections(
+          UpdateColumnWidth, 
+          GridSurfaceList, 
+          SecondaryList, 
+          false, 
+          ref sectionPoints, 
+          "", 
+          new int[displayOptions.Indexes18.Length]
+        );
+        SecondaryList.KeyDown += 
+          (PassKeyDownToToolbar);
+
+        SecondaryList.KeyUp += 
+          (PassKeyUpToToolbar);
+      }
+    }
+  }
+  #endregion (End ListViewItem Selection)
+
+  #region Object Sets
+
+  /// <summary>
+  /// Lists one row per saved object set. The order of SetNames must match objectSets index for
+  /// index, because setIndex is used to look up objectSets.
+  /// </summary>
+  private void PopulateGroupItems(bool UpdateColumnWidth, ListView listView, string selectedKey)
+  {
+    ListViewHelpers.ConfigureListView
+    (
+      listView,
+      false,
+      displayOptions.ReportBuilderSetColumnNames,
+      displayOptions.ReportBuilderSetColumnIndexes,
+      displayOptions.ReportBuilderSetColumnChecked,
+      displayOptions.ReportBuilderSetColumnAlignment,
+      false,
+      new int[displayOptions.ReportBuilderSetColumnIndexes.Length]
+    );
+
+    List<ListViewItem> items =
+      new List<ListViewItem>();
+
+    int setIndex = -1;
+    // setIndex counts the rows in enumeration order and ignores the key. The key is the set type
+    // and indexes setTypeNames.
+    foreach (KeyValuePair<int, string[]> dataLine in SetNames)
+    {
+      setIndex++;
+
+      string[] setTypeNames =
+        ActionDescriptions.GetSetTypeNames();
+
+      string setName = dataLine.Value[0];
+      // dataLine.Key must be a valid index into the type names, or an exception is thrown. Each
+      // Value needs at least 4 fields: name, then field 2 for the layout path and field 3 for the
+      // output path.
+      string setTypeName = setTypeNames[dataLine.Key];
+      int objectCount = objectSets[setIndex].Count;
+      string objectCountText = objectCount.ToString();
+      string layoutOptionsXmlPath = dataLine.Value[2];
+      string outputPath = dataLine.Value[3];
+
+      List<string> messages;
+      int status = ValidateOutputPaths(dataLine, out messages);
+
+      string[] columns = new string[5];
+      columns[0] = setName;
+      columns[1] = objectCountText;
+      columns[2] = setTypeName;
+      columns[3] = layoutOptionsXmlPath;
+      columns[4] = outputPath;
+
+      ListViewItem item = ListViewHelpers.CreateListViewItem
+      (
+        0,
+        status,
+        setIndex,
+        columns,
+        displayOptions.ReportBuilderSetColumnIndexes,
+        displayOptions.ReportBuilderSetColumnChecked,
+        new int[0],
+        preferenceOptions.ConstraintHighlightColor,
+        new int[displayOptions.ReportBuilderSetColumnIndexes.Length],
+        preferenceOptions.EditableValueHighlightColor,
+        DefaultFont
+      );
+      // The row name is the set index as text. selectedKey is matched against it to restore the
+      // selection.
+      item.Name = setIndex.ToString();
+
+      ListViewHelpers.SetItemToolTip
+      (
+        messages.ToArray(),
+        item,
+        89,
+        preferenceOptions.WarningHighlightColor,
+        HeaderFont,
+        ItemToolTip,
+        setName
+      );
+
+      items.Add(item);
+    }
+
+    ListViewHelpers.PopulateListView
+    (
+      listView,
+      items,
+      false,
+      0,
+      preferenceOptions.AutoResizeColumns,
+      selectedKey,
+      true,
+      rootMenu
+    );
+
+    rootButtonOne.Enabled = true;
+    projectButton.Enabled = true;
+
+    // Delete and report are only possible when at least one set exists.
+    if (SetNames.Count > 0)
+    {
+      deleteToolButton.Enabled = true;
+      reportButton.Enabled = true;
+    }
+    else
+    {
+      deleteToolButton.Enabled = false;
+      reportButton.Enabled = false;
+    }
+  }
+  #endregion (End Object Sets)
+
+  #region Static Methods
+
+  /// <summary>
+  /// Splits the last field of a '|' payload on commas, drops empty pieces and trims each piece. For
+  /// example, " a, ,b " gives ["a","b"]. An empty or all-comma field gives an empty array, and an
+  /// empty fields array throws.
+  /// </summary>
+  private static string[] SplitAndTrimFields(string[] fields)
+  {
+    string lastField = fields[fields.Length - 1];
+
+    string[] entries = lastField.Split
+    (
+      new char[] { ',' },
+      StringSplitOptions.RemoveEmptyEntries
+    );
+
+    for (int index = 0; index < entries.Length; index++)
+    {
+      entries[index] = entries[index].Trim();
+    }
+
+    return entries;
+  }
+
+  /// <summary>
+  /// Returns the status value used for the row from the set type: 59 for key 0, 61 for key 1, and
+  /// 62 for any other key. It also returns warning lines for the row's tooltip.
+  /// </summary>
+  private static int ValidateOutputPaths
+  (
+    KeyValuePair<int, string[]> dataLine, 
+    out List<string> messages
+   )
+  {
+    messages = new List<string>();
+
+    int status;
+    switch (dataLine.Key)
+    {
+      case 0:
+        status = 59;
+        break;
+      case 1:
+        status = 61;
+        break;
+      default:
+        status = 62;
+        break;
+    }
+
+    // File and folder checks run only for type 1 sets. Other types always return an empty message
+    // list. A null or empty path makes File.Exists and Directory.Exists return false, so it is
+    // reported as missing.
+    if (dataLine.Key == 1)
+    {
+      string[] objectSetInfoArray =
+        dataLine.Value;
+
+      string layoutOptionsXmlPath =
+        objectSetInfoArray[2];
+
+      if(!File.Exists(layoutOptionsXmlPath))
+      {
+        messages.Add
+        (
+          " - The Layout Options file for this Object Set does not exist.\n"
+        );
+      }
+
+      string outputPath =
+        objectSetInfoArray[3];
+
+      if (!Directory.Exists(outputPath))
+      {
+        messages.Add
+        (
+          " - The output path for this Object Set is invalid.\n"
+        );
+      }
+    }
+
+    return status;
+  }
+  #endregion (End static methods)
+}

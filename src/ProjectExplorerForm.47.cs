@@ -1,0 +1,3319 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+internal sealed partial class ProjectExplorerForm : Form
+{
+    /// <summary>
+    /// Designer layout; layout stays suspended until every child is configured and added.
+    /// </summary>
+    private void InitializeComponent()
+    {
+        components = new Container();
+        ComponentResourceManager resources = new ComponentResourceManager(typeof(ProjectExplorerForm));
+        filesSplit = new SplitContainer();
+        bottomSplit = new SplitContainer();
+        alignmentsList = new ListView();
+        IconImages = new ImageList(components);
+        corridorList = new ListView();
+        textSplit = new SplitContainer();
+        auxList = new ListView();
+        bottomToolStrip = new ToolStrip();
+        bottomLabel = new ToolStripLabel();
+        bottomCombo = new ToolStripComboBox();
+        bottomSeparatorOne = new ToolStripSeparator();
+        bottomOkButton = new ToolStripButton();
+        bottomCancelButton = new ToolStripButton();
+        bottomSeparatorTwo = new ToolStripSeparator();
+        MainListView = new ListView();
+        corridorMenu = new ContextMenuStrip(components);
+        mainTabs = new TabControl();
+        blocksTab = new TabPage();
+        profileComboBox = new ComboBox();
+        scaleLabel = new Label();
+        heightLabel = new Label();
+        spacingLabel = new Label();
+        spacingNumeric = new NumericUpDown();
+        textDetailSplit = new SplitContainer();
+        dimensionBlockList = new ListView();
+        mainSplit = new SplitContainer();
+        previewBox = new PictureBox();
+        footerMenu = new ContextMenuStrip(components);
+        footerItemOne = new ToolStripMenuItem();
+        footerSeparatorTwo = new ToolStripSeparator();
+        footerItemTwo = new ToolStripMenuItem();
+        footerItemThree = new ToolStripMenuItem();
+        footerSeparatorThree = new ToolStripSeparator();
+        footerItemFour = new ToolStripMenuItem();
+        statusStrip = new StatusStrip();
+        footerDropDown = new ToolStripDropDownButton();
+        footerSeparatorOne = new ToolStripSeparator();
+        footerDropDownTwo = new ToolStripDropDownButton();
+        footerSubItemTwo = new ToolStripMenuItem();
+        footerSubItemThree = new ToolStripMenuItem();
+        footerSubItemOne = new ToolStripMenuItem();
+        footerSeparatorFour = new ToolStripSeparator();
+        footerButtonTwo = new ToolStripButton();
+        footerButtonOne = new ToolStripButton();
+        footerButtonThree = new ToolStripButton();
+        projectButtonTwo = new ToolStripButton();
+        footerButtonFour = new ToolStripButton();
+        footerButtonFive = new ToolStripButton();
+        footerSeparatorFive = new ToolStripSeparator();
+        footerStatusTwo = new ToolStripStatusLabel();
+        footerStatusOne = new ToolStripStatusLabel();
+        statusLabel = new ToolStripStatusLabel();
+        itemsView = new ListView();
+        heightNumeric = new NumericUpDown();
+        firstValueUpDown = new NumericUpDown();
+        autoUpdateCheck = new CheckBox();
+        gridTab = new TabPage();
+        gridSplit = new SplitContainer();
+        gridLowerSplit = new SplitContainer();
+        assemblyListView = new ListView();
+        TinyPreview = new PictureBox();
+        gridMenu = new ContextMenuStrip(components);
+        gridMenuItemOne = new ToolStripMenuItem();
+        gridMenuSepOne = new ToolStripSeparator();
+        gridMenuItemTwo = new ToolStripMenuItem();
+        gridMenuItemThree = new ToolStripMenuItem();
+        gridMenuSepTwo = new ToolStripSeparator();
+        gridMenuItemFour = new ToolStripMenuItem();
+        gridStatusStrip = new StatusStrip();
+        gridDropDown = new ToolStripDropDownButton();
+        gridSepOne = new ToolStripSeparator();
+        gridDropDownTwo = new ToolStripDropDownButton();
+        autoFitItem = new ToolStripMenuItem();
+        gridItemTwo = new ToolStripMenuItem();
+        gridItemThree = new ToolStripMenuItem();
+        gridSepTwo = new ToolStripSeparator();
+        gridButtonOne = new ToolStripButton();
+        gridButton = new ToolStripButton();
+        edgeButton = new ToolStripButton();
+        fillButton = new ToolStripButton();
+        gridButtonFive = new ToolStripButton();
+        gridSepThree = new ToolStripSeparator();
+        gridStatusOne = new ToolStripStatusLabel();
+        gridStatusTwo = new ToolStripStatusLabel();
+        coordinateLabel = new ToolStripStatusLabel();
+        gridDetailSplit = new SplitContainer();
+        auxListView = new ListView();
+        categoryListView = new ListView();
+        filesTab = new TabPage();
+        textTab = new TabPage();
+        textLowerSplit = new SplitContainer();
+        PointGroupsList = new ListView();
+        PointGroupDetailList = new ListView();
+        detailToolStrip = new ToolStrip();
+        detailAddButton = new ToolStripButton();
+        detailEditButton = new ToolStripButton();
+        detailCombo = new ToolStripComboBox();
+        detailDeleteButton = new ToolStripButton();
+        detailMoveUpButton = new ToolStripButton();
+        detailSeparatorOne = new ToolStripSeparator();
+        detailSelectButton = new ToolStripButton();
+        applyButton = new ToolStripButton();
+        detailSeparatorTwo = new ToolStripSeparator();
+        layersTab = new TabPage();
+        rightSplit = new SplitContainer();
+        FeatureLineList = new ListView();
+        DetailList = new ListView();
+        trianglesToolStrip = new ToolStrip();
+        refreshButton = new ToolStripButton();
+        copyButton = new ToolStripButton();
+        pageComboBox = new ToolStripComboBox();
+        filterButton = new ToolStripButton();
+        groupButton = new ToolStripButton();
+        summarySeparatorOne = new ToolStripSeparator();
+        clearButton = new ToolStripButton();
+        exportButton2 = new ToolStripButton();
+        summarySeparatorTwo = new ToolStripSeparator();
+        dimensionsTab = new TabPage();
+        dimensionsSplit = new SplitContainer();
+        projectTree = new TreeView();
+        dimensionDetailSplit = new SplitContainer();
+        FeatureLineList2 = new ListView();
+        FeatureLineTargets = new ListView();
+        tablesTab = new TabPage();
+        tablesSplit = new SplitContainer();
+        FeatureLinePointList = new ListView();
+        lowerSplit = new SplitContainer();
+        mainSplitContainer = new SplitContainer();
+        BaselineListView = new ListView();
+        PrimaryList = new ListView();
+        LargePreview = new PictureBox();
+        bottomMenu = new ContextMenuStrip(components);
+        bottomMenuItemOne = new ToolStripMenuItem();
+        bottomMenuSepOne = new ToolStripSeparator();
+        gridMenuItemFive = new ToolStripMenuItem();
+        gridSepFive = new ToolStripSeparator();
+        bottomMenuItemTwo = new ToolStripMenuItem();
+        bottomMenuItemThree = new ToolStripMenuItem();
+        bottomMenuSepTwo = new ToolStripSeparator();
+        bottomMenuItemFour = new ToolStripMenuItem();
+        bottomStatusStrip = new StatusStrip();
+        bottomDropDown = new ToolStripDropDownButton();
+        bottomDropSeparator = new ToolStripSeparator();
+        bottomDropDownTwo = new ToolStripDropDownButton();
+        bottomItemOne = new ToolStripMenuItem();
+        bottomItemTwo = new ToolStripMenuItem();
+        bottomItemThree = new ToolStripMenuItem();
+        bottomSepThree = new ToolStripSeparator();
+        bottomButtonOne = new ToolStripButton();
+        bottomButtonTwo = new ToolStripButton();
+        bottomButtonThree = new ToolStripButton();
+        bottomButtonFour = new ToolStripButton();
+        bottomButtonFive = new ToolStripButton();
+        bottomSepFour = new ToolStripSeparator();
+        FirstDropDown = new ToolStripDropDownButton();
+        bottomMenuSepThree = new ToolStripSeparator();
+        SecondDropDown = new ToolStripDropDownButton();
+        rootSepThree = new ToolStripSeparator();
+        dryRunButton = new ToolStripButton();
+        bottomMenuSepFour = new ToolStripSeparator();
+        distanceLabel = new ToolStripStatusLabel();
+        gridSepFour = new ToolStripSeparator();
+        bottomStatusOne = new ToolStripStatusLabel();
+        bottomStatusTwo = new ToolStripStatusLabel();
+        bottomStatusThree = new ToolStripStatusLabel();
+        footerToolStrip = new ToolStrip();
+        footerLabel = new ToolStripLabel();
+        footerCombo = new ToolStripComboBox();
+        bottomSepFive = new ToolStripSeparator();
+        bottomButtonSix = new ToolStripButton();
+        sampleLinesTab = new TabPage();
+        reportSplit = new SplitContainer();
+        reportDetailSplit = new SplitContainer();
+        CorridorListView = new ListView();
+        SectionListView = new ListView();
+        reportLowerSplit = new SplitContainer();
+        MediumPreview = new PictureBox();
+        mainMenu = new ContextMenuStrip(components);
+        viewMenuItem = new ToolStripMenuItem();
+        sectionMenuSeparator = new ToolStripSeparator();
+        fileMenuItem = new ToolStripMenuItem();
+        editMenuItem = new ToolStripMenuItem();
+        separatorOne = new ToolStripSeparator();
+        helpMenuItem = new ToolStripMenuItem();
+        lowerStatusStrip = new StatusStrip();
+        lowerDropDown = new ToolStripDropDownButton();
+        lowerSeparatorOne = new ToolStripSeparator();
+        displayModeButton = new ToolStripDropDownButton();
+        lowerItemOne = new ToolStripMenuItem();
+        lowerItemTwo = new ToolStripMenuItem();
+        copyModeItem = new ToolStripMenuItem();
+        lowerSeparatorTwo = new ToolStripSeparator();
+        lowerButtonOne = new ToolStripButton();
+        lowerButtonTwo = new ToolStripButton();
+        lowerButtonThree = new ToolStripButton();
+        lowerButtonFour = new ToolStripButton();
+        lowerButtonFive = new ToolStripButton();
+        lowerStatusLabel = new ToolStripStatusLabel();
+        ViewListView = new ListView();
+        mainToolStrip = new ToolStrip();
+        gridButtonSix = new ToolStripButton();
+        moveUpButton = new ToolStripButton();
+        moveDownButton = new ToolStripButton();
+        indexCombo = new ToolStripComboBox();
+        printButton = new ToolStripButton();
+        editButton = new ToolStripButton();
+        gridSepNine = new ToolStripSeparator();
+        rootLabel = new ToolStripLabel();
+        rootCombo = new ToolStripComboBox();
+        lowerToolSeparatorThree = new ToolStripSeparator();
+        projectTab = new TabPage();
+        projectSplit = new SplitContainer();
+        SourceList = new ListView();
+        projectDetailSplit = new SplitContainer();
+        TargetList = new ListView();
+        EditorList = new ListView();
+        objectSetTab = new TabPage();
+        summarySplit = new SplitContainer();
+        mainSplitter = new SplitContainer();
+        GroupList = new ListView();
+        mainToolStrip2 = new ToolStrip();
+        rootButtonOne = new ToolStripButton();
+        reportButton = new ToolStripButton();
+        rootSepOne = new ToolStripSeparator();
+        deleteToolButton = new ToolStripButton();
+        rootSepTwo = new ToolStripSeparator();
+        projectButton = new ToolStripButton();
+        projectSeparator = new ToolStripSeparator();
+        GridSurfaceList = new ListView();
+        toolStrip = new ToolStrip();
+        lowerToolButtonOne = new ToolStripButton();
+        lowerToolSeparatorOne = new ToolStripSeparator();
+        lowerToolButtonTwo = new ToolStripButton();
+        lowerToolButtonThree = new ToolStripButton();
+        lowerToolButtonFour = new ToolStripButton();
+        gridSepSeven = new ToolStripSeparator();
+        lowerToolButtonFive = new ToolStripButton();
+        gridSepEight = new ToolStripSeparator();
+        addToolButton = new ToolStripButton();
+        lowerToolSeparatorTwo = new ToolStripSeparator();
+        alignmentButton = new ToolStripButton();
+        gridSepSix = new ToolStripSeparator();
+        SecondaryList = new ListView();
+        ActionMenu = new ContextMenuStrip(components);
+        SectionMenu = new ContextMenuStrip(components);
+        SetMenu = new ContextMenuStrip(components);
+        CorridorMenu = new ContextMenuStrip(components);
+        BaselineMenu = new ContextMenuStrip(components);
+        FeatureLineMenu = new ContextMenuStrip(components);
+        ItemContextMenu = new ContextMenuStrip(components);
+        CorridorMenu2 = new ContextMenuStrip(components);
+        PointGroupMenu = new ContextMenuStrip(components);
+        contextMenu2 = new ContextMenuStrip(components);
+        contextMenu = new ContextMenuStrip(components);
+        LargeIconImages = new ImageList(components);
+        addFileButton = new Button();
+        removeFileButton = new Button();
+        moveFileButton = new Button();
+        exportButton = new Button();
+        contextMenu3 = new ContextMenuStrip(components);
+        StructureMenu = new ContextMenuStrip(components);
+        listMenu = new ContextMenuStrip(components);
+        detailMenu = new ContextMenuStrip(components);
+        SectionMenu2 = new ContextMenuStrip(components);
+        GroupMenu = new ContextMenuStrip(components);
+        entryMenu = new ContextMenuStrip(components);
+        gridContextTwo = new ContextMenuStrip(components);
+        gridContextThree = new ContextMenuStrip(components);
+        gridContextFour = new ContextMenuStrip(components);
+        refreshTimer = new Timer(components);
+        autoSaveTimer = new Timer(components);
+        rootMenu = new ContextMenuStrip(components);
+        ItemToolTip = new ToolTip(components);
+        closeButton = new Button();
+        groupMenu = new ContextMenuStrip(components);
+        folderMenu = new ContextMenuStrip(components);
+        drawingMenu = new ContextMenuStrip(components);
+        ParcelPointMenu = new ContextMenuStrip(components);
+        FeatureLinePointMenu = new ContextMenuStrip(components);
+        browseButton = new Button();
+        projectTimer = new Timer(components);
+        ((ISupportInitialize)filesSplit).BeginInit();
+        filesSplit.Panel1.SuspendLayout();
+        filesSplit.Panel2.SuspendLayout();
+        filesSplit.SuspendLayout();
+        ((ISupportInitialize)bottomSplit).BeginInit();
+        bottomSplit.Panel1.SuspendLayout();
+        bottomSplit.Panel2.SuspendLayout();
+        bottomSplit.SuspendLayout();
+        ((ISupportInitialize)textSplit).BeginInit();
+        textSplit.Panel1.SuspendLayout();
+        textSplit.Panel2.SuspendLayout();
+        textSplit.SuspendLayout();
+        bottomToolStrip.SuspendLayout();
+        mainTabs.SuspendLayout();
+        blocksTab.SuspendLayout();
+        ((ISupportInitialize)spacingNumeric).BeginInit();
+        ((ISupportInitialize)textDetailSplit).BeginInit();
+        textDetailSplit.Panel1.SuspendLayout();
+        textDetailSplit.Panel2.SuspendLayout();
+        textDetailSplit.SuspendLayout();
+        ((ISupportInitialize)mainSplit).BeginInit();
+        mainSplit.Panel1.SuspendLayout();
+        mainSplit.Panel2.SuspendLayout();
+        mainSplit.SuspendLayout();
+        ((ISupportInitialize)previewBox).BeginInit();
+        footerMenu.SuspendLayout();
+        statusStrip.SuspendLayout();
+        ((ISupportInitialize)heightNumeric).BeginInit();
+        ((ISupportInitialize)firstValueUpDown).BeginInit();
+        gridTab.SuspendLayout();
+        ((ISupportInitialize)gridSplit).BeginInit();
+        gridSplit.Panel1.SuspendLayout();
+        gridSplit.Panel2.SuspendLayout();
+        gridSplit.SuspendLayout();
+        ((ISupportInitialize)gridLowerSplit).BeginInit();
+        gridLowerSplit.Panel1.SuspendLayout();
+        gridLowerSplit.Panel2.SuspendLayout();
+        gridLowerSplit.SuspendLayout();
+        ((ISupportInitialize)TinyPreview).BeginInit();
+        gridMenu.SuspendLayout();
+        gridStatusStrip.SuspendLayout();
+        ((ISupportInitialize)gridDetailSplit).BeginInit();
+        gridDetailSplit.Panel1.SuspendLayout();
+        gridDetailSplit.Panel2.SuspendLayout();
+        gridDetailSplit.SuspendLayout();
+        filesTab.SuspendLayout();
+        textTab.SuspendLayout();
+        ((ISupportInitialize)textLowerSplit).BeginInit();
+        textLowerSplit.Panel1.SuspendLayout();
+        textLowerSplit.Panel2.SuspendLayout();
+        textLowerSplit.SuspendLayout();
+        detailToolStrip.SuspendLayout();
+        layersTab.SuspendLayout();
+        ((ISupportInitialize)rightSplit).BeginInit();
+        rightSplit.Panel1.SuspendLayout();
+        rightSplit.Panel2.SuspendLayout();
+        rightSplit.SuspendLayout();
+        trianglesToolStrip.SuspendLayout();
+        dimensionsTab.SuspendLayout();
+        ((ISupportInitialize)dimensionsSplit).BeginInit();
+        dimensionsSplit.Panel1.SuspendLayout();
+        dimensionsSplit.Panel2.SuspendLayout();
+        dimensionsSplit.SuspendLayout();
+        ((ISupportInitialize)dimensionDetailSplit).BeginInit();
+        dimensionDetailSplit.Panel1.SuspendLayout();
+        dimensionDetailSplit.Panel2.SuspendLayout();
+        dimensionDetailSplit.SuspendLayout();
+        tablesTab.SuspendLayout();
+        ((ISupportInitialize)tablesSplit).BeginInit();
+        tablesSplit.Panel1.SuspendLayout();
+        tablesSplit.Panel2.SuspendLayout();
+        tablesSplit.SuspendLayout();
+        ((ISupportInitialize)lowerSplit).BeginInit();
+        lowerSplit.Panel1.SuspendLayout();
+        lowerSplit.Panel2.SuspendLayout();
+        lowerSplit.SuspendLayout();
+        ((ISupportInitialize)mainSplitContainer).BeginInit();
+        mainSplitContainer.Panel1.SuspendLayout();
+        mainSplitContainer.Panel2.SuspendLayout();
+        mainSplitContainer.SuspendLayout();
+        ((ISupportInitialize)LargePreview).BeginInit();
+        bottomMenu.SuspendLayout();
+        bottomStatusStrip.SuspendLayout();
+        footerToolStrip.SuspendLayout();
+        sampleLinesTab.SuspendLayout();
+        ((ISupportInitialize)reportSplit).BeginInit();
+        reportSplit.Panel1.SuspendLayout();
+        reportSplit.Panel2.SuspendLayout();
+        reportSplit.SuspendLayout();
+        ((ISupportInitialize)reportDetailSplit).BeginInit();
+        reportDetailSplit.Panel1.SuspendLayout();
+        reportDetailSplit.Panel2.SuspendLayout();
+        reportDetailSplit.SuspendLayout();
+        ((ISupportInitialize)reportLowerSplit).BeginInit();
+        reportLowerSplit.Panel1.SuspendLayout();
+        reportLowerSplit.Panel2.SuspendLayout();
+        reportLowerSplit.SuspendLayout();
+        ((ISupportInitialize)MediumPreview).BeginInit();
+        mainMenu.SuspendLayout();
+        lowerStatusStrip.SuspendLayout();
+        mainToolStrip.SuspendLayout();
+        projectTab.SuspendLayout();
+        ((ISupportInitialize)projectSplit).BeginInit();
+        projectSplit.Panel1.SuspendLayout();
+        projectSplit.Panel2.SuspendLayout();
+        projectSplit.SuspendLayout();
+        ((ISupportInitialize)projectDetailSplit).BeginInit();
+        projectDetailSplit.Panel1.SuspendLayout();
+        projectDetailSplit.Panel2.SuspendLayout();
+        projectDetailSplit.SuspendLayout();
+        objectSetTab.SuspendLayout();
+        ((ISupportInitialize)summarySplit).BeginInit();
+        summarySplit.Panel1.SuspendLayout();
+        summarySplit.Panel2.SuspendLayout();
+        summarySplit.SuspendLayout();
+        ((ISupportInitialize)mainSplitter).BeginInit();
+        mainSplitter.Panel1.SuspendLayout();
+        mainSplitter.Panel2.SuspendLayout();
+        mainSplitter.SuspendLayout();
+        mainToolStrip2.SuspendLayout();
+        toolStrip.SuspendLayout();
+        SuspendLayout();
+        // filesSplit
+        filesSplit.Dock = DockStyle.Fill;
+        filesSplit.Location = new Point(2, 2);
+        filesSplit.Margin = new Padding(2);
+        filesSplit.Name = "splitCorridors";
+        filesSplit.Panel1.Controls.Add(bottomSplit);
+        filesSplit.Panel1.RightToLeft = RightToLeft.No;
+        filesSplit.Panel2.Controls.Add(textSplit);
+        filesSplit.Panel2.RightToLeft = RightToLeft.No;
+        filesSplit.Size = new Size(912, 483);
+        filesSplit.SplitterDistance = 353;
+        filesSplit.SplitterWidth = 3;
+        filesSplit.TabIndex = 0;
+        // bottomSplit
+        bottomSplit.Dock = DockStyle.Fill;
+        bottomSplit.Location = new Point(0, 0);
+        bottomSplit.Margin = new Padding(2);
+        bottomSplit.Name = "splitBaselines";
+        bottomSplit.Orientation = Orientation.Horizontal;
+        bottomSplit.Panel1.Controls.Add(alignmentsList);
+        bottomSplit.Panel2.Controls.Add(corridorList);
+        bottomSplit.Size = new Size(353, 483);
+        bottomSplit.SplitterDistance = 230;
+        bottomSplit.SplitterWidth = 3;
+        bottomSplit.TabIndex = 0;
+        // alignmentsList
+        alignmentsList.AllowColumnReorder = true;
+        alignmentsList.BorderStyle = BorderStyle.FixedSingle;
+        alignmentsList.Dock = DockStyle.Fill;
+        alignmentsList.FullRowSelect = true;
+        alignmentsList.HideSelection = false;
+        alignmentsList.Location = new Point(0, 0);
+        alignmentsList.Margin = new Padding(2);
+        alignmentsList.MultiSelect = false;
+        alignmentsList.Name = "lvCorridors";
+        alignmentsList.Size = new Size(353, 230);
+        alignmentsList.SmallImageList = IconImages;
+        alignmentsList.TabIndex = 1;
+        alignmentsList.UseCompatibleStateImageBehavior = false;
+        alignmentsList.View = View.Details;
+        alignmentsList.ColumnClick += new ColumnClickEventHandler(OnColumnSortClick);
+        alignmentsList.SelectedIndexChanged += new EventHandler(ClearSearchFilter);
+        alignmentsList.DoubleClick += new EventHandler(HandleCorridorEdit);
+        alignmentsList.KeyDown += new KeyEventHandler(ForwardListKeyDown);
+        alignmentsList.KeyUp += new KeyEventHandler(ForwardListKeyUp);
+        alignmentsList.MouseClick += new MouseEventHandler(OnAlignmentsMouseDown);
+        alignmentsList.MouseLeave += new EventHandler(ClearBlockTip);
+        alignmentsList.MouseMove += new MouseEventHandler(ShowTooltipOnMouseMove);
+        // IconImages
+        IconImages.ImageStream = (ImageListStreamer)resources.GetObject("imageList_16.ImageStream");
+        IconImages.TransparentColor = Color.Transparent;
+        IconImages.Images.SetKeyName(0, "Corridor.ico");
+        IconImages.Images.SetKeyName(1, "CorridorOOD.ico");
+        IconImages.Images.SetKeyName(2, "Drawing.ico");
+        IconImages.Images.SetKeyName(3, "Assembly.ico");
+        IconImages.Images.SetKeyName(4, "Subassembly.ico");
+        IconImages.Images.SetKeyName(5, "Baseline.ico");
+        IconImages.Images.SetKeyName(6, "OffsetBaseline.ico");
+        IconImages.Images.SetKeyName(7, "Surface.ico");
+        IconImages.Images.SetKeyName(8, "Alignment.ico");
+        IconImages.Images.SetKeyName(9, "AlignmentCurbReturn.ico");
+        IconImages.Images.SetKeyName(10, "AlignmentOffset.ico");
+        IconImages.Images.SetKeyName(11, "AlignmentRail.ico");
+        IconImages.Images.SetKeyName(12, "AlignmentUtility.ico");
+        IconImages.Images.SetKeyName(13, "Point.ico");
+        IconImages.Images.SetKeyName(14, "PointGroup.ico");
+        IconImages.Images.SetKeyName(15, "Site.ico");
+        IconImages.Images.SetKeyName(16, "Featureline.ico");
+        IconImages.Images.SetKeyName(17, "Plots.ico");
+        IconImages.Images.SetKeyName(18, "Profile.ico");
+        IconImages.Images.SetKeyName(19, "ProfileSurface.ico");
+        IconImages.Images.SetKeyName(20, "ProfileFile.ico");
+        IconImages.Images.SetKeyName(21, "ProfileCurbReturn.ico");
+        IconImages.Images.SetKeyName(22, "ProfileOffset.ico");
+        IconImages.Images.SetKeyName(23, "ProfileSuperimposed.ico");
+        IconImages.Images.SetKeyName(24, "ProfileFeature.ico");
+        IconImages.Images.SetKeyName(25, "SurfaceGrid.ico");
+        IconImages.Images.SetKeyName(26, "SurfaceGridVolume.ico");
+        IconImages.Images.SetKeyName(27, "SurfaceTinVolume.ico");
+        IconImages.Images.SetKeyName(28, "Reports.ico");
+        IconImages.Images.SetKeyName(29, "Survey.ico");
+        IconImages.Images.SetKeyName(30, "SurveyFigure.ico");
+        IconImages.Images.SetKeyName(31, "SurveyNetwork.ico");
+        IconImages.Images.SetKeyName(32, "SurfaceViolation.ico");
+        IconImages.Images.SetKeyName(33, "PipeNetwork.ico");
+        IconImages.Images.SetKeyName(34, "Pipe.ico");
+        IconImages.Images.SetKeyName(35, "Structure.ico");
+        IconImages.Images.SetKeyName(36, "Sections.ico");
+        IconImages.Images.SetKeyName(37, "1602.ico");
+        IconImages.Images.SetKeyName(38, "1622.ico");
+        IconImages.Images.SetKeyName(39, "1621.ico");
+        IconImages.Images.SetKeyName(40, "1620.ico");
+        IconImages.Images.SetKeyName(41, "1619.ico");
+        IconImages.Images.SetKeyName(42, "1618.ico");
+        IconImages.Images.SetKeyName(43, "1607.ico");
+        IconImages.Images.SetKeyName(44, "1754.ico");
+        IconImages.Images.SetKeyName(45, "1181.ico");
+        IconImages.Images.SetKeyName(46, "1226.ico");
+        IconImages.Images.SetKeyName(47, "1678.ico");
+        IconImages.Images.SetKeyName(48, "1394.ico");
+        IconImages.Images.SetKeyName(49, "1370.ico");
+        IconImages.Images.SetKeyName(50, "1505-ood.ico");
+        IconImages.Images.SetKeyName(51, "1510.ico");
+        IconImages.Images.SetKeyName(52, "1511.ico");
+        IconImages.Images.SetKeyName(53, "1624.ico");
+        IconImages.Images.SetKeyName(54, "1881.ico");
+        IconImages.Images.SetKeyName(55, "1882.ico");
+        IconImages.Images.SetKeyName(56, "1883.ico");
+        IconImages.Images.SetKeyName(57, "1076.ico");
+        IconImages.Images.SetKeyName(58, "1171.ico");
+        IconImages.Images.SetKeyName(59, "FolderClosed.ico");
+        IconImages.Images.SetKeyName(60, "FolderOpen.ico");
+        IconImages.Images.SetKeyName(61, "SetReport.ico");
+        IconImages.Images.SetKeyName(62, "SetExport.ico");
+        IconImages.Images.SetKeyName(63, "PipeRuleViolation.ico");
+        IconImages.Images.SetKeyName(64, "StructureRuleViolation.ico");
+        IconImages.Images.SetKeyName(65, "1230.ico");
+        IconImages.Images.SetKeyName(66, "1373.ico");
+        IconImages.Images.SetKeyName(67, "1522.ico");
+        IconImages.Images.SetKeyName(68, "1525.ico");
+        IconImages.Images.SetKeyName(69, "1518.ico");
+        IconImages.Images.SetKeyName(70, "1513.ico");
+        IconImages.Images.SetKeyName(71, "1520.ico");
+        IconImages.Images.SetKeyName(72, "ProfileCurbReturnViolation.ico");
+        IconImages.Images.SetKeyName(73, "ProfileFeatureViolation.ico");
+        IconImages.Images.SetKeyName(74, "ProfileFileViolation.ico");
+        IconImages.Images.SetKeyName(75, "ProfileOffsetViolation.ico");
+        IconImages.Images.SetKeyName(76, "ProfileSuperimposedViolation.ico");
+        IconImages.Images.SetKeyName(77, "ProfileSurfaceViolation.ico");
+        IconImages.Images.SetKeyName(78, "ProfileViolation.ico");
+        IconImages.Images.SetKeyName(79, "AlignmentCurbReturnViolation.ico");
+        IconImages.Images.SetKeyName(80, "AlignmentOffsetViolation.ico");
+        IconImages.Images.SetKeyName(81, "AlignmentRailViolation.ico");
+        IconImages.Images.SetKeyName(82, "AlignmentUtilityViolation.ico");
+        IconImages.Images.SetKeyName(83, "AlignmentViolation.ico");
+        IconImages.Images.SetKeyName(84, "1512.ico");
+        IconImages.Images.SetKeyName(85, "1524.ico");
+        IconImages.Images.SetKeyName(86, "1519.ico");
+        IconImages.Images.SetKeyName(87, "1521.ico");
+        IconImages.Images.SetKeyName(88, "1523.ico");
+        IconImages.Images.SetKeyName(89, "ReportSetViolation.ico");
+        IconImages.Images.SetKeyName(90, "AssemblyViolation.ico");
+        IconImages.Images.SetKeyName(91, "1678violation.ico");
+        IconImages.Images.SetKeyName(92, "SurfaceGridViolation.ico");
+        IconImages.Images.SetKeyName(93, "SurfaceGridVolumeViolation.ico");
+        IconImages.Images.SetKeyName(94, "SurfaceTinVolumeViolation.ico");
+        IconImages.Images.SetKeyName(95, "BlockViolation.ico");
+        IconImages.Images.SetKeyName(96, "PipeNetworkViolation.ico");
+        IconImages.Images.SetKeyName(97, "PointGroupViolation.ico");
+        IconImages.Images.SetKeyName(98, "SampleLineGroupViolation.ico");
+        IconImages.Images.SetKeyName(99, "FeaturelineViolation.ico");
+        // corridorList
+        corridorList.AllowColumnReorder = true;
+        corridorList.BorderStyle = BorderStyle.FixedSingle;
+        corridorList.Dock = DockStyle.Fill;
+        corridorList.FullRowSelect = true;
+        corridorList.HideSelection = false;
+        corridorList.Location = new Point(0, 0);
+        corridorList.Margin = new Padding(2);
+        corridorList.MultiSelect = false;
+        corridorList.Name = "lvCorridorRegions";
+        corridorList.Size = new Size(353, 250);
+        corridorList.SmallImageList = IconImages;
+        corridorList.TabIndex = 0;
+        corridorList.UseCompatibleStateImageBehavior = false;
+        corridorList.View = View.Details;
+        corridorList.SelectedIndexChanged += new EventHandler(SortListView);
+        corridorList.DoubleClick += new EventHandler(OnEditValueRequested);
+        corridorList.KeyDown += new KeyEventHandler(SelectTreeItem);
+        corridorList.KeyUp += new KeyEventHandler(DeselectTreeItem);
+        corridorList.MouseClick += new MouseEventHandler(OnProfileViewsMouseDown);
+        // textSplit
+        textSplit.Dock = DockStyle.Fill;
+        textSplit.Location = new Point(0, 0);
+        textSplit.Margin = new Padding(2);
+        textSplit.Name = "splitCorridorRegions";
+        textSplit.Orientation = Orientation.Horizontal;
+        textSplit.Panel1.Controls.Add(auxList);
+        textSplit.Panel1.Controls.Add(bottomToolStrip);
+        textSplit.Panel1.RightToLeft = RightToLeft.No;
+        textSplit.Panel2.Controls.Add(MainListView);
+        textSplit.Panel2.RightToLeft = RightToLeft.No;
+        textSplit.Size = new Size(556, 483);
+        textSplit.SplitterDistance = 319;
+        textSplit.SplitterWidth = 3;
+        textSplit.TabIndex = 1;
+        // auxList
+        auxList.AllowColumnReorder = true;
+        auxList.BorderStyle = BorderStyle.FixedSingle;
+        auxList.Dock = DockStyle.Fill;
+        auxList.FullRowSelect = true;
+        auxList.HideSelection = false;
+        auxList.Location = new Point(0, 25);
+        auxList.Margin = new Padding(2);
+        auxList.MultiSelect = false;
+        auxList.Name = "lvCorridorLines";
+        auxList.Size = new Size(556, 294);
+        auxList.SmallImageList = IconImages;
+        auxList.TabIndex = 1;
+        auxList.UseCompatibleStateImageBehavior = false;
+        auxList.View = View.Details;
+        auxList.ColumnClick += new ColumnClickEventHandler(SortAuxListByColumn);
+        auxList.SelectedIndexChanged += new EventHandler(CopyItemsToPanel);
+        auxList.KeyDown += new KeyEventHandler(SelectTaggedItem);
+        auxList.KeyUp += new KeyEventHandler(DeselectTaggedItem);
+        auxList.MouseClick += new MouseEventHandler(OnPipeNetworksMouseDown);
+        auxList.MouseLeave += new EventHandler(ClearSurfaceTip);
+        auxList.MouseMove += new MouseEventHandler(OnStructureListMouseMove);
+        // bottomToolStrip
+        bottomToolStrip.Font = new Font("Segoe UI", 8.25f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
+        bottomToolStrip.GripStyle = ToolStripGripStyle.Hidden;
+        bottomToolStrip.Items.AddRange(new ToolStripItem[] {
+            bottomLabel,
+            bottomCombo,
+            bottomSeparatorOne,
+            bottomOkButton,
+            bottomCancelButton,
+            bottomSeparatorTwo});
+        bottomToolStrip.Location = new Point(0, 0);
+        bottomToolStrip.Name = "tsCorridorContent";
+        bottomToolStrip.Size = new Size(556, 25);
+        bottomToolStrip.TabIndex = 2;
+        bottomToolStrip.Text = "toolStrip5";
+        // bottomLabel
+        bottomLabel.Name = "toolStripLabel2";
+        bottomLabel.Size = new Size(51, 22);
+        bottomLabel.Text = "Filter By:";
+        // bottomCombo
+        bottomCombo.Name = "cbCorridorCodeFilter";
+        bottomCombo.Size = new Size(120, 25);
+        bottomCombo.ToolTipText = "Filter By Code";
+        bottomCombo.SelectedIndexChanged += new EventHandler(RefreshSelectedPage);
+        // bottomSeparatorOne
+        bottomSeparatorOne.Name = "toolStripSeparator9";
+        bottomSeparatorOne.Size = new Size(6, 25);
+        // bottomOkButton
+        bottomOkButton.Checked = true;
+        bottomOkButton.CheckOnClick = true;
+        bottomOkButton.CheckState = CheckState.Checked;
+        bottomOkButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
+        bottomOkButton.Image = (Image)resources.GetObject("btnCorridorCodesLeft.Image");
+        bottomOkButton.ImageTransparentColor = Color.Magenta;
+        bottomOkButton.Name = "btnCorridorCodesLeft";
+        bottomOkButton.Size = new Size(23, 22);
+        bottomOkButton.ToolTipText = "INCLUDE LINES LEFT OF BASELINE";
+        bottomOkButton.CheckedChanged += new EventHandler(RestoreSelectedPage);
+        // bottomCancelButton
+        bottomCancelButton.Checked = true;
+        bottomCancelButton.CheckOnClick = true;
+        bottomCancelButton.CheckState = CheckState.Checked;
+        bottomCancelButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
+        bottomCancelButton.Image = (Image)resources.GetObject("btnCorridorCodesRight.Image");
+        bottomCancelButton.ImageTransparentColor = Color.Magenta;
+        bottomCancelButton.Name = "btnCorridorCodesRight";
+        bottomCancelButton.Size = new Size(23, 22);
+        bottomCancelButton.ToolTipText = "INCLUDE LINES RIGHT OF BASELINE";
+        bottomCancelButton.CheckedChanged += new EventHandler(ExportSelectedPage);
+        // bottomSeparatorTwo
+        bottomSeparatorTwo.Name = "toolStripSeparator10";
+        bottomSeparatorTwo.Size = new Size(6, 25);
+        // MainListView
+        MainListView.AllowColumnReorder = true;
+        MainListView.BorderStyle = BorderStyle.FixedSingle;
+        MainListView.Dock = DockStyle.Fill;
+        MainListView.FullRowSelect = true;
+        MainListView.HideSelection = false;
+        MainListView.Location = new Point(0, 0);
+        MainListView.Margin = new Padding(2);
+        MainListView.Name = "lvCorridorPoints";
+        MainListView.Size = new Size(556, 161);
+        MainListView.SmallImageList = IconImages;
+        MainListView.TabIndex = 0;
+        MainListView.UseCompatibleStateImageBehavior = false;
+        MainListView.View = View.Details;
+        MainListView.MouseClick += new MouseEventHandler(OnProfilesMouseDown);
+        // corridorMenu
+        corridorMenu.Name = "menu_lvCorridors";
+        corridorMenu.Size = new Size(61, 4);
+        corridorMenu.Opening += new CancelEventHandler(OnProfileMenuOpening);
+        // mainTabs
+        mainTabs.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+        mainTabs.Controls.Add(blocksTab);
+        mainTabs.Controls.Add(gridTab);
+        mainTabs.Controls.Add(filesTab);
+        mainTabs.Controls.Add(textTab);
+        mainTabs.Controls.Add(layersTab);
+        mainTabs.Controls.Add(dimensionsTab);
+        mainTabs.Controls.Add(tablesTab);
+        mainTabs.Controls.Add(sampleLinesTab);
+        mainTabs.Controls.Add(projectTab);
+        mainTabs.Controls.Add(objectSetTab);
+        mainTabs.ImageList = IconImages;
+        mainTabs.Location = new Point(10, 10);
+        mainTabs.Margin = new Padding(2);
+        mainTabs.Name = "tabControlExplorer";
+        mainTabs.Padding = new Point(9, 3);
+        mainTabs.SelectedIndex = 0;
+        mainTabs.ShowToolTips = true;
+        mainTabs.Size = new Size(924, 514);
+        mainTabs.TabIndex = 0;
+        mainTabs.SelectedIndexChanged += new EventHandler(OnResetOptions);
+        mainTabs.MouseClick += new MouseEventHandler(ShowContextMenuOnRightClick);
+        // blocksTab
+        blocksTab.Controls.Add(profileComboBox);
+        blocksTab.Controls.Add(scaleLabel);
+        blocksTab.Controls.Add(heightLabel);
+        blocksTab.Controls.Add(spacingLabel);
+        blocksTab.Controls.Add(spacingNumeric);
+        blocksTab.Controls.Add(textDetailSplit);
+        blocksTab.Controls.Add(heightNumeric);
+        blocksTab.Controls.Add(firstValueUpDown);
+        blocksTab.Controls.Add(autoUpdateCheck);
+        blocksTab.ImageIndex = 8;
+        blocksTab.Location = new Point(4, 23);
+        blocksTab.Margin = new Padding(2);
+        blocksTab.Name = "tabAlignments";
+        blocksTab.Padding = new Padding(2);
+        blocksTab.Size = new Size(916, 487);
+        blocksTab.TabIndex = 2;
+        blocksTab.Text = "ALIGNMENTS";
+        blocksTab.UseVisualStyleBackColor = true;
+        // profileComboBox
+        profileComboBox.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+        profileComboBox.BackColor = SystemColors.Window;
+        profileComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
+        profileComboBox.FormattingEnabled = true;
+        profileComboBox.Location = new Point(680, 465);
+        profileComboBox.Margin = new Padding(2);
+        profileComboBox.Name = "cbGroupAlignmentEntities";
+        profileComboBox.Size = new Size(200, 21);
+        profileComboBox.TabIndex = 13;
+        // scaleLabel
+        scaleLabel.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
+        scaleLabel.AutoSize = true;
+        scaleLabel.Location = new Point(2, 466);
+        scaleLabel.Margin = new Padding(2, 0, 2, 0);
+        scaleLabel.Name = "lbIntervalTangents";
+        scaleLabel.Size = new Size(54, 13);
+        scaleLabel.TabIndex = 12;
+        scaleLabel.Text = "LINE INT :";
+        scaleLabel.TextAlign = ContentAlignment.TopRight;
+        // heightLabel
+        heightLabel.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
+        heightLabel.AutoSize = true;
+        heightLabel.Location = new Point(149, 466);
+        heightLabel.Margin = new Padding(2, 0, 2, 0);
+        heightLabel.Name = "lbIntervalCurves";
+        heightLabel.Size = new Size(67, 13);
+        heightLabel.TabIndex = 11;
+        heightLabel.Text = "CURVE INT :";
+        heightLabel.TextAlign = ContentAlignment.TopRight;
+        // spacingLabel
+        spacingLabel.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
+        spacingLabel.AutoSize = true;
+        spacingLabel.Location = new Point(301, 466);
+        spacingLabel.Margin = new Padding(2, 0, 2, 0);
+        spacingLabel.Name = "lbIntervalSpirals";
+        spacingLabel.Size = new Size(66, 13);
+        spacingLabel.TabIndex = 10;
+        spacingLabel.Text = "SPIRAL INT :";
+        spacingLabel.TextAlign = ContentAlignment.TopRight;
+        // spacingNumeric
+        spacingNumeric.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
+        spacingNumeric.DecimalPlaces = 1;
+        spacingNumeric.Location = new Point(388, 464);
+        spacingNumeric.Margin = new Padding(2);
+        spacingNumeric.Maximum = new decimal(new int[] { 999999, 0, 0, 0 });
+        spacingNumeric.Name = "nmIntervalSpirals";
+        spacingNumeric.Size = new Size(62, 22);
+        spacingNumeric.TabIndex = 8;
+        spacingNumeric.TextAlign = HorizontalAlignment.Right;
+        spacingNumeric.ValueChanged += new EventHandler(OnThirdValueChanged);
+        spacingNumeric.KeyDown += new KeyEventHandler(SuppressEnterKeyPressThree);
+        spacingNumeric.KeyUp += new KeyEventHandler(SelectStepTextOnEnter);
+        // textDetailSplit
+        textDetailSplit.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+        textDetailSplit.Location = new Point(2, 2);
+        textDetailSplit.Margin = new Padding(2);
+        textDetailSplit.Name = "splitAlignments";
+        textDetailSplit.Orientation = Orientation.Horizontal;
+        textDetailSplit.Panel1.Controls.Add(dimensionBlockList);
+        textDetailSplit.Panel2.Controls.Add(mainSplit);
+        textDetailSplit.Size = new Size(910, 459);
+        textDetailSplit.SplitterDistance = 152;
+        textDetailSplit.SplitterWidth = 3;
+        textDetailSplit.TabIndex = 0;
+        // dimensionBlockList
+        dimensionBlockList.AllowColumnReorder = true;
+        dimensionBlockList.BorderStyle = BorderStyle.FixedSingle;
+        dimensionBlockList.Dock = DockStyle.Fill;
+        dimensionBlockList.FullRowSelect = true;
+        dimensionBlockList.HideSelection = false;
+        dimensionBlockList.Location = new Point(0, 0);
+        dimensionBlockList.Margin = new Padding(2);
+        dimensionBlockList.MultiSelect = false;
+        dimensionBlockList.Name = "lvAlignments";
+        dimensionBlockList.Size = new Size(910, 152);
+        dimensionBlockList.SmallImageList = IconImages;
+        dimensionBlockList.TabIndex = 1;
+        dimensionBlockList.UseCompatibleStateImageBehavior = false;
+        dimensionBlockList.View = View.Details;
+        dimensionBlockList.SelectedIndexChanged += new EventHandler(OnResetClick);
+        dimensionBlockList.DoubleClick += new EventHandler(HandleStyleEdit);
+        dimensionBlockList.KeyDown += new KeyEventHandler(ListKeyDown);
+        dimensionBlockList.KeyUp += new KeyEventHandler(ListKeyUp);
+        dimensionBlockList.MouseClick += new MouseEventHandler(OnReportListMouseDown);
+        dimensionBlockList.MouseLeave += new EventHandler(OnThirdNoOp);
+        dimensionBlockList.MouseMove += new MouseEventHandler(ShowTooltipOnMouseEnter);
+        // mainSplit
+        mainSplit.BorderStyle = BorderStyle.FixedSingle;
+        mainSplit.Dock = DockStyle.Fill;
+        mainSplit.Location = new Point(0, 0);
+        mainSplit.Margin = new Padding(2);
+        mainSplit.Name = "splitProfiles";
+        mainSplit.Orientation = Orientation.Horizontal;
+        mainSplit.Panel1.Controls.Add(previewBox);
+        mainSplit.Panel1.Controls.Add(statusStrip);
+        mainSplit.Panel2.Controls.Add(itemsView);
+        mainSplit.Size = new Size(910, 304);
+        mainSplit.SplitterDistance = 116;
+        mainSplit.SplitterWidth = 3;
+        mainSplit.TabIndex = 1;
+        // previewBox
+        previewBox.BackColor = SystemColors.AppWorkspace;
+        previewBox.ContextMenuStrip = footerMenu;
+        previewBox.Cursor = Cursors.Cross;
+        previewBox.Dock = DockStyle.Fill;
+        previewBox.Location = new Point(0, 0);
+        previewBox.Margin = new Padding(2);
+        previewBox.Name = "pBoxProfileView";
+        previewBox.Size = new Size(908, 89);
+        previewBox.TabIndex = 0;
+        previewBox.TabStop = false;
+        previewBox.MouseDown += new MouseEventHandler(OnPanMouseDown2);
+        previewBox.MouseEnter += new EventHandler(FocusPreview);
+        previewBox.MouseLeave += new EventHandler(ClearActiveControl2);
+        previewBox.MouseMove += new MouseEventHandler(OnCursorMove);
+        previewBox.MouseUp += new MouseEventHandler(OnPanMouseMove2);
+        // footerMenu
+        footerMenu.Items.AddRange(new ToolStripItem[] {
+            footerItemOne,
+            footerSeparatorTwo,
+            footerItemTwo,
+            footerItemThree,
+            footerSeparatorThree,
+            footerItemFour});
+        footerMenu.Name = "menu_pBoxProfileView";
+        footerMenu.Size = new Size(228, 104);
+        // footerItemOne
+        footerItemOne.Name = "mnPvCopy";
+        footerItemOne.Size = new Size(227, 22);
+        footerItemOne.Text = "COPY";
+        footerItemOne.Click += new EventHandler(CopyPreviewImage);
+        // footerSeparatorTwo
+        footerSeparatorTwo.Name = "toolStripSeparator14";
+        footerSeparatorTwo.Size = new Size(224, 6);
+        // footerItemTwo
+        footerItemTwo.Name = "mnPvZoomToExtents";
+        footerItemTwo.Size = new Size(227, 22);
+        footerItemTwo.Text = "ZOOM TO PROFILE EXTENTS";
+        footerItemTwo.Click += new EventHandler(ResetPreview);
+        // footerItemThree
+        footerItemThree.Name = "mnPvPanToCenter";
+        footerItemThree.Size = new Size(227, 22);
+        footerItemThree.Text = "PAN TO PROFILE CENTER";
+        footerItemThree.Click += new EventHandler(RebuildGrid);
+        // footerSeparatorThree
+        footerSeparatorThree.Name = "toolStripSeparator13";
+        footerSeparatorThree.Size = new Size(224, 6);
+        // footerItemFour
+        footerItemFour.Name = "mnPvOptions";
+        footerItemFour.Size = new Size(227, 22);
+        footerItemFour.Text = "PREFERENCES...";
+        footerItemFour.Click += new EventHandler(LoadPreferences);
+        // statusStrip
+        statusStrip.Font = new Font("Segoe UI", 8.25f);
+        statusStrip.Items.AddRange(new ToolStripItem[] {
+            footerDropDown,
+            footerSeparatorOne,
+            footerDropDownTwo,
+            footerSeparatorFour,
+            footerButtonTwo,
+            footerButtonOne,
+            footerButtonThree,
+            projectButtonTwo,
+            footerButtonFour,
+            footerButtonFive,
+            footerSeparatorFive,
+            footerStatusTwo,
+            footerStatusOne,
+            statusLabel});
+        statusStrip.Location = new Point(0, 89);
+        statusStrip.Name = "ssProfileView";
+        statusStrip.Padding = new Padding(1, 0, 11, 0);
+        statusStrip.ShowItemToolTips = true;
+        statusStrip.Size = new Size(908, 25);
+        statusStrip.SizingGrip = false;
+        statusStrip.TabIndex = 1;
+        statusStrip.Text = "statusStrip2";
+        // footerDropDown
+        footerDropDown.AutoSize = false;
+        footerDropDown.DisplayStyle = ToolStripItemDisplayStyle.Text;
+        footerDropDown.Image = (Image)resources.GetObject("ddPvScaleFactor.Image");
+        footerDropDown.ImageTransparentColor = Color.Magenta;
+        footerDropDown.Name = "ddPvScaleFactor";
+        footerDropDown.Overflow = ToolStripItemOverflow.Never;
+        footerDropDown.Size = new Size(75, 23);
+        footerDropDown.Text = "1:1";
+        footerDropDown.ToolTipText = "SCALE FACTOR (STATION : ELEVATION) ";
+        footerDropDown.DropDownOpened += new EventHandler(RefreshScaleChecks);
+        // footerSeparatorOne
+        footerSeparatorOne.Name = "toolStripSeparator11";
+        footerSeparatorOne.Overflow = ToolStripItemOverflow.Never;
+        footerSeparatorOne.Size = new Size(6, 25);
+        // footerDropDownTwo
+        footerDropDownTwo.DisplayStyle = ToolStripItemDisplayStyle.Image;
+        footerDropDownTwo.DropDownItems.AddRange(new ToolStripItem[] {
+            footerSubItemTwo,
+            footerSubItemThree,
+            footerSubItemOne});
+        footerDropDownTwo.Image = (Image)resources.GetObject("ddbtnPvZoomMode.Image");
+        footerDropDownTwo.ImageTransparentColor = Color.Magenta;
+        footerDropDownTwo.Name = "ddbtnPvZoomMode";
+        footerDropDownTwo.Size = new Size(29, 23);
+        footerDropDownTwo.Text = "toolStripDropDownButton1";
+        footerDropDownTwo.ToolTipText = "Zoom Mode: All";
+        // footerSubItemTwo
+        footerSubItemTwo.Image = (Image)resources.GetObject("ddItmPvZoomModeAll.Image");
+        footerSubItemTwo.Name = "ddItmPvZoomModeAll";
+        footerSubItemTwo.Size = new Size(236, 22);
+        footerSubItemTwo.Text = "ZOOM MODE: ALL";
+        footerSubItemTwo.Click += new EventHandler(SelectOptionA);
+        // footerSubItemThree
+        footerSubItemThree.Image = (Image)resources.GetObject("ddItmPvZoomModeStationOnly.Image");
+        footerSubItemThree.Name = "ddItmPvZoomModeStationOnly";
+        footerSubItemThree.Size = new Size(236, 22);
+        footerSubItemThree.Text = "ZOOM MODE: STATION ONLY";
+        footerSubItemThree.Click += new EventHandler(SelectOptionB);
+        // footerSubItemOne
+        footerSubItemOne.Image = (Image)resources.GetObject("ddItmPvZoomModeElevOnly.Image");
+        footerSubItemOne.Name = "ddItmPvZoomModeElevOnly";
+        footerSubItemOne.Size = new Size(236, 22);
+        footerSubItemOne.Text = "ZOOM MODE: ELEVATION ONLY";
+        footerSubItemOne.Click += new EventHandler(SelectOptionC);
+        // footerSeparatorFour
+        footerSeparatorFour.Name = "toolStripSeparator12";
+        footerSeparatorFour.Overflow = ToolStripItemOverflow.Never;
+        footerSeparatorFour.Size = new Size(6, 25);
+        // footerButtonTwo
+        footerButtonTwo.Checked = true;
+        footerButtonTwo.CheckOnClick = true;
+        footerButtonTwo.CheckState = CheckState.Checked;
+        footerButtonTwo.DisplayStyle = ToolStripItemDisplayStyle.Text;
+        footerButtonTwo.ImageTransparentColor = Color.Magenta;
+        footerButtonTwo.Name = "btnPvShowGrid";
+        footerButtonTwo.Size = new Size(37, 23);
+        footerButtonTwo.Text = "GRID";
+        footerButtonTwo.ToolTipText = "SHOW/HIDE GRID";
+        footerButtonTwo.CheckedChanged += new EventHandler(OnShowAxesChanged);
+        // footerButtonOne
+        footerButtonOne.Checked = true;
+        footerButtonOne.CheckOnClick = true;
+        footerButtonOne.CheckState = CheckState.Checked;
+        footerButtonOne.DisplayStyle = ToolStripItemDisplayStyle.Text;
+        footerButtonOne.ImageTransparentColor = Color.Magenta;
+        footerButtonOne.Name = "btnPvShowAxis";
+        footerButtonOne.Size = new Size(33, 23);
+        footerButtonOne.Text = "AXIS";
+        footerButtonOne.ToolTipText = "SHOW/HIDE AXIS";
+        footerButtonOne.CheckedChanged += new EventHandler(OnShowGridChanged);
+        // footerButtonThree
+        footerButtonThree.Checked = true;
+        footerButtonThree.CheckOnClick = true;
+        footerButtonThree.CheckState = CheckState.Checked;
+        footerButtonThree.DisplayStyle = ToolStripItemDisplayStyle.Text;
+        footerButtonThree.ImageTransparentColor = Color.Magenta;
+        footerButtonThree.Name = "btnPvShowText";
+        footerButtonThree.Size = new Size(33, 23);
+        footerButtonThree.Text = "TEXT";
+        footerButtonThree.ToolTipText = "SHOW/HIDE TEXT";
+        footerButtonThree.CheckedChanged += new EventHandler(OnShowGuidesChanged);
+        // projectButtonTwo
+        projectButtonTwo.Checked = true;
+        projectButtonTwo.CheckOnClick = true;
+        projectButtonTwo.CheckState = CheckState.Checked;
+        projectButtonTwo.DisplayStyle = ToolStripItemDisplayStyle.Text;
+        projectButtonTwo.ImageTransparentColor = Color.Magenta;
+        projectButtonTwo.Name = "btnPvShowAlignmentOrds";
+        projectButtonTwo.Size = new Size(36, 23);
+        projectButtonTwo.Text = "HTPS";
+        projectButtonTwo.ToolTipText = "SHOW/HIDE ALIGNMENT TANGENT POINT ORDINATES";
+        projectButtonTwo.CheckedChanged += new EventHandler(OnShowMarkersChanged);
+        // footerButtonFour
+        footerButtonFour.Checked = true;
+        footerButtonFour.CheckOnClick = true;
+        footerButtonFour.CheckState = CheckState.Checked;
+        footerButtonFour.DisplayStyle = ToolStripItemDisplayStyle.Text;
+        footerButtonFour.ImageTransparentColor = Color.Magenta;
+        footerButtonFour.Name = "btnPvShowProfileOrds";
+        footerButtonFour.Size = new Size(35, 23);
+        footerButtonFour.Text = "VTPS";
+        footerButtonFour.ToolTipText = "SHOW/HIDE LAYOUT PROFILE ORDINATES";
+        footerButtonFour.CheckedChanged += new EventHandler(OnShowLabelsChanged);
+        // footerButtonFive
+        footerButtonFive.Checked = true;
+        footerButtonFive.CheckOnClick = true;
+        footerButtonFive.CheckState = CheckState.Checked;
+        footerButtonFive.DisplayStyle = ToolStripItemDisplayStyle.Text;
+        footerButtonFive.ImageTransparentColor = Color.Magenta;
+        footerButtonFive.Name = "btnPvShowTicks";
+        footerButtonFive.Size = new Size(38, 23);
+        footerButtonFive.Text = "TICKS";
+        footerButtonFive.ToolTipText = "SHOW/HIDE TICKS";
+        footerButtonFive.CheckedChanged += new EventHandler(OnShowOutlineChanged);
+        // footerSeparatorFive
+        footerSeparatorFive.Name = "toolStripSeparator15";
+        footerSeparatorFive.Overflow = ToolStripItemOverflow.Never;
+        footerSeparatorFive.Size = new Size(6, 25);
+        // footerStatusTwo
+        footerStatusTwo.BackColor = SystemColors.Control;
+        footerStatusTwo.ForeColor = Color.Red;
+        footerStatusTwo.Name = "lblProfileTestCoordsGreen";
+        footerStatusTwo.Size = new Size(187, 20);
+        footerStatusTwo.Spring = true;
+        footerStatusTwo.TextAlign = ContentAlignment.MiddleRight;
+        // footerStatusOne
+        footerStatusOne.BackColor = SystemColors.Control;
+        footerStatusOne.ForeColor = Color.OliveDrab;
+        footerStatusOne.Name = "lblProfileTestCoordsCherry";
+        footerStatusOne.Size = new Size(187, 20);
+        footerStatusOne.Spring = true;
+        footerStatusOne.TextAlign = ContentAlignment.MiddleRight;
+        // statusLabel
+        statusLabel.BackColor = SystemColors.Control;
+        statusLabel.DisplayStyle = ToolStripItemDisplayStyle.Text;
+        statusLabel.Name = "lblProfileCursorCoords";
+        statusLabel.Size = new Size(187, 20);
+        statusLabel.Spring = true;
+        statusLabel.Text = "0.000,0.000";
+        statusLabel.TextAlign = ContentAlignment.MiddleRight;
+        statusLabel.ToolTipText = "Profile Coordinates (Station, Elevation)";
+        // itemsView
+        itemsView.AllowColumnReorder = true;
+        itemsView.BorderStyle = BorderStyle.None;
+        itemsView.Dock = DockStyle.Fill;
+        itemsView.FullRowSelect = true;
+        itemsView.HideSelection = false;
+        itemsView.Location = new Point(0, 0);
+        itemsView.Margin = new Padding(2);
+        itemsView.Name = "lvAlignmentEntities";
+        itemsView.Size = new Size(908, 183);
+        itemsView.SmallImageList = IconImages;
+        itemsView.TabIndex = 0;
+        itemsView.UseCompatibleStateImageBehavior = false;
+        itemsView.View = View.Details;
+        itemsView.SelectedIndexChanged += new EventHandler(OnStartRefreshTimer);
+        itemsView.KeyDown += new KeyEventHandler(ExpandSecondaryList);
+        itemsView.KeyUp += new KeyEventHandler(CollapseSecondaryList);
+        itemsView.MouseClick += new MouseEventHandler(OnSourceListMouseDown);
+        // heightNumeric
+        heightNumeric.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
+        heightNumeric.DecimalPlaces = 1;
+        heightNumeric.Location = new Point(235, 464);
+        heightNumeric.Margin = new Padding(2);
+        heightNumeric.Maximum = new decimal(new int[] { 999999, 0, 0, 0 });
+        heightNumeric.Name = "nmIntervalCurves";
+        heightNumeric.Size = new Size(62, 22);
+        heightNumeric.TabIndex = 7;
+        heightNumeric.TextAlign = HorizontalAlignment.Right;
+        heightNumeric.ValueChanged += new EventHandler(OnSecondValueChanged);
+        heightNumeric.KeyDown += new KeyEventHandler(SuppressEnterKeyPressTwo);
+        heightNumeric.KeyUp += new KeyEventHandler(SelectMaxStationTextOnEnter);
+        // firstValueUpDown
+        firstValueUpDown.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
+        firstValueUpDown.DecimalPlaces = 1;
+        firstValueUpDown.Location = new Point(83, 464);
+        firstValueUpDown.Margin = new Padding(2);
+        firstValueUpDown.Maximum = new decimal(new int[] { 999999, 0, 0, 0 });
+        firstValueUpDown.Name = "nmIntervalTangents";
+        firstValueUpDown.Size = new Size(62, 22);
+        firstValueUpDown.TabIndex = 2;
+        firstValueUpDown.TextAlign = HorizontalAlignment.Right;
+        firstValueUpDown.ValueChanged += new EventHandler(OnFirstValueChanged);
+        firstValueUpDown.KeyDown += new KeyEventHandler(SuppressEnterKeyPressOne);
+        firstValueUpDown.KeyUp += new KeyEventHandler(SelectMinStationTextOnEnter);
+        // autoUpdateCheck
+        autoUpdateCheck.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+        autoUpdateCheck.Appearance = Appearance.Button;
+        autoUpdateCheck.BackColor = SystemColors.Control;
+        autoUpdateCheck.Image = (Image)resources.GetObject("cbShowProfileView.Image");
+        autoUpdateCheck.Location = new Point(884, 464);
+        autoUpdateCheck.Margin = new Padding(2);
+        autoUpdateCheck.Name = "cbShowProfileView";
+        autoUpdateCheck.Size = new Size(28, 23);
+        autoUpdateCheck.TabIndex = 15;
+        autoUpdateCheck.TextImageRelation = TextImageRelation.ImageBeforeText;
+        autoUpdateCheck.UseVisualStyleBackColor = true;
+        // gridTab
+        gridTab.Controls.Add(gridSplit);
+        gridTab.ImageIndex = 3;
+        gridTab.Location = new Point(4, 23);
+        gridTab.Margin = new Padding(2);
+        gridTab.Name = "tabAssemblies";
+        gridTab.Padding = new Padding(2);
+        gridTab.Size = new Size(916, 487);
+        gridTab.TabIndex = 10;
+        gridTab.Text = "ASSEMBLIES";
+        gridTab.UseVisualStyleBackColor = true;
+        // gridSplit
+        gridSplit.Dock = DockStyle.Fill;
+        gridSplit.Location = new Point(2, 2);
+        gridSplit.Margin = new Padding(2);
+        gridSplit.Name = "splitAssemblies";
+        gridSplit.Orientation = Orientation.Horizontal;
+        gridSplit.Panel1.Controls.Add(gridLowerSplit);
+        gridSplit.Panel2.Controls.Add(gridDetailSplit);
+        gridSplit.Size = new Size(912, 483);
+        gridSplit.SplitterDistance = 304;
+        gridSplit.SplitterWidth = 3;
+        gridSplit.TabIndex = 0;
+        // gridLowerSplit
+        gridLowerSplit.BorderStyle = BorderStyle.FixedSingle;
+        gridLowerSplit.Dock = DockStyle.Fill;
+        gridLowerSplit.Location = new Point(0, 0);
+        gridLowerSplit.Margin = new Padding(2);
+        gridLowerSplit.Name = "splitSubAssemblyParams";
+        gridLowerSplit.Panel1.Controls.Add(assemblyListView);
+        gridLowerSplit.Panel2.Controls.Add(TinyPreview);
+        gridLowerSplit.Panel2.Controls.Add(gridStatusStrip);
+        gridLowerSplit.Size = new Size(912, 304);
+        gridLowerSplit.SplitterDistance = 283;
+        gridLowerSplit.SplitterWidth = 3;
+        gridLowerSplit.TabIndex = 0;
+        // assemblyListView
+        assemblyListView.AllowColumnReorder = true;
+        assemblyListView.BorderStyle = BorderStyle.None;
+        assemblyListView.Dock = DockStyle.Fill;
+        assemblyListView.FullRowSelect = true;
+        assemblyListView.HideSelection = false;
+        assemblyListView.Location = new Point(0, 0);
+        assemblyListView.Margin = new Padding(2);
+        assemblyListView.MultiSelect = false;
+        assemblyListView.Name = "lvAssemblies";
+        assemblyListView.Size = new Size(281, 302);
+        assemblyListView.SmallImageList = IconImages;
+        assemblyListView.TabIndex = 2;
+        assemblyListView.UseCompatibleStateImageBehavior = false;
+        assemblyListView.View = View.Details;
+        assemblyListView.SelectedIndexChanged += new EventHandler(UpdateDetailPanel);
+        assemblyListView.DoubleClick += new EventHandler(ProcessAssemblyListEdit);
+        assemblyListView.KeyDown += new KeyEventHandler(HandleListKeyDown);
+        assemblyListView.KeyUp += new KeyEventHandler(HandleListKeyUp);
+        assemblyListView.MouseClick += new MouseEventHandler(HandleListMouseDown);
+        assemblyListView.MouseLeave += new EventHandler(ClearAssemblyTip);
+        assemblyListView.MouseMove += new MouseEventHandler(ShowTooltipOnMouseClick);
+        // TinyPreview
+        TinyPreview.BackColor = SystemColors.AppWorkspace;
+        TinyPreview.ContextMenuStrip = gridMenu;
+        TinyPreview.Cursor = Cursors.Cross;
+        TinyPreview.Dock = DockStyle.Fill;
+        TinyPreview.Location = new Point(0, 0);
+        TinyPreview.Margin = new Padding(2);
+        TinyPreview.Name = "pBoxAssemblyView";
+        TinyPreview.Size = new Size(624, 277);
+        TinyPreview.TabIndex = 3;
+        TinyPreview.TabStop = false;
+        TinyPreview.MouseDown += new MouseEventHandler(RecordPanStart);
+        TinyPreview.MouseEnter += new EventHandler(FocusImageBox);
+        TinyPreview.MouseLeave += new EventHandler(ClearActiveControl3);
+        TinyPreview.MouseMove += new MouseEventHandler(UpdateCoordinatesMouseMove);
+        TinyPreview.MouseUp += new MouseEventHandler(PanImageMouseMove);
+        // gridMenu
+        gridMenu.Items.AddRange(new ToolStripItem[] {
+            gridMenuItemOne,
+            gridMenuSepOne,
+            gridMenuItemTwo,
+            gridMenuItemThree,
+            gridMenuSepTwo,
+            gridMenuItemFour});
+        gridMenu.Name = "menu_pBoxSectionView";
+        gridMenu.Size = new Size(224, 104);
+        // gridMenuItemOne
+        gridMenuItemOne.Name = "mnAvCopy";
+        gridMenuItemOne.Size = new Size(223, 22);
+        gridMenuItemOne.Text = "COPY";
+        gridMenuItemOne.Click += new EventHandler(ClipboardAction);
+        // gridMenuSepOne
+        gridMenuSepOne.Name = "toolStripSeparator31";
+        gridMenuSepOne.Size = new Size(220, 6);
+        // gridMenuItemTwo
+        gridMenuItemTwo.Name = "mnAvZoomToExtents";
+        gridMenuItemTwo.Size = new Size(223, 22);
+        gridMenuItemTwo.Text = "ZOOM TO OFFSET EXTENTS";
+        gridMenuItemTwo.Click += new EventHandler(ImageBoxResize);
+        // gridMenuItemThree
+        gridMenuItemThree.Name = "mnAvPanToCenter";
+        gridMenuItemThree.Size = new Size(223, 22);
+        gridMenuItemThree.Text = "PAN TO ALIGNMENT...";
+        gridMenuItemThree.Click += new EventHandler(ResetPanAndRecalc);
+        // gridMenuSepTwo
+        gridMenuSepTwo.Name = "toolStripSeparator32";
+        gridMenuSepTwo.Size = new Size(220, 6);
+        // gridMenuItemFour
+        gridMenuItemFour.Name = "mnAvOptions";
+        gridMenuItemFour.Size = new Size(223, 22);
+        gridMenuItemFour.Text = "PREFERENCES...";
+        gridMenuItemFour.Click += new EventHandler(ShowAssembliesTab);
+        // gridStatusStrip
+        gridStatusStrip.Font = new Font("Segoe UI", 8.25f);
+        gridStatusStrip.Items.AddRange(new ToolStripItem[] {
+            gridDropDown,
+            gridSepOne,
+            gridDropDownTwo,
+            gridSepTwo,
+            gridButtonOne,
+            gridButton,
+            edgeButton,
+            fillButton,
+            gridButtonFive,
+            gridSepThree,
+            gridStatusOne,
+            gridStatusTwo,
+            coordinateLabel});
+        gridStatusStrip.Location = new Point(0, 277);
+        gridStatusStrip.Name = "ssAssemblyView";
+        gridStatusStrip.Padding = new Padding(1, 0, 11, 0);
+        gridStatusStrip.ShowItemToolTips = true;
+        gridStatusStrip.Size = new Size(624, 25);
+        gridStatusStrip.SizingGrip = false;
+        gridStatusStrip.TabIndex = 3;
+        gridStatusStrip.Text = "statusStrip2";
+        // gridDropDown
+        gridDropDown.AutoSize = false;
+        gridDropDown.DisplayStyle = ToolStripItemDisplayStyle.Text;
+        gridDropDown.Image = (Image)resources.GetObject("ddAvScaleFactor.Image");
+        gridDropDown.ImageTransparentColor = Color.Magenta;
+        gridDropDown.Name = "ddAvScaleFactor";
+        gridDropDown.Overflow = ToolStripItemOverflow.Never;
+        gridDropDown.Size = new Size(75, 23);
+        gridDropDown.Text = "1:1";
+        gridDropDown.ToolTipText = "SCALE FACTOR (OFFSET : ELEVATION) ";
+        gridDropDown.DropDownOpened += new EventHandler(SyncZoomMenuChecks);
+        // gridSepOne
+        gridSepOne.Name = "toolStripSeparator28";
+        gridSepOne.Overflow = ToolStripItemOverflow.Never;
+        gridSepOne.Size = new Size(6, 25);
+        // gridDropDownTwo
+        gridDropDownTwo.DisplayStyle = ToolStripItemDisplayStyle.Image;
+        gridDropDownTwo.DropDownItems.AddRange(new ToolStripItem[] {
+            autoFitItem,
+            gridItemTwo,
+            gridItemThree});
+        gridDropDownTwo.Image = (Image)resources.GetObject("ddbtnAvZoomMode.Image");
+        gridDropDownTwo.ImageTransparentColor = Color.Magenta;
+        gridDropDownTwo.Name = "ddbtnAvZoomMode";
+        gridDropDownTwo.Size = new Size(29, 23);
+        gridDropDownTwo.Text = "toolStripDropDownButton1";
+        gridDropDownTwo.ToolTipText = "ZOOM MODE: ALL";
+        // autoFitItem
+        autoFitItem.Image = (Image)resources.GetObject("ddItmAvZoomModeAll.Image");
+        autoFitItem.Name = "ddItmAvZoomModeAll";
+        autoFitItem.Size = new Size(236, 22);
+        autoFitItem.Text = "ZOOM MODE: ALL";
+        autoFitItem.Click += new EventHandler(SelectAutoFit);
+        // gridItemTwo
+        gridItemTwo.Image = (Image)resources.GetObject("ddItmAvZoomModeOffsetOnly.Image");
+        gridItemTwo.Name = "ddItmAvZoomModeOffsetOnly";
+        gridItemTwo.Size = new Size(236, 22);
+        gridItemTwo.Text = "ZOOM MODE: OFFSET ONLY";
+        gridItemTwo.Click += new EventHandler(SelectManualFit);
+        // gridItemThree
+        gridItemThree.Image = (Image)resources.GetObject("ddItmAvZoomModeElevOnly.Image");
+        gridItemThree.Name = "ddItmAvZoomModeElevOnly";
+        gridItemThree.Size = new Size(236, 22);
+        gridItemThree.Text = "ZOOM MODE: ELEVATION ONLY";
+        gridItemThree.Click += new EventHandler(SelectStretch);
+        // gridSepTwo
+        gridSepTwo.Name = "toolStripSeparator29";
+        gridSepTwo.Overflow = ToolStripItemOverflow.Never;
+        gridSepTwo.Size = new Size(6, 25);
+        // gridButtonOne
+        gridButtonOne.Checked = true;
+        gridButtonOne.CheckOnClick = true;
+        gridButtonOne.CheckState = CheckState.Checked;
+        gridButtonOne.DisplayStyle = ToolStripItemDisplayStyle.Text;
+        gridButtonOne.ImageTransparentColor = Color.Magenta;
+        gridButtonOne.Name = "btnAvShowGrid";
+        gridButtonOne.Size = new Size(37, 23);
+        gridButtonOne.Text = "GRID";
+        gridButtonOne.ToolTipText = "SHOW/HIDE GRID";
+        gridButtonOne.CheckedChanged += new EventHandler(SmoothingChanged);
+        // gridButton
+        gridButton.Checked = true;
+        gridButton.CheckOnClick = true;
+        gridButton.CheckState = CheckState.Checked;
+        gridButton.DisplayStyle = ToolStripItemDisplayStyle.Text;
+        gridButton.ImageTransparentColor = Color.Magenta;
+        gridButton.Name = "btnAvShowAxis";
+        gridButton.Size = new Size(33, 23);
+        gridButton.Text = "AXIS";
+        gridButton.ToolTipText = "SHOW/HIDE AXIS";
+        gridButton.CheckedChanged += new EventHandler(GridChanged);
+        // edgeButton
+        edgeButton.Checked = true;
+        edgeButton.CheckOnClick = true;
+        edgeButton.CheckState = CheckState.Checked;
+        edgeButton.DisplayStyle = ToolStripItemDisplayStyle.Text;
+        edgeButton.ImageTransparentColor = Color.Magenta;
+        edgeButton.Name = "btnAvShowText";
+        edgeButton.Size = new Size(33, 23);
+        edgeButton.Text = "TEXT";
+        edgeButton.ToolTipText = "SHOW/HIDE TEXT";
+        edgeButton.CheckedChanged += new EventHandler(EdgeChanged);
+        // fillButton
+        fillButton.Checked = true;
+        fillButton.CheckOnClick = true;
+        fillButton.CheckState = CheckState.Checked;
+        fillButton.DisplayStyle = ToolStripItemDisplayStyle.Text;
+        fillButton.ImageTransparentColor = Color.Magenta;
+        fillButton.Name = "btnAvShowOrds";
+        fillButton.Size = new Size(38, 23);
+        fillButton.Text = "ICON";
+        fillButton.ToolTipText = "SHOW/HIDE VTPS";
+        fillButton.CheckedChanged += new EventHandler(FillChanged);
+        // gridButtonFive
+        gridButtonFive.Checked = true;
+        gridButtonFive.CheckOnClick = true;
+        gridButtonFive.CheckState = CheckState.Checked;
+        gridButtonFive.DisplayStyle = ToolStripItemDisplayStyle.Text;
+        gridButtonFive.ImageTransparentColor = Color.Magenta;
+        gridButtonFive.Name = "btnAvShowTicks";
+        gridButtonFive.Size = new Size(48, 23);
+        gridButtonFive.Text = "POINTS";
+        gridButtonFive.ToolTipText = "SHOW/HIDE TICKS";
+        gridButtonFive.CheckedChanged += new EventHandler(GuideChanged);
+        // gridSepThree
+        gridSepThree.Name = "toolStripSeparator30";
+        gridSepThree.Overflow = ToolStripItemOverflow.Never;
+        gridSepThree.Size = new Size(6, 25);
+        // gridStatusOne
+        gridStatusOne.BackColor = SystemColors.Control;
+        gridStatusOne.ForeColor = Color.Red;
+        gridStatusOne.Name = "lblAssemblyTestCoordsGreen";
+        gridStatusOne.Size = new Size(100, 20);
+        gridStatusOne.Spring = true;
+        gridStatusOne.TextAlign = ContentAlignment.MiddleRight;
+        gridStatusOne.Visible = false;
+        // gridStatusTwo
+        gridStatusTwo.BackColor = SystemColors.Control;
+        gridStatusTwo.ForeColor = Color.OliveDrab;
+        gridStatusTwo.Name = "lblAssemblyTestCoordsChery";
+        gridStatusTwo.Size = new Size(150, 20);
+        gridStatusTwo.Spring = true;
+        gridStatusTwo.TextAlign = ContentAlignment.MiddleRight;
+        gridStatusTwo.Visible = false;
+        // coordinateLabel
+        coordinateLabel.BackColor = SystemColors.Control;
+        coordinateLabel.DisplayStyle = ToolStripItemDisplayStyle.Text;
+        coordinateLabel.Name = "lblAssemblyCursorCoords";
+        coordinateLabel.Size = new Size(301, 20);
+        coordinateLabel.Spring = true;
+        coordinateLabel.Text = "0.000,0.000";
+        coordinateLabel.TextAlign = ContentAlignment.MiddleRight;
+        coordinateLabel.ToolTipText = "ASSEMBLY COORDINATES (OFFSET, ELEVATION)";
+        // gridDetailSplit
+        gridDetailSplit.BorderStyle = BorderStyle.FixedSingle;
+        gridDetailSplit.Dock = DockStyle.Fill;
+        gridDetailSplit.Location = new Point(0, 0);
+        gridDetailSplit.Margin = new Padding(2);
+        gridDetailSplit.Name = "splitSubAssemblies";
+        gridDetailSplit.Panel1.Controls.Add(auxListView);
+        gridDetailSplit.Panel2.Controls.Add(categoryListView);
+        gridDetailSplit.Size = new Size(912, 176);
+        gridDetailSplit.SplitterDistance = 653;
+        gridDetailSplit.SplitterWidth = 3;
+        gridDetailSplit.TabIndex = 0;
+        // auxListView
+        auxListView.AllowColumnReorder = true;
+        auxListView.BorderStyle = BorderStyle.None;
+        auxListView.Dock = DockStyle.Fill;
+        auxListView.FullRowSelect = true;
+        auxListView.HideSelection = false;
+        auxListView.Location = new Point(0, 0);
+        auxListView.Margin = new Padding(2);
+        auxListView.MultiSelect = false;
+        auxListView.Name = "lvSubAssemblies";
+        auxListView.Size = new Size(651, 174);
+        auxListView.SmallImageList = IconImages;
+        auxListView.TabIndex = 3;
+        auxListView.UseCompatibleStateImageBehavior = false;
+        auxListView.View = View.Details;
+        auxListView.SelectedIndexChanged += new EventHandler(ReloadDetailPanel);
+        auxListView.DoubleClick += new EventHandler(ProcessItemListEdit);
+        auxListView.KeyDown += new KeyEventHandler(HandleDetailKeyDown);
+        auxListView.KeyUp += new KeyEventHandler(HandleDetailKeyUp);
+        auxListView.MouseClick += new MouseEventHandler(HandleDetailMouseDown);
+        // categoryListView
+        categoryListView.AllowColumnReorder = true;
+        categoryListView.BorderStyle = BorderStyle.None;
+        categoryListView.Dock = DockStyle.Fill;
+        categoryListView.FullRowSelect = true;
+        categoryListView.HideSelection = false;
+        categoryListView.LabelEdit = true;
+        categoryListView.Location = new Point(0, 0);
+        categoryListView.Margin = new Padding(2);
+        categoryListView.MultiSelect = false;
+        categoryListView.Name = "lvSubAssemblyParams";
+        categoryListView.Size = new Size(254, 174);
+        categoryListView.TabIndex = 4;
+        categoryListView.UseCompatibleStateImageBehavior = false;
+        categoryListView.View = View.Details;
+        categoryListView.SelectedIndexChanged += new EventHandler(OnDetailPanelShown);
+        categoryListView.DoubleClick += new EventHandler(EditCategoryOnClick);
+        categoryListView.KeyDown += new KeyEventHandler(EditCategoryOnEnter);
+        categoryListView.MouseClick += new MouseEventHandler(HandleSummaryMouseDown);
+        // filesTab
+        filesTab.Controls.Add(filesSplit);
+        filesTab.ImageIndex = 0;
+        filesTab.Location = new Point(4, 23);
+        filesTab.Margin = new Padding(2);
+        filesTab.Name = "tabCorridors";
+        filesTab.Padding = new Padding(2);
+        filesTab.RightToLeft = RightToLeft.No;
+        filesTab.Size = new Size(916, 487);
+        filesTab.TabIndex = 0;
+        filesTab.Text = "CORRIDORS";
+        filesTab.UseVisualStyleBackColor = true;
+        // textTab
+        textTab.Controls.Add(textLowerSplit);
+        textTab.ImageIndex = 14;
+        textTab.Location = new Point(4, 23);
+        textTab.Margin = new Padding(2);
+        textTab.Name = "tabPointGroups";
+        textTab.Padding = new Padding(2);
+        textTab.Size = new Size(916, 487);
+        textTab.TabIndex = 3;
+        textTab.Text = "POINT GROUPS";
+        textTab.UseVisualStyleBackColor = true;
+        // textLowerSplit
+        textLowerSplit.Dock = DockStyle.Fill;
+        textLowerSplit.Location = new Point(2, 2);
+        textLowerSplit.Margin = new Padding(2);
+        textLowerSplit.Name = "splitPointGroups";
+        textLowerSplit.Orientation = Orientation.Horizontal;
+        textLowerSplit.Panel1.Controls.Add(PointGroupsList);
+        textLowerSplit.Panel2.Controls.Add(PointGroupDetailList);
+        textLowerSplit.Panel2.Controls.Add(detailToolStrip);
+        textLowerSplit.Size = new Size(912, 483);
+        textLowerSplit.SplitterDistance = 252;
+        textLowerSplit.SplitterWidth = 3;
+        textLowerSplit.TabIndex = 0;
+        // PointGroupsList
+        PointGroupsList.AllowColumnReorder = true;
+        PointGroupsList.BorderStyle = BorderStyle.FixedSingle;
+        PointGroupsList.Dock = DockStyle.Fill;
+        PointGroupsList.FullRowSelect = true;
+        PointGroupsList.HideSelection = false;
+        PointGroupsList.Location = new Point(0, 0);
+        PointGroupsList.Margin = new Padding(2);
+        PointGroupsList.MultiSelect = false;
+        PointGroupsList.Name = "lvPointGroups";
+        PointGroupsList.Size = new Size(912, 252);
+        PointGroupsList.SmallImageList = IconImages;
+        PointGroupsList.TabIndex = 1;
+        PointGroupsList.UseCompatibleStateImageBehavior = false;
+        PointGroupsList.View = View.Details;
+        PointGroupsList.ColumnClick += new ColumnClickEventHandler(SortSixthListOnColumnClick);
+        PointGroupsList.SelectedIndexChanged += new EventHandler(RefreshPointGroupData);
+        PointGroupsList.DoubleClick += new EventHandler(HandlePointGroupEdit);
+        PointGroupsList.KeyDown += new KeyEventHandler(KeyDownOnListView);
+        PointGroupsList.KeyUp += new KeyEventHandler(KeyUpOnListView);
+        PointGroupsList.MouseClick += new MouseEventHandler(OnAssembliesMouseDown);
+        PointGroupsList.MouseLeave += new EventHandler(ClearSampleTip);
+        PointGroupsList.MouseMove += new MouseEventHandler(OnPipeListMouseMove);
+        // PointGroupDetailList
+        PointGroupDetailList.AllowColumnReorder = true;
+        PointGroupDetailList.BorderStyle = BorderStyle.FixedSingle;
+        PointGroupDetailList.Dock = DockStyle.Fill;
+        PointGroupDetailList.FullRowSelect = true;
+        PointGroupDetailList.HideSelection = false;
+        PointGroupDetailList.Location = new Point(0, 25);
+        PointGroupDetailList.Margin = new Padding(2);
+        PointGroupDetailList.Name = "lvCogoPoints";
+        PointGroupDetailList.Size = new Size(912, 203);
+        PointGroupDetailList.SmallImageList = IconImages;
+        PointGroupDetailList.TabIndex = 0;
+        PointGroupDetailList.UseCompatibleStateImageBehavior = false;
+        PointGroupDetailList.View = View.Details;
+        PointGroupDetailList.ColumnClick += new ColumnClickEventHandler(SortFifthListOnColumnClick);
+        PointGroupDetailList.DoubleClick += new EventHandler(OnEditSelectedPoint);
+        PointGroupDetailList.KeyDown += new KeyEventHandler(SelectListNode);
+        PointGroupDetailList.KeyUp += new KeyEventHandler(DeselectListNode);
+        PointGroupDetailList.MouseClick += new MouseEventHandler(OnCorridorsMouseDown);
+        // detailToolStrip
+        detailToolStrip.Font = new Font("Segoe UI", 8.25f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
+        detailToolStrip.GripStyle = ToolStripGripStyle.Hidden;
+        detailToolStrip.Items.AddRange(new ToolStripItem[] {
+            detailAddButton,
+            detailEditButton,
+            detailCombo,
+            detailDeleteButton,
+            detailMoveUpButton,
+            detailSeparatorOne,
+            detailSelectButton,
+            applyButton,
+            detailSeparatorTwo});
+        detailToolStrip.Location = new Point(0, 0);
+        detailToolStrip.Name = "tsPoints";
+        detailToolStrip.Size = new Size(912, 25);
+        detailToolStrip.TabIndex = 2;
+        detailToolStrip.Text = "toolStrip4";
+        // detailAddButton
+        detailAddButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
+        detailAddButton.Image = (Image)resources.GetObject("btnMoveToFirstPointsPage.Image");
+        detailAddButton.ImageTransparentColor = Color.Magenta;
+        detailAddButton.Name = "btnMoveToFirstPointsPage";
+        detailAddButton.Size = new Size(23, 22);
+        detailAddButton.ToolTipText = "GO TO FIRST PAGE";
+        detailAddButton.Click += new EventHandler(SelectFirstPage);
+        // detailEditButton
+        detailEditButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
+        detailEditButton.Image = (Image)resources.GetObject("btnMoveToPreviousPointsPage.Image");
+        detailEditButton.ImageTransparentColor = Color.Magenta;
+        detailEditButton.Name = "btnMoveToPreviousPointsPage";
+        detailEditButton.Size = new Size(23, 22);
+        detailEditButton.ToolTipText = "GO TO PREVIOUS PAGE";
+        detailEditButton.Click += new EventHandler(SelectPreviousPage);
+        // detailCombo
+        detailCombo.AutoSize = false;
+        detailCombo.AutoToolTip = true;
+        detailCombo.Name = "cbPointsPageList";
+        detailCombo.Size = new Size(180, 23);
+        detailCombo.ToolTipText = "GO TO PAGE";
+        // detailDeleteButton
+        detailDeleteButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
+        detailDeleteButton.Image = (Image)resources.GetObject("btnMoveToNextPointsPage.Image");
+        detailDeleteButton.ImageTransparentColor = Color.Magenta;
+        detailDeleteButton.Name = "btnMoveToNextPointsPage";
+        detailDeleteButton.Size = new Size(23, 22);
+        detailDeleteButton.ToolTipText = "GO TO NEXT PAGE";
+        detailDeleteButton.Click += new EventHandler(SelectNextPage);
+        // detailMoveUpButton
+        detailMoveUpButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
+        detailMoveUpButton.Image = (Image)resources.GetObject("btnMoveToLastPointsPage.Image");
+        detailMoveUpButton.ImageTransparentColor = Color.Magenta;
+        detailMoveUpButton.Name = "btnMoveToLastPointsPage";
+        detailMoveUpButton.Size = new Size(23, 22);
+        detailMoveUpButton.ToolTipText = "GO TO LAST PAGE";
+        detailMoveUpButton.Click += new EventHandler(SelectLastPage);
+        // detailSeparatorOne
+        detailSeparatorOne.Name = "toolStripSeparator7";
+        detailSeparatorOne.Size = new Size(6, 25);
+        // detailSelectButton
+        detailSelectButton.Image = (Image)resources.GetObject("btnApplyPointFilter.Image");
+        detailSelectButton.ImageTransparentColor = Color.Magenta;
+        detailSelectButton.Name = "btnApplyPointFilter";
+        detailSelectButton.Size = new Size(120, 22);
+        detailSelectButton.Text = "ADD/EDIT FILTER...";
+        detailSelectButton.Click += new EventHandler(ShowEditDialog);
+        // applyButton
+        applyButton.Image = (Image)resources.GetObject("btnRemovePointFilter.Image");
+        applyButton.ImageTransparentColor = Color.Magenta;
+        applyButton.Name = "btnRemovePointFilter";
+        applyButton.Size = new Size(107, 22);
+        applyButton.Text = "REMOVE FILTER";
+        applyButton.Click += new EventHandler(ConfigureDisplayFlags);
+        // detailSeparatorTwo
+        detailSeparatorTwo.Name = "toolStripSeparator8";
+        detailSeparatorTwo.Size = new Size(6, 25);
+        // layersTab
+        layersTab.Controls.Add(rightSplit);
+        layersTab.ImageIndex = 7;
+        layersTab.Location = new Point(4, 23);
+        layersTab.Margin = new Padding(2);
+        layersTab.Name = "tabSurfaces";
+        layersTab.Padding = new Padding(2);
+        layersTab.Size = new Size(916, 487);
+        layersTab.TabIndex = 1;
+        layersTab.Text = "SURFACES";
+        layersTab.UseVisualStyleBackColor = true;
+        // rightSplit
+        rightSplit.Dock = DockStyle.Fill;
+        rightSplit.Location = new Point(2, 2);
+        rightSplit.Margin = new Padding(2);
+        rightSplit.Name = "splitSurfaces";
+        rightSplit.Orientation = Orientation.Horizontal;
+        rightSplit.Panel1.Controls.Add(FeatureLineList);
+        rightSplit.Panel2.Controls.Add(DetailList);
+        rightSplit.Panel2.Controls.Add(trianglesToolStrip);
+        rightSplit.Size = new Size(912, 483);
+        rightSplit.SplitterDistance = 252;
+        rightSplit.SplitterWidth = 3;
+        rightSplit.TabIndex = 2;
+        // FeatureLineList
+        FeatureLineList.AllowColumnReorder = true;
+        FeatureLineList.BorderStyle = BorderStyle.FixedSingle;
+        FeatureLineList.Dock = DockStyle.Fill;
+        FeatureLineList.FullRowSelect = true;
+        FeatureLineList.HideSelection = false;
+        FeatureLineList.Location = new Point(0, 0);
+        FeatureLineList.Margin = new Padding(2);
+        FeatureLineList.MultiSelect = false;
+        FeatureLineList.Name = "lvSurfaces";
+        FeatureLineList.Size = new Size(912, 252);
+        FeatureLineList.SmallImageList = IconImages;
+        FeatureLineList.TabIndex = 1;
+        FeatureLineList.UseCompatibleStateImageBehavior = false;
+        FeatureLineList.View = View.Details;
+        FeatureLineList.ColumnClick += new ColumnClickEventHandler(SortFourthListOnColumnClick);
+        FeatureLineList.SelectedIndexChanged += new EventHandler(RefreshSurfaceData);
+        FeatureLineList.DoubleClick += new EventHandler(HandleSurfaceEdit);
+        FeatureLineList.KeyDown += new KeyEventHandler(ForwardTreeKeyDown);
+        FeatureLineList.KeyUp += new KeyEventHandler(ForwardTreeKeyUp);
+        FeatureLineList.MouseClick += new MouseEventHandler(OnSurfacesMouseDown);
+        FeatureLineList.MouseLeave += new EventHandler(ClearCorridorTip);
+        FeatureLineList.MouseMove += new MouseEventHandler(ShowTooltipOnMouseHover);
+        // DetailList
+        DetailList.BorderStyle = BorderStyle.FixedSingle;
+        DetailList.Dock = DockStyle.Fill;
+        DetailList.FullRowSelect = true;
+        DetailList.HideSelection = false;
+        DetailList.Location = new Point(0, 25);
+        DetailList.Margin = new Padding(2);
+        DetailList.Name = "lvTriangles";
+        DetailList.Size = new Size(912, 203);
+        DetailList.SmallImageList = IconImages;
+        DetailList.TabIndex = 0;
+        DetailList.UseCompatibleStateImageBehavior = false;
+        DetailList.View = View.Details;
+        DetailList.SelectedIndexChanged += new EventHandler(StartTimerForAlignmentLists);
+        DetailList.KeyDown += new KeyEventHandler(SelectKeyedPoints);
+        DetailList.KeyUp += new KeyEventHandler(DeselectKeyedPoints);
+        DetailList.MouseClick += new MouseEventHandler(OnSurfaceListMouseDown);
+        // trianglesToolStrip
+        trianglesToolStrip.Font = new Font("Segoe UI", 8.25f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
+        trianglesToolStrip.GripStyle = ToolStripGripStyle.Hidden;
+        trianglesToolStrip.Items.AddRange(new ToolStripItem[] {
+            refreshButton,
+            copyButton,
+            pageComboBox,
+            filterButton,
+            groupButton,
+            summarySeparatorOne,
+            clearButton,
+            exportButton2,
+            summarySeparatorTwo});
+        trianglesToolStrip.Location = new Point(0, 0);
+        trianglesToolStrip.Name = "tsTriangles";
+        trianglesToolStrip.Size = new Size(912, 25);
+        trianglesToolStrip.TabIndex = 1;
+        trianglesToolStrip.Text = "toolStrip3";
+        // refreshButton
+        refreshButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
+        refreshButton.Image = (Image)resources.GetObject("btnMoveToFirstSurfacePage.Image");
+        refreshButton.ImageTransparentColor = Color.Magenta;
+        refreshButton.Name = "btnMoveToFirstSurfacePage";
+        refreshButton.Size = new Size(23, 22);
+        refreshButton.ToolTipText = "GO TO FIRST PAGE";
+        refreshButton.Click += new EventHandler(MoveToFirstPage);
+        // copyButton
+        copyButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
+        copyButton.Image = (Image)resources.GetObject("btnMoveToPreviousSurfacePage.Image");
+        copyButton.ImageTransparentColor = Color.Magenta;
+        copyButton.Name = "btnMoveToPreviousSurfacePage";
+        copyButton.Size = new Size(23, 22);
+        copyButton.ToolTipText = "GO TO PREVIOUS PAGE";
+        copyButton.Click += new EventHandler(MoveToPreviousPage);
+        // pageComboBox
+        pageComboBox.Name = "cbSurfacePageList";
+        pageComboBox.Size = new Size(180, 25);
+        pageComboBox.ToolTipText = "GO TO PAGE";
+        // filterButton
+        filterButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
+        filterButton.Image = (Image)resources.GetObject("btnMoveToNextSurfacePage.Image");
+        filterButton.ImageTransparentColor = Color.Magenta;
+        filterButton.Name = "btnMoveToNextSurfacePage";
+        filterButton.Size = new Size(23, 22);
+        filterButton.ToolTipText = "GO TO NEXT PAGE";
+        filterButton.Click += new EventHandler(MoveToNextPage);
+        // groupButton
+        groupButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
+        groupButton.Image = (Image)resources.GetObject("btnMoveToLastSurfacePage.Image");
+        groupButton.ImageTransparentColor = Color.Magenta;
+        groupButton.Name = "btnMoveToLastSurfacePage";
+        groupButton.Size = new Size(23, 22);
+        groupButton.ToolTipText = "GO TO LAST PAGE";
+        groupButton.Click += new EventHandler(MoveToLastPage);
+        // summarySeparatorOne
+        summarySeparatorOne.Name = "toolStripSeparator5";
+        summarySeparatorOne.Size = new Size(6, 25);
+        // clearButton
+        clearButton.BackColor = Color.Transparent;
+        clearButton.Image = (Image)resources.GetObject("btnApplyTriangleFilter.Image");
+        clearButton.ImageTransparentColor = Color.Magenta;
+        clearButton.Name = "btnApplyTriangleFilter";
+        clearButton.Size = new Size(120, 22);
+        clearButton.Text = "ADD/EDIT FILTER...";
+        clearButton.Click += new EventHandler(ApplyFilterToSurface);
+        // exportButton2
+        exportButton2.BackColor = Color.Transparent;
+        exportButton2.Image = (Image)resources.GetObject("btnRemoveTriangleFilter.Image");
+        exportButton2.ImageTransparentColor = Color.Magenta;
+        exportButton2.Name = "btnRemoveTriangleFilter";
+        exportButton2.Size = new Size(107, 22);
+        exportButton2.Text = "REMOVE FILTER";
+        exportButton2.Click += new EventHandler(UpdateSurfaceOptions);
+        // summarySeparatorTwo
+        summarySeparatorTwo.Name = "toolStripSeparator6";
+        summarySeparatorTwo.Size = new Size(6, 25);
+        // dimensionsTab
+        dimensionsTab.Controls.Add(dimensionsSplit);
+        dimensionsTab.ImageIndex = 15;
+        dimensionsTab.Location = new Point(4, 23);
+        dimensionsTab.Margin = new Padding(2);
+        dimensionsTab.Name = "tabSites";
+        dimensionsTab.Padding = new Padding(2);
+        dimensionsTab.Size = new Size(916, 487);
+        dimensionsTab.TabIndex = 4;
+        dimensionsTab.Text = "SITES";
+        dimensionsTab.UseVisualStyleBackColor = true;
+        // dimensionsSplit
+        dimensionsSplit.Dock = DockStyle.Fill;
+        dimensionsSplit.Location = new Point(2, 2);
+        dimensionsSplit.Margin = new Padding(2);
+        dimensionsSplit.Name = "splitSites";
+        dimensionsSplit.Panel1.Controls.Add(projectTree);
+        dimensionsSplit.Panel2.Controls.Add(dimensionDetailSplit);
+        dimensionsSplit.Size = new Size(912, 483);
+        dimensionsSplit.SplitterDistance = 284;
+        dimensionsSplit.SplitterWidth = 3;
+        dimensionsSplit.TabIndex = 0;
+        // projectTree
+        projectTree.BorderStyle = BorderStyle.FixedSingle;
+        projectTree.Dock = DockStyle.Fill;
+        projectTree.HideSelection = false;
+        projectTree.ImageIndex = 0;
+        projectTree.ImageList = IconImages;
+        projectTree.ItemHeight = 20;
+        projectTree.Location = new Point(0, 0);
+        projectTree.Margin = new Padding(2);
+        projectTree.Name = "tvSites";
+        projectTree.SelectedImageIndex = 0;
+        projectTree.Size = new Size(284, 483);
+        projectTree.TabIndex = 0;
+        projectTree.AfterSelect += new TreeViewEventHandler(OnProjectTreeSelect);
+        projectTree.DoubleClick += new EventHandler(HandleEmptyEvent);
+        // dimensionDetailSplit
+        dimensionDetailSplit.Dock = DockStyle.Fill;
+        dimensionDetailSplit.Location = new Point(0, 0);
+        dimensionDetailSplit.Margin = new Padding(2);
+        dimensionDetailSplit.Name = "splitGrading";
+        dimensionDetailSplit.Orientation = Orientation.Horizontal;
+        dimensionDetailSplit.Panel1.Controls.Add(FeatureLineList2);
+        dimensionDetailSplit.Panel2.Controls.Add(FeatureLineTargets);
+        dimensionDetailSplit.Size = new Size(625, 483);
+        dimensionDetailSplit.SplitterDistance = 254;
+        dimensionDetailSplit.SplitterWidth = 3;
+        dimensionDetailSplit.TabIndex = 0;
+        // FeatureLineList2
+        FeatureLineList2.AllowColumnReorder = true;
+        FeatureLineList2.BorderStyle = BorderStyle.FixedSingle;
+        FeatureLineList2.Dock = DockStyle.Fill;
+        FeatureLineList2.FullRowSelect = true;
+        FeatureLineList2.HideSelection = false;
+        FeatureLineList2.Location = new Point(0, 0);
+        FeatureLineList2.Margin = new Padding(2);
+        FeatureLineList2.MultiSelect = false;
+        FeatureLineList2.Name = "lvSiteContent";
+        FeatureLineList2.Size = new Size(625, 254);
+        FeatureLineList2.SmallImageList = IconImages;
+        FeatureLineList2.TabIndex = 0;
+        FeatureLineList2.UseCompatibleStateImageBehavior = false;
+        FeatureLineList2.View = View.Details;
+        FeatureLineList2.ColumnClick += new ColumnClickEventHandler(SortObjectListByColumn);
+        FeatureLineList2.SelectedIndexChanged += new EventHandler(RefreshDetailList);
+        FeatureLineList2.DoubleClick += new EventHandler(EditPartParameter);
+        FeatureLineList2.KeyDown += new KeyEventHandler(ForwardGridKeyDown);
+        FeatureLineList2.KeyUp += new KeyEventHandler(ForwardGridKeyUp);
+        FeatureLineList2.MouseClick += new MouseEventHandler(OnTriangleListMouseDown);
+        FeatureLineList2.MouseLeave += new EventHandler(OnSecondNoOp);
+        FeatureLineList2.MouseMove += new MouseEventHandler(ShowTooltipOnMouseWheel);
+        // FeatureLineTargets
+        FeatureLineTargets.BorderStyle = BorderStyle.FixedSingle;
+        FeatureLineTargets.Dock = DockStyle.Fill;
+        FeatureLineTargets.FullRowSelect = true;
+        FeatureLineTargets.HideSelection = false;
+        FeatureLineTargets.Location = new Point(0, 0);
+        FeatureLineTargets.Margin = new Padding(2);
+        FeatureLineTargets.Name = "lvSiteDetail";
+        FeatureLineTargets.Size = new Size(625, 226);
+        FeatureLineTargets.SmallImageList = IconImages;
+        FeatureLineTargets.TabIndex = 0;
+        FeatureLineTargets.UseCompatibleStateImageBehavior = false;
+        FeatureLineTargets.View = View.Details;
+        FeatureLineTargets.DoubleClick += new EventHandler(OnSelectionChanged);
+        FeatureLineTargets.MouseClick += new MouseEventHandler(OnParcelSegmentListMouseDown);
+        // tablesTab
+        tablesTab.Controls.Add(tablesSplit);
+        tablesTab.ImageIndex = 33;
+        tablesTab.Location = new Point(4, 23);
+        tablesTab.Margin = new Padding(2);
+        tablesTab.Name = "tabPipeNetworks";
+        tablesTab.Padding = new Padding(2);
+        tablesTab.Size = new Size(916, 487);
+        tablesTab.TabIndex = 6;
+        tablesTab.Text = "PIPE NETWORKS";
+        tablesTab.UseVisualStyleBackColor = true;
+        // tablesSplit
+        tablesSplit.Dock = DockStyle.Fill;
+        tablesSplit.Location = new Point(2, 2);
+        tablesSplit.Margin = new Padding(2);
+        tablesSplit.Name = "splitPipeNetworks";
+        tablesSplit.Orientation = Orientation.Horizontal;
+        tablesSplit.Panel1.Controls.Add(FeatureLinePointList);
+        tablesSplit.Panel2.Controls.Add(lowerSplit);
+        tablesSplit.Panel2.Controls.Add(footerToolStrip);
+        tablesSplit.Size = new Size(912, 483);
+        tablesSplit.SplitterDistance = 118;
+        tablesSplit.SplitterWidth = 3;
+        tablesSplit.TabIndex = 0;
+        // FeatureLinePointList
+        FeatureLinePointList.AllowColumnReorder = true;
+        FeatureLinePointList.BorderStyle = BorderStyle.FixedSingle;
+        FeatureLinePointList.Dock = DockStyle.Fill;
+        FeatureLinePointList.FullRowSelect = true;
+        FeatureLinePointList.HideSelection = false;
+        FeatureLinePointList.Location = new Point(0, 0);
+        FeatureLinePointList.Margin = new Padding(2);
+        FeatureLinePointList.MultiSelect = false;
+        FeatureLinePointList.Name = "lvPipeNetworks";
+        FeatureLinePointList.Size = new Size(912, 118);
+        FeatureLinePointList.SmallImageList = IconImages;
+        FeatureLinePointList.TabIndex = 0;
+        FeatureLinePointList.UseCompatibleStateImageBehavior = false;
+        FeatureLinePointList.View = View.Details;
+        FeatureLinePointList.ColumnClick += new ColumnClickEventHandler(SortThirdListOnColumnClick);
+        FeatureLinePointList.SelectedIndexChanged += new EventHandler(RebuildStructureIndex);
+        FeatureLinePointList.DoubleClick += new EventHandler(HandleNetworkEdit);
+        FeatureLinePointList.KeyDown += new KeyEventHandler(ForwardPointsKeyDown);
+        FeatureLinePointList.KeyUp += new KeyEventHandler(ForwardPointsKeyUp);
+        FeatureLinePointList.MouseClick += new MouseEventHandler(OnFeatureLinePointListMouseDown);
+        FeatureLinePointList.MouseLeave += new EventHandler(ClearStructureTip);
+        FeatureLinePointList.MouseMove += new MouseEventHandler(OnSampleListMouseMove);
+        // lowerSplit
+        lowerSplit.BorderStyle = BorderStyle.FixedSingle;
+        lowerSplit.Dock = DockStyle.Fill;
+        lowerSplit.Location = new Point(0, 25);
+        lowerSplit.Margin = new Padding(2);
+        lowerSplit.Name = "splitNetworkView";
+        lowerSplit.Orientation = Orientation.Horizontal;
+        lowerSplit.Panel1.Controls.Add(mainSplitContainer);
+        lowerSplit.Panel2.Controls.Add(LargePreview);
+        lowerSplit.Panel2.Controls.Add(bottomStatusStrip);
+        lowerSplit.Size = new Size(912, 337);
+        lowerSplit.SplitterDistance = 201;
+        lowerSplit.SplitterWidth = 3;
+        lowerSplit.TabIndex = 2;
+        // mainSplitContainer
+        mainSplitContainer.BorderStyle = BorderStyle.FixedSingle;
+        mainSplitContainer.Dock = DockStyle.Fill;
+        mainSplitContainer.Location = new Point(0, 0);
+        mainSplitContainer.Margin = new Padding(2);
+        mainSplitContainer.Name = "splitPipesStructures";
+        mainSplitContainer.Panel1.Controls.Add(BaselineListView);
+        mainSplitContainer.Panel2.Controls.Add(PrimaryList);
+        mainSplitContainer.Size = new Size(912, 201);
+        mainSplitContainer.SplitterDistance = 544;
+        mainSplitContainer.SplitterWidth = 3;
+        mainSplitContainer.TabIndex = 0;
+        // BaselineListView
+        BaselineListView.AllowColumnReorder = true;
+        BaselineListView.BorderStyle = BorderStyle.None;
+        BaselineListView.Dock = DockStyle.Fill;
+        BaselineListView.FullRowSelect = true;
+        BaselineListView.HideSelection = false;
+        BaselineListView.Location = new Point(0, 0);
+        BaselineListView.Margin = new Padding(2);
+        BaselineListView.MultiSelect = false;
+        BaselineListView.Name = "lvStructures";
+        BaselineListView.Size = new Size(542, 199);
+        BaselineListView.SmallImageList = IconImages;
+        BaselineListView.TabIndex = 0;
+        BaselineListView.UseCompatibleStateImageBehavior = false;
+        BaselineListView.View = View.Details;
+        BaselineListView.ColumnClick += new ColumnClickEventHandler(SortSecondListOnColumnClick);
+        BaselineListView.SelectedIndexChanged += new EventHandler(OnProfileItemSelected);
+        BaselineListView.DoubleClick += new EventHandler(HandleEditRequest);
+        BaselineListView.KeyDown += new KeyEventHandler(PassKeyDownToPanel);
+        BaselineListView.KeyUp += new KeyEventHandler(PassKeyUpToPanel);
+        BaselineListView.MouseClick += new MouseEventHandler(OnBaselineListMouseUp);
+        BaselineListView.MouseLeave += new EventHandler(ClearSampleLineTip);
+        BaselineListView.MouseMove += new MouseEventHandler(ShowTooltipOnMouseLeave);
+        // PrimaryList
+        PrimaryList.AllowColumnReorder = true;
+        PrimaryList.BorderStyle = BorderStyle.None;
+        PrimaryList.Dock = DockStyle.Fill;
+        PrimaryList.FullRowSelect = true;
+        PrimaryList.HideSelection = false;
+        PrimaryList.Location = new Point(0, 0);
+        PrimaryList.Margin = new Padding(2);
+        PrimaryList.MultiSelect = false;
+        PrimaryList.Name = "lvPipes";
+        PrimaryList.Size = new Size(363, 199);
+        PrimaryList.SmallImageList = IconImages;
+        PrimaryList.TabIndex = 0;
+        PrimaryList.UseCompatibleStateImageBehavior = false;
+        PrimaryList.View = View.Details;
+        PrimaryList.ColumnClick += new ColumnClickEventHandler(SortFirstListOnColumnClick);
+        PrimaryList.SelectedIndexChanged += new EventHandler(OnDetailItemSelected);
+        PrimaryList.DoubleClick += new EventHandler(OnPropertyEdit);
+        PrimaryList.KeyDown += new KeyEventHandler(PassKeyDownToSidebar);
+        PrimaryList.KeyUp += new KeyEventHandler(PassKeyUpToSidebar);
+        PrimaryList.MouseClick += new MouseEventHandler(OnSetListMouseUp);
+        PrimaryList.MouseLeave += new EventHandler(ClearNetworkTip);
+        PrimaryList.MouseMove += new MouseEventHandler(ShowTooltipOnMouseUp);
+        // LargePreview
+        LargePreview.BackColor = SystemColors.AppWorkspace;
+        LargePreview.ContextMenuStrip = bottomMenu;
+        LargePreview.Cursor = Cursors.Cross;
+        LargePreview.Dock = DockStyle.Fill;
+        LargePreview.Location = new Point(0, 0);
+        LargePreview.Margin = new Padding(2);
+        LargePreview.Name = "pBoxNetworkView";
+        LargePreview.Size = new Size(910, 106);
+        LargePreview.TabIndex = 0;
+        LargePreview.TabStop = false;
+        LargePreview.MouseDown += new MouseEventHandler(OnCanvasMouseDown);
+        LargePreview.MouseEnter += new EventHandler(OnCanvasEnter);
+        LargePreview.MouseLeave += new EventHandler(OnClearFocus);
+        LargePreview.MouseMove += new MouseEventHandler(OnCanvasCoordinatesChanged);
+        LargePreview.MouseUp += new MouseEventHandler(OnCanvasMouseMove);
+        // bottomMenu
+        bottomMenu.Items.AddRange(new ToolStripItem[] {
+            bottomMenuItemOne,
+            bottomMenuSepOne,
+            gridMenuItemFive,
+            gridSepFive,
+            bottomMenuItemTwo,
+            bottomMenuItemThree,
+            bottomMenuSepTwo,
+            bottomMenuItemFour});
+        bottomMenu.Name = "menu_pBoxProfileView";
+        bottomMenu.Size = new Size(278, 132);
+        // bottomMenuItemOne
+        bottomMenuItemOne.Name = "mnNvCopy";
+        bottomMenuItemOne.Size = new Size(277, 22);
+        bottomMenuItemOne.Text = "COPY";
+        bottomMenuItemOne.Click += new EventHandler(CopyProfileImage);
+        // bottomMenuSepOne
+        bottomMenuSepOne.Name = "toolStripSeparator24";
+        bottomMenuSepOne.Size = new Size(274, 6);
+        // gridMenuItemFive
+        gridMenuItemFive.Name = "mnNvZoomToViewportExtents";
+        gridMenuItemFive.Size = new Size(277, 22);
+        gridMenuItemFive.Text = "ZOOM TO EXTENTS (VIEWPORT)";
+        gridMenuItemFive.Click += new EventHandler(DrawExtentsPolyline);
+        // gridSepFive
+        gridSepFive.Name = "toolStripSeparator34";
+        gridSepFive.Size = new Size(274, 6);
+        // bottomMenuItemTwo
+        bottomMenuItemTwo.Name = "mnNvZoomToExtents";
+        bottomMenuItemTwo.Size = new Size(277, 22);
+        bottomMenuItemTwo.Text = "ZOOM TO EXTENTS (NETWORK VIEW)";
+        bottomMenuItemTwo.Click += new EventHandler(OnPictureResized);
+        // bottomMenuItemThree
+        bottomMenuItemThree.Name = "mnNvPanToCenter";
+        bottomMenuItemThree.Size = new Size(277, 22);
+        bottomMenuItemThree.Text = "PAN TO CENTER (NETWORK VIEW)";
+        bottomMenuItemThree.Click += new EventHandler(OnPictureBoxResize);
+        // bottomMenuSepTwo
+        bottomMenuSepTwo.Name = "toolStripSeparator25";
+        bottomMenuSepTwo.Size = new Size(274, 6);
+        // bottomMenuItemFour
+        bottomMenuItemFour.Name = "mnNvOptions";
+        bottomMenuItemFour.Size = new Size(277, 22);
+        bottomMenuItemFour.Text = "PREFERENCES...";
+        bottomMenuItemFour.Click += new EventHandler(OnPipeNetworksTabSelected);
+        // bottomStatusStrip
+        bottomStatusStrip.Font = new Font("Segoe UI", 8.25f);
+        bottomStatusStrip.Items.AddRange(new ToolStripItem[] {
+            bottomDropDown,
+            bottomDropSeparator,
+            bottomDropDownTwo,
+            bottomSepThree,
+            bottomButtonOne,
+            bottomButtonTwo,
+            bottomButtonThree,
+            bottomButtonFour,
+            bottomButtonFive,
+            bottomSepFour,
+            FirstDropDown,
+            bottomMenuSepThree,
+            SecondDropDown,
+            rootSepThree,
+            dryRunButton,
+            bottomMenuSepFour,
+            distanceLabel,
+            gridSepFour,
+            bottomStatusOne,
+            bottomStatusTwo,
+            bottomStatusThree});
+        bottomStatusStrip.Location = new Point(0, 106);
+        bottomStatusStrip.Name = "ssNetworkView";
+        bottomStatusStrip.Padding = new Padding(1, 0, 11, 0);
+        bottomStatusStrip.ShowItemToolTips = true;
+        bottomStatusStrip.Size = new Size(910, 25);
+        bottomStatusStrip.SizingGrip = false;
+        bottomStatusStrip.TabIndex = 2;
+        bottomStatusStrip.Text = "statusStrip2";
+        // bottomDropDown
+        bottomDropDown.AutoSize = false;
+        bottomDropDown.DisplayStyle = ToolStripItemDisplayStyle.Text;
+        bottomDropDown.Image = (Image)resources.GetObject("ddNvScaleFactor.Image");
+        bottomDropDown.ImageTransparentColor = Color.Magenta;
+        bottomDropDown.Name = "ddNvScaleFactor";
+        bottomDropDown.Overflow = ToolStripItemOverflow.Never;
+        bottomDropDown.Size = new Size(75, 23);
+        bottomDropDown.Text = "1:1";
+        bottomDropDown.ToolTipText = "SCALE FACTOR (STATION : ELEVATION) ";
+        bottomDropDown.DropDownOpened += new EventHandler(OnScaleMenuOpening);
+        // bottomDropSeparator
+        bottomDropSeparator.Name = "toolStripSeparator20";
+        bottomDropSeparator.Overflow = ToolStripItemOverflow.Never;
+        bottomDropSeparator.Size = new Size(6, 25);
+        // bottomDropDownTwo
+        bottomDropDownTwo.DisplayStyle = ToolStripItemDisplayStyle.Image;
+        bottomDropDownTwo.DropDownItems.AddRange(new ToolStripItem[] {
+            bottomItemOne,
+            bottomItemTwo,
+            bottomItemThree});
+        bottomDropDownTwo.Image = (Image)resources.GetObject("ddbtnNvZoomMode.Image");
+        bottomDropDownTwo.ImageTransparentColor = Color.Magenta;
+        bottomDropDownTwo.Name = "ddbtnNvZoomMode";
+        bottomDropDownTwo.Size = new Size(29, 23);
+        bottomDropDownTwo.Text = "toolStripDropDownButton1";
+        bottomDropDownTwo.ToolTipText = "ZOOM MODE: ALL";
+        // bottomItemOne
+        bottomItemOne.Image = (Image)resources.GetObject("ddItmNvZoomModeAll.Image");
+        bottomItemOne.Name = "ddItmNvZoomModeAll";
+        bottomItemOne.Size = new Size(236, 22);
+        bottomItemOne.Text = "ZOOM MODE: ALL";
+        bottomItemOne.Click += new EventHandler(OnFirstModeClicked);
+        // bottomItemTwo
+        bottomItemTwo.Image = (Image)resources.GetObject("ddItmNvZoomModeStationOnly.Image");
+        bottomItemTwo.Name = "ddItmNvZoomModeStationOnly";
+        bottomItemTwo.Size = new Size(236, 22);
+        bottomItemTwo.Text = "ZOOM MODE: DISTANCE ONLY";
+        bottomItemTwo.Click += new EventHandler(OnSecondModeClicked);
+        // bottomItemThree
+        bottomItemThree.Image = (Image)resources.GetObject("ddItmNvZoomModeElevOnly.Image");
+        bottomItemThree.Name = "ddItmNvZoomModeElevOnly";
+        bottomItemThree.Size = new Size(236, 22);
+        bottomItemThree.Text = "ZOOM MODE: ELEVATION ONLY";
+        bottomItemThree.Click += new EventHandler(OnThirdModeClicked);
+        // bottomSepThree
+        bottomSepThree.Name = "toolStripSeparator21";
+        bottomSepThree.Overflow = ToolStripItemOverflow.Never;
+        bottomSepThree.Size = new Size(6, 25);
+        // bottomButtonOne
+        bottomButtonOne.Checked = true;
+        bottomButtonOne.CheckOnClick = true;
+        bottomButtonOne.CheckState = CheckState.Checked;
+        bottomButtonOne.DisplayStyle = ToolStripItemDisplayStyle.Text;
+        bottomButtonOne.ImageTransparentColor = Color.Magenta;
+        bottomButtonOne.Name = "btnNvShowGrid";
+        bottomButtonOne.Size = new Size(33, 23);
+        bottomButtonOne.Text = "Grid";
+        bottomButtonOne.ToolTipText = "SHOW/HIDE GRID";
+        bottomButtonOne.CheckedChanged += new EventHandler(OnGridToggled);
+        // bottomButtonTwo
+        bottomButtonTwo.Checked = true;
+        bottomButtonTwo.CheckOnClick = true;
+        bottomButtonTwo.CheckState = CheckState.Checked;
+        bottomButtonTwo.DisplayStyle = ToolStripItemDisplayStyle.Text;
+        bottomButtonTwo.ImageTransparentColor = Color.Magenta;
+        bottomButtonTwo.Name = "btnNvShowAxis";
+        bottomButtonTwo.Size = new Size(31, 23);
+        bottomButtonTwo.Text = "Axis";
+        bottomButtonTwo.ToolTipText = "SHOW/HIDE AXIS";
+        bottomButtonTwo.CheckedChanged += new EventHandler(OnGuidesToggled);
+        // bottomButtonThree
+        bottomButtonThree.Checked = true;
+        bottomButtonThree.CheckOnClick = true;
+        bottomButtonThree.CheckState = CheckState.Checked;
+        bottomButtonThree.DisplayStyle = ToolStripItemDisplayStyle.Text;
+        bottomButtonThree.ImageTransparentColor = Color.Magenta;
+        bottomButtonThree.Name = "btnNvShowText";
+        bottomButtonThree.Size = new Size(33, 23);
+        bottomButtonThree.Text = "TEXT";
+        bottomButtonThree.ToolTipText = "SHOW/HIDE TEXT";
+        bottomButtonThree.CheckedChanged += new EventHandler(OnLabelsToggled);
+        // bottomButtonFour
+        bottomButtonFour.Checked = true;
+        bottomButtonFour.CheckOnClick = true;
+        bottomButtonFour.CheckState = CheckState.Checked;
+        bottomButtonFour.DisplayStyle = ToolStripItemDisplayStyle.Text;
+        bottomButtonFour.ImageTransparentColor = Color.Magenta;
+        bottomButtonFour.Name = "btnNvShowOrds";
+        bottomButtonFour.Size = new Size(35, 23);
+        bottomButtonFour.Text = "VTPS";
+        bottomButtonFour.ToolTipText = "SHOW/HIDE VTPS";
+        bottomButtonFour.CheckedChanged += new EventHandler(OnPolylinesToggled);
+        // bottomButtonFive
+        bottomButtonFive.Checked = true;
+        bottomButtonFive.CheckOnClick = true;
+        bottomButtonFive.CheckState = CheckState.Checked;
+        bottomButtonFive.DisplayStyle = ToolStripItemDisplayStyle.Text;
+        bottomButtonFive.ImageTransparentColor = Color.Magenta;
+        bottomButtonFive.Name = "btnNvShowTicks";
+        bottomButtonFive.Size = new Size(38, 23);
+        bottomButtonFive.Text = "TICKS";
+        bottomButtonFive.ToolTipText = "SHOW/HIDE TICKS";
+        bottomButtonFive.CheckedChanged += new EventHandler(OnExtrasToggled);
+        // bottomSepFour
+        bottomSepFour.Name = "toolStripSeparator22";
+        bottomSepFour.Overflow = ToolStripItemOverflow.Never;
+        bottomSepFour.Size = new Size(6, 25);
+        // FirstDropDown
+        FirstDropDown.AutoSize = false;
+        FirstDropDown.Image = (Image)resources.GetObject("ddStartStructure.Image");
+        FirstDropDown.ImageAlign = ContentAlignment.MiddleLeft;
+        FirstDropDown.ImageTransparentColor = Color.Magenta;
+        FirstDropDown.Name = "ddStartStructure";
+        FirstDropDown.Overflow = ToolStripItemOverflow.Never;
+        FirstDropDown.Size = new Size(150, 23);
+        FirstDropDown.Text = "START STRUCTURE";
+        FirstDropDown.TextAlign = ContentAlignment.MiddleLeft;
+        FirstDropDown.ToolTipText = "START STRUCTURE FOR PIPE NETWORK VIEWER";
+        FirstDropDown.DropDownOpened += new EventHandler(RefreshStartMenuChecks);
+        // bottomMenuSepThree
+        bottomMenuSepThree.Name = "toolStripSeparator27";
+        bottomMenuSepThree.Overflow = ToolStripItemOverflow.Never;
+        bottomMenuSepThree.Size = new Size(6, 25);
+        // SecondDropDown
+        SecondDropDown.AutoSize = false;
+        SecondDropDown.Image = (Image)resources.GetObject("ddEndStructure.Image");
+        SecondDropDown.ImageAlign = ContentAlignment.MiddleLeft;
+        SecondDropDown.ImageTransparentColor = Color.Magenta;
+        SecondDropDown.Name = "ddEndStructure";
+        SecondDropDown.Overflow = ToolStripItemOverflow.Never;
+        SecondDropDown.Size = new Size(150, 23);
+        SecondDropDown.Text = "END STRUCTURE";
+        SecondDropDown.ToolTipText = "END STRUCTURE FOR PIPE NETWORK VIEWER";
+        SecondDropDown.DropDownOpened += new EventHandler(RefreshEndMenuChecks);
+        // rootSepThree
+        rootSepThree.Name = "toolStripSeparator35";
+        rootSepThree.Overflow = ToolStripItemOverflow.Never;
+        rootSepThree.Size = new Size(6, 25);
+        // dryRunButton
+        dryRunButton.Checked = true;
+        dryRunButton.CheckOnClick = true;
+        dryRunButton.CheckState = CheckState.Checked;
+        dryRunButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
+        dryRunButton.Image = (Image)resources.GetObject("cbLockSelection.Image");
+        dryRunButton.ImageTransparentColor = Color.Magenta;
+        dryRunButton.Name = "cbLockSelection";
+        dryRunButton.Size = new Size(23, 23);
+        dryRunButton.ToolTipText = "Lock Pipe Network View to Selected Pipe";
+        // bottomMenuSepFour
+        bottomMenuSepFour.Name = "toolStripSeparator26";
+        bottomMenuSepFour.Overflow = ToolStripItemOverflow.Never;
+        bottomMenuSepFour.Size = new Size(6, 25);
+        // distanceLabel
+        distanceLabel.Name = "lblNetworkShortestDistance";
+        distanceLabel.Size = new Size(78, 20);
+        distanceLabel.Text = "DISTANCE: 0.0";
+        distanceLabel.ToolTipText = "SHORTEST DISTANCE BETWEEN SELECTED STRUCTURES";
+        // gridSepFour
+        gridSepFour.Name = "toolStripSeparator33";
+        gridSepFour.Overflow = ToolStripItemOverflow.Never;
+        gridSepFour.Size = new Size(6, 25);
+        // bottomStatusOne
+        bottomStatusOne.BackColor = SystemColors.Control;
+        bottomStatusOne.ForeColor = Color.Red;
+        bottomStatusOne.Name = "lblNetworkTestCoordsGreen";
+        bottomStatusOne.Size = new Size(60, 20);
+        bottomStatusOne.Spring = true;
+        bottomStatusOne.TextAlign = ContentAlignment.MiddleRight;
+        bottomStatusOne.Visible = false;
+        // bottomStatusTwo
+        bottomStatusTwo.BackColor = SystemColors.Control;
+        bottomStatusTwo.ForeColor = Color.OliveDrab;
+        bottomStatusTwo.Name = "lblNetworkTestCoordsChery";
+        bottomStatusTwo.Size = new Size(90, 20);
+        bottomStatusTwo.Spring = true;
+        bottomStatusTwo.TextAlign = ContentAlignment.MiddleRight;
+        bottomStatusTwo.Visible = false;
+        // bottomStatusThree
+        bottomStatusThree.BackColor = SystemColors.Control;
+        bottomStatusThree.DisplayStyle = ToolStripItemDisplayStyle.Text;
+        bottomStatusThree.Name = "lblNetworkCursorCoords";
+        bottomStatusThree.Size = new Size(181, 20);
+        bottomStatusThree.Spring = true;
+        bottomStatusThree.Text = "0.000,0.000";
+        bottomStatusThree.TextAlign = ContentAlignment.MiddleRight;
+        bottomStatusThree.ToolTipText = "ROUTE COORDINATES (DISTANCE, ELEVATION)";
+        // footerToolStrip
+        footerToolStrip.Font = new Font("Segoe UI", 8.25f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
+        footerToolStrip.GripStyle = ToolStripGripStyle.Hidden;
+        footerToolStrip.Items.AddRange(new ToolStripItem[] {
+            footerLabel,
+            footerCombo,
+            bottomSepFive,
+            bottomButtonSix});
+        footerToolStrip.Location = new Point(0, 0);
+        footerToolStrip.Name = "tsPipeNetworks";
+        footerToolStrip.Size = new Size(912, 25);
+        footerToolStrip.TabIndex = 1;
+        footerToolStrip.Text = "toolStrip1";
+        // footerLabel
+        footerLabel.Name = "toolStripLabel3";
+        footerLabel.Size = new Size(60, 22);
+        footerLabel.Text = "FILTER BY: ";
+        // footerCombo
+        footerCombo.AutoSize = false;
+        footerCombo.Name = "cbFilterPipesAndStructures";
+        footerCombo.Size = new Size(240, 23);
+        // bottomSepFive
+        bottomSepFive.Name = "toolStripSeparator23";
+        bottomSepFive.Size = new Size(6, 25);
+        // bottomButtonSix
+        bottomButtonSix.Alignment = ToolStripItemAlignment.Right;
+        bottomButtonSix.CheckOnClick = true;
+        bottomButtonSix.DisplayStyle = ToolStripItemDisplayStyle.Image;
+        bottomButtonSix.Image = (Image)resources.GetObject("cbShowNetworkView.Image");
+        bottomButtonSix.ImageTransparentColor = Color.Magenta;
+        bottomButtonSix.Name = "cbShowNetworkView";
+        bottomButtonSix.Size = new Size(23, 22);
+        bottomButtonSix.Text = "PROFILE VIEW";
+        bottomButtonSix.ToolTipText = "SHOW/HIDE PIPE NETWORK PROFILE VIEW";
+        // sampleLinesTab
+        sampleLinesTab.Controls.Add(reportSplit);
+        sampleLinesTab.ImageIndex = 43;
+        sampleLinesTab.Location = new Point(4, 23);
+        sampleLinesTab.Margin = new Padding(2);
+        sampleLinesTab.Name = "tabSampleLines";
+        sampleLinesTab.Padding = new Padding(2);
+        sampleLinesTab.Size = new Size(916, 487);
+        sampleLinesTab.TabIndex = 7;
+        sampleLinesTab.Text = "SAMPLE LINE GROUPS";
+        sampleLinesTab.UseVisualStyleBackColor = true;
+        // reportSplit
+        reportSplit.Dock = DockStyle.Fill;
+        reportSplit.Location = new Point(2, 2);
+        reportSplit.Margin = new Padding(2);
+        reportSplit.Name = "splitSampleLineGroups";
+        reportSplit.Panel1.Controls.Add(reportDetailSplit);
+        reportSplit.Panel2.Controls.Add(reportLowerSplit);
+        reportSplit.Panel2.Controls.Add(mainToolStrip);
+        reportSplit.Size = new Size(912, 483);
+        reportSplit.SplitterDistance = 284;
+        reportSplit.SplitterWidth = 3;
+        reportSplit.TabIndex = 0;
+        // reportDetailSplit
+        reportDetailSplit.Dock = DockStyle.Fill;
+        reportDetailSplit.Location = new Point(0, 0);
+        reportDetailSplit.Margin = new Padding(2);
+        reportDetailSplit.Name = "splitSampleLines";
+        reportDetailSplit.Orientation = Orientation.Horizontal;
+        reportDetailSplit.Panel1.Controls.Add(CorridorListView);
+        reportDetailSplit.Panel2.Controls.Add(SectionListView);
+        reportDetailSplit.Size = new Size(284, 483);
+        reportDetailSplit.SplitterDistance = 145;
+        reportDetailSplit.SplitterWidth = 3;
+        reportDetailSplit.TabIndex = 0;
+        // CorridorListView
+        CorridorListView.BorderStyle = BorderStyle.FixedSingle;
+        CorridorListView.Dock = DockStyle.Fill;
+        CorridorListView.FullRowSelect = true;
+        CorridorListView.HideSelection = false;
+        CorridorListView.Location = new Point(0, 0);
+        CorridorListView.Margin = new Padding(2);
+        CorridorListView.MultiSelect = false;
+        CorridorListView.Name = "lvSampleLineGroups";
+        CorridorListView.Size = new Size(284, 145);
+        CorridorListView.SmallImageList = IconImages;
+        CorridorListView.TabIndex = 0;
+        CorridorListView.UseCompatibleStateImageBehavior = false;
+        CorridorListView.View = View.Details;
+        CorridorListView.SelectedIndexChanged += new EventHandler(RebuildPreview);
+        CorridorListView.DoubleClick += new EventHandler(OnEntryListEdit);
+        CorridorListView.KeyDown += new KeyEventHandler(ForwardPointsKeyDownAlt);
+        CorridorListView.KeyUp += new KeyEventHandler(ForwardPointsKeyUpAlt);
+        CorridorListView.MouseClick += new MouseEventHandler(OnCorridorListMouseUp);
+        CorridorListView.MouseLeave += new EventHandler(ClearProfileTip);
+        CorridorListView.MouseMove += new MouseEventHandler(OnProfileListMouseMove);
+        // SectionListView
+        SectionListView.BorderStyle = BorderStyle.FixedSingle;
+        SectionListView.Dock = DockStyle.Fill;
+        SectionListView.FullRowSelect = true;
+        SectionListView.HideSelection = false;
+        SectionListView.Location = new Point(0, 0);
+        SectionListView.Margin = new Padding(2);
+        SectionListView.MultiSelect = false;
+        SectionListView.Name = "lvSampleLines";
+        SectionListView.Size = new Size(284, 335);
+        SectionListView.SmallImageList = IconImages;
+        SectionListView.TabIndex = 0;
+        SectionListView.UseCompatibleStateImageBehavior = false;
+        SectionListView.View = View.Details;
+        SectionListView.SelectedIndexChanged += new EventHandler(UpdateSelectionState);
+        SectionListView.DoubleClick += new EventHandler(EditSampleLine);
+        SectionListView.KeyDown += new KeyEventHandler(PassKeyDownToToolbar);
+        SectionListView.KeyUp += new KeyEventHandler(PassKeyUpToToolbar);
+        SectionListView.MouseClick += new MouseEventHandler(OnSectionListMouseUp);
+        // reportLowerSplit
+        reportLowerSplit.BorderStyle = BorderStyle.FixedSingle;
+        reportLowerSplit.Dock = DockStyle.Fill;
+        reportLowerSplit.Location = new Point(0, 25);
+        reportLowerSplit.Margin = new Padding(2);
+        reportLowerSplit.Name = "splitSections";
+        reportLowerSplit.Orientation = Orientation.Horizontal;
+        reportLowerSplit.Panel1.Controls.Add(MediumPreview);
+        reportLowerSplit.Panel1.Controls.Add(lowerStatusStrip);
+        reportLowerSplit.Panel2.Controls.Add(ViewListView);
+        reportLowerSplit.Size = new Size(625, 458);
+        reportLowerSplit.SplitterDistance = 294;
+        reportLowerSplit.SplitterWidth = 3;
+        reportLowerSplit.TabIndex = 0;
+        // MediumPreview
+        MediumPreview.BackColor = SystemColors.AppWorkspace;
+        MediumPreview.ContextMenuStrip = mainMenu;
+        MediumPreview.Cursor = Cursors.Cross;
+        MediumPreview.Dock = DockStyle.Fill;
+        MediumPreview.ImeMode = ImeMode.NoControl;
+        MediumPreview.Location = new Point(0, 0);
+        MediumPreview.Margin = new Padding(2);
+        MediumPreview.Name = "pBoxSectionView";
+        MediumPreview.Size = new Size(623, 267);
+        MediumPreview.TabIndex = 2;
+        MediumPreview.TabStop = false;
+        MediumPreview.MouseDown += new MouseEventHandler(OnPanMouseDown);
+        MediumPreview.MouseEnter += new EventHandler(FocusCanvas);
+        MediumPreview.MouseLeave += new EventHandler(ClearActiveControl);
+        MediumPreview.MouseMove += new MouseEventHandler(OnCanvasMouseMove2);
+        MediumPreview.MouseUp += new MouseEventHandler(OnPanMouseMove);
+        // mainMenu
+        mainMenu.Items.AddRange(new ToolStripItem[] {
+            viewMenuItem,
+            sectionMenuSeparator,
+            fileMenuItem,
+            editMenuItem,
+            separatorOne,
+            helpMenuItem});
+        mainMenu.Name = "menu_pBoxSectionView";
+        mainMenu.Size = new Size(224, 104);
+        // viewMenuItem
+        viewMenuItem.Name = "mnSvCopy";
+        viewMenuItem.Size = new Size(223, 22);
+        viewMenuItem.Text = "COPY";
+        viewMenuItem.Click += new EventHandler(CopyOrClearPreview);
+        // sectionMenuSeparator
+        sectionMenuSeparator.Name = "toolStripSeparator4";
+        sectionMenuSeparator.Size = new Size(220, 6);
+        // fileMenuItem
+        fileMenuItem.Name = "mnSvZoomToExtents";
+        fileMenuItem.Size = new Size(223, 22);
+        fileMenuItem.Text = "ZOOM TO OFFSET EXTENTS";
+        fileMenuItem.Click += new EventHandler(GeneratePreview);
+        // editMenuItem
+        editMenuItem.Name = "mnSvPanToCenter";
+        editMenuItem.Size = new Size(223, 22);
+        editMenuItem.Text = "PAN TO ALIGNMENT...";
+        editMenuItem.Click += new EventHandler(RebuildPixelPoints);
+        // separatorOne
+        separatorOne.Name = "toolStripSeparator3";
+        separatorOne.Size = new Size(220, 6);
+        // helpMenuItem
+        helpMenuItem.Name = "mnSvOptions";
+        helpMenuItem.Size = new Size(223, 22);
+        helpMenuItem.Text = "PREFERENCES...";
+        helpMenuItem.Click += new EventHandler(SaveSampleLinesPreference);
+        // lowerStatusStrip
+        lowerStatusStrip.Font = new Font("Segoe UI", 8.25f);
+        lowerStatusStrip.Items.AddRange(new ToolStripItem[] {
+            lowerDropDown,
+            lowerSeparatorOne,
+            displayModeButton,
+            lowerSeparatorTwo,
+            lowerButtonOne,
+            lowerButtonTwo,
+            lowerButtonThree,
+            lowerButtonFour,
+            lowerButtonFive,
+            lowerStatusLabel});
+        lowerStatusStrip.Location = new Point(0, 267);
+        lowerStatusStrip.Name = "ssSectionView";
+        lowerStatusStrip.Padding = new Padding(1, 0, 11, 0);
+        lowerStatusStrip.ShowItemToolTips = true;
+        lowerStatusStrip.Size = new Size(623, 25);
+        lowerStatusStrip.SizingGrip = false;
+        lowerStatusStrip.TabIndex = 1;
+        // lowerDropDown
+        lowerDropDown.AutoSize = false;
+        lowerDropDown.DisplayStyle = ToolStripItemDisplayStyle.Text;
+        lowerDropDown.Image = (Image)resources.GetObject("ddSvScaleFactor.Image");
+        lowerDropDown.ImageTransparentColor = Color.Magenta;
+        lowerDropDown.Name = "ddSvScaleFactor";
+        lowerDropDown.Overflow = ToolStripItemOverflow.Never;
+        lowerDropDown.Size = new Size(75, 23);
+        lowerDropDown.Text = "1:1";
+        lowerDropDown.ToolTipText = "SCALE FACTOR (STATION : ELEVATION) ";
+        lowerDropDown.DropDownOpened += new EventHandler(UpdateScaleMenuChecks);
+        // lowerSeparatorOne
+        lowerSeparatorOne.Name = "toolStripSeparator1";
+        lowerSeparatorOne.Overflow = ToolStripItemOverflow.Never;
+        lowerSeparatorOne.Size = new Size(6, 25);
+        // displayModeButton
+        displayModeButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
+        displayModeButton.DropDownItems.AddRange(new ToolStripItem[] {
+            lowerItemOne,
+            lowerItemTwo,
+            copyModeItem});
+        displayModeButton.Image = (Image)resources.GetObject("ddbtnSvZoomMode.Image");
+        displayModeButton.ImageTransparentColor = Color.Magenta;
+        displayModeButton.Name = "ddbtnSvZoomMode";
+        displayModeButton.Size = new Size(29, 23);
+        displayModeButton.Text = "toolStripDropDownButton1";
+        displayModeButton.ToolTipText = "ZOOM MODE: ALL";
+        // lowerItemOne
+        lowerItemOne.Image = (Image)resources.GetObject("ddItmSvZoomModeAll.Image");
+        lowerItemOne.Name = "ddItmSvZoomModeAll";
+        lowerItemOne.Size = new Size(236, 22);
+        lowerItemOne.Text = "ZOOM MODE: ALL";
+        lowerItemOne.Click += new EventHandler(ApplyNormalMode);
+        // lowerItemTwo
+        lowerItemTwo.Image = (Image)resources.GetObject("ddItmSvZoomModeOffsetOnly.Image");
+        lowerItemTwo.Name = "ddItmSvZoomModeOffsetOnly";
+        lowerItemTwo.Size = new Size(236, 22);
+        lowerItemTwo.Text = "ZOOM MODE: OFFSET ONLY";
+        lowerItemTwo.Click += new EventHandler(ApplyReverseMode);
+        // copyModeItem
+        copyModeItem.Image = (Image)resources.GetObject("ddItmSvZoomModeElevOnly.Image");
+        copyModeItem.Name = "ddItmSvZoomModeElevOnly";
+        copyModeItem.Size = new Size(236, 22);
+        copyModeItem.Text = "ZOOM MODE: ELEVATION ONLY";
+        copyModeItem.Click += new EventHandler(ApplyCopyMode);
+        // lowerSeparatorTwo
+        lowerSeparatorTwo.Name = "toolStripSeparator2";
+        lowerSeparatorTwo.Overflow = ToolStripItemOverflow.Never;
+        lowerSeparatorTwo.Size = new Size(6, 25);
+        // lowerButtonOne
+        lowerButtonOne.Checked = true;
+        lowerButtonOne.CheckOnClick = true;
+        lowerButtonOne.CheckState = CheckState.Checked;
+        lowerButtonOne.DisplayStyle = ToolStripItemDisplayStyle.Text;
+        lowerButtonOne.ImageTransparentColor = Color.Magenta;
+        lowerButtonOne.Name = "btnSvShowGrid";
+        lowerButtonOne.Size = new Size(37, 23);
+        lowerButtonOne.Text = "GRID";
+        lowerButtonOne.ToolTipText = "SHOW/HIDE GRID";
+        lowerButtonOne.CheckedChanged += new EventHandler(OnShowMajorToggled);
+        // lowerButtonTwo
+        lowerButtonTwo.Checked = true;
+        lowerButtonTwo.CheckOnClick = true;
+        lowerButtonTwo.CheckState = CheckState.Checked;
+        lowerButtonTwo.DisplayStyle = ToolStripItemDisplayStyle.Text;
+        lowerButtonTwo.ImageTransparentColor = Color.Magenta;
+        lowerButtonTwo.Name = "btnSvShowAxis";
+        lowerButtonTwo.Size = new Size(33, 23);
+        lowerButtonTwo.Text = "AXIS";
+        lowerButtonTwo.ToolTipText = "SHOW/HIDE AXIS";
+        lowerButtonTwo.CheckedChanged += new EventHandler(OnShowMinorToggled);
+        // lowerButtonThree
+        lowerButtonThree.Checked = true;
+        lowerButtonThree.CheckOnClick = true;
+        lowerButtonThree.CheckState = CheckState.Checked;
+        lowerButtonThree.DisplayStyle = ToolStripItemDisplayStyle.Text;
+        lowerButtonThree.ImageTransparentColor = Color.Magenta;
+        lowerButtonThree.Name = "btnSvShowOrds";
+        lowerButtonThree.Size = new Size(41, 23);
+        lowerButtonThree.Text = "ORDS";
+        lowerButtonThree.ToolTipText = "SHOW/HIDE ORDINATES";
+        lowerButtonThree.CheckedChanged += new EventHandler(OnShowLabelsToggled);
+        // lowerButtonFour
+        lowerButtonFour.Checked = true;
+        lowerButtonFour.CheckOnClick = true;
+        lowerButtonFour.CheckState = CheckState.Checked;
+        lowerButtonFour.DisplayStyle = ToolStripItemDisplayStyle.Text;
+        lowerButtonFour.ImageTransparentColor = Color.Magenta;
+        lowerButtonFour.Name = "btnSvShowTicks";
+        lowerButtonFour.Size = new Size(38, 23);
+        lowerButtonFour.Text = "TICKS";
+        lowerButtonFour.ToolTipText = "SHOW/HIDE TICKS";
+        lowerButtonFour.CheckedChanged += new EventHandler(OnShowCursorToggled);
+        // lowerButtonFive
+        lowerButtonFive.Checked = true;
+        lowerButtonFive.CheckOnClick = true;
+        lowerButtonFive.CheckState = CheckState.Checked;
+        lowerButtonFive.DisplayStyle = ToolStripItemDisplayStyle.Text;
+        lowerButtonFive.Image = (Image)resources.GetObject("btnSvShowText.Image");
+        lowerButtonFive.ImageTransparentColor = Color.Magenta;
+        lowerButtonFive.Name = "btnSvShowText";
+        lowerButtonFive.Size = new Size(33, 23);
+        lowerButtonFive.Text = "TEXT";
+        lowerButtonFive.ToolTipText = "SHOW/HIDE TEXT";
+        lowerButtonFive.CheckedChanged += new EventHandler(OnShowAxesToggled);
+        // lowerStatusLabel
+        lowerStatusLabel.Name = "lblSectionCursorCoords";
+        lowerStatusLabel.RightToLeft = RightToLeft.No;
+        lowerStatusLabel.Size = new Size(313, 20);
+        lowerStatusLabel.Spring = true;
+        lowerStatusLabel.Text = "0.000,0.000";
+        lowerStatusLabel.TextAlign = ContentAlignment.MiddleRight;
+        lowerStatusLabel.ToolTipText = "SECTION COORDINATES (OFFSET / ELEVATION)";
+        // ViewListView
+        ViewListView.BorderStyle = BorderStyle.None;
+        ViewListView.Dock = DockStyle.Fill;
+        ViewListView.FullRowSelect = true;
+        ViewListView.HideSelection = false;
+        ViewListView.Location = new Point(0, 0);
+        ViewListView.Margin = new Padding(2);
+        ViewListView.Name = "lvSampleLinePoints";
+        ViewListView.Size = new Size(623, 159);
+        ViewListView.SmallImageList = IconImages;
+        ViewListView.TabIndex = 0;
+        ViewListView.UseCompatibleStateImageBehavior = false;
+        ViewListView.View = View.Details;
+        ViewListView.SelectedIndexChanged += new EventHandler(StartTimer);
+        ViewListView.MouseClick += new MouseEventHandler(OnViewListMouseUp);
+        // mainToolStrip
+        mainToolStrip.Font = new Font("Segoe UI", 8.25f);
+        mainToolStrip.GripStyle = ToolStripGripStyle.Hidden;
+        mainToolStrip.Items.AddRange(new ToolStripItem[] {
+            gridButtonSix,
+            moveUpButton,
+            moveDownButton,
+            indexCombo,
+            printButton,
+            editButton,
+            gridSepNine,
+            rootLabel,
+            rootCombo,
+            lowerToolSeparatorThree});
+        mainToolStrip.LayoutStyle = ToolStripLayoutStyle.HorizontalStackWithOverflow;
+        mainToolStrip.Location = new Point(0, 0);
+        mainToolStrip.Name = "tsSectionView";
+        mainToolStrip.Padding = new Padding(2, 0, 0, 0);
+        mainToolStrip.Size = new Size(625, 25);
+        mainToolStrip.TabIndex = 1;
+        mainToolStrip.Text = "toolStrip1";
+        // gridButtonSix
+        gridButtonSix.Alignment = ToolStripItemAlignment.Right;
+        gridButtonSix.CheckOnClick = true;
+        gridButtonSix.DisplayStyle = ToolStripItemDisplayStyle.Image;
+        gridButtonSix.Image = (Image)resources.GetObject("cbShowSectionView.Image");
+        gridButtonSix.ImageTransparentColor = Color.Magenta;
+        gridButtonSix.Name = "cbShowSectionView";
+        gridButtonSix.RightToLeft = RightToLeft.No;
+        gridButtonSix.Size = new Size(23, 22);
+        gridButtonSix.Text = "SECTION VIEW";
+        gridButtonSix.ToolTipText = "SHOW/HIDE SECTION VIEW";
+        // moveUpButton
+        moveUpButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
+        moveUpButton.Image = (Image)resources.GetObject("btnSvMoveToStartStation.Image");
+        moveUpButton.ImageTransparentColor = Color.Magenta;
+        moveUpButton.Name = "btnSvMoveToStartStation";
+        moveUpButton.Size = new Size(23, 22);
+        moveUpButton.ToolTipText = "GO TO START STATION";
+        moveUpButton.Click += new EventHandler(SelectFirstItem);
+        // moveDownButton
+        moveDownButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
+        moveDownButton.Image = (Image)resources.GetObject("btnSvMoveToPreviousStation.Image");
+        moveDownButton.ImageTransparentColor = Color.Magenta;
+        moveDownButton.Name = "btnSvMoveToPreviousStation";
+        moveDownButton.Size = new Size(23, 22);
+        moveDownButton.ToolTipText = "GO TO PREVIOUS STATION";
+        moveDownButton.Click += new EventHandler(SelectPreviousItem);
+        // indexCombo
+        indexCombo.DropDownWidth = 60;
+        indexCombo.Name = "cbSvStationList";
+        indexCombo.Size = new Size(120, 25);
+        indexCombo.ToolTipText = "Go to Station";
+        indexCombo.DropDownClosed += new EventHandler(SelectIndexFromCombo);
+        indexCombo.TextUpdate += new EventHandler(OnBoxClicked);
+        indexCombo.Enter += new EventHandler(OnBoxLoaded);
+        indexCombo.KeyUp += new KeyEventHandler(OnPreviewKeyDown);
+        indexCombo.TextChanged += new EventHandler(OnBoxResized);
+        // printButton
+        printButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
+        printButton.Image = (Image)resources.GetObject("btnSvMoveToNextStation.Image");
+        printButton.ImageTransparentColor = Color.Magenta;
+        printButton.Name = "btnSvMoveToNextStation";
+        printButton.Size = new Size(23, 22);
+        printButton.ToolTipText = "GO TO NEXT STATION";
+        printButton.Click += new EventHandler(SelectNextItem);
+        // editButton
+        editButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
+        editButton.Image = (Image)resources.GetObject("btnSvMoveToEndStation.Image");
+        editButton.ImageTransparentColor = Color.Magenta;
+        editButton.Name = "btnSvMoveToEndStation";
+        editButton.Size = new Size(23, 22);
+        editButton.ToolTipText = "GO TO END STATION";
+        editButton.Click += new EventHandler(SelectLastItem);
+        // gridSepNine
+        gridSepNine.Name = "toolStripSeparator39";
+        gridSepNine.Overflow = ToolStripItemOverflow.Never;
+        gridSepNine.Size = new Size(6, 25);
+        // rootLabel
+        rootLabel.Name = "toolStripLabel1";
+        rootLabel.Size = new Size(102, 22);
+        rootLabel.Text = "PRIMARY SECTION:";
+        // rootCombo
+        rootCombo.DropDownWidth = 60;
+        rootCombo.Name = "cbSvSectionList";
+        rootCombo.Size = new Size(160, 25);
+        rootCombo.ToolTipText = "PRIMARY SECTION";
+        rootCombo.DropDownClosed += new EventHandler(OnScaleChanged);
+        rootCombo.Enter += new EventHandler(OnBoxEntered);
+        rootCombo.KeyUp += new KeyEventHandler(OnPreviewKeyUp);
+        // lowerToolSeparatorThree
+        lowerToolSeparatorThree.Name = "toolStripSeparator18";
+        lowerToolSeparatorThree.Overflow = ToolStripItemOverflow.Never;
+        lowerToolSeparatorThree.Size = new Size(6, 25);
+        // projectTab
+        projectTab.Controls.Add(projectSplit);
+        projectTab.ImageIndex = 66;
+        projectTab.Location = new Point(4, 23);
+        projectTab.Margin = new Padding(2);
+        projectTab.Name = "tabBlocks";
+        projectTab.Padding = new Padding(2);
+        projectTab.Size = new Size(916, 487);
+        projectTab.TabIndex = 11;
+        projectTab.Text = "AUTOCAD BLOCKS";
+        projectTab.UseVisualStyleBackColor = true;
+        // projectSplit
+        projectSplit.Dock = DockStyle.Fill;
+        projectSplit.Location = new Point(2, 2);
+        projectSplit.Name = "splitBlocks";
+        projectSplit.Panel1.Controls.Add(SourceList);
+        projectSplit.Panel2.Controls.Add(projectDetailSplit);
+        projectSplit.Size = new Size(912, 483);
+        projectSplit.SplitterDistance = 284;
+        projectSplit.TabIndex = 0;
+        // SourceList
+        SourceList.BorderStyle = BorderStyle.FixedSingle;
+        SourceList.Dock = DockStyle.Fill;
+        SourceList.FullRowSelect = true;
+        SourceList.HideSelection = false;
+        SourceList.Location = new Point(0, 0);
+        SourceList.Margin = new Padding(2);
+        SourceList.MultiSelect = false;
+        SourceList.Name = "lvBlockTableRecords";
+        SourceList.Size = new Size(284, 483);
+        SourceList.SmallImageList = IconImages;
+        SourceList.TabIndex = 1;
+        SourceList.UseCompatibleStateImageBehavior = false;
+        SourceList.View = View.Details;
+        SourceList.SelectedIndexChanged += new EventHandler(RebuildSelectedList);
+        SourceList.KeyDown += new KeyEventHandler(HandleKeyDownCommand);
+        SourceList.KeyUp += new KeyEventHandler(HandleKeyUpCommand);
+        SourceList.MouseClick += new MouseEventHandler(LeftListMouseDown);
+        SourceList.MouseLeave += new EventHandler(ClearPointTip);
+        SourceList.MouseMove += new MouseEventHandler(OnPointListMouseMove);
+        // projectDetailSplit
+        projectDetailSplit.Dock = DockStyle.Fill;
+        projectDetailSplit.Location = new Point(0, 0);
+        projectDetailSplit.Name = "splitBlockRefs";
+        projectDetailSplit.Orientation = Orientation.Horizontal;
+        projectDetailSplit.Panel1.Controls.Add(TargetList);
+        projectDetailSplit.Panel2.Controls.Add(EditorList);
+        projectDetailSplit.Size = new Size(624, 483);
+        projectDetailSplit.SplitterDistance = 265;
+        projectDetailSplit.TabIndex = 0;
+        // TargetList
+        TargetList.BorderStyle = BorderStyle.FixedSingle;
+        TargetList.Dock = DockStyle.Fill;
+        TargetList.FullRowSelect = true;
+        TargetList.HideSelection = false;
+        TargetList.Location = new Point(0, 0);
+        TargetList.Margin = new Padding(2);
+        TargetList.MultiSelect = false;
+        TargetList.Name = "lvBlockReferences";
+        TargetList.Size = new Size(624, 265);
+        TargetList.SmallImageList = IconImages;
+        TargetList.TabIndex = 1;
+        TargetList.UseCompatibleStateImageBehavior = false;
+        TargetList.View = View.Details;
+        TargetList.SelectedIndexChanged += new EventHandler(RefreshSelectedLists);
+        TargetList.DoubleClick += new EventHandler(OnPrimaryListEdit);
+        TargetList.KeyDown += new KeyEventHandler(CommitListSelectionOnKey);
+        TargetList.KeyUp += new KeyEventHandler(CommitListSelectionOnKeyAlt);
+        TargetList.MouseClick += new MouseEventHandler(MiddleListMouseDown);
+        // EditorList
+        EditorList.BorderStyle = BorderStyle.FixedSingle;
+        EditorList.Dock = DockStyle.Fill;
+        EditorList.FullRowSelect = true;
+        EditorList.HideSelection = false;
+        EditorList.Location = new Point(0, 0);
+        EditorList.Margin = new Padding(2);
+        EditorList.MultiSelect = false;
+        EditorList.Name = "lvBlockAttributes";
+        EditorList.Size = new Size(624, 214);
+        EditorList.SmallImageList = IconImages;
+        EditorList.TabIndex = 2;
+        EditorList.UseCompatibleStateImageBehavior = false;
+        EditorList.View = View.Details;
+        EditorList.DoubleClick += new EventHandler(EditValueOnClick);
+        EditorList.KeyDown += new KeyEventHandler(EditValueOnEnter);
+        EditorList.MouseClick += new MouseEventHandler(RightListMouseDown);
+        // objectSetTab
+        objectSetTab.Controls.Add(summarySplit);
+        objectSetTab.ImageIndex = 59;
+        objectSetTab.Location = new Point(4, 23);
+        objectSetTab.Margin = new Padding(2);
+        objectSetTab.Name = "tabObjectSets";
+        objectSetTab.Padding = new Padding(2);
+        objectSetTab.Size = new Size(916, 487);
+        objectSetTab.TabIndex = 9;
+        objectSetTab.Text = "OBJECT SETS";
+        objectSetTab.UseVisualStyleBackColor = true;
+        // summarySplit
+        summarySplit.Dock = DockStyle.Fill;
+        summarySplit.Location = new Point(2, 2);
+        summarySplit.Margin = new Padding(2);
+        summarySplit.Name = "splitReports";
+        summarySplit.Orientation = Orientation.Horizontal;
+        summarySplit.Panel1.Controls.Add(mainSplitter);
+        summarySplit.Panel1MinSize = 100;
+        summarySplit.Panel2.Controls.Add(SecondaryList);
+        summarySplit.Size = new Size(912, 483);
+        summarySplit.SplitterDistance = 300;
+        summarySplit.SplitterWidth = 3;
+        summarySplit.TabIndex = 0;
+        // mainSplitter
+        mainSplitter.Dock = DockStyle.Fill;
+        mainSplitter.Location = new Point(0, 0);
+        mainSplitter.Name = "splitObjectSets";
+        mainSplitter.Panel1.Controls.Add(GroupList);
+        mainSplitter.Panel1.Controls.Add(mainToolStrip2);
+        mainSplitter.Panel2.Controls.Add(GridSurfaceList);
+        mainSplitter.Panel2.Controls.Add(toolStrip);
+        mainSplitter.Size = new Size(912, 300);
+        mainSplitter.SplitterDistance = 325;
+        mainSplitter.TabIndex = 1;
+        mainSplitter.SplitterMoved += new SplitterEventHandler(OnMainSplitterMoved);
+        // GroupList
+        GroupList.BorderStyle = BorderStyle.FixedSingle;
+        GroupList.Dock = DockStyle.Fill;
+        GroupList.FullRowSelect = true;
+        GroupList.HideSelection = false;
+        GroupList.Location = new Point(0, 25);
+        GroupList.Margin = new Padding(2);
+        GroupList.MultiSelect = false;
+        GroupList.Name = "lvObjectSets";
+        GroupList.ShowItemToolTips = true;
+        GroupList.Size = new Size(325, 275);
+        GroupList.SmallImageList = IconImages;
+        GroupList.TabIndex = 2;
+        GroupList.UseCompatibleStateImageBehavior = false;
+        GroupList.View = View.Details;
+        GroupList.SelectedIndexChanged += new EventHandler(ResetListsOnClick);
+        GroupList.DoubleClick += new EventHandler(UpdateSetDetails);
+        GroupList.MouseClick += new MouseEventHandler(ForwardMouseToSelection);
+        GroupList.MouseLeave += new EventHandler(OnSelectionChangedNoOp);
+        GroupList.MouseMove += new MouseEventHandler(ShowTooltipOnMouseDown);
+        // mainToolStrip2
+        mainToolStrip2.Font = new Font("Segoe UI", 8.25f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
+        mainToolStrip2.Items.AddRange(new ToolStripItem[] {
+            rootButtonOne,
+            reportButton,
+            rootSepOne,
+            deleteToolButton,
+            rootSepTwo,
+            projectButton,
+            projectSeparator});
+        mainToolStrip2.Location = new Point(0, 0);
+        mainToolStrip2.Name = "tsObjectSets";
+        mainToolStrip2.Size = new Size(325, 25);
+        mainToolStrip2.TabIndex = 2;
+        mainToolStrip2.Text = "toolStrip3";
+        // rootButtonOne
+        rootButtonOne.DisplayStyle = ToolStripItemDisplayStyle.Image;
+        rootButtonOne.Image = (Image)resources.GetObject("btnAddObjectSet.Image");
+        rootButtonOne.ImageTransparentColor = Color.Magenta;
+        rootButtonOne.Name = "btnAddObjectSet";
+        rootButtonOne.Size = new Size(23, 22);
+        rootButtonOne.ToolTipText = "CREATE OBJECT SET...";
+        rootButtonOne.Click += new EventHandler(OnSetToolbarClicked);
+        // reportButton
+        reportButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
+        reportButton.Image = (Image)resources.GetObject("btnRemObjectSet.Image");
+        reportButton.ImageTransparentColor = Color.Magenta;
+        reportButton.Name = "btnRemObjectSet";
+        reportButton.Size = new Size(23, 22);
+        reportButton.ToolTipText = "DELETE OBJECT SET";
+        reportButton.Click += new EventHandler(RefreshToolStripOnClick);
+        // rootSepOne
+        rootSepOne.Name = "toolStripSeparator40";
+        rootSepOne.Size = new Size(6, 25);
+        // deleteToolButton
+        deleteToolButton.Image = (Image)resources.GetObject("btnRunActions.Image");
+        deleteToolButton.ImageTransparentColor = Color.Magenta;
+        deleteToolButton.Name = "btnRunActions";
+        deleteToolButton.Size = new Size(118, 22);
+        deleteToolButton.Text = "RUN ALL ACTIONS";
+        deleteToolButton.ToolTipText = "RUN ALL OBJECT SET ACTIONS";
+        deleteToolButton.Click += new EventHandler(GenerateAllReports);
+        // rootSepTwo
+        rootSepTwo.Name = "toolStripSeparator41";
+        rootSepTwo.Size = new Size(6, 25);
+        // projectButton
+        projectButton.Image = (Image)resources.GetObject("btnReportHistory.Image");
+        projectButton.ImageTransparentColor = Color.Magenta;
+        projectButton.Margin = new Padding(2, 1, 0, 2);
+        projectButton.Name = "btnReportHistory";
+        projectButton.Size = new Size(100, 22);
+        projectButton.Text = "VIEW HISTORY";
+        projectButton.ToolTipText = "VIEW OUTPUT GENERATION HISTORY";
+        projectButton.Click += new EventHandler(OnGenerateAllClick);
+        // projectSeparator
+        projectSeparator.Name = "toolStripSeparator37";
+        projectSeparator.Size = new Size(6, 25);
+        // GridSurfaceList
+        GridSurfaceList.BorderStyle = BorderStyle.FixedSingle;
+        GridSurfaceList.Dock = DockStyle.Fill;
+        GridSurfaceList.FullRowSelect = true;
+        GridSurfaceList.HideSelection = false;
+        GridSurfaceList.Location = new Point(0, 25);
+        GridSurfaceList.Margin = new Padding(2);
+        GridSurfaceList.MultiSelect = false;
+        GridSurfaceList.Name = "lvObjectSetContent";
+        GridSurfaceList.Size = new Size(583, 275);
+        GridSurfaceList.SmallImageList = IconImages;
+        GridSurfaceList.TabIndex = 0;
+        GridSurfaceList.UseCompatibleStateImageBehavior = false;
+        GridSurfaceList.View = View.Details;
+        GridSurfaceList.SelectedIndexChanged += new EventHandler(OnItemSelectionChanged);
+        GridSurfaceList.DoubleClick += new EventHandler(OnItemActivated);
+        GridSurfaceList.MouseClick += new MouseEventHandler(OnItemListMouseDown);
+        GridSurfaceList.MouseLeave += new EventHandler(ClearPipeTip);
+        GridSurfaceList.MouseMove += new MouseEventHandler(OnAlignmentListMouseMove);
+        // toolStrip
+        toolStrip.Font = new Font("Segoe UI", 8.25f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
+        toolStrip.Items.AddRange(new ToolStripItem[] {
+            lowerToolButtonOne,
+            lowerToolSeparatorOne,
+            lowerToolButtonTwo,
+            lowerToolButtonThree,
+            lowerToolButtonFour,
+            gridSepSeven,
+            lowerToolButtonFive,
+            gridSepEight,
+            addToolButton,
+            lowerToolSeparatorTwo,
+            alignmentButton,
+            gridSepSix});
+        toolStrip.Location = new Point(0, 0);
+        toolStrip.Name = "tsObjectSetContent";
+        toolStrip.Size = new Size(583, 25);
+        toolStrip.TabIndex = 1;
+        toolStrip.Text = "toolStrip3";
+        // lowerToolButtonOne
+        lowerToolButtonOne.DisplayStyle = ToolStripItemDisplayStyle.Image;
+        lowerToolButtonOne.Image = (Image)resources.GetObject("btnClearSelectionSet.Image");
+        lowerToolButtonOne.ImageTransparentColor = Color.Magenta;
+        lowerToolButtonOne.Name = "btnClearSelectionSet";
+        lowerToolButtonOne.Size = new Size(23, 22);
+        lowerToolButtonOne.ToolTipText = "CLEAR CONTENT FROM OBJECT SET";
+        lowerToolButtonOne.Click += new EventHandler(OnClearObjectSetClick);
+        // lowerToolSeparatorOne
+        lowerToolSeparatorOne.Name = "toolStripSeparator16";
+        lowerToolSeparatorOne.Size = new Size(6, 25);
+        // lowerToolButtonTwo
+        lowerToolButtonTwo.DisplayStyle = ToolStripItemDisplayStyle.Image;
+        lowerToolButtonTwo.Image = (Image)resources.GetObject("btnReportMoveUp.Image");
+        lowerToolButtonTwo.ImageTransparentColor = Color.Magenta;
+        lowerToolButtonTwo.Name = "btnReportMoveUp";
+        lowerToolButtonTwo.Size = new Size(23, 22);
+        lowerToolButtonTwo.ToolTipText = "MOVE UP";
+        lowerToolButtonTwo.Click += new EventHandler(RefreshItemSelection);
+        // lowerToolButtonThree
+        lowerToolButtonThree.DisplayStyle = ToolStripItemDisplayStyle.Image;
+        lowerToolButtonThree.Image = (Image)resources.GetObject("btnReportMoveDown.Image");
+        lowerToolButtonThree.ImageTransparentColor = Color.Magenta;
+        lowerToolButtonThree.Name = "btnReportMoveDown";
+        lowerToolButtonThree.Size = new Size(23, 22);
+        lowerToolButtonThree.ToolTipText = "MOVE DOWN";
+        lowerToolButtonThree.Click += new EventHandler(UpdateItemPanel);
+        // lowerToolButtonFour
+        lowerToolButtonFour.DisplayStyle = ToolStripItemDisplayStyle.Image;
+        lowerToolButtonFour.Image = (Image)resources.GetObject("btnReportRemoveItem.Image");
+        lowerToolButtonFour.ImageTransparentColor = Color.Magenta;
+        lowerToolButtonFour.Name = "btnReportRemoveItem";
+        lowerToolButtonFour.Size = new Size(23, 22);
+        lowerToolButtonFour.ToolTipText = "REMOVE SELECTED ITEM";
+        lowerToolButtonFour.Click += new EventHandler(RefreshOnIdle);
+        // gridSepSeven
+        gridSepSeven.Name = "toolStripSeparator19";
+        gridSepSeven.Size = new Size(6, 25);
+        // lowerToolButtonFive
+        lowerToolButtonFive.Image = (Image)resources.GetObject("btnRunThisAction.Image");
+        lowerToolButtonFive.ImageTransparentColor = Color.Magenta;
+        lowerToolButtonFive.Name = "btnRunThisAction";
+        lowerToolButtonFive.Size = new Size(92, 22);
+        lowerToolButtonFive.Text = "RUN ACTION";
+        lowerToolButtonFive.Click += new EventHandler(GenerateSelectedReport);
+        // gridSepEight
+        gridSepEight.Name = "toolStripSeparator38";
+        gridSepEight.Size = new Size(6, 25);
+        // addToolButton
+        addToolButton.Enabled = false;
+        addToolButton.Image = (Image)resources.GetObject("btnObjectSetFilter.Image");
+        addToolButton.ImageTransparentColor = Color.Magenta;
+        addToolButton.Name = "btnObjectSetFilter";
+        addToolButton.Size = new Size(94, 22);
+        addToolButton.Text = "ADD FILTER...";
+        addToolButton.Click += new EventHandler(OnItemContextAction);
+        // lowerToolSeparatorTwo
+        lowerToolSeparatorTwo.Name = "toolStripSeparator17";
+        lowerToolSeparatorTwo.Size = new Size(6, 25);
+        // alignmentButton
+        alignmentButton.Enabled = false;
+        alignmentButton.Image = (Image)resources.GetObject("btnObjectSetCompareTo.Image");
+        alignmentButton.ImageTransparentColor = Color.Magenta;
+        alignmentButton.Name = "btnObjectSetCompareTo";
+        alignmentButton.Size = new Size(105, 22);
+        alignmentButton.Text = "COMPARE TO...";
+        alignmentButton.Click += new EventHandler(OnObjectSetSelected);
+        // gridSepSix
+        gridSepSix.Name = "toolStripSeparator36";
+        gridSepSix.Size = new Size(6, 25);
+        // SecondaryList
+        SecondaryList.BorderStyle = BorderStyle.FixedSingle;
+        SecondaryList.Dock = DockStyle.Fill;
+        SecondaryList.FullRowSelect = true;
+        SecondaryList.HideSelection = false;
+        SecondaryList.Location = new Point(0, 0);
+        SecondaryList.Margin = new Padding(2);
+        SecondaryList.Name = "lvObjectSetDetail";
+        SecondaryList.Size = new Size(912, 180);
+        SecondaryList.SmallImageList = IconImages;
+        SecondaryList.TabIndex = 0;
+        SecondaryList.UseCompatibleStateImageBehavior = false;
+        SecondaryList.View = View.Details;
+        SecondaryList.MouseClick += new MouseEventHandler(OnSecondaryListMouseDown);
+        SecondaryList.MouseLeave += new EventHandler(ClearAlignmentTip);
+        SecondaryList.MouseMove += new MouseEventHandler(OnSurfaceListMouseMove);
+        // ActionMenu
+        ActionMenu.Name = "menu_lvReportBuilderObjects";
+        ActionMenu.Size = new Size(61, 4);
+        ActionMenu.Opening += new CancelEventHandler(OnActionMenuOpening);
+        // SectionMenu
+        SectionMenu.Name = "menu_lvSampleLines";
+        SectionMenu.Size = new Size(61, 4);
+        SectionMenu.Opening += new CancelEventHandler(OnSectionMenuOpening2);
+        // SetMenu
+        SetMenu.Name = "menu_lvSampleLineGroups";
+        SetMenu.Size = new Size(61, 4);
+        SetMenu.Opening += new CancelEventHandler(OnSetMenuOpening);
+        // CorridorMenu
+        CorridorMenu.Name = "menu_lvPipes";
+        CorridorMenu.Size = new Size(61, 4);
+        CorridorMenu.Opening += new CancelEventHandler(OnCorridorMenuOpening2);
+        // BaselineMenu
+        BaselineMenu.Name = "menu_lvPipeNetworks";
+        BaselineMenu.Size = new Size(61, 4);
+        BaselineMenu.Opening += new CancelEventHandler(OnBaselineMenuOpening);
+        // FeatureLineMenu
+        FeatureLineMenu.Name = "menu_lvSiteContent";
+        FeatureLineMenu.Size = new Size(61, 4);
+        FeatureLineMenu.Opening += new CancelEventHandler(OnFeatureLineMenuOpening);
+        // ItemContextMenu
+        ItemContextMenu.Name = "menu_lvSurfaces";
+        ItemContextMenu.Size = new Size(61, 4);
+        ItemContextMenu.Opening += new CancelEventHandler(OnSurfaceMenuOpening);
+        // CorridorMenu2
+        CorridorMenu2.Name = "menu_lvPoints";
+        CorridorMenu2.Size = new Size(61, 4);
+        CorridorMenu2.Opening += new CancelEventHandler(OnCorridorMenuOpening);
+        // PointGroupMenu
+        PointGroupMenu.Name = "menu_lvPointGroups";
+        PointGroupMenu.Size = new Size(61, 4);
+        PointGroupMenu.Opening += new CancelEventHandler(OnPointMenuOpening);
+        // contextMenu2
+        contextMenu2.Name = "menu_lvAlignmentEntities";
+        contextMenu2.Size = new Size(61, 4);
+        contextMenu2.Opening += new CancelEventHandler(OnSectionMenuOpening);
+        // contextMenu
+        contextMenu.Name = "menu_lvAlignments";
+        contextMenu.Size = new Size(61, 4);
+        contextMenu.Opening += new CancelEventHandler(OnContextMenuOpening);
+        // LargeIconImages
+        LargeIconImages.ImageStream = (ImageListStreamer)resources.GetObject("imageList_32.ImageStream");
+        LargeIconImages.TransparentColor = Color.Transparent;
+        LargeIconImages.Images.SetKeyName(0, "1181.ico");
+        LargeIconImages.Images.SetKeyName(1, "1226.ico");
+        LargeIconImages.Images.SetKeyName(2, "1802.ico");
+        LargeIconImages.Images.SetKeyName(3, "1871.ico");
+        LargeIconImages.Images.SetKeyName(4, "1917.ico");
+        // addFileButton
+        addFileButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+        addFileButton.Location = new Point(854, 528);
+        addFileButton.Margin = new Padding(2);
+        addFileButton.Name = "btnHelp";
+        addFileButton.Size = new Size(80, 23);
+        addFileButton.TabIndex = 1;
+        addFileButton.Text = "HELP";
+        addFileButton.UseVisualStyleBackColor = true;
+        addFileButton.Click += new EventHandler(OnToolbarRefreshClick);
+        // removeFileButton
+        removeFileButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+        removeFileButton.DialogResult = DialogResult.OK;
+        removeFileButton.Location = new Point(686, 528);
+        removeFileButton.Margin = new Padding(2);
+        removeFileButton.Name = "btnClose";
+        removeFileButton.Size = new Size(80, 23);
+        removeFileButton.TabIndex = 2;
+        removeFileButton.Text = "CLOSE";
+        removeFileButton.UseVisualStyleBackColor = true;
+        removeFileButton.Click += new EventHandler(OnExitClick);
+        // moveFileButton
+        moveFileButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+        moveFileButton.Location = new Point(770, 528);
+        moveFileButton.Margin = new Padding(2);
+        moveFileButton.Name = "btnAbout";
+        moveFileButton.Size = new Size(80, 23);
+        moveFileButton.TabIndex = 5;
+        moveFileButton.Text = "ABOUT...";
+        moveFileButton.UseVisualStyleBackColor = true;
+        moveFileButton.Click += new EventHandler(OnShowAboutDialog);
+        // exportButton
+        exportButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
+        exportButton.Location = new Point(119, 528);
+        exportButton.Margin = new Padding(2);
+        exportButton.Name = "btnOptions";
+        exportButton.Size = new Size(105, 23);
+        exportButton.TabIndex = 6;
+        exportButton.Text = "LAYOUT OPTIONS...";
+        exportButton.UseVisualStyleBackColor = true;
+        exportButton.Click += new EventHandler(OnApplyClicked);
+        // contextMenu3
+        contextMenu3.Name = "menu_lvTriangles";
+        contextMenu3.Size = new Size(61, 4);
+        contextMenu3.Opening += new CancelEventHandler(OnTriangleMenuOpening);
+        // StructureMenu
+        StructureMenu.Name = "lvStructuresMenu";
+        StructureMenu.Size = new Size(61, 4);
+        StructureMenu.Opening += new CancelEventHandler(OnViewMenuOpening);
+        // listMenu
+        listMenu.Name = "lvSampleLinePointsMenu";
+        listMenu.Size = new Size(61, 4);
+        listMenu.Opening += new CancelEventHandler(PrimaryMenuOpening);
+        // detailMenu
+        detailMenu.Name = "lvCorridorRegionsMenu";
+        detailMenu.Size = new Size(61, 4);
+        detailMenu.Opening += new CancelEventHandler(OnStationMenuOpening);
+        // SectionMenu2
+        SectionMenu2.Name = "lvCorridorLinesMenu";
+        SectionMenu2.Size = new Size(61, 4);
+        SectionMenu2.Opening += new CancelEventHandler(OnOffsetMenuOpening);
+        // GroupMenu
+        GroupMenu.Name = "lvCorridorPointsMenu";
+        GroupMenu.Size = new Size(61, 4);
+        GroupMenu.Opening += new CancelEventHandler(OnTargetMenuOpening);
+        // entryMenu
+        entryMenu.Name = "menu_lvAlignments";
+        entryMenu.Size = new Size(61, 4);
+        entryMenu.Opening += new CancelEventHandler(EntryMenuOpening);
+        // gridContextTwo
+        gridContextTwo.Name = "menu_lvAlignments";
+        gridContextTwo.Size = new Size(61, 4);
+        gridContextTwo.Opening += new CancelEventHandler(SideMenuOpening);
+        // gridContextThree
+        gridContextThree.Name = "menu_lvAlignments";
+        gridContextThree.Size = new Size(61, 4);
+        gridContextThree.Opening += new CancelEventHandler(ItemMenuOpening);
+        // gridContextFour
+        gridContextFour.Name = "menu_lvCorridors";
+        gridContextFour.Size = new Size(61, 4);
+        gridContextFour.Opening += new CancelEventHandler(BuildContextMenuOnOpening);
+        // refreshTimer
+        refreshTimer.Tick += new EventHandler(OnStopRefreshTimer);
+        // autoSaveTimer
+        autoSaveTimer.Tick += new EventHandler(StopTimer);
+        // rootMenu
+        rootMenu.Name = "menu_lvSampleLineGroups";
+        rootMenu.Size = new Size(61, 4);
+        rootMenu.Opening += new CancelEventHandler(OnContextMenuOpening2);
+        // ItemToolTip
+        ItemToolTip.AutomaticDelay = 1000;
+        ItemToolTip.AutoPopDelay = 5000;
+        ItemToolTip.InitialDelay = 1000;
+        ItemToolTip.ReshowDelay = 200;
+        ItemToolTip.ShowAlways = true;
+        ItemToolTip.ToolTipIcon = ToolTipIcon.Warning;
+        ItemToolTip.UseAnimation = false;
+        ItemToolTip.UseFading = false;
+        // closeButton
+        closeButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
+        closeButton.Location = new Point(10, 528);
+        closeButton.Margin = new Padding(2);
+        closeButton.Name = "btnPreferences";
+        closeButton.Size = new Size(105, 23);
+        closeButton.TabIndex = 29;
+        closeButton.Text = "PREFERENCES...";
+        closeButton.UseVisualStyleBackColor = true;
+        closeButton.Click += new EventHandler(OnTabSelectionChanged);
+        // groupMenu
+        groupMenu.Name = "menu_lvPoints";
+        groupMenu.Size = new Size(61, 4);
+        groupMenu.Opening += new CancelEventHandler(GroupMenuOpening);
+        // folderMenu
+        folderMenu.Name = "menu_lvPoints";
+        folderMenu.Size = new Size(61, 4);
+        folderMenu.Opening += new CancelEventHandler(FolderMenuOpening);
+        // drawingMenu
+        drawingMenu.Name = "menu_lvPoints";
+        drawingMenu.Size = new Size(61, 4);
+        drawingMenu.Opening += new CancelEventHandler(DrawingMenuOpening);
+        // ParcelPointMenu
+        ParcelPointMenu.Name = "menu_lvAlignments";
+        ParcelPointMenu.Size = new Size(61, 4);
+        ParcelPointMenu.Opening += new CancelEventHandler(OnParcelSegmentMenuOpening);
+        // FeatureLinePointMenu
+        FeatureLinePointMenu.Name = "menu_lvAlignments";
+        FeatureLinePointMenu.Size = new Size(61, 4);
+        FeatureLinePointMenu.Opening += new CancelEventHandler(OnFeatureLinePointMenuOpening);
+        // browseButton
+        browseButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
+        browseButton.Location = new Point(228, 528);
+        browseButton.Margin = new Padding(2);
+        browseButton.Name = "btnResetLayout";
+        browseButton.Size = new Size(105, 23);
+        browseButton.TabIndex = 32;
+        browseButton.Text = "RESET LAYOUT";
+        browseButton.UseVisualStyleBackColor = true;
+        browseButton.Click += new EventHandler(OnCommandInvoked);
+        // projectTimer
+        projectTimer.Tick += new EventHandler(OnRefreshTimerTick);
+        // ProjectExplorerForm
+        AutoScaleDimensions = new SizeF(96f, 96f);
+        AutoScaleMode = AutoScaleMode.Dpi;
+        ClientSize = new Size(944, 562);
+        Controls.Add(mainTabs);
+        Controls.Add(addFileButton);
+        Controls.Add(moveFileButton);
+        Controls.Add(removeFileButton);
+        Controls.Add(closeButton);
+        Controls.Add(exportButton);
+        Controls.Add(browseButton);
+        Font = new Font("Segoe UI", 8.25f);
+        Icon = (Icon)resources.GetObject("$this.Icon");
+        Margin = new Padding(2);
+        MinimumSize = new Size(326, 326);
+        Name = "ExplorerForm";
+        SizeGripStyle = SizeGripStyle.Show;
+        Text = "EXPLORER FORM";
+        Activated += new EventHandler(OnTabChangedRefresh);
+        Deactivate += new EventHandler(OnTabSelectedRefresh);
+        FormClosing += new FormClosingEventHandler(SaveSettingsOnClosing);
+        Load += new EventHandler(InitializeMenusAndTips);
+        ResizeBegin += new EventHandler(OnDetachResizeHandlers);
+        ResizeEnd += new EventHandler(OnAttachResizeHandlers);
+        Resize += new EventHandler(ApplyResponsiveLayout);
+        filesSplit.Panel1.ResumeLayout(false);
+        filesSplit.Panel2.ResumeLayout(false);
+        ((ISupportInitialize)filesSplit).EndInit();
+        filesSplit.ResumeLayout(false);
+        bottomSplit.Panel1.ResumeLayout(false);
+        bottomSplit.Panel2.ResumeLayout(false);
+        ((ISupportInitialize)bottomSplit).EndInit();
+        bottomSplit.ResumeLayout(false);
+        textSplit.Panel1.ResumeLayout(false);
+        textSplit.Panel1.PerformLayout();
+        textSplit.Panel2.ResumeLayout(false);
+        ((ISupportInitialize)textSplit).EndInit();
+        textSplit.ResumeLayout(false);
+        bottomToolStrip.ResumeLayout(false);
+        bottomToolStrip.PerformLayout();
+        mainTabs.ResumeLayout(false);
+        blocksTab.ResumeLayout(false);
+        blocksTab.PerformLayout();
+        ((ISupportInitialize)spacingNumeric).EndInit();
+        textDetailSplit.Panel1.ResumeLayout(false);
+        textDetailSplit.Panel2.ResumeLayout(false);
+        ((ISupportInitialize)textDetailSplit).EndInit();
+        textDetailSplit.ResumeLayout(false);
+        mainSplit.Panel1.ResumeLayout(false);
+        mainSplit.Panel1.PerformLayout();
+        mainSplit.Panel2.ResumeLayout(false);
+        ((ISupportInitialize)mainSplit).EndInit();
+        mainSplit.ResumeLayout(false);
+        ((ISupportInitialize)previewBox).EndInit();
+        footerMenu.ResumeLayout(false);
+        statusStrip.ResumeLayout(false);
+        statusStrip.PerformLayout();
+        ((ISupportInitialize)heightNumeric).EndInit();
+        ((ISupportInitialize)firstValueUpDown).EndInit();
+        gridTab.ResumeLayout(false);
+        gridSplit.Panel1.ResumeLayout(false);
+        gridSplit.Panel2.ResumeLayout(false);
+        ((ISupportInitialize)gridSplit).EndInit();
+        gridSplit.ResumeLayout(false);
+        gridLowerSplit.Panel1.ResumeLayout(false);
+        gridLowerSplit.Panel2.ResumeLayout(false);
+        gridLowerSplit.Panel2.PerformLayout();
+        ((ISupportInitialize)gridLowerSplit).EndInit();
+        gridLowerSplit.ResumeLayout(false);
+        ((ISupportInitialize)TinyPreview).EndInit();
+        gridMenu.ResumeLayout(false);
+        gridStatusStrip.ResumeLayout(false);
+        gridStatusStrip.PerformLayout();
+        gridDetailSplit.Panel1.ResumeLayout(false);
+        gridDetailSplit.Panel2.ResumeLayout(false);
+        ((ISupportInitialize)gridDetailSplit).EndInit();
+        gridDetailSplit.ResumeLayout(false);
+        filesTab.ResumeLayout(false);
+        textTab.ResumeLayout(false);
+        textLowerSplit.Panel1.ResumeLayout(false);
+        textLowerSplit.Panel2.ResumeLayout(false);
+        textLowerSplit.Panel2.PerformLayout();
+        ((ISupportInitialize)textLowerSplit).EndInit();
+        textLowerSplit.ResumeLayout(false);
+        detailToolStrip.ResumeLayout(false);
+        detailToolStrip.PerformLayout();
+        layersTab.ResumeLayout(false);
+        rightSplit.Panel1.ResumeLayout(false);
+        rightSplit.Panel2.ResumeLayout(false);
+        rightSplit.Panel2.PerformLayout();
+        ((ISupportInitialize)rightSplit).EndInit();
+        rightSplit.ResumeLayout(false);
+        trianglesToolStrip.ResumeLayout(false);
+        trianglesToolStrip.PerformLayout();
+        dimensionsTab.ResumeLayout(false);
+        dimensionsSplit.Panel1.ResumeLayout(false);
+        dimensionsSplit.Panel2.ResumeLayout(false);
+        ((ISupportInitialize)dimensionsSplit).EndInit();
+        dimensionsSplit.ResumeLayout(false);
+        dimensionDetailSplit.Panel1.ResumeLayout(false);
+        dimensionDetailSplit.Panel2.ResumeLayout(false);
+        ((ISupportInitialize)dimensionDetailSplit).EndInit();
+        dimensionDetailSplit.ResumeLayout(false);
+        tablesTab.ResumeLayout(false);
+        tablesSplit.Panel1.ResumeLayout(false);
+        tablesSplit.Panel2.ResumeLayout(false);
+        tablesSplit.Panel2.PerformLayout();
+        ((ISupportInitialize)tablesSplit).EndInit();
+        tablesSplit.ResumeLayout(false);
+        lowerSplit.Panel1.ResumeLayout(false);
+        lowerSplit.Panel2.ResumeLayout(false);
+        lowerSplit.Panel2.PerformLayout();
+        ((ISupportInitialize)lowerSplit).EndInit();
+        lowerSplit.ResumeLayout(false);
+        mainSplitContainer.Panel1.ResumeLayout(false);
+        mainSplitContainer.Panel2.ResumeLayout(false);
+        ((ISupportInitialize)mainSplitContainer).EndInit();
+        mainSplitContainer.ResumeLayout(false);
+        ((ISupportInitialize)LargePreview).EndInit();
+        bottomMenu.ResumeLayout(false);
+        bottomStatusStrip.ResumeLayout(false);
+        bottomStatusStrip.PerformLayout();
+        footerToolStrip.ResumeLayout(false);
+        footerToolStrip.PerformLayout();
+        sampleLinesTab.ResumeLayout(false);
+        reportSplit.Panel1.ResumeLayout(false);
+        reportSplit.Panel2.ResumeLayout(false);
+        reportSplit.Panel2.PerformLayout();
+        ((ISupportInitialize)reportSplit).EndInit();
+        reportSplit.ResumeLayout(false);
+        reportDetailSplit.Panel1.ResumeLayout(false);
+        reportDetailSplit.Panel2.ResumeLayout(false);
+        ((ISupportInitialize)reportDetailSplit).EndInit();
+        reportDetailSplit.ResumeLayout(false);
+        reportLowerSplit.Panel1.ResumeLayout(false);
+        reportLowerSplit.Panel1.PerformLayout();
+        reportLowerSplit.Panel2.ResumeLayout(false);
+        ((ISupportInitialize)reportLowerSplit).EndInit();
+        reportLowerSplit.ResumeLayout(false);
+        ((ISupportInitialize)MediumPreview).EndInit();
+        mainMenu.ResumeLayout(false);
+        lowerStatusStrip.ResumeLayout(false);
+        lowerStatusStrip.PerformLayout();
+        mainToolStrip.ResumeLayout(false);
+        mainToolStrip.PerformLayout();
+        projectTab.ResumeLayout(false);
+        projectSplit.Panel1.ResumeLayout(false);
+        projectSplit.Panel2.ResumeLayout(false);
+        ((ISupportInitialize)projectSplit).EndInit();
+        projectSplit.ResumeLayout(false);
+        projectDetailSplit.Panel1.ResumeLayout(false);
+        projectDetailSplit.Panel2.ResumeLayout(false);
+        ((ISupportInitialize)projectDetailSplit).EndInit();
+        projectDetailSplit.ResumeLayout(false);
+        objectSetTab.ResumeLayout(false);
+        summarySplit.Panel1.ResumeLayout(false);
+        summarySplit.Panel2.ResumeLayout(false);
+        ((ISupportInitialize)summarySplit).EndInit();
+        summarySplit.ResumeLayout(false);
+        mainSplitter.Panel1.ResumeLayout(false);
+        mainSplitter.Panel1.PerformLayout();
+        mainSplitter.Panel2.ResumeLayout(false);
+        mainSplitter.Panel2.PerformLayout();
+        ((ISupportInitialize)mainSplitter).EndInit();
+        mainSplitter.ResumeLayout(false);
+        mainToolStrip2.ResumeLayout(false);
+        mainToolStrip2.PerformLayout();
+        toolStrip.ResumeLayout(false);
+        toolStrip.PerformLayout();
+        ResumeLayout(false);
+    }
+}
