@@ -64,3 +64,11 @@ grid.Enabled = enabled; if(enabled) { grid.ForeColor = SystemColors.WindowText; 
 
 	}
 }
+
+// The {Token} names that ExpandTokens replaces, in its order; GetReportVariableTokens and
+// GetReportNameVariableTokens list them for the report fields and report names.
+internal enum ReportVariables { Drawing_Name, Drawing_Path, Report_Date, User_Name, Network_User_Name, User_Domain_Name, Machine_Name, OS_Version, Acad_Version, ProjectExplorer_Version, Report_Version, Report_Revision, ObjectSet_Name, Report_Name, Report_Path }
+
+internal enum ReportNameVariables { Drawing_Name, Drawing_Path, Report_Date, User_Name, Network_User_Name, User_Domain_Name, Machine_Name, OS_Version, Acad_Version, ProjectExplorer_Version, Report_Version, Report_Revision, ObjectSet_Name, Report_Name, Report_Path }
+
+internal enum ObjectSetAction { None, GenerateReport }

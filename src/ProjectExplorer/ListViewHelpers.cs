@@ -53,7 +53,7 @@ namespace ProjectExplorer
                                                bool createColumns,
                                                string[] headers,
                                                int[] columnOrder,
-                                               bool[] hiddenColumns,
+                                               bool[] visibleColumns,
                                                HorizontalAlignment[] alignments,
                                                bool gridLines,
                                                int[] columnTags)
@@ -69,7 +69,7 @@ namespace ProjectExplorer
 
             listView.Items.Clear();
 
-            if (createColumns) CreateColumns(listView, headers, columnOrder, hiddenColumns, alignments, columnTags);
+            if (createColumns) CreateColumns(listView, headers, columnOrder, visibleColumns, alignments, columnTags);
 
             listView.GridLines = gridLines;
 
@@ -79,7 +79,7 @@ namespace ProjectExplorer
         static void CreateColumns(ListView listView,
                                   string[] headers,
                                   int[] columnOrder,
-                                  bool[] hiddenColumns,
+                                  bool[] visibleColumns,
                                   HorizontalAlignment[] alignments,
                                   int[] columnTags)
         {
@@ -91,11 +91,11 @@ namespace ProjectExplorer
             {
                 // columnOrder maps a slot to a display position: slot i is shown for the entry
                 // whose columnOrder value equals i. The index found there is used for headers,
-                // hidden flags, alignments and tags alike, so all those arrays must be as long as
+                // visible flags, alignments and tags alike, so all those arrays must be as long as
                 // columnOrder.
                 position = Array.FindIndex(columnOrder, (j => j == i));
 
-                if (position != -1 && !hiddenColumns[position])
+                if (position != -1 && visibleColumns[position])
                 {
                     ColumnHeader header = new ColumnHeader();
 
@@ -206,7 +206,7 @@ namespace ProjectExplorer
                                                         object tag,
                                                         string[] values,
                                                         int[] columnOrder,
-                                                        bool[] hiddenColumns,
+                                                        bool[] visibleColumns,
                                                         int[] highlightedColumns,
                                                         Color highlightColor,
                                                         int[] styledColumns,
@@ -227,10 +227,10 @@ namespace ProjectExplorer
             for (int i = 0; i < count; i++)
             {
                 // Uses the same slot mapping as CreateColumns, so values line up with the headers
-                // only when both get the same columnOrder and hiddenColumns.
+                // only when both get the same columnOrder and visibleColumns.
                 int position = Array.FindIndex(columnOrder, (j => j == i));
 
-                if (position != -1 && !hiddenColumns[position])
+                if (position != -1 && visibleColumns[position])
                 {
                     // The first visible value becomes the item text, which is also sub item 0, so
                     // SubItems.Count - 1 below always points at the cell just filled.
