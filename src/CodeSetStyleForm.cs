@@ -147,7 +147,7 @@ sealed partial class CodeSetStyleForm : Form
         this.lvLinkCodes.CheckBoxes = useCheckedItems;
 
         lviList = new List<ListViewItem>();
-        Dictionary<int, string[]> linkCodeDictionary = SurfaceDescriber.GetSubentityStyleCodes(this.m_codeSetStyle, SubassemblySubentityStyleType.Link);
+        Dictionary<int, string[]> linkCodeDictionary = SurfaceDescriber.GetSubentityStyleCodes(this.m_codeSetStyle, SubassemblySubentityStyleType.LinkType);
 
         foreach (KeyValuePair<int, string[]> kvp in linkCodeDictionary)
         {
@@ -198,7 +198,7 @@ sealed partial class CodeSetStyleForm : Form
         this.lvPointCodes.CheckBoxes = useCheckedItems;
 
         lviList = new List<ListViewItem>();
-        Dictionary<int, string[]> pointCodeDictionary = SurfaceDescriber.GetSubentityStyleCodes(this.m_codeSetStyle, SubassemblySubentityStyleType.Point);
+        Dictionary<int, string[]> pointCodeDictionary = SurfaceDescriber.GetSubentityStyleCodes(this.m_codeSetStyle, SubassemblySubentityStyleType.PointType);
 
         foreach (KeyValuePair<int, string[]> kvp in pointCodeDictionary)
         {
@@ -247,7 +247,7 @@ sealed partial class CodeSetStyleForm : Form
         this.lvShapeCodes.CheckBoxes = useCheckedItems;
 
         lviList = new List<ListViewItem>();
-        Dictionary<int, string[]> shapeCodeDictionary = SurfaceDescriber.GetSubentityStyleCodes(this.m_codeSetStyle, SubassemblySubentityStyleType.Shape);
+        Dictionary<int, string[]> shapeCodeDictionary = SurfaceDescriber.GetSubentityStyleCodes(this.m_codeSetStyle, SubassemblySubentityStyleType.ShapeType);
 
         foreach (KeyValuePair<int, string[]> kvp in shapeCodeDictionary)
         {

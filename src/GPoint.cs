@@ -10,6 +10,7 @@ internal struct QuadCorners
     /// leaves it null.
     /// </summary>
     private Point3d[] points;
+    internal QuadCorners(Point3d[] points) { this.points = points; }
     public Point3d Corner0 { get { return points[0]; } }
     public Point3d Corner1 { get { return points[1]; } }
     public Point3d Corner2 { get { return points[2]; } }
@@ -25,6 +26,7 @@ internal struct TriangleCorners
     /// Vertices read by fixed index, so the array needs at least three points.
     /// </summary>
     private Point3d[] points;
+    internal TriangleCorners(Point3d[] points) { this.points = points; }
     public Point3d Vertex0 { get { return points[0]; } }
     public Point3d Vertex1 { get { return points[1]; } }
     public Point3d Vertex2 { get { return points[2]; } }

@@ -3,6 +3,7 @@ using System.Security;
 using System.ServiceModel;
 using System.Windows.Forms;
 using System.Xml;
+using Infralution.Licensing;
 using Infralution.Licensing.Forms;
 using Microsoft.Win32;
 using ObreRel.C3D.ProjectExplorer;

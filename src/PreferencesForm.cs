@@ -278,7 +278,7 @@ internal sealed partial class PreferencesForm : Form
         this.preferences.ProfileViewShowTicks = this.cbPvShowTicks.Checked;
         this.preferences.ProfileViewGridSpacingHorizAxis = (Double)this.nmPvGridIntervalX.Value;
         this.preferences.ProfileViewGridSpacingVertAxis = (Double)this.nmPvGridIntervalZ.Value;
-        this.preferences.ProfileViewScaleExaggeration = SC.ToDouble(this.cbPvVerticalExaggeration.Text);
+        this.preferences.ProfileViewScaleExaggeration = SC.ToDouble(this.cbPvVerticalExaggeration.Text, System.Globalization.CultureInfo.InvariantCulture);
         this.preferences.ShowProfileView = this.cbShowProfileView.Checked;
         this.preferences.NetworkViewBackgroundColor = this.btnNvBackgroundColor.BackColor;
         this.preferences.NetworkViewAxisLineColor = this.btnNvAxisLineColor.BackColor;
@@ -296,7 +296,7 @@ internal sealed partial class PreferencesForm : Form
         this.preferences.NetworkViewShowTicks = this.cbNvShowTicks.Checked;
         this.preferences.NetworkViewGridSpacingHorizAxis = (Double)this.nmNvGridIntervalX.Value;
         this.preferences.NetworkViewGridSpacingVertAxis = (Double)this.nmNvGridIntervalZ.Value;
-        this.preferences.NetworkViewScaleExaggeration = SC.ToDouble(this.cbNvVerticalExaggeration.Text);
+        this.preferences.NetworkViewScaleExaggeration = SC.ToDouble(this.cbNvVerticalExaggeration.Text, System.Globalization.CultureInfo.InvariantCulture);
         this.preferences.ShowNetworkView = this.cbShowNetworkView.Checked;
         this.preferences.LockNetworkView = this.cbLockNetworkView.Checked;
         this.preferences.SectionViewBackgroundColor = this.btnSvBackgroundColor.BackColor;
@@ -315,7 +315,7 @@ internal sealed partial class PreferencesForm : Form
         this.preferences.SectionViewShowTicks = this.cbSvShowTicks.Checked;
         this.preferences.SectionViewGridSpacingHorizAxis = (Double)this.nmSvGridIntervalX.Value;
         this.preferences.SectionViewGridSpacingVertAxis = (Double)this.nmSvGridIntervalZ.Value;
-        this.preferences.SectionViewScaleExaggeration = SC.ToDouble(this.cbSvVerticalExaggeration.Text);
+        this.preferences.SectionViewScaleExaggeration = SC.ToDouble(this.cbSvVerticalExaggeration.Text, System.Globalization.CultureInfo.InvariantCulture);
         this.preferences.ShowSectionView = this.cbShowSectionView.Checked;
         this.preferences.AssemblyViewBackgroundColor = this.btnAvBackgroundColor.BackColor;
         this.preferences.AssemblyViewPrimarySubAssemblyColor = this.btnAvPrimarySectionColor.BackColor;
@@ -333,7 +333,7 @@ internal sealed partial class PreferencesForm : Form
         this.preferences.AssemblyViewShowTicks = this.cbAvShowTicks.Checked;
         this.preferences.AssemblyViewGridSpacingHorizAxis = (Double)this.nmAvGridIntervalX.Value;
         this.preferences.AssemblyViewGridSpacingVertAxis = (Double)this.nmAvGridIntervalZ.Value;
-        this.preferences.AssemblyViewScaleExaggeration = SC.ToDouble(this.cbAvVerticalExaggeration.Text);
+        this.preferences.AssemblyViewScaleExaggeration = SC.ToDouble(this.cbAvVerticalExaggeration.Text, System.Globalization.CultureInfo.InvariantCulture);
         this.preferences.IgnoreUnreferencedBlocks = this.cbIgnoreUnreferencedBlocks.Checked;
         this.preferences.IgnoreAnonymousBlocks = this.cbIgnoreAnonymousBlocks.Checked;
         this.preferences.AutoResizeColumns = this.cbAutoResizeColumns.Checked;
@@ -631,28 +631,28 @@ internal sealed partial class PreferencesForm : Form
     private void CbPvVerticalExaggeration_KeyUp(object sender, KeyEventArgs e)
     {
         Double result;
-        Boolean parsed = Double.TryParse(this.cbPvVerticalExaggeration.Text, out result);
+        Boolean parsed = Double.TryParse(this.cbPvVerticalExaggeration.Text, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture, out result);
         this.btnOk.Enabled = parsed;
     }
 
     private void CbSvVerticalExaggeration_KeyUp(object sender, KeyEventArgs e)
     {
         Double result;
-        Boolean parsed = Double.TryParse(this.cbSvVerticalExaggeration.Text, out result);
+        Boolean parsed = Double.TryParse(this.cbSvVerticalExaggeration.Text, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture, out result);
         this.btnOk.Enabled = parsed;
     }
 
     private void CbNvVerticalExaggeration_KeyUp(object sender, KeyEventArgs e)
     {
         Double result;
-        Boolean parsed = Double.TryParse(this.cbNvVerticalExaggeration.Text, out result);
+        Boolean parsed = Double.TryParse(this.cbNvVerticalExaggeration.Text, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture, out result);
         this.btnOk.Enabled = parsed;
     }
 
     private void CbAvVerticalExaggeration_KeyUp(object sender, KeyEventArgs e)
     {
         Double result;
-        Boolean parsed = Double.TryParse(this.cbAvVerticalExaggeration.Text, out result);
+        Boolean parsed = Double.TryParse(this.cbAvVerticalExaggeration.Text, System.Globalization.NumberStyles.Float | System.Globalization.NumberStyles.AllowThousands, System.Globalization.CultureInfo.InvariantCulture, out result);
         this.btnOk.Enabled = parsed;
     }
 

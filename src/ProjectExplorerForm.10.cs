@@ -155,7 +155,7 @@ internal sealed partial class ProjectExplorerForm : Form
         // The preview is drawn only when the dictionary from the final CollectSampleLineGroups
         // call holds no groups.
         if (dicSampleLineGroup.Count == 0)
-            DrawSectionPreview(MediumBuffer, sampleCount, sampleStep, false);
+            DrawProfile(MediumBuffer, sampleCount, sampleStep, false);
     }
 
 

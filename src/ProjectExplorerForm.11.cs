@@ -71,16 +71,16 @@ internal sealed partial class ProjectExplorerForm : Dw.Form
 		detailList.Items.Clear();
 		detailList.EndUpdate();
 		var items = new Dg::List<Dw::ListViewItem>();
-		ListViewHelpers.ConfigureListView(sourceList, reconfigure, displayOptions.BlockColumnHeaders, displayOptions.BlockColumnWidths, displayOptions.BlockColumnVisible, displayOptions.BlockColumnAlignments, false, columnOrder);
+		ListViewHelpers.ConfigureListView(sourceList, reconfigure, displayOptions.Names20, displayOptions.Indexes20, displayOptions.Checked21, displayOptions.Alignment21, false, columnOrder);
 		// The transaction stays open while rows are built, because AppendBlockStatus reads the
 		// block table record through it. PopulateListView runs after it is disposed and receives
 		// only finished ListViewItems.
 		using (Ads::Transaction transaction = Acadp.DocumentManager.MdiActiveDocument.Database.TransactionManager.StartTransaction())
 		{
-			Dg::Dictionary<Ads::ObjectId, Dg::KeyValuePair<string, string[]>> rows = SurfaceDescriber.CollectBlockReports(transaction, IncludeChildren, IncludeHidden, true, preferenceOptions.IncludeAnonymousBlocks, preferenceOptions.IncludeXrefs);
+			Dg::Dictionary<Ads::ObjectId, Dg::KeyValuePair<string, string[]>> rows = SurfaceDescriber.CollectBlockReports(transaction, IncludeChildren, IncludeHidden, true, !preferenceOptions.IgnoreUnreferencedBlocks, !preferenceOptions.IgnoreAnonymousBlocks);
 			foreach (var entry in rows)
 			{
-				var item = ListViewHelpers.CreateListViewItem(0, 66, entry.Key, entry.Value.Value, displayOptions.BlockColumnWidths, displayOptions.BlockColumnVisible, new int[] { }, preferenceOptions.PrimaryTextColor, columnOrder, preferenceOptions.SecondaryTextColor, DefaultFont);
+				var item = ListViewHelpers.CreateListViewItem(0, 66, entry.Key, entry.Value.Value, displayOptions.Indexes20, displayOptions.Checked21, new int[] { }, preferenceOptions.ConstraintHighlightColor, columnOrder, preferenceOptions.EditableValueHighlightColor, DefaultFont);
 				// The "as" cast yields null when the id is not a BlockTableRecord, and that null
 				// is passed on to AppendBlockStatus.
 				var blockRecord = transaction.GetObject(entry.Key, Ads::OpenMode.ForRead) as Ads::BlockTableRecord;
@@ -93,7 +93,7 @@ internal sealed partial class ProjectExplorerForm : Dw.Form
 				items.Add(item);
 			}
 		}
-		ListViewHelpers.PopulateListView(sourceList, items, true, 0, preferenceOptions.ShowGroups, selectedName, true, drawingMenu);
+		ListViewHelpers.PopulateListView(sourceList, items, true, 0, preferenceOptions.AutoResizeColumns, selectedName, true, drawingMenu);
 	}
 	/// <summary>
 	/// Detail rows are shown only when exactly one tagged item is selected in sourceList. Otherwise
@@ -103,7 +103,7 @@ internal sealed partial class ProjectExplorerForm : Dw.Form
 	{
 		Dw::ListViewItem item;
 		var items = new Dg::List<Dw::ListViewItem>();
-		ListViewHelpers.ConfigureListView(detailList, reconfigure, displayOptions.EntityColumnHeaders, displayOptions.EntityColumnWidths, displayOptions.EntityColumnVisible, displayOptions.EntityColumnAlignments, preferenceOptions.AutoSizeColumns, columnOrder);
+		ListViewHelpers.ConfigureListView(detailList, reconfigure, displayOptions.Names21, displayOptions.Indexes21, displayOptions.Checked22, displayOptions.Alignment22, preferenceOptions.ShowGridLines, columnOrder);
 		Ads::ObjectId selectedId = GetSingleSelectedObjectId(sourceList);
 		var blockId = selectedId;
 		if (blockId.IsNull)
@@ -113,15 +113,15 @@ internal sealed partial class ProjectExplorerForm : Dw.Form
 		// strings after it is disposed.
 		using (Ads::Transaction transaction = Acadp.DocumentManager.MdiActiveDocument.Database.TransactionManager.StartTransaction())
 		{
-			rows = SurfaceDescriber.CollectBlockReferenceRows(transaction, blockId, IncludeChildren, IncludeHidden, numberFormat, ContextName, unitSuffix, (AngleFormat)displayOptions.AngleFormatIndex, LabelStyleName, (AngleDisplayMode)displayOptions.AngleDisplayModeIndex);
+			rows = SurfaceDescriber.CollectBlockReferenceRows(transaction, blockId, IncludeChildren, IncludeHidden, numberFormat, ContextName, unitSuffix, (AngleFormat)displayOptions.PageNumberPosition, LabelStyleName, (AngleDisplayMode)displayOptions.PageNumberStart);
 		}
 		foreach (var entry in rows)
 		{
-			item = ListViewHelpers.CreateListViewItem(0, 66, entry.Key, entry.Value.Value, displayOptions.EntityColumnWidths, displayOptions.EntityColumnVisible, new int[] { }, preferenceOptions.PrimaryTextColor, columnOrder, preferenceOptions.SecondaryTextColor, DefaultFont);
+			item = ListViewHelpers.CreateListViewItem(0, 66, entry.Key, entry.Value.Value, displayOptions.Indexes21, displayOptions.Checked22, new int[] { }, preferenceOptions.ConstraintHighlightColor, columnOrder, preferenceOptions.EditableValueHighlightColor, DefaultFont);
 			item.Name = entry.Value.Key;
 			items.Add(item);
 		}
-		ListViewHelpers.PopulateListView(detailList, items, true, 0, preferenceOptions.ShowGroups, selectedName, true, groupMenu);
+		ListViewHelpers.PopulateListView(detailList, items, true, 0, preferenceOptions.AutoResizeColumns, selectedName, true, groupMenu);
 	}
 	/// <summary>
 	/// Same pattern as PopulateEntityList, but the attribute rows come from the selected reference
@@ -131,7 +131,7 @@ internal sealed partial class ProjectExplorerForm : Dw.Form
 	{
 		Dw::ListViewItem item;
 		var items = new Dg::List<Dw::ListViewItem>();
-		ListViewHelpers.ConfigureListView(detailList, reconfigure, displayOptions.SelectionColumnHeaders, displayOptions.SelectionColumnWidths, displayOptions.SelectionColumnVisible, displayOptions.SelectionColumnAlignments, false, columnOrder);
+		ListViewHelpers.ConfigureListView(detailList, reconfigure, displayOptions.Names22, displayOptions.Indexes22, displayOptions.Checked23, displayOptions.Alignment23, false, columnOrder);
 		Ads::ObjectId selectedId = GetSingleSelectedObjectId(sourceList);
 		var referenceId = selectedId;
 		if (referenceId.IsNull)
@@ -139,11 +139,11 @@ internal sealed partial class ProjectExplorerForm : Dw.Form
 		Dg::Dictionary<Ads::ObjectId, Dg::KeyValuePair<string, string[]>> rows = SurfaceDescriber.CollectAttributeReports(referenceId);
 		foreach (var entry in rows)
 		{
-			item = ListViewHelpers.CreateListViewItem(0, 66, entry.Key, entry.Value.Value, displayOptions.SelectionColumnWidths, displayOptions.SelectionColumnVisible, new int[] { }, preferenceOptions.PrimaryTextColor, columnOrder, preferenceOptions.SecondaryTextColor, DefaultFont);
+			item = ListViewHelpers.CreateListViewItem(0, 66, entry.Key, entry.Value.Value, displayOptions.Indexes22, displayOptions.Checked23, new int[] { }, preferenceOptions.ConstraintHighlightColor, columnOrder, preferenceOptions.EditableValueHighlightColor, DefaultFont);
 			item.Name = entry.Value.Key;
 			items.Add(item);
 		}
-		ListViewHelpers.PopulateListView(detailList, items, true, 0, preferenceOptions.ShowGroups, selectedName, true, folderMenu);
+		ListViewHelpers.PopulateListView(detailList, items, true, 0, preferenceOptions.AutoResizeColumns, selectedName, true, folderMenu);
 	}
 
 	/// <summary>
@@ -290,12 +290,12 @@ internal sealed partial class ProjectExplorerForm : Dw.Form
 	private void RebuildPreview(object sender, System.EventArgs e)
 	{
 		entityRegions = new Dg::List<Dg::KeyValuePair<Dg::KeyValuePair<Ads.ObjectId, int>, Aed.Point2dCollection[]>>();
-		Dg::List<Ads::ObjectId> sectionIds = this.LoadAlignmentSections(false, CorridorListView, SectionListView, true, ref profileEntriesByObject, "", displayOptions.SectionColumnOrder);
+		Dg::List<Ads::ObjectId> sectionIds = this.LoadAlignmentSections(false, CorridorListView, SectionListView, true, ref profileEntriesByObject, "", displayOptions.Widths18);
 		CorridorListView.Tag = sectionIds;
 		this.ComputeBounds(profileEntriesByObject, ref dataMin, ref dataMax, ref minY2, ref maxY2);
-		this.FitPreviewScale(MediumPreview, preferenceOptions.PreviewMargin, dataMax - dataMin, 50, minY2, maxY2, ref baseScale2, ref currentScale, true);
+		this.ComputeScale(MediumPreview, preferenceOptions.SectionViewScaleExaggeration, dataMax - dataMin, 50, minY2, maxY2, ref baseScale2, ref currentScale, true);
 		MediumBuffer = this.ComputeOriginPoint(MediumPreview.Width, MediumPreview.Height);
-		this.RenderPreview(MediumBuffer, sampleCount, sampleStep, false);
+		this.DrawProfile(MediumBuffer, sampleCount, sampleStep, false);
 	}
 	private void UpdateSelectionState(object sender, System.EventArgs e)
 	{
@@ -309,9 +309,9 @@ internal sealed partial class ProjectExplorerForm : Dw.Form
 			editButton.Enabled = true;
 			printButton.Enabled = true;
 			moveDownButton.Enabled = true;
-			// SelectSection runs before RenderPreview so the redraw uses the updated sampleCount.
+			// SelectSection runs before DrawProfile so the redraw uses the updated sampleCount.
 			sampleCount = this.SelectSection(sampleCount, (Ads.ObjectId)SectionListView.SelectedItems[0].Tag);
-			this.RenderPreview(MediumBuffer, sampleCount, sampleStep, false);
+			this.DrawProfile(MediumBuffer, sampleCount, sampleStep, false);
 			rootCombo.Enabled = true;
 			moveUpButton.Enabled = true;
 		}
@@ -327,7 +327,7 @@ internal sealed partial class ProjectExplorerForm : Dw.Form
 			moveDownButton.Enabled = false;
 			// -1 is passed for the draw and sampleCount keeps its value, which then goes to
 			// RefreshSampleLines below.
-			this.RenderPreview(MediumBuffer, -1, sampleStep, false);
+			this.DrawProfile(MediumBuffer, -1, sampleStep, false);
 		}
 		this.RefreshSampleLines(sampleCount, false, ViewListView, SectionListView);
 		// Focus goes back to the list, since enabling the controls above and refreshing the other
@@ -343,6 +343,6 @@ internal sealed partial class ProjectExplorerForm : Dw.Form
 		// The preview is drawn once more after the timer stops so it shows the current
 		// sampleCount.
 		autoSaveTimer.Stop();
-		this.RenderPreview(MediumBuffer, sampleCount, sampleStep, false);
+		this.DrawProfile(MediumBuffer, sampleCount, sampleStep, false);
 	}
 }

@@ -129,7 +129,7 @@ internal sealed partial class ProjectExplorerForm : Form
 		ApplyViewMode("", "");
 		// Runs after FillStructureMenus, because that method sets both drop-down Tags, which may
 		// still be null.
-		UpdateExplorerView(FirstDropDown.Tag, SecondDropDown.Tag);
+		UpdateProfileData(FirstDropDown.Tag, SecondDropDown.Tag);
 		Redraw(ActiveIds, false);
 	}
 

@@ -13,7 +13,6 @@ using Autodesk.AutoCAD.EditorInput;
 using Autodesk.AutoCAD.Geometry;
 using Autodesk.AutoCAD.Runtime;
 using Autodesk.AutoCAD.GraphicsInterface;
-using Autodesk.AutoCAD.GraphicsSystem;
 
 using ObreRel.C3D.ProjectExplorer;
 
@@ -309,19 +308,19 @@ internal sealed partial class ProjectExplorerForm : Form
 
     private void ShowTinPage(object sender, EventArgs e)
     {
-        this.FillTinPageItems(true, preferenceOptions.SurfaceTrianglesPerPage, pageComboBox.SelectedIndex, FeatureLineList, DetailList, pageValues, pageKeys);
+        this.PopulateTinSurfaceSubListView(true, preferenceOptions.SurfaceTrianglesPerPage, pageComboBox.SelectedIndex, FeatureLineList, DetailList, pageValues, pageKeys);
     }
     private void ShowGridPage(object sender, EventArgs e)
     {
-        this.FillTinVolumePageItems(true, preferenceOptions.SurfaceTrianglesPerPage, pageComboBox.SelectedIndex, FeatureLineList, DetailList, pageValues, pageKeys);
+        this.PopulateGridSurfaceSubListView(true, preferenceOptions.SurfaceTrianglesPerPage, pageComboBox.SelectedIndex, FeatureLineList, DetailList, pageValues, pageKeys);
     }
     private void ShowTinVolumePage(object sender, EventArgs e)
     {
-        this.FillGridVolumePageItems(true, preferenceOptions.SurfaceTrianglesPerPage, pageComboBox.SelectedIndex, FeatureLineList, DetailList, pageValues, pageKeys);
+        this.PopulateTinVolumeSurfaceSubListView(true, preferenceOptions.SurfaceTrianglesPerPage, pageComboBox.SelectedIndex, FeatureLineList, DetailList, pageValues, pageKeys);
     }
     private void ShowGridVolumePage(object sender, EventArgs e)
     {
-        this.FillGridPageItems(true, preferenceOptions.SurfaceTrianglesPerPage, pageComboBox.SelectedIndex, FeatureLineList, DetailList, pageValues, pageKeys);
+        this.PopulateGridVolumeSurfaceSubListView(true, preferenceOptions.SurfaceTrianglesPerPage, pageComboBox.SelectedIndex, FeatureLineList, DetailList, pageValues, pageKeys);
     }
 
     private void MoveToFirstPage(object sender, EventArgs e)
@@ -436,7 +435,7 @@ internal sealed partial class ProjectExplorerForm : Form
             }
         }
 
-        refreshMethod.Invoke(buy, null);
+        refreshMethod.Invoke(trianglesToolStrip, null);
     }
 
     private void UpdateSurfaceOptions(object sender, EventArgs e)

@@ -146,7 +146,7 @@ internal sealed partial class ProjectExplorerForm : Form
 
     private void CopyItemsToPanel(object sender, EventArgs e)
     {
-        LoadSelectedEntries(false, MainListView, auxList);
+        FillBaselineStations(false, MainListView, auxList);
     }
 
     private void OnColumnSortClick(object sender, ColumnClickEventArgs e)

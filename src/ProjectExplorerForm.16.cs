@@ -44,7 +44,7 @@ internal sealed partial class ProjectExplorerForm : Form
    }
    // The list is refilled after the lock and transaction are released, whether or not the rebuild
    // succeeded.
-   FillSurfaceList(false, FeatureLineList, DetailList, GetSingleSelectedName(FeatureLineList), displayOptions.Widths5, ItemContextMenu);
+   PopulateSurfaceListView(false, FeatureLineList, DetailList, GetSingleSelectedName(FeatureLineList), displayOptions.Widths5, ItemContextMenu);
   }
 
   private void RaiseSurfaceClick(object sender, EventArgs e)
@@ -94,7 +94,7 @@ internal sealed partial class ProjectExplorerForm : Form
      }
     }
    }
-   FillSurfaceList(false, FeatureLineList, DetailList, GetSingleSelectedName(FeatureLineList), displayOptions.Widths5, ItemContextMenu);
+   PopulateSurfaceListView(false, FeatureLineList, DetailList, GetSingleSelectedName(FeatureLineList), displayOptions.Widths5, ItemContextMenu);
   }
 
   private void AdjustFeatureLineClick(object sender, EventArgs e)
@@ -281,7 +281,7 @@ internal sealed partial class ProjectExplorerForm : Form
    // throws here.
    FirstDropDown.Tag = ids[0];
    SecondDropDown.Tag = ids[1];
-   LoadNetworkView(FirstDropDown.Tag, SecondDropDown.Tag);
+   UpdateProfileData(FirstDropDown.Tag, SecondDropDown.Tag);
    Redraw(ActiveIds, false);
   }
 
@@ -292,7 +292,7 @@ internal sealed partial class ProjectExplorerForm : Form
    AlignmentSelectorForm form = new AlignmentSelectorForm(displayOptions, id, ObjectId.Null, IconImages.Images);
    // The column width arrays are sized to the display options but left all zero.
    FillAlignmentTree(form.AlignmentsList, null, true, null, "", new int[displayOptions.ColumnWidths.Length], null);
-   FillSurfaceList(true, form.SurfacesList, null, "", new int[displayOptions.Indexes5.Length], null);
+   PopulateSurfaceListView(true, form.SurfacesList, null, "", new int[displayOptions.Indexes5.Length], null);
    DialogResult result = AcApp.ShowModalDialog(this.Handle, form, false);
    if (result == DialogResult.OK)
    {

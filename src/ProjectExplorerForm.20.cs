@@ -26,10 +26,10 @@ internal sealed partial class ProjectExplorerForm : Form
                     // throw.
                     ColumnKind lviTag = (ColumnKind)lvi.Tag; if (lviTag != null)
                     {
-                        pointsFor3dMenu.Add(lviTag.c3d_Point3d);
+                        pointsFor3dMenu.Add(lviTag.StartPoint);
                         // Station and elevation are kept as an X/Y pair so they can later be
                         // placed on the profile view. The plan items use the 3D point itself.
-                        points.Add(new Point2d(lviTag.xAlignmentStation, lviTag.c3d_Point3d.Z));
+                        points.Add(new Point2d(lviTag.StartStation, lviTag.StartPoint.Z));
                     }
                 }
                 if (pointsFor3dMenu.Count > 0)

@@ -305,7 +305,7 @@ internal sealed partial class ProjectExplorerForm : Form
         // TryRenameEntity has succeeded.
         if (result == DialogResult.OK)
         {
-            PopulateSurfaces(false, FeatureLineList, DetailList, GetSingleSelectedName(FeatureLineList), displayOptions.Widths5, ItemContextMenu);
+            PopulateSurfaceListView(false, FeatureLineList, DetailList, GetSingleSelectedName(FeatureLineList), displayOptions.Widths5, ItemContextMenu);
         }
     }
 

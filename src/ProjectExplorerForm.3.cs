@@ -17,103 +17,103 @@ internal sealed partial class ProjectExplorerForm : Form
     /// </summary>
     private void ApplyViewOptions()
     {
-        this.previewBox.BackColor = ColumnStyles.PreviewBackColor;
-        this.TinyPreview.BackColor = ColumnStyles.TinyPreviewBackColor;
-        this.MediumPreview.BackColor = ColumnStyles.MediumPreviewBackColor;
-        this.LargePreview.BackColor = ColumnStyles.LargePreviewBackColor;
+        this.previewBox.BackColor = this.preferenceOptions.ProfileViewBackgroundColor;
+        this.TinyPreview.BackColor = this.preferenceOptions.AssemblyViewBackgroundColor;
+        this.MediumPreview.BackColor = this.preferenceOptions.SectionViewBackgroundColor;
+        this.LargePreview.BackColor = this.preferenceOptions.NetworkViewBackgroundColor;
         // SelectedIndex must be -1 or a valid item index. Any other stored value throws when it is
         // assigned.
-        this.profileComboBox.SelectedIndex = ColumnStyles.ProfileComboIndex;
-        this.footerCombo.SelectedIndex = ColumnStyles.FooterComboIndex;
-        this.dryRunButton.Checked = ColumnStyles.DryRun;
-        this.bottomButtonSix.Checked = ColumnStyles.ShowBottomPanel;
-        this.autoUpdateCheck.Checked = ColumnStyles.ShowSidePanel;
-        this.gridButtonSix.Checked = ColumnStyles.ShowReportPanel;
+        this.profileComboBox.SelectedIndex = this.preferenceOptions.AlignmentEntityGroupStyle;
+        this.footerCombo.SelectedIndex = this.preferenceOptions.NetworkFilterStyle;
+        this.dryRunButton.Checked = this.preferenceOptions.LockNetworkView;
+        this.bottomButtonSix.Checked = this.preferenceOptions.ShowNetworkView;
+        this.autoUpdateCheck.Checked = this.preferenceOptions.ShowProfileView;
+        this.gridButtonSix.Checked = this.preferenceOptions.ShowSectionView;
         // The Collapsed properties take the inverse of the Show flags. Show = true keeps the panel
         // open.
-        this.lowerSplit.Panel2Collapsed = !ColumnStyles.ShowBottomPanel;
-        this.mainSplit.Panel1Collapsed = !ColumnStyles.ShowSidePanel;
-        this.reportLowerSplit.Panel1Collapsed = !ColumnStyles.ShowReportPanel;
+        this.lowerSplit.Panel2Collapsed = !this.preferenceOptions.ShowNetworkView;
+        this.mainSplit.Panel1Collapsed = !this.preferenceOptions.ShowProfileView;
+        this.reportLowerSplit.Panel1Collapsed = !this.preferenceOptions.ShowSectionView;
         string text = "1 : ";
-        double num = ColumnStyles.GridScale;
+        double num = this.preferenceOptions.AssemblyViewScaleExaggeration;
         // The scale text is always built with the invariant culture, so the decimal mark is a dot
         // on every locale. For example, 500 gives "1 : 500.00".
         this.gridDropDown.Text = text + num.ToString("F2", CultureInfo.InvariantCulture);
         string text2 = "1 : ";
-        num = ColumnStyles.FooterScale;
+        num = this.preferenceOptions.ProfileViewScaleExaggeration;
         this.footerDropDown.Text = text2 + num.ToString("F2", CultureInfo.InvariantCulture);
         string text3 = "1 : ";
-        num = ColumnStyles.LowerScale;
+        num = this.preferenceOptions.SectionViewScaleExaggeration;
         this.lowerDropDown.Text = text3 + num.ToString("F2", CultureInfo.InvariantCulture);
         ToolStripDropDownButton toolStripDropDownButton = this.bottomDropDown;
         string text4 = "1 : ";
-        num = ColumnStyles.BottomScale;
+        num = this.preferenceOptions.NetworkViewScaleExaggeration;
         toolStripDropDownButton.Text = text4 + num.ToString("F2", CultureInfo.InvariantCulture);
         // Setting Checked raises CheckedChanged. Each handler is detached before the assignment
         // and reattached after it, so loading a saved option does not run the toggle logic as if
         // the user had clicked. Keep the same detach, set, reattach order for any new toggle.
         this.lowerButtonTwo.CheckedChanged -= this.OnShowMinorToggled;
-        this.lowerButtonTwo.Checked = ColumnStyles.LowerShowMinor;
+        this.lowerButtonTwo.Checked = this.preferenceOptions.SectionViewShowAxis;
         this.lowerButtonTwo.CheckedChanged += this.OnShowMinorToggled;
         this.lowerButtonOne.CheckedChanged -= this.OnShowMajorToggled;
-        this.lowerButtonOne.Checked = ColumnStyles.LowerShowMajor;
+        this.lowerButtonOne.Checked = this.preferenceOptions.SectionViewShowGrid;
         this.lowerButtonOne.CheckedChanged += this.OnShowMajorToggled;
         this.lowerButtonThree.CheckedChanged -= this.OnShowLabelsToggled;
-        this.lowerButtonThree.Checked = ColumnStyles.LowerShowLabels;
+        this.lowerButtonThree.Checked = this.preferenceOptions.SectionViewShowOrdinates;
         this.lowerButtonThree.CheckedChanged += this.OnShowLabelsToggled;
         this.lowerButtonFive.CheckedChanged -= this.OnShowAxesToggled;
-        this.lowerButtonFive.Checked = ColumnStyles.LowerShowAxes;
+        this.lowerButtonFive.Checked = this.preferenceOptions.SectionViewShowText;
         this.lowerButtonFive.CheckedChanged += this.OnShowAxesToggled;
         this.lowerButtonFour.CheckedChanged -= this.OnShowCursorToggled;
-        this.lowerButtonFour.Checked = ColumnStyles.LowerShowCursor;
+        this.lowerButtonFour.Checked = this.preferenceOptions.SectionViewShowTicks;
         this.lowerButtonFour.CheckedChanged += this.OnShowCursorToggled;
         this.footerButtonOne.CheckedChanged -= this.OnShowGridChanged;
-        this.footerButtonOne.Checked = ColumnStyles.FooterShowGrid;
+        this.footerButtonOne.Checked = this.preferenceOptions.ProfileViewShowAxis;
         this.footerButtonOne.CheckedChanged += this.OnShowGridChanged;
         this.footerButtonTwo.CheckedChanged -= this.OnShowAxesChanged;
-        this.footerButtonTwo.Checked = ColumnStyles.FooterShowAxes;
+        this.footerButtonTwo.Checked = this.preferenceOptions.ProfileViewShowGrid;
         this.footerButtonTwo.CheckedChanged += this.OnShowAxesChanged;
         this.footerButtonFour.CheckedChanged -= this.OnShowLabelsChanged;
-        this.footerButtonFour.Checked = ColumnStyles.FooterShowLabels;
+        this.footerButtonFour.Checked = this.preferenceOptions.ProfileViewShowProfileOrdinates;
         this.footerButtonFour.CheckedChanged += this.OnShowLabelsChanged;
         this.projectButtonTwo.CheckedChanged -= this.OnShowMarkersChanged;
-        this.projectButtonTwo.Checked = ColumnStyles.FooterShowMarkers;
+        this.projectButtonTwo.Checked = this.preferenceOptions.ProfileViewShowAlignmentOrdinates;
         this.projectButtonTwo.CheckedChanged += this.OnShowMarkersChanged;
         this.footerButtonThree.CheckedChanged -= this.OnShowGuidesChanged;
-        this.footerButtonThree.Checked = ColumnStyles.FooterShowGuides;
+        this.footerButtonThree.Checked = this.preferenceOptions.ProfileViewShowText;
         this.footerButtonThree.CheckedChanged += this.OnShowGuidesChanged;
         this.footerButtonFive.CheckedChanged -= this.OnShowOutlineChanged;
-        this.footerButtonFive.Checked = ColumnStyles.FooterShowOutline;
+        this.footerButtonFive.Checked = this.preferenceOptions.ProfileViewShowTicks;
         this.footerButtonFive.CheckedChanged += this.OnShowOutlineChanged;
         this.bottomButtonTwo.CheckedChanged -= this.OnGuidesToggled;
-        this.bottomButtonTwo.Checked = ColumnStyles.BottomShowGuides;
+        this.bottomButtonTwo.Checked = this.preferenceOptions.NetworkViewShowAxis;
         this.bottomButtonTwo.CheckedChanged += this.OnGuidesToggled;
         this.bottomButtonOne.CheckedChanged -= this.OnGridToggled;
-        this.bottomButtonOne.Checked = ColumnStyles.BottomShowGrid;
+        this.bottomButtonOne.Checked = this.preferenceOptions.NetworkViewShowGrid;
         this.bottomButtonOne.CheckedChanged += this.OnGridToggled;
         this.bottomButtonFour.CheckedChanged -= this.OnPolylinesToggled;
-        this.bottomButtonFour.Checked = ColumnStyles.BottomShowPolylines;
+        this.bottomButtonFour.Checked = this.preferenceOptions.NetworkViewShowOrdinates;
         this.bottomButtonFour.CheckedChanged += this.OnPolylinesToggled;
         this.bottomButtonThree.CheckedChanged -= this.OnLabelsToggled;
-        this.bottomButtonThree.Checked = ColumnStyles.BottomShowLabels;
+        this.bottomButtonThree.Checked = this.preferenceOptions.NetworkViewShowText;
         this.bottomButtonThree.CheckedChanged += this.OnLabelsToggled;
         this.bottomButtonFive.CheckedChanged -= this.OnExtrasToggled;
-        this.bottomButtonFive.Checked = ColumnStyles.BottomShowExtras;
+        this.bottomButtonFive.Checked = this.preferenceOptions.NetworkViewShowTicks;
         this.bottomButtonFive.CheckedChanged += this.OnExtrasToggled;
         this.gridButton.CheckedChanged -= this.GridChanged;
-        this.gridButton.Checked = ColumnStyles.GridShowGrid;
+        this.gridButton.Checked = this.preferenceOptions.AssemblyViewShowAxis;
         this.gridButton.CheckedChanged += this.GridChanged;
         this.gridButtonOne.CheckedChanged -= this.SmoothingChanged;
-        this.gridButtonOne.Checked = ColumnStyles.GridSmoothing;
+        this.gridButtonOne.Checked = this.preferenceOptions.AssemblyViewShowGrid;
         this.gridButtonOne.CheckedChanged += this.SmoothingChanged;
         this.fillButton.CheckedChanged -= this.FillChanged;
-        this.fillButton.Checked = ColumnStyles.GridFill;
+        this.fillButton.Checked = this.preferenceOptions.AssemblyViewShowOrdinates;
         this.fillButton.CheckedChanged += this.FillChanged;
         this.edgeButton.CheckedChanged -= this.EdgeChanged;
-        this.edgeButton.Checked = ColumnStyles.GridEdge;
+        this.edgeButton.Checked = this.preferenceOptions.AssemblyViewShowText;
         this.edgeButton.CheckedChanged += this.EdgeChanged;
         this.gridButtonFive.CheckedChanged -= this.GuideChanged;
-        this.gridButtonFive.Checked = ColumnStyles.GridGuide;
+        this.gridButtonFive.Checked = this.preferenceOptions.AssemblyViewShowTicks;
         this.gridButtonFive.CheckedChanged += this.GuideChanged;
         ListViewHelpers.ApplyInfoColorSchemeToListView(this.dimensionBlockList);
         ListViewHelpers.ApplyInfoColorSchemeToListView(this.itemsView);
@@ -143,23 +143,23 @@ internal sealed partial class ProjectExplorerForm : Form
         ListViewHelpers.ApplyInfoColorSchemeToListView(this.GridSurfaceList);
         ListViewHelpers.ApplyInfoColorSchemeToListView(this.SecondaryList);
         ListViewHelpers.ApplyInfoColorSchemeToTree(this.projectTree);
-        if (ColumnStyles.UnderlineLinks)
+        if (this.preferenceOptions.UnderlineEditableValues)
         {
             // Both fonts are replaced on every call, and only the style changes: Segoe UI, 8.25 pt
             // in both cases.
-            this.DefaultFont = new Font("Segoe UI", 8.25f, FontStyle.Underline, GraphicsUnit.Point, 0);
+            DefaultFont = new Font("Segoe UI", 8.25f, FontStyle.Underline, GraphicsUnit.Point, 0);
         }
         else
         {
-            this.DefaultFont = new Font("Segoe UI", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
+            DefaultFont = new Font("Segoe UI", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
         }
-        if (ColumnStyles.BoldHeaders)
+        if (this.preferenceOptions.ViolationsInBold)
         {
-            this.HeaderFont = new Font("Segoe UI", 8.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
+            HeaderFont = new Font("Segoe UI", 8.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
         }
         else
         {
-            this.HeaderFont = new Font("Segoe UI", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
+            HeaderFont = new Font("Segoe UI", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0);
         }
     }
 
@@ -172,41 +172,41 @@ internal sealed partial class ProjectExplorerForm : Form
         // control's Minimum..Maximum throws ArgumentOutOfRangeException, so a stored setting must
         // fall inside the designer range.
         this.heightNumeric.ValueChanged -= this.OnSecondValueChanged;
-        this.heightNumeric.Value = (decimal)ColumnSettings.HeightValue;
+        this.heightNumeric.Value = (decimal)this.displayOptions.PageMarginRight;
         this.heightNumeric.ValueChanged += this.OnSecondValueChanged;
         this.firstValueUpDown.ValueChanged -= this.OnFirstValueChanged;
-        this.firstValueUpDown.Value = (decimal)ColumnSettings.FirstValue;
+        this.firstValueUpDown.Value = (decimal)this.displayOptions.PageMarginLeft;
         this.firstValueUpDown.ValueChanged += this.OnFirstValueChanged;
         this.spacingNumeric.ValueChanged -= this.OnThirdValueChanged;
-        this.spacingNumeric.Value = (decimal)ColumnSettings.SpacingValue;
+        this.spacingNumeric.Value = (decimal)this.displayOptions.PageMarginTop;
         this.spacingNumeric.ValueChanged += this.OnThirdValueChanged;
         // Each input and its label share one enabled flag, so they are always enabled or disabled
         // together.
         NumericUpDown numericUpDown = this.firstValueUpDown;
         System.Windows.Forms.Label label = this.scaleLabel;
-        bool flag = ColumnSettings.FirstValueEnabled;
+        bool flag = this.displayOptions.ShowSummary;
         numericUpDown.Enabled = flag;
         label.Enabled = flag;
         NumericUpDown numericUpDown2 = this.heightNumeric;
         System.Windows.Forms.Label label2 = this.heightLabel;
-        bool flag2 = ColumnSettings.HeightEnabled;
+        bool flag2 = this.displayOptions.UseCompactLayout;
         numericUpDown2.Enabled = flag2;
         label2.Enabled = flag2;
         NumericUpDown numericUpDown3 = this.spacingNumeric;
         System.Windows.Forms.Label label3 = this.spacingLabel;
-        bool flag3 = ColumnSettings.SpacingEnabled;
+        bool flag3 = this.displayOptions.PrintInColor;
         numericUpDown3.Enabled = flag3;
         label3.Enabled = flag3;
         // These fields are standard .NET numeric format strings. With DecimalPlaces = 3,
         // numberFormat is "F3" and 12.3456 shows as "12.346". The "P" format multiplies by 100, so
         // "P2" shows 0.125 as 12.50 with a percent sign.
-        this.numberFormat = "F" + ColumnSettings.DecimalPlaces.ToString();
-        this.styleName = "P" + ColumnSettings.PercentPlaces.ToString();
-        this.NetworkStyleName = "F" + ColumnSettings.NetworkPlaces.ToString();
-        this.LabelStyleName = "F" + ColumnSettings.LabelPlaces.ToString();
-        this.ContextName = "F" + ColumnSettings.ContextPlaces.ToString();
-        this.ParcelStyleName = "F" + ColumnSettings.ParcelPlaces.ToString();
-        this.countFormat = "F" + ColumnSettings.CountPlaces.ToString();
+        this.numberFormat = "F" + this.displayOptions.TitleFontSize.ToString();
+        this.styleName = "P" + this.displayOptions.HeaderRowCount.ToString();
+        this.NetworkStyleName = "F" + this.displayOptions.BodyFontSize.ToString();
+        this.LabelStyleName = "F" + this.displayOptions.HeaderFontSize.ToString();
+        this.ContextName = "F" + this.displayOptions.FooterFontSize.ToString();
+        this.ParcelStyleName = "F" + this.displayOptions.ColumnGap.ToString();
+        this.countFormat = "F" + this.displayOptions.RowHeight.ToString();
     }
 
     /// <summary>
@@ -292,7 +292,7 @@ internal sealed partial class ProjectExplorerForm : Form
             // The block count depends on the panel's child and hidden settings and on the saved
             // anonymous and xref options. Changing any of these changes the number shown on the
             // tab.
-            num9 = SurfaceDescriber.GetBlockRecordIds(transaction, this.IncludeChildren, this.IncludeHidden, true, ColumnStyles.IncludeAnonymousBlocks, ColumnStyles.IncludeXrefBlocks).Count;
+            num9 = SurfaceDescriber.GetBlockRecordIds(transaction, this.IncludeChildren, this.IncludeHidden, true, !this.preferenceOptions.IgnoreUnreferencedBlocks, !this.preferenceOptions.IgnoreAnonymousBlocks).Count;
         }
         string text = "";
         string text2 = "";
@@ -305,7 +305,7 @@ internal sealed partial class ProjectExplorerForm : Form
         string text9 = "";
         // With category names on, a label reads like "Alignments (4)". With them off, it is just
         // "(4)". The leading space before "(" is added only when a name precedes it.
-        if (ColumnStyles.ShowCategoryNames)
+        if (this.preferenceOptions.CategoryLabels)
         {
             text += ResourceStrings.GetString("EUIcategoryAlignments");
             text2 += ResourceStrings.GetString("EUIcategoryCorridors");
@@ -319,7 +319,7 @@ internal sealed partial class ProjectExplorerForm : Form
         }
         string text10 = "(";
         string text11 = ")";
-        if (ColumnStyles.ShowCategoryNames)
+        if (this.preferenceOptions.CategoryLabels)
         {
             text10 = " (";
         }
@@ -341,7 +341,7 @@ internal sealed partial class ProjectExplorerForm : Form
         this.dimensionsTab.Text = text4;
         this.textTab.Text = text5;
         this.tablesTab.Text = text6;
-        this.sampleLineGroupsTab.Text = text9;
+        this.sampleLinesTab.Text = text9;
         this.gridTab.Text = text7;
         this.projectTab.Text = text8;
         this.objectSetTab.Text = this.BuildCountLabel(this.SetNames.Count);
@@ -362,7 +362,7 @@ internal sealed partial class ProjectExplorerForm : Form
                 {
                     text12 = selectedName;
                 }
-                this.FillAlignmentTree(this.dimensionBlockList, this.itemsView, false, null, text12, ColumnSettings.AlignmentColumns, this.contextMenu);
+                this.FillAlignmentTree(this.dimensionBlockList, this.itemsView, false, null, text12, this.displayOptions.ColumnOrder, this.contextMenu);
                 this.alignmentsDirty = false;
                 return;
             }
@@ -391,7 +391,7 @@ internal sealed partial class ProjectExplorerForm : Form
                 {
                     text13 = selectedName;
                 }
-                this.PopulateCorridors(false, this.alignmentsList, this.corridorList, text13, ColumnSettings.CorridorColumns);
+                this.PopulateCorridors(false, this.alignmentsList, this.corridorList, text13, this.displayOptions.Widths1);
                 this.corridorsDirty = false;
             }
             return;
@@ -409,7 +409,7 @@ internal sealed partial class ProjectExplorerForm : Form
                 {
                     text14 = selectedName;
                 }
-                this.FillPointGroups(false, this.PointGroupsList, this.PointGroupDetailList, text14, ColumnSettings.PointGroupColumns);
+                this.FillPointGroups(false, this.PointGroupsList, this.PointGroupDetailList, text14, this.displayOptions.Widths8);
                 this.pointsDirty = false;
             }
             return;
@@ -429,7 +429,7 @@ internal sealed partial class ProjectExplorerForm : Form
                 {
                     text15 = selectedName;
                 }
-                this.PopulateSurfaces(false, this.FeatureLineList, this.DetailList, text15, ColumnSettings.SurfaceColumns, this.ItemContextMenu);
+                this.PopulateSurfaceListView(false, this.FeatureLineList, this.DetailList, text15, this.displayOptions.Widths5, this.ItemContextMenu);
                 this.showTooltips = false;
             }
             return;
@@ -440,7 +440,7 @@ internal sealed partial class ProjectExplorerForm : Form
             // selection being carried over.
             if (this.autoFit)
             {
-                this.PopulateSites();
+                this.PopulateProjectTree();
                 this.autoFit = false;
             }
             return;
@@ -461,14 +461,14 @@ internal sealed partial class ProjectExplorerForm : Form
                 {
                     text16 = selectedName;
                 }
-                this.AddNetworkItems(false, this.FeatureLinePointList, text16, ColumnSettings.NetworkColumns);
+                this.AddNetworkItems(false, this.FeatureLinePointList, text16, this.displayOptions.Widths14);
                 this.ghostMode = false;
                 return;
             }
             this.Redraw(this.ActiveIds, false);
             return;
         }
-        if (this.mainTabs.SelectedTab == this.sampleLineGroupsTab)
+        if (this.mainTabs.SelectedTab == this.sampleLinesTab)
         {
             // On this tab, lockAspect acts as the sample line group dirty flag. When it is clear,
             // only the section preview is repainted.
@@ -483,11 +483,11 @@ internal sealed partial class ProjectExplorerForm : Form
                 {
                     text17 = selectedName;
                 }
-                this.LoadSampleLineGroups(false, this.CorridorListView, text17, ColumnSettings.SampleLineGroupColumns);
+                this.LoadSampleLineGroups(false, this.CorridorListView, text17, this.displayOptions.Widths17);
                 this.lockAspect = false;
                 return;
             }
-            this.PaintSectionPreview(this.MediumBuffer, this.sampleCount, this.sampleStep, false);
+            this.DrawProfile(this.MediumBuffer, this.sampleCount, this.sampleStep, false);
             return;
         }
         if (this.mainTabs.SelectedTab == this.projectTab)
@@ -506,7 +506,7 @@ internal sealed partial class ProjectExplorerForm : Form
                 {
                     text18 = selectedName;
                 }
-                this.PopulateBlockList(false, this.SourceList, this.TargetList, text18, ColumnSettings.BlockColumns);
+                this.PopulateBlockList(false, this.SourceList, this.TargetList, text18, this.displayOptions.Widths20);
                 this.blocksDirty = false;
             }
             return;
@@ -524,7 +524,7 @@ internal sealed partial class ProjectExplorerForm : Form
                 {
                     text19 = selectedName;
                 }
-                this.PopulateAssemblyList(false, this.assemblyListView, this.auxListView, text19, ColumnSettings.AssemblyColumns);
+                this.PopulateAssemblyList(false, this.assemblyListView, this.auxListView, text19, this.displayOptions.Widths23);
                 this.assembliesDirty = false;
                 return;
             }
@@ -579,8 +579,8 @@ internal sealed partial class ProjectExplorerForm : Form
                 List<string> list;
                 // ValidateOutputPaths returns the image index and fills the list of lines that
                 // SetItemToolTip shows for the same item.
-                listViewItem.ImageIndex = this.ValidateOutputPaths(keyValuePair, out list);
-                ListViewHelpers.SetItemToolTip(list.ToArray(), listViewItem, 89, ColumnStyles.ToolTipColor, this.HeaderFont, this.ItemToolTip, listViewItem.Text);
+                listViewItem.ImageIndex = ValidateOutputPaths(keyValuePair, out list);
+                ListViewHelpers.SetItemToolTip(list.ToArray(), listViewItem, 89, this.preferenceOptions.WarningHighlightColor, HeaderFont, this.ItemToolTip, listViewItem.Text);
             }
         }
     }

@@ -91,7 +91,7 @@ internal sealed partial class ProjectExplorerForm : Form {
 			DrawPlot(SmallBuffer, false);
 			break;
 		case "tabSampleLines":
-			DrawSectionPlot(MediumBuffer, sampleCount, sampleStep, false);
+			DrawProfile(MediumBuffer, sampleCount, sampleStep, false);
 			break;
 		case "tabAssemblies":
 			// The scale returned by the preview is kept for later drawing of the same item.

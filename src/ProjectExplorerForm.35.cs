@@ -306,7 +306,7 @@ internal sealed partial class ProjectExplorerForm : Form
                     // For corridors, item.Value is a list of fields separated by '|', and the
                     // first field is the baseline index. Convert.ToInt32 throws if that field is
                     // not numeric.
-                    string[] fields = this.SplitAndTrimFields(item.Value.Split('|'));
+                    string[] fields = SplitAndTrimFields(item.Value.Split('|'));
                     int baselineIndex = Convert.ToInt32(item.Value.Split('|')[0]);
                     // -1 is passed as the region index, so the describers are not limited to a
                     // single region.

@@ -115,7 +115,7 @@ internal sealed partial class ProjectExplorerForm : Form
             xmlFlaggedMessages.Add(" - This object no longer exists in the current drawing.\n");
 
             // Show the warning as the row's tool tip
-            ListViewHelpers.SetItemToolTip(xmlFlaggedMessages.ToArray(), invalidItem, 65, preferenceOptions.WarningColor, HeaderFont, ItemToolTip, invalidText);
+            ListViewHelpers.SetItemToolTip(xmlFlaggedMessages.ToArray(), invalidItem, 65, preferenceOptions.WarningHighlightColor, HeaderFont, ItemToolTip, invalidText);
 
             // ObjectId.Null in the Tag marks a row that has no drawing object behind it.
             invalidItem.Tag = ObjectId.Null;
@@ -141,7 +141,7 @@ internal sealed partial class ProjectExplorerForm : Form
             stuff2[5] = "";
             // For a profile, the value passed to CreateListViewItem comes from GetProfileObjectId
             // rather than the stored id, although UpdateListItem still receives the stored id.
-            ListViewItem profileItem = ListViewHelpers.CreateListViewItem(0, GetProfileImageIndex(profile, true), GetProfileObjectId(profile), stuff2, displayOptions.ReportBuilderContentColumnIndexes, displayOptions.ReportBuilderContentColumnChecked, new int[0], preferenceOptions.ItemHighlightColor, new int[displayOptions.ReportBuilderContentColumnIndexes.Length], preferenceOptions.ItemTextColor, DefaultFont);
+            ListViewItem profileItem = ListViewHelpers.CreateListViewItem(0, GetProfileImageIndex(profile, true), GetProfileObjectId(profile), stuff2, displayOptions.ReportBuilderContentColumnIndexes, displayOptions.ReportBuilderContentColumnChecked, new int[0], preferenceOptions.ConstraintHighlightColor, new int[displayOptions.ReportBuilderContentColumnIndexes.Length], preferenceOptions.EditableValueHighlightColor, DefaultFont);
 
             // The row is passed together with the stored id and the stored value for that entry.
             UpdateListItem(objTrans, profileItem, idItem.Key, idItem.Value);
@@ -172,7 +172,7 @@ internal sealed partial class ProjectExplorerForm : Form
             stuff2[3] = "";
             stuff2[4] = "";
             stuff2[5] = "";
-            ListViewItem alignmentItem = ListViewHelpers.CreateListViewItem(0, GetAlignmentImageIndex(alignment, true), (object)idItem.Key, stuff2, displayOptions.ReportBuilderContentColumnIndexes, displayOptions.ReportBuilderContentColumnChecked, new int[0], preferenceOptions.ItemHighlightColor, new int[displayOptions.ReportBuilderContentColumnIndexes.Length], preferenceOptions.ItemTextColor, DefaultFont);
+            ListViewItem alignmentItem = ListViewHelpers.CreateListViewItem(0, GetAlignmentImageIndex(alignment, true), (object)idItem.Key, stuff2, displayOptions.ReportBuilderContentColumnIndexes, displayOptions.ReportBuilderContentColumnChecked, new int[0], preferenceOptions.ConstraintHighlightColor, new int[displayOptions.ReportBuilderContentColumnIndexes.Length], preferenceOptions.EditableValueHighlightColor, DefaultFont);
 
             UpdateListItem(objTrans, alignmentItem, idItem.Key, idItem.Value);
 
@@ -202,7 +202,7 @@ internal sealed partial class ProjectExplorerForm : Form
 
             // Assemblies use image index 3 and receive the drawing's assembly ids that were
             // collected once, before the loop.
-            ListViewItem assemblyItem = ListViewHelpers.CreateListViewItem(0, 3, (object)idItem.Key, stuff2, displayOptions.ReportBuilderContentColumnIndexes, displayOptions.ReportBuilderContentColumnChecked, new int[0], preferenceOptions.ItemHighlightColor, new int[displayOptions.ReportBuilderContentColumnIndexes.Length], preferenceOptions.ItemTextColor, DefaultFont);
+            ListViewItem assemblyItem = ListViewHelpers.CreateListViewItem(0, 3, (object)idItem.Key, stuff2, displayOptions.ReportBuilderContentColumnIndexes, displayOptions.ReportBuilderContentColumnChecked, new int[0], preferenceOptions.ConstraintHighlightColor, new int[displayOptions.ReportBuilderContentColumnIndexes.Length], preferenceOptions.EditableValueHighlightColor, DefaultFont);
 
             List<string> warnings3 = new List<string>();
 
@@ -232,7 +232,7 @@ internal sealed partial class ProjectExplorerForm : Form
             stuff2[3] = ((Autodesk.Civil.DatabaseServices.Entity)corr).Name;
             stuff2[4] = "";
             stuff2[5] = valueParts[valueParts.Length - 1];
-            ListViewItem corridorItem = ListViewHelpers.CreateListViewItem(0, 0, (object)idItem.Key, stuff2, displayOptions.ReportBuilderContentColumnIndexes, displayOptions.ReportBuilderContentColumnChecked, new int[0], preferenceOptions.ItemHighlightColor, new int[displayOptions.ReportBuilderContentColumnIndexes.Length], preferenceOptions.ItemTextColor, DefaultFont);
+            ListViewItem corridorItem = ListViewHelpers.CreateListViewItem(0, 0, (object)idItem.Key, stuff2, displayOptions.ReportBuilderContentColumnIndexes, displayOptions.ReportBuilderContentColumnChecked, new int[0], preferenceOptions.ConstraintHighlightColor, new int[displayOptions.ReportBuilderContentColumnIndexes.Length], preferenceOptions.EditableValueHighlightColor, DefaultFont);
 
             // A first part that is not an integer throws here. The finally block still disposes
             // the transaction.
@@ -282,7 +282,7 @@ internal sealed partial class ProjectExplorerForm : Form
             stuff2[3] = "";
             stuff2[4] = "";
             stuff2[5] = idItem.Value;
-            ListViewItem pointGroupItem = ListViewHelpers.CreateListViewItem(0, 14, (object)idItem.Key, stuff2, displayOptions.ReportBuilderContentColumnIndexes, displayOptions.ReportBuilderContentColumnChecked, new int[0], preferenceOptions.ItemHighlightColor, new int[displayOptions.ReportBuilderContentColumnIndexes.Length], preferenceOptions.ItemTextColor, DefaultFont);
+            ListViewItem pointGroupItem = ListViewHelpers.CreateListViewItem(0, 14, (object)idItem.Key, stuff2, displayOptions.ReportBuilderContentColumnIndexes, displayOptions.ReportBuilderContentColumnChecked, new int[0], preferenceOptions.ConstraintHighlightColor, new int[displayOptions.ReportBuilderContentColumnIndexes.Length], preferenceOptions.EditableValueHighlightColor, DefaultFont);
 
             List<string> warnings = new List<string>();
 
@@ -314,7 +314,7 @@ internal sealed partial class ProjectExplorerForm : Form
             stuff2[3] = "";
             stuff2[4] = "";
             stuff2[5] = idItem.Value;
-            ListViewItem surfaceItem = ListViewHelpers.CreateListViewItem(0, imageIndex, (object)idItem.Key, stuff2, displayOptions.ReportBuilderContentColumnIndexes, displayOptions.ReportBuilderContentColumnChecked, new int[0], preferenceOptions.ItemHighlightColor, new int[displayOptions.ReportBuilderContentColumnIndexes.Length], preferenceOptions.ItemTextColor, DefaultFont);
+            ListViewItem surfaceItem = ListViewHelpers.CreateListViewItem(0, imageIndex, (object)idItem.Key, stuff2, displayOptions.ReportBuilderContentColumnIndexes, displayOptions.ReportBuilderContentColumnChecked, new int[0], preferenceOptions.ConstraintHighlightColor, new int[displayOptions.ReportBuilderContentColumnIndexes.Length], preferenceOptions.EditableValueHighlightColor, DefaultFont);
             surfaceItem.Name = ts.Handle.ToString();
 
             List<string> warnings = new List<string>();
@@ -340,7 +340,7 @@ internal sealed partial class ProjectExplorerForm : Form
             stuff2[3] = "";
             stuff2[4] = "";
             stuff2[5] = idItem.Value;
-            ListViewItem surfaceItem = ListViewHelpers.CreateListViewItem(0, imageIndex, (object)idItem.Key, stuff2, displayOptions.ReportBuilderContentColumnIndexes, displayOptions.ReportBuilderContentColumnChecked, new int[0], preferenceOptions.ItemHighlightColor, new int[displayOptions.ReportBuilderContentColumnIndexes.Length], preferenceOptions.ItemTextColor, DefaultFont);
+            ListViewItem surfaceItem = ListViewHelpers.CreateListViewItem(0, imageIndex, (object)idItem.Key, stuff2, displayOptions.ReportBuilderContentColumnIndexes, displayOptions.ReportBuilderContentColumnChecked, new int[0], preferenceOptions.ConstraintHighlightColor, new int[displayOptions.ReportBuilderContentColumnIndexes.Length], preferenceOptions.EditableValueHighlightColor, DefaultFont);
             surfaceItem.Name = tvs.Handle.ToString();
 
             List<string> warnings = new List<string>();
@@ -366,7 +366,7 @@ internal sealed partial class ProjectExplorerForm : Form
             stuff2[3] = "";
             stuff2[4] = "";
             stuff2[5] = idItem.Value;
-            ListViewItem surfaceItem = ListViewHelpers.CreateListViewItem(0, imageIndex, (object)idItem.Key, stuff2, displayOptions.ReportBuilderContentColumnIndexes, displayOptions.ReportBuilderContentColumnChecked, new int[0], preferenceOptions.ItemHighlightColor, new int[displayOptions.ReportBuilderContentColumnIndexes.Length], preferenceOptions.ItemTextColor, DefaultFont);
+            ListViewItem surfaceItem = ListViewHelpers.CreateListViewItem(0, imageIndex, (object)idItem.Key, stuff2, displayOptions.ReportBuilderContentColumnIndexes, displayOptions.ReportBuilderContentColumnChecked, new int[0], preferenceOptions.ConstraintHighlightColor, new int[displayOptions.ReportBuilderContentColumnIndexes.Length], preferenceOptions.EditableValueHighlightColor, DefaultFont);
             surfaceItem.Name = gs.Handle.ToString();
 
             List<string> warnings = new List<string>();
@@ -392,7 +392,7 @@ internal sealed partial class ProjectExplorerForm : Form
             stuff2[3] = "";
             stuff2[4] = "";
             stuff2[5] = idItem.Value;
-            ListViewItem surfaceItem = ListViewHelpers.CreateListViewItem(0, imageIndex, (object)idItem.Key, stuff2, displayOptions.ReportBuilderContentColumnIndexes, displayOptions.ReportBuilderContentColumnChecked, new int[0], preferenceOptions.ItemHighlightColor, new int[displayOptions.ReportBuilderContentColumnIndexes.Length], preferenceOptions.ItemTextColor, DefaultFont);
+            ListViewItem surfaceItem = ListViewHelpers.CreateListViewItem(0, imageIndex, (object)idItem.Key, stuff2, displayOptions.ReportBuilderContentColumnIndexes, displayOptions.ReportBuilderContentColumnChecked, new int[0], preferenceOptions.ConstraintHighlightColor, new int[displayOptions.ReportBuilderContentColumnIndexes.Length], preferenceOptions.EditableValueHighlightColor, DefaultFont);
             surfaceItem.Name = gvs.Handle.ToString();
             List<string> warnings = new List<string>();
             AppendSurfaceStatus(objTrans, (Autodesk.Civil.DatabaseServices.Surface)gvs, surfaceItem, warnings);
@@ -416,7 +416,7 @@ internal sealed partial class ProjectExplorerForm : Form
             stuff2[4] = "";
             stuff2[5] = idItem.Value;
             // Parcels and feature lines get no status or warning pass, only a fixed image.
-            ListViewItem parcelItem = ListViewHelpers.CreateListViewItem(0, 17, (object)idItem.Key, stuff2, displayOptions.ReportBuilderContentColumnIndexes, displayOptions.ReportBuilderContentColumnChecked, new int[0], preferenceOptions.ItemHighlightColor, new int[displayOptions.ReportBuilderContentColumnIndexes.Length], preferenceOptions.ItemTextColor, DefaultFont);
+            ListViewItem parcelItem = ListViewHelpers.CreateListViewItem(0, 17, (object)idItem.Key, stuff2, displayOptions.ReportBuilderContentColumnIndexes, displayOptions.ReportBuilderContentColumnChecked, new int[0], preferenceOptions.ConstraintHighlightColor, new int[displayOptions.ReportBuilderContentColumnIndexes.Length], preferenceOptions.EditableValueHighlightColor, DefaultFont);
             parcelItem.Name = parcel.Handle.ToString();
             itemsa.Add(parcelItem);
             list.KeyDown += new KeyEventHandler(this.ExpandPrimaryList);
@@ -435,7 +435,7 @@ internal sealed partial class ProjectExplorerForm : Form
             stuff2[3] = "";
             stuff2[4] = "";
             stuff2[5] = idItem.Value;
-            ListViewItem featureLineItem = ListViewHelpers.CreateListViewItem(0, 16, (object)idItem.Key, stuff2, displayOptions.ReportBuilderContentColumnIndexes, displayOptions.ReportBuilderContentColumnChecked, new int[0], preferenceOptions.ItemHighlightColor, new int[displayOptions.ReportBuilderContentColumnIndexes.Length], preferenceOptions.ItemTextColor, DefaultFont);
+            ListViewItem featureLineItem = ListViewHelpers.CreateListViewItem(0, 16, (object)idItem.Key, stuff2, displayOptions.ReportBuilderContentColumnIndexes, displayOptions.ReportBuilderContentColumnChecked, new int[0], preferenceOptions.ConstraintHighlightColor, new int[displayOptions.ReportBuilderContentColumnIndexes.Length], preferenceOptions.EditableValueHighlightColor, DefaultFont);
             featureLineItem.Name = fl.Handle.ToString();
             itemsa.Add(featureLineItem);
             list.KeyDown += new KeyEventHandler(this.ExpandPrimaryList);
@@ -454,7 +454,7 @@ internal sealed partial class ProjectExplorerForm : Form
             stuff2[3] = "";
             stuff2[4] = "";
             stuff2[5] = idItem.Value;
-            ListViewItem networkItem = ListViewHelpers.CreateListViewItem(0, 33, (object)idItem.Key, stuff2, displayOptions.ReportBuilderContentColumnIndexes, displayOptions.ReportBuilderContentColumnChecked, new int[0], preferenceOptions.ItemHighlightColor, new int[displayOptions.ReportBuilderContentColumnIndexes.Length], preferenceOptions.ItemTextColor, DefaultFont);
+            ListViewItem networkItem = ListViewHelpers.CreateListViewItem(0, 33, (object)idItem.Key, stuff2, displayOptions.ReportBuilderContentColumnIndexes, displayOptions.ReportBuilderContentColumnChecked, new int[0], preferenceOptions.ConstraintHighlightColor, new int[displayOptions.ReportBuilderContentColumnIndexes.Length], preferenceOptions.EditableValueHighlightColor, DefaultFont);
 
             List<string> warnings = new List<string>();
 
@@ -482,7 +482,7 @@ internal sealed partial class ProjectExplorerForm : Form
             stuff2[3] = "";
             stuff2[4] = "";
             stuff2[5] = idItem.Value;
-            ListViewItem sampleLineGroupItem = ListViewHelpers.CreateListViewItem(0, 43, (object)idItem.Key, stuff2, displayOptions.ReportBuilderContentColumnIndexes, displayOptions.ReportBuilderContentColumnChecked, new int[0], preferenceOptions.ItemHighlightColor, new int[displayOptions.ReportBuilderContentColumnIndexes.Length], preferenceOptions.ItemTextColor, DefaultFont);
+            ListViewItem sampleLineGroupItem = ListViewHelpers.CreateListViewItem(0, 43, (object)idItem.Key, stuff2, displayOptions.ReportBuilderContentColumnIndexes, displayOptions.ReportBuilderContentColumnChecked, new int[0], preferenceOptions.ConstraintHighlightColor, new int[displayOptions.ReportBuilderContentColumnIndexes.Length], preferenceOptions.EditableValueHighlightColor, DefaultFont);
 
             List<string> warnings = new List<string>();
 
@@ -509,7 +509,7 @@ internal sealed partial class ProjectExplorerForm : Form
             stuff2[3] = "";
             stuff2[4] = "";
             stuff2[5] = idItem.Value;
-            ListViewItem blockItem = ListViewHelpers.CreateListViewItem(0, 66, (object)idItem.Key, stuff2, displayOptions.ReportBuilderContentColumnIndexes, displayOptions.ReportBuilderContentColumnChecked, new int[0], preferenceOptions.ItemHighlightColor, new int[displayOptions.ReportBuilderContentColumnIndexes.Length], preferenceOptions.ItemTextColor, DefaultFont);
+            ListViewItem blockItem = ListViewHelpers.CreateListViewItem(0, 66, (object)idItem.Key, stuff2, displayOptions.ReportBuilderContentColumnIndexes, displayOptions.ReportBuilderContentColumnChecked, new int[0], preferenceOptions.ConstraintHighlightColor, new int[displayOptions.ReportBuilderContentColumnIndexes.Length], preferenceOptions.EditableValueHighlightColor, DefaultFont);
 
             List<string> warnings = new List<string>();
 
@@ -536,6 +536,6 @@ internal sealed partial class ProjectExplorerForm : Form
       // The rows are added after the transaction has been disposed. They hold only text, handles
       // and ids, not opened objects. The name of the previously selected item is passed along with
       // them.
-      ListViewHelpers.PopulateListView(list, itemsa, false, 0, preferenceOptions.AutoSizeColumns, listASelectedItemName, true, ActionMenu);
+      ListViewHelpers.PopulateListView(list, itemsa, false, 0, preferenceOptions.AutoResizeColumns, listASelectedItemName, true, ActionMenu);
     }
 }

@@ -132,7 +132,7 @@ internal sealed partial class ProjectExplorerForm : System.Windows.Forms.Form
 
         // Items are loaded before document events are subscribed.
         LoadDocumentItems();
-        SubscribeDocumentEvents();
+        PlugDocumentTab();
         LargePreview.KeyDown += OnHighlightKeyDown;
         LargePreview.KeyUp += OnHighlightKeyUp;
         previewBox.MouseWheel += OnMouseWheelZoom;
@@ -178,9 +178,9 @@ internal sealed partial class ProjectExplorerForm : System.Windows.Forms.Form
         // on.
         if (preferenceOptions.LayoutIsPersistent == true)
             displayOptions.SaveDisplayOptions(@"Software\VALNEBEX Solutions\ProjectExplorer\2.0");
-        // Document events are unsubscribed before the final save of drawingObjects.
-        UnsubscribeDocumentEvents();
-        SurfaceDescriber.SaveEntries(drawingObjects);
+        // Document events are unsubscribed before the transient graphics in drawingObjects are cleared.
+        UnplugDocEvents();
+        SurfaceDescriber.ClearTransients(drawingObjects);
 
         // A floating licence is released only when one is in use.
         if (LicenseManager.UseFloatingLicense == true)
@@ -282,7 +282,7 @@ internal sealed partial class ProjectExplorerForm : System.Windows.Forms.Form
             LV = assemblyListView;
         if (mainTabs.SelectedTab == tablesTab)
             LV = FeatureLinePointList;
-        if (mainTabs.SelectedTab == corridorsTab)
+        if (mainTabs.SelectedTab == sampleLinesTab)
             LV = CorridorListView;
         if (mainTabs.SelectedTab == filesTab)
             LV = alignmentsList;

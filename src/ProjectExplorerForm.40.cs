@@ -380,7 +380,7 @@ internal sealed partial class ProjectExplorerForm : Form
 
           List<uint> valueIndexes =
             new List<uint>(tinSurfaceDictionary.Keys);
-          FillTinSurfaceEntries
+          PopulateTinSurfaceSubListView
           (
             UpdateColumnWidth, 
             displayOptions.Count5,
@@ -403,7 +403,7 @@ internal sealed partial class ProjectExplorerForm : Form
 
           List<uint> valueIndexes =
             new List<uint>(tinVolumeSurfaceDictionary.Keys);
-          FillTinVolumeSurfaceEntries
+          PopulateGridSurfaceSubListView
           (
             UpdateColumnWidth,
             displayOptions.Count5,
@@ -426,7 +426,7 @@ internal sealed partial class ProjectExplorerForm : Form
 
           List<uint> valueIndexes =
             new List<uint>(gridSurfaceDictionary.Keys);
-          FillGridSurfaceEntries
+          PopulateGridVolumeSurfaceSubListView
           (
             UpdateColumnWidth,
             displayOptions.Count5,
@@ -449,7 +449,7 @@ internal sealed partial class ProjectExplorerForm : Form
 
           List<uint> valueIndexes =
             new List<uint>(gridVolumeSurfaceDictionary.Keys);
-          FillGridVolumeSurfaceEntries
+          PopulateTinVolumeSurfaceSubListView
           (
             UpdateColumnWidth,
             displayOptions.Count5,

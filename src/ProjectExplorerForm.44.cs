@@ -31,9 +31,9 @@ internal sealed partial class ProjectExplorerForm : Form
         // below for the distance label and the fit.
         this.minHeight = SurfaceDescriber.GetElevationSpan(this.GetSingleSelectedObjectId(this.FeatureLinePointList), sourceTag, targetTag,
             ref this.objectOutlines, ref this.innerOutlinesByEntity, ref this.cursorPoints, ref this.leftMargin, ref this.maxX,
-            ref this.minY, ref this.maxY, ref this.lineWeight, ref this.baseScale, this.preferenceOptions.PreviewExaggeration);
+            ref this.minY, ref this.maxY, ref this.lineWeight, ref this.baseScale, this.preferenceOptions.NetworkViewScaleExaggeration);
         this.UpdateDistanceLabel(this.minHeight);
-        this.ComputeScale(this.LargePreview, this.preferenceOptions.PreviewExaggeration, this.minHeight, 100, this.minY, this.maxY, ref this.lineWeight, ref this.baseScale, false);
+        this.ComputeScale(this.LargePreview, this.preferenceOptions.NetworkViewScaleExaggeration, this.minHeight, 100, this.minY, this.maxY, ref this.lineWeight, ref this.baseScale, false);
         // Recentre only after ComputeScale, because CenterOffset depends on the updated scale
         // fields.
         this.ActiveIds = this.CenterOffset(this.LargePreview.Width, this.LargePreview.Height);
@@ -79,7 +79,7 @@ internal sealed partial class ProjectExplorerForm : Form
 
     private void OnPictureResized(object sender, EventArgs e)
     {
-        this.ComputeScale(this.LargePreview, this.preferenceOptions.PreviewExaggeration, this.minHeight, 100, this.minY, this.maxY, ref this.lineWeight, ref this.baseScale, false);
+        this.ComputeScale(this.LargePreview, this.preferenceOptions.NetworkViewScaleExaggeration, this.minHeight, 100, this.minY, this.maxY, ref this.lineWeight, ref this.baseScale, false);
         this.ActiveIds = this.CenterOffset(this.LargePreview.Width, this.LargePreview.Height);
         this.Redraw(this.ActiveIds, false);
     }
@@ -119,7 +119,7 @@ internal sealed partial class ProjectExplorerForm : Form
     private void DrawProfile(int[] origin, int index, double offset, bool exportImage)
     {
         this.MediumPreview.Refresh();
-        if (!this.preferenceOptions.ShowPreview) return;
+        if (!this.preferenceOptions.ShowSectionView) return;
         Bitmap bitmap = null;
         Graphics graph;
         if (exportImage)
@@ -129,7 +129,7 @@ internal sealed partial class ProjectExplorerForm : Form
             {
                 for (int j = 0; j < bitmap.Height; j++)
                 {
-                    bitmap.SetPixel(i, j, this.preferenceOptions.BackgroundColor);
+                    bitmap.SetPixel(i, j, this.preferenceOptions.SectionViewBackgroundColor);
                 }
             }
             graph = Graphics.FromImage(bitmap);
@@ -144,25 +144,25 @@ internal sealed partial class ProjectExplorerForm : Form
         if (index < 0 || index >= this.entityRegions.Count) return;
         graph.SmoothingMode = this.smoothing;
 
-        Pen profilePen = new Pen(this.preferenceOptions.ProfileColor, 1);
-        Pen dropLinePen = new Pen(this.preferenceOptions.DropLineColor, 1);
-        Pen otherProfilePen = new Pen(this.preferenceOptions.OtherProfileColor, 1);
-        Pen gridPen = new Pen(this.preferenceOptions.GridColor, 1);
-        Pen orgHorPen = new Pen(this.preferenceOptions.OriginColor, 1);
-        Pen orgVertPen = new Pen(this.preferenceOptions.OriginColor, 1);
-        Pen markerPen = new Pen(this.preferenceOptions.MarkerColor, 1);
-        Pen tickPen = new Pen(this.preferenceOptions.TickColor, 1);
+        Pen profilePen = new Pen(this.preferenceOptions.SectionViewPrimarySectionColor, 1);
+        Pen dropLinePen = new Pen(this.preferenceOptions.SectionViewPrimaryOrdinatesColor, 1);
+        Pen otherProfilePen = new Pen(this.preferenceOptions.SectionViewSecondarySectionColor, 1);
+        Pen gridPen = new Pen(this.preferenceOptions.SectionViewGridLinesColor, 1);
+        Pen orgHorPen = new Pen(this.preferenceOptions.SectionViewAxisLineColor, 1);
+        Pen orgVertPen = new Pen(this.preferenceOptions.SectionViewAxisLineColor, 1);
+        Pen markerPen = new Pen(this.preferenceOptions.SectionViewHighlightSymbolColor, 1);
+        Pen tickPen = new Pen(this.preferenceOptions.SectionViewTickLinesColor, 1);
 
         string cgs = "F3";
-        SolidBrush brush = new SolidBrush(this.preferenceOptions.TextColor);
+        SolidBrush brush = new SolidBrush(this.preferenceOptions.SectionViewTextColor);
         Font gridFont = new Font("Segoe UI", 8.0f);
         StringFormat textFormat = new StringFormat();
         StringFormat hStrFormat = new StringFormat();
         hStrFormat.Alignment = StringAlignment.Far;
         StringFormat sfv = new StringFormat(StringFormatFlags.DirectionVertical);
 
-        double hStep = this.preferenceOptions.HorizontalGridStep;
-        double vStep = this.preferenceOptions.VerticalGridStep;
+        double hStep = this.preferenceOptions.SectionViewGridSpacingHorizAxis;
+        double vStep = this.preferenceOptions.SectionViewGridSpacingVertAxis;
         double[] distances = new double[] { Math.Abs(this.dataMin), Math.Abs(this.dataMax) };
         // Rounds the larger of the absolute data extents up to a whole grid step and mirrors it,
         // so the horizontal grid is symmetric about the origin. For example, extents -7 and 12
@@ -177,9 +177,9 @@ internal sealed partial class ProjectExplorerForm : Form
         int originX = origin[0];
         int originY = origin[1];
         double hScale = this.baseScale2;
-        double vScale = this.baseScale2 * this.preferenceOptions.VerticalExaggeration;
+        double vScale = this.baseScale2 * this.preferenceOptions.SectionViewScaleExaggeration;
 
-        if (this.preferenceOptions.ShowGrid)
+        if (this.preferenceOptions.SectionViewShowGrid)
         {
             for (double i = distMin; i <= distMax; i += hStep)
             {
@@ -194,7 +194,7 @@ internal sealed partial class ProjectExplorerForm : Form
             }
         }
 
-        if (this.preferenceOptions.ShowOrigin)
+        if (this.preferenceOptions.SectionViewShowAxis)
         {
             graph.DrawLine(orgVertPen, originX, 0, originX, this.MediumPreview.Height);
             graph.DrawLine(orgHorPen, 0, originY, this.MediumPreview.Width, originY);
@@ -229,7 +229,7 @@ internal sealed partial class ProjectExplorerForm : Form
 
         if (currentPoints.Count > 0)
         {
-            if (this.preferenceOptions.ShowDropLines)
+            if (this.preferenceOptions.SectionViewShowOrdinates)
             {
                 foreach (PointF pt in currentPoints)
                 {
@@ -237,27 +237,27 @@ internal sealed partial class ProjectExplorerForm : Form
                 }
             }
 
-            if (this.preferenceOptions.ShowTicks)
+            if (this.preferenceOptions.SectionViewShowTicks)
             {
                 foreach (PointF pt in currentPoints)
                 {
-                    graph.DrawLine(tickPen, pt.X, pt.Y + this.preferenceOptions.TickSize, pt.X, pt.Y - this.preferenceOptions.TickSize);
+                    graph.DrawLine(tickPen, pt.X, pt.Y + this.preferenceOptions.SectionViewTickSize, pt.X, pt.Y - this.preferenceOptions.SectionViewTickSize);
                 }
             }
 
             graph.DrawLines(profilePen, currentPoints.ToArray());
 
-            float halfMarker = this.preferenceOptions.MarkerSize / 2f;
+            float halfMarker = this.preferenceOptions.SectionViewMarkerSize / 2f;
             // Selected list item indices are used directly as indices into the current profile
             // points, which assumes the list rows follow the same order as those points.
             foreach (ListViewItem item in this.ViewListView.SelectedItems)
             {
                 PointF pt = currentPoints[item.Index];
-                graph.DrawEllipse(markerPen, pt.X - halfMarker, pt.Y - halfMarker, this.preferenceOptions.MarkerSize, this.preferenceOptions.MarkerSize);
+                graph.DrawEllipse(markerPen, pt.X - halfMarker, pt.Y - halfMarker, this.preferenceOptions.SectionViewMarkerSize, this.preferenceOptions.SectionViewMarkerSize);
             }
         }
 
-        if (this.preferenceOptions.ShowGridLabels)
+        if (this.preferenceOptions.SectionViewShowText)
         {
             for (double i = distMin; i <= distMax; i += hStep * 2d)
             {
@@ -310,8 +310,8 @@ internal sealed partial class ProjectExplorerForm : Form
 
     private void OnToggleSidePanel(object sender, EventArgs e)
     {
-        this.preferenceOptions.ShowPreview = this.gridButtonSix.Checked;
-        this.reportLowerSplit.Panel1Collapsed = !this.preferenceOptions.ShowPreview;
+        this.preferenceOptions.ShowSectionView = this.gridButtonSix.Checked;
+        this.reportLowerSplit.Panel1Collapsed = !this.preferenceOptions.ShowSectionView;
         this.DrawProfile(this.MediumBuffer, this.sampleCount, this.sampleStep, false);
     }
 
@@ -355,7 +355,7 @@ internal sealed partial class ProjectExplorerForm : Form
         }
 
         double hScale = this.baseScale2;
-        double vScale = this.baseScale2 * this.preferenceOptions.VerticalExaggeration;
+        double vScale = this.baseScale2 * this.preferenceOptions.SectionViewScaleExaggeration;
         double distance = (e.X - this.MediumBuffer[0]) / hScale;
         // Screen Y grows downward, so the elevation is the datum minus the scaled pixel offset
         // from the origin. This is the inverse of ToPixelY with the same datum.
@@ -386,45 +386,45 @@ internal sealed partial class ProjectExplorerForm : Form
             // The 0.05 floor keeps the base scale positive, so the divisions here and in the
             // cursor readout never divide by zero or flip the plot.
             this.baseScale2 = Math.Max(this.baseScale2, 0.05);
-            this.currentScale = this.baseScale2 * this.preferenceOptions.VerticalExaggeration;
+            this.currentScale = this.baseScale2 * this.preferenceOptions.SectionViewScaleExaggeration;
         }
         else if (this.isNormalMode)
         {
-            if (this.preferenceOptions.VerticalExaggeration >= 1d)
+            if (this.preferenceOptions.SectionViewScaleExaggeration >= 1d)
             {
                 this.baseScale2 += delta;
                 this.baseScale2 = Math.Max(this.baseScale2, 0.05);
                 // Zooming horizontally while holding currentScale fixed changes the exaggeration
                 // instead: for example, currentScale 2 with a base scale of 1 gives 2, and a base
                 // scale of 4 would give 0.5.
-                this.preferenceOptions.VerticalExaggeration = this.currentScale / this.baseScale2;
+                this.preferenceOptions.SectionViewScaleExaggeration = this.currentScale / this.baseScale2;
             }
             // An exaggeration below 1 is clamped back to 1 and the base scale is rebuilt from
             // currentScale, so the vertical scale never becomes smaller than the horizontal one.
-            if (this.preferenceOptions.VerticalExaggeration < 1d)
+            if (this.preferenceOptions.SectionViewScaleExaggeration < 1d)
             {
-                this.preferenceOptions.VerticalExaggeration = 1d;
-                this.baseScale2 = this.currentScale / this.preferenceOptions.VerticalExaggeration;
+                this.preferenceOptions.SectionViewScaleExaggeration = 1d;
+                this.baseScale2 = this.currentScale / this.preferenceOptions.SectionViewScaleExaggeration;
             }
         }
         else if (this.isLabelMode)
         {
-            if (this.preferenceOptions.VerticalExaggeration >= 1d)
+            if (this.preferenceOptions.SectionViewScaleExaggeration >= 1d)
             {
                 // The vertical scale moves ten times faster per wheel step than the base scale
                 // does in the other branches.
                 this.currentScale += delta * 10d;
                 this.currentScale = Math.Max(this.currentScale, 0.05);
-                this.preferenceOptions.VerticalExaggeration = this.currentScale / this.baseScale2;
+                this.preferenceOptions.SectionViewScaleExaggeration = this.currentScale / this.baseScale2;
             }
-            if (this.preferenceOptions.VerticalExaggeration < 1d)
+            if (this.preferenceOptions.SectionViewScaleExaggeration < 1d)
             {
-                this.preferenceOptions.VerticalExaggeration = 1d;
-                this.currentScale = this.baseScale2 * this.preferenceOptions.VerticalExaggeration;
+                this.preferenceOptions.SectionViewScaleExaggeration = 1d;
+                this.currentScale = this.baseScale2 * this.preferenceOptions.SectionViewScaleExaggeration;
             }
         }
 
-        this.lowerDropDown.Text = string.Concat("1 : ", this.preferenceOptions.VerticalExaggeration.ToString("F2", System.Globalization.CultureInfo.InvariantCulture));
+        this.lowerDropDown.Text = string.Concat("1 : ", this.preferenceOptions.SectionViewScaleExaggeration.ToString("F2", System.Globalization.CultureInfo.InvariantCulture));
         this.DrawProfile(this.MediumBuffer, this.sampleCount, this.sampleStep, false);
     }
 }

@@ -16,37 +16,37 @@ internal sealed partial class ProjectExplorerForm : Form
 		// The effective scale is rebuilt from the fitted base scale on every change, so changes
 		// never compound.
 		currentScale = baseScale2 * preferenceOptions.SectionViewScaleExaggeration;
-		DrawSection(MediumBuffer, sampleCount, sampleStep, false);
+		DrawProfile(MediumBuffer, sampleCount, sampleStep, false);
 	}
 
 	private void OnShowMajorToggled(object sender, EventArgs e)
 	{
 		preferenceOptions.SectionViewShowGrid = lowerButtonOne.Checked;
-		DrawSection(MediumBuffer, sampleCount, sampleStep, false);
+		DrawProfile(MediumBuffer, sampleCount, sampleStep, false);
 	}
 
 	private void OnShowMinorToggled(object sender, EventArgs e)
 	{
 		preferenceOptions.SectionViewShowAxis = lowerButtonTwo.Checked;
-		DrawSection(MediumBuffer, sampleCount, sampleStep, false);
+		DrawProfile(MediumBuffer, sampleCount, sampleStep, false);
 	}
 
 	private void OnShowAxesToggled(object sender, EventArgs e)
 	{
 		preferenceOptions.SectionViewShowText = lowerButtonFive.Checked;
-		DrawSection(MediumBuffer, sampleCount, sampleStep, false);
+		DrawProfile(MediumBuffer, sampleCount, sampleStep, false);
 	}
 
 	private void OnShowLabelsToggled(object sender, EventArgs e)
 	{
 		preferenceOptions.SectionViewShowOrdinates = lowerButtonThree.Checked;
-		DrawSection(MediumBuffer, sampleCount, sampleStep, false);
+		DrawProfile(MediumBuffer, sampleCount, sampleStep, false);
 	}
 
 	private void OnShowCursorToggled(object sender, EventArgs e)
 	{
 		preferenceOptions.SectionViewShowTicks = lowerButtonFour.Checked;
-		DrawSection(MediumBuffer, sampleCount, sampleStep, false);
+		DrawProfile(MediumBuffer, sampleCount, sampleStep, false);
 	}
 
 	private void UpdateScaleMenuChecks(object sender, EventArgs e)
@@ -160,7 +160,7 @@ internal sealed partial class ProjectExplorerForm : Form
 	{
 		sampleCount = rootCombo.SelectedIndex;
 		RefreshSampleLines(sampleCount, false, ViewListView, SectionListView);
-		DrawSection(MediumBuffer, sampleCount, sampleStep, false);
+		DrawProfile(MediumBuffer, sampleCount, sampleStep, false);
 	}
 
 	private void OnBoxEntered(object sender, EventArgs e)
@@ -178,27 +178,27 @@ internal sealed partial class ProjectExplorerForm : Form
 		int[] origin = MediumBuffer;
 		int count = sampleCount;
 		double step = sampleStep;
-		DrawSection(origin, count, step, true);
+		DrawProfile(origin, count, step, true);
 		if (MediumPreview.Image != null)
 		{
 			Clipboard.SetImage(MediumPreview.Image);
 			MediumPreview.Image = null;
 		}
-		DrawSection(MediumBuffer, sampleCount, sampleStep, false);
+		DrawProfile(MediumBuffer, sampleCount, sampleStep, false);
 	}
 
 	private void GeneratePreview(object sender, EventArgs e)
 	{
-		FitViewScale(MediumPreview, preferenceOptions.SectionViewScaleExaggeration, dataMax - dataMin, 50.0, minY2, maxY2, ref baseScale2, ref currentScale, true);
+		ComputeScale(MediumPreview, preferenceOptions.SectionViewScaleExaggeration, dataMax - dataMin, 50, minY2, maxY2, ref baseScale2, ref currentScale, true);
 		// The origin is recomputed after fitting, because the fit and the box size both affect it.
 		MediumBuffer = ComputeOriginPoint(MediumPreview.Width, MediumPreview.Height);
-		DrawSection(MediumBuffer, sampleCount, sampleStep, false);
+		DrawProfile(MediumBuffer, sampleCount, sampleStep, false);
 	}
 
 	private void RebuildPixelPoints(object sender, EventArgs e)
 	{
 		MediumBuffer = ComputeOriginPoint(MediumPreview.Width, MediumPreview.Height);
-		DrawSection(MediumBuffer, sampleCount, sampleStep, false);
+		DrawProfile(MediumBuffer, sampleCount, sampleStep, false);
 	}
 
 	private void SaveSampleLinesPreference(object sender, EventArgs e)
@@ -327,30 +327,30 @@ internal sealed partial class ProjectExplorerForm : Form
 																// Points with no elevation (NaN Z) are skipped
 																// entirely: they are not drawn, marked or ticked,
 																// and they do not end a segment.
-																if (!double.IsNaN(kind.Position.Z))
+																if (!double.IsNaN(kind.StartPoint.Z))
 																{
-																	PointF pointF = new PointF((float)ToPixelX2(originX, kind.Station, midStation, scaleX), (float)ToPixelY2(originY, kind.Position.Z, midElevation, scaleY));
+																	PointF pointF = new PointF((float)ToPixelX2(originX, kind.StartStation, midStation, scaleX), (float)ToPixelY2(originY, kind.StartPoint.Z, midElevation, scaleY));
 																	segments[segments.Count - 1].Add(pointF);
-																	if (kind.Kind == ItemKind.Tangent || kind.Kind == ItemKind.Curve || kind.Kind == ItemKind.Spiral)
+																	if (kind.ProfileStyle == ItemKind.Tangent || kind.ProfileStyle == ItemKind.Curve || kind.ProfileStyle == ItemKind.Spiral)
 																	{
 																		alignmentPoints.Add(pointF);
 																	}
-																	if (kind.State == ItemState.Start || kind.State == ItemState.End || kind.State == ItemState.Vertex)
+																	if (kind.SubEntityStyle == ItemState.Start || kind.SubEntityStyle == ItemState.End || kind.SubEntityStyle == ItemState.Vertex)
 																	{
 																		vertexPoints.Add(pointF);
 																	}
-																	if (kind.State == ItemState.HighPoint)
+																	if (kind.SubEntityStyle == ItemState.HighPoint)
 																	{
 																		highPoints.Add(pointF);
 																	}
-																	if (kind.State == ItemState.LowPoint)
+																	if (kind.SubEntityStyle == ItemState.LowPoint)
 																	{
 																		lowPoints.Add(pointF);
 																	}
 																	// This comes after the point has been added, so the
 																	// End point closes its own segment and the next
 																	// point starts a new one.
-																	if (kind.State == ItemState.End)
+																	if (kind.SubEntityStyle == ItemState.End)
 																	{
 																		segments.Add(new List<PointF>());
 																	}
@@ -457,8 +457,8 @@ internal sealed partial class ProjectExplorerForm : Form
 																// make the cast throw.
 																if (selected != null)
 																{
-																	double selectedStation = selected.Station;
-																	double z = selected.Position.Z;
+																	double selectedStation = selected.StartStation;
+																	double z = selected.StartPoint.Z;
 																	if (!double.IsNaN(z))
 																	{
 																		int x = ToPixelX2(originX, selectedStation, midStation, scaleX);

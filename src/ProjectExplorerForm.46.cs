@@ -235,7 +235,7 @@ internal sealed partial class ProjectExplorerForm : Form
     {
         // Fitting resets both zoom factors by reference before the origin is recomputed, so the
         // redraw uses the new scale and a centred origin together.
-        FitToView(previewBox, preferenceOptions.ProfileViewScaleExaggeration, pageHeight, 100, rangeEnd, gutter, ref offsetX, ref offsetY, false);
+        ComputeScale(previewBox, preferenceOptions.ProfileViewScaleExaggeration, pageHeight, 100, rangeEnd, gutter, ref offsetX, ref offsetY, false);
         SmallBuffer = ComputeCenter(previewBox.Width, previewBox.Height);
         DrawPlot(SmallBuffer, false);
     }

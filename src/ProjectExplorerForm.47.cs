@@ -3045,7 +3045,7 @@ internal sealed partial class ProjectExplorerForm : Form
         exportButton.TabIndex = 6;
         exportButton.Text = "LAYOUT OPTIONS...";
         exportButton.UseVisualStyleBackColor = true;
-        exportButton.Click += new EventHandler(OnApplyClicked);
+        exportButton.Click += new EventHandler(OnDisplayOptionsClick);
         // contextMenu3
         contextMenu3.Name = "menu_lvTriangles";
         contextMenu3.Size = new Size(61, 4);
@@ -3112,7 +3112,7 @@ internal sealed partial class ProjectExplorerForm : Form
         closeButton.TabIndex = 29;
         closeButton.Text = "PREFERENCES...";
         closeButton.UseVisualStyleBackColor = true;
-        closeButton.Click += new EventHandler(OnTabSelectionChanged);
+        closeButton.Click += new EventHandler(OnPreferencesClick);
         // groupMenu
         groupMenu.Name = "menu_lvPoints";
         groupMenu.Size = new Size(61, 4);

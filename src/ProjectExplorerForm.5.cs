@@ -15,7 +15,7 @@ internal sealed partial class ProjectExplorerForm : Form
         string name = "";
         // Fills list and name from the selected tab; they start as null and empty.
         ResolveActiveTabList(ref list, ref name);
-        ShowDisplayOptionsDialog(brs.SelectedTab.Name, ref bot, true, bov.CategoryLabels, list, name);
+        ShowDisplayOptionsDialog(mainTabs.SelectedTab.Name, ref displayOptions, true, preferenceOptions.CategoryLabels, list, name);
     }
 
     private void OnPreferencesClick(object sender, EventArgs e)
@@ -23,14 +23,14 @@ internal sealed partial class ProjectExplorerForm : Form
         LicenseManager.AcquireLicense();
         // The stored default is replaced only when it is not the General tab and the current tab
         // is one of these four; otherwise the stored default is kept.
-        if (bov.DefaultTabName != "tabGeneral")
+        if (preferenceOptions.DefaultTabName != "tabGeneral")
         {
-            if (brs.SelectedTab.Name == "tabAlignments" || brs.SelectedTab.Name == "tabAssemblies"
-                || brs.SelectedTab.Name == "tabPipeNetworks" || brs.SelectedTab.Name == "tabSampleLines")
-                bov.DefaultTabName = brs.SelectedTab.Name;
+            if (mainTabs.SelectedTab.Name == "tabAlignments" || mainTabs.SelectedTab.Name == "tabAssemblies"
+                || mainTabs.SelectedTab.Name == "tabPipeNetworks" || mainTabs.SelectedTab.Name == "tabSampleLines")
+                preferenceOptions.DefaultTabName = mainTabs.SelectedTab.Name;
         }
         // Passed by reference, so the dialog can replace the options object.
-        ShowPreferencesDialog(bov.DefaultTabName, ref bov);
+        ShowPreferencesDialog(preferenceOptions.DefaultTabName, ref preferenceOptions);
     }
 
     // events to refresh entity lists
@@ -110,9 +110,9 @@ internal sealed partial class ProjectExplorerForm : Form
     {
         SurfaceDescriber.SaveEntries(new List<KeyValuePair<ObjectId, string>>());
         // Unlike deactivation and close, saving keeps the lists, since the drawing stays open.
-        SurfaceDescriber.SaveEntries(boz);
-        SurfaceDescriber.SaveEntries(bpa);
-        SurfaceDescriber.SaveEntries(bpb);
+        SurfaceDescriber.SaveEntries(SetNames);
+        SurfaceDescriber.SaveEntries(objectSets);
+        SurfaceDescriber.SaveEntries(GroupIndexes);
     }
 
     private void OnDocumentBeginClose(object sender, DocumentBeginCloseEventArgs e)
@@ -135,64 +135,64 @@ internal sealed partial class ProjectExplorerForm : Form
         // separately.
         if (e.DBObject.GetType() == typeof(Alignment) || e.DBObject.GetType() == typeof(Profile))
         {
-            bpc = true;
-            bpj = true;
-            bph = true;
+            alignmentsDirty = true;
+            lockAspect = true;
+            autoFit = true;
         }
         else if (e.DBObject.GetType() == typeof(AttributeReference) || e.DBObject.GetType() == typeof(BlockTableRecord)
             || e.DBObject.GetType() == typeof(BlockReference) || e.DBObject.GetType() == typeof(AttributeDefinition))
         {
-            // Branches that return set bpl themselves, because the return skips the shared bpl at
-            // the end. Any recognised type sets bpl, and an unrecognised type sets nothing.
-            bpk = true;
-            bpl = true;
+            // Branches that return set hasChanges2 themselves, because the return skips the shared hasChanges2 at
+            // the end. Any recognised type sets hasChanges2, and an unrecognised type sets nothing.
+            blocksDirty = true;
+            hasChanges2 = true;
             return;
         }
         else if (e.DBObject.GetType() == typeof(Assembly))
         {
-            bpe = true;
-            bpd = true;
-            bpl = true;
+            assembliesDirty = true;
+            corridorsDirty = true;
+            hasChanges2 = true;
             return;
         }
         else if (e.DBObject.GetType() == typeof(Corridor))
         {
-            bpd = true;
-            bpe = true;
-            bpg = true;
-            bpj = true;
+            corridorsDirty = true;
+            assembliesDirty = true;
+            showTooltips = true;
+            lockAspect = true;
         }
         else if (e.DBObject.GetType() == typeof(PointGroup) || e.DBObject.GetType() == typeof(CogoPoint))
         {
-            bpf = true;
+            pointsDirty = true;
         }
         else if (e.DBObject.GetType() == typeof(Autodesk.Civil.DatabaseServices.Surface) || e.DBObject.GetType() == typeof(TinSurface)
              || e.DBObject.GetType() == typeof(GridSurface) || e.DBObject.GetType() == typeof(GridVolumeSurface)
              || e.DBObject.GetType() == typeof(TinVolumeSurface))
         {
-            bpg = true;
+            showTooltips = true;
         }
         else if (e.DBObject.GetType() == typeof(Site) || e.DBObject.GetType() == typeof(FeatureLine) || e.DBObject.GetType() == typeof(Parcel))
         {
-            bpc = true;
-            bpj = true;
-            bph = true;
+            alignmentsDirty = true;
+            lockAspect = true;
+            autoFit = true;
         }
         else if (e.DBObject.GetType() == typeof(Network) || e.DBObject.GetType() == typeof(Structure) || e.DBObject.GetType() == typeof(Pipe))
         {
-            bpi = true;
-            bpl = true;
+            ghostMode = true;
+            hasChanges2 = true;
             return;
         }
         else if (e.DBObject.GetType() == typeof(SampleLineGroup) || e.DBObject.GetType() == typeof(SampleLine) 
             || e.DBObject.GetType() == typeof(CorridorSection) || (e.DBObject.GetType() == typeof(Autodesk.Civil.DatabaseServices.Section)))
         {
-            bpj = true;
+            lockAspect = true;
         }
         else
             return;
-        // Reached only by branches that fall through; the branches that return set bpl themselves.
-        bpl = true;
+        // Reached only by branches that fall through; the branches that return set hasChanges2 themselves.
+        hasChanges2 = true;
     }
 
     private void OnDocumentActivated(object sender, DocumentCollectionEventArgs e)
@@ -212,12 +212,12 @@ internal sealed partial class ProjectExplorerForm : Form
         // The stored lists are saved and then emptied, so the next drawing starts with no entries
         // from this one. The empty list always goes first.
         SurfaceDescriber.SaveEntries(new List<KeyValuePair<ObjectId, string>>());
-        SurfaceDescriber.SaveEntries(boz);
-        boz.Clear();
-        SurfaceDescriber.SaveEntries(bpa);
-        bpa.Clear();
-        SurfaceDescriber.SaveEntries(bpb);
-        bpb.Clear();
+        SurfaceDescriber.SaveEntries(SetNames);
+        SetNames.Clear();
+        SurfaceDescriber.SaveEntries(objectSets);
+        objectSets.Clear();
+        SurfaceDescriber.SaveEntries(GroupIndexes);
+        GroupIndexes.Clear();
         // Detaches before the view is reset, while the outgoing drawing is still the active one.
         UnplugBuildingOpList();
         ResetViewState(false);
@@ -233,12 +233,12 @@ internal sealed partial class ProjectExplorerForm : Form
         if (e.Document == (Document)null)
             return;
         SurfaceDescriber.SaveEntries(new List<KeyValuePair<ObjectId, string>>());
-        SurfaceDescriber.SaveEntries(boz);
-        boz.Clear();
-        SurfaceDescriber.SaveEntries(bpa);
-        bpa.Clear();
-        SurfaceDescriber.SaveEntries(bpb);
-        bpb.Clear();
+        SurfaceDescriber.SaveEntries(SetNames);
+        SetNames.Clear();
+        SurfaceDescriber.SaveEntries(objectSets);
+        objectSets.Clear();
+        SurfaceDescriber.SaveEntries(GroupIndexes);
+        GroupIndexes.Clear();
         UnplugBuildingOpList();
         ResetViewState(false);
         RefreshSelectedTab();

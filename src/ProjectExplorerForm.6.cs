@@ -161,8 +161,8 @@ internal sealed partial class ProjectExplorerForm : Form
         foreach (KeyValuePair<ColumnKind, string[]> keyValuePair in gpInfo)
         {
             int imageIndex;
-            ItemState state = keyValuePair.Key.State;
-            switch (keyValuePair.Key.Kind)
+            ItemState state = keyValuePair.Key.SubEntityStyle;
+            switch (keyValuePair.Key.ProfileStyle)
             {
                 case ItemKind.Line:
                     // Lines and spirals get icon 69 only at their End state, while arcs get it
@@ -199,12 +199,12 @@ internal sealed partial class ProjectExplorerForm : Form
         }
         // The preview is refit with the same check as above, and newAlignmentID is updated only
         // afterwards. Reloading the same alignment then keeps the user's current view.
-        // ComputeCenter runs both before and after ComputePreviewScale, so the centre is taken
+        // ComputeCenter runs both before and after ComputeScale, so the centre is taken
         // again once the scale has changed.
         if (refitView && newAlignmentID != alignment.ObjectId)
         {
             this.SmallBuffer = this.ComputeCenter(this.previewBox.Width, this.previewBox.Height);
-            this.ComputePreviewScale(this.previewBox, this.preferenceOptions.ProfileViewScaleExaggeration, this.pageHeight, 100, this.rangeEnd, this.gutter, ref this.offsetX, ref this.offsetY, false);
+            this.ComputeScale(this.previewBox, this.preferenceOptions.ProfileViewScaleExaggeration, this.pageHeight, 100, this.rangeEnd, this.gutter, ref this.offsetX, ref this.offsetY, false);
             this.SmallBuffer = this.ComputeCenter(this.previewBox.Width, this.previewBox.Height);
             newAlignmentID = alignment.ObjectId;
         }
@@ -290,13 +290,13 @@ internal sealed partial class ProjectExplorerForm : Form
                 array2[0] = "Alignment Entity Group ";
                 array2[1] = (hashtable.Count + 1).ToString();
                 array2[2] = " (";
-                array2[3] = AlignmentTypeNames.GetName(columnKind.GroupType);
+                array2[3] = AlignmentTypeNames.GetName(columnKind.EntityType);
                 array2[4] = ")";
                 string text = string.Concat(array2);
                 // Items with the same GroupIndex share one key. The running number in the header
                 // comes from hashtable.Count + 1, so it counts the groups already made at the
                 // moment a new header text is built.
-                this.AssignGroup(oListView, listViewItem, hashtable, Convert.ToString(columnKind.GroupIndex), text, false);
+                this.AssignGroup(oListView, listViewItem, hashtable, Convert.ToString(columnKind.EntityCount), text, false);
             }
             oListView.EndUpdate();
             return hashtable;
@@ -315,9 +315,9 @@ internal sealed partial class ProjectExplorerForm : Form
                 array3[3] = AlignmentTypeNames.GetName(columnKind2.EntityType);
                 array3[4] = ")";
                 string text2 = string.Concat(array3);
-                string groupIndexText = columnKind2.GroupIndex.ToString();
+                string groupIndexText = columnKind2.EntityCount.ToString();
                 string text3 = ".";
-                int entityIndex = columnKind2.EntityIndex;
+                int entityIndex = columnKind2.SubEntityCount;
                 // The key joins the group and entity indices, for example group 2 and entity 5
                 // give "2.5". Entities that share an entity index but sit in different groups stay
                 // apart.
@@ -345,10 +345,10 @@ internal sealed partial class ProjectExplorerForm : Form
         {
             ListViewItem listViewItem3 = (ListViewItem)obj3;
             ColumnKind columnKind3 = (ColumnKind)listViewItem3.Tag;
-            list2.Add(columnKind3.Station);
-            if (columnKind3.ProfileEntityIndex >= 0)
+            list2.Add(columnKind3.StartStation);
+            if (columnKind3.ProfileIndex >= 0)
             {
-                string text5 = Convert.ToString(columnKind3.ProfileEntityIndex);
+                string text5 = Convert.ToString(columnKind3.ProfileIndex);
                 string[] array4 = new string[5];
                 array4[0] = "Profile Entity ";
                 array4[1] = (hashtable.Count + 1).ToString();
@@ -368,15 +368,15 @@ internal sealed partial class ProjectExplorerForm : Form
             // its group, so a -1 row can borrow a group that was assigned earlier. Rows marked -3
             // and -2 each share one fixed key, and only the -3 group is passed true for the last
             // AssignGroup argument.
-            if (columnKind4.ProfileEntityIndex == -3)
+            if (columnKind4.ProfileIndex == -3)
             {
                 this.AssignGroup(oListView, listViewItem4, hashtable, "-3", "", true);
             }
-            else if (columnKind4.ProfileEntityIndex == -2)
+            else if (columnKind4.ProfileIndex == -2)
             {
                 this.AssignGroup(oListView, listViewItem4, hashtable, "-2", "", false);
             }
-            else if (columnKind4.ProfileEntityIndex == -1)
+            else if (columnKind4.ProfileIndex == -1)
             {
                 // Walks backwards over the station of every row, in list order, to find the
                 // nearest row before this station. Its index i matches oListView.Items[i] only
@@ -385,7 +385,7 @@ internal sealed partial class ProjectExplorerForm : Form
                 // too.
                 for (int i = list2.Count - 1; i >= 0; i--)
                 {
-                    if (list2[i] < columnKind4.Station)
+                    if (list2[i] < columnKind4.StartStation)
                     {
                         if (oListView.Items[i].Group == null)
                         {

@@ -371,7 +371,7 @@ internal sealed partial class ProjectExplorerForm : Form
                 {
                     // The first point seeds all four bounds, so no sentinel values are needed. If
                     // there are no points at all, the bounds keep their previous values and
-                    // DetermineScale uses the old extents.
+                    // ComputeScale uses the old extents.
                     if (offSetTotalCount == 0)
                     {
                         minOffset = lPoint2d.X;
@@ -408,7 +408,7 @@ internal sealed partial class ProjectExplorerForm : Form
         }
 
         // The horizontal span is maxOffset - minOffset, so the example above passes 8.
-        this.DetermineScale(
+        this.ComputeScale(
             TinyPreview,
             preferenceOptions.AssemblyViewScaleExaggeration,
             maxOffset - minOffset,

@@ -107,6 +107,10 @@ internal sealed partial class ProjectExplorerForm : Form
     private SplitContainer rightSplit;
     private ListView DetailList;
     private TabPage objectSetTab;
+    private TabPage sampleLinesTab;
+    private ToolStrip trianglesToolStrip;
+    private ImageList LargeIconImages;
+    private ToolStripSeparator sectionMenuSeparator;
     private SplitContainer summarySplit;
     private ListView GridSurfaceList;
     private ListView SecondaryList;
@@ -463,6 +467,12 @@ internal sealed partial class ProjectExplorerForm : Form
     private bool lockAspect = true;
     private bool blocksDirty = true;
     private bool hasChanges2 = true;
+    private bool showTips = true;
+    private static System.Func<KeyValuePair<ushort, KeyValuePair<ushort[], string[]>>, ushort> rowKeySelector;
+    private static System.Func<KeyValuePair<ushort, KeyValuePair<ushort[], string[]>>, ushort> columnKeySelector;
+    // Input and output parameters are ordered by their key, as the parameter list on the tab is.
+    private static ushort GetInputParameterOrder(KeyValuePair<ushort, KeyValuePair<ushort[], string[]>> parameter) { return parameter.Key; }
+    private static ushort GetOutputParameterOrder(KeyValuePair<ushort, KeyValuePair<ushort[], string[]>> parameter) { return parameter.Key; }
     /// <summary>
     /// Looks up a non-public ToolStrip method by reflection once per form instance, as a field
     /// initializer that runs before the constructor body. GetMethod returns null when the running

@@ -247,12 +247,12 @@ internal sealed partial class SurfaceDescriber
 
         // Both stations are formatted by the same helper with form, adec and num, so the start and
         // end columns share one format.
-        var end = UnitConverter.GetStationFormatted(tr, alignment, alignment.StartingStation, form, adec, num);
-        var end2 = UnitConverter.GetStationFormatted(tr, alignment, alignment.EndingStation, form, adec, num);
+        var end = UnitConverter.FormatStation(tr, alignment, alignment.StartingStation, form, adec, num);
+        var end2 = UnitConverter.FormatStation(tr, alignment, alignment.EndingStation, form, adec, num);
         string[] valuesArr = {
         alignment.Name.ToString(),
 
-        AlignmentTypeNames.GetAlignDesc(alignment.AlignmentType),
+        AlignmentTypeNames.GetName(alignment.AlignmentType),
 
         style,
 

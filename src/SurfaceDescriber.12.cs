@@ -138,17 +138,17 @@ internal sealed partial class SurfaceDescriber
         // scan.
         for (int jj = 0; jj < listV.Count; jj++)
         {
-            if (listV[jj].Code == -2)
+            if (listV[jj].ProfileIndex == -2)
                 continue;
-            if (listV[jj].Code == -1)
+            if (listV[jj].ProfileIndex == -1)
             {
                 // Only a preceding entry with a real code (0 or more) is marked, so sentinel
                 // entries never get an End state.
                 if (jj != 0)
-                    if (listV[jj - 1].Code >= 0)
-                        listV[jj - 1].State = ItemState.End;
+                    if (listV[jj - 1].ProfileIndex >= 0)
+                        listV[jj - 1].SubEntityStyle = ItemState.End;
             }
-            else if (listV[jj].Code == -3)
+            else if (listV[jj].ProfileIndex == -3)
                 break;
         }
 
@@ -179,11 +179,11 @@ internal sealed partial class SurfaceDescriber
 
             String ElevationText = "";
             // A NaN elevation means there is no profile point here, and the cell stays empty.
-            if (!double.IsNaN(v.Point.Z))
-                ElevationText = v.Point.Z.ToString(elevationFormat, CultureInfo.InvariantCulture) + unitSuffix;
+            if (!double.IsNaN(v.StartPoint.Z))
+                ElevationText = v.StartPoint.Z.ToString(elevationFormat, CultureInfo.InvariantCulture) + unitSuffix;
 
             String KindLabel = "";
-            switch (v.Kind)
+            switch (v.ProfileStyle)
             {
                 case ItemKind.Middle:
                     KindLabel = middleLabel;
@@ -197,7 +197,7 @@ internal sealed partial class SurfaceDescriber
             }
 
             String StateLabel = "";
-            switch (v.State)
+            switch (v.SubEntityStyle)
             {
                 case ItemState.HighPoint:
                     StateLabel = highPointLabel;
@@ -229,12 +229,12 @@ internal sealed partial class SurfaceDescriber
                 {
                     // FG rows without a vertical entity leave slope, K and type empty. Other
                     // profile types report only the grade.
-                    if (v.VerticalEntityType != ProfileEntityType.None)
+                    if (v.ProfileEntityType != ProfileEntityType.None)
                     {
                         Slope = v.Grade.ToString(gradeFormat, CultureInfo.InvariantCulture);
-                        VerticalType = AlignmentTypeNames.GetName(v.VerticalEntityType);
+                        VerticalType = AlignmentTypeNames.GetName(v.ProfileEntityType);
                         // A tangent has no curvature, so K is shown as the infinity text.
-                        if (v.VerticalEntityType == ProfileEntityType.Tangent)
+                        if (v.ProfileEntityType == ProfileEntityType.Tangent)
                             K = infinityText;
                         else
                             K = v.K.ToString(distanceFormat, CultureInfo.InvariantCulture) + unitSuffix;
@@ -262,7 +262,7 @@ internal sealed partial class SurfaceDescriber
             else
                 Angle = UnitConverter.ConvertAngle(v.Angle, angleFormat).ToString(angleNumberFormat, CultureInfo.InvariantCulture) + angleSuffix;
 
-            string StationText = UnitConverter.FormatStationText(t, a, v.Station, stationFormat, unitSuffix, units);
+            string StationText = UnitConverter.FormatStation(t, a, v.StartStation, stationFormat, unitSuffix, units);
             String CrossDist = "", ElevDiff = "", CrossSlope = "", CrossChain = "", Easting = "", Northing = "",
                 RefElevation = "", CrossRad = "", RefGrade = "", RefName = "", AlignmentName = "", ProfileName = "";
             if (EG != ObjectId.Null)
@@ -275,7 +275,7 @@ internal sealed partial class SurfaceDescriber
                     // surface columns stay empty.
                     try
                     {
-                        surfaceElev = s.FindElevationAtXY(v.Point.X, v.Point.Y);
+                        surfaceElev = s.FindElevationAtXY(v.StartPoint.X, v.StartPoint.Y);
                     }
                     catch (Autodesk.Civil.PointNotOnEntityException) { }
 
@@ -286,11 +286,11 @@ internal sealed partial class SurfaceDescriber
                         double surfaceOffset = 0;
                         RefName = s.Name;
                         CrossDist = surfaceOffset.ToString(distanceFormat, CultureInfo.InvariantCulture);
-                        Easting = v.Point.X.ToString(distanceFormat, CultureInfo.InvariantCulture);
-                        Northing = v.Point.Y.ToString(distanceFormat, CultureInfo.InvariantCulture);
+                        Easting = v.StartPoint.X.ToString(distanceFormat, CultureInfo.InvariantCulture);
+                        Northing = v.StartPoint.Y.ToString(distanceFormat, CultureInfo.InvariantCulture);
                         RefElevation = surfaceElev.ToString(elevationFormat, CultureInfo.InvariantCulture);
                         // A positive difference means the surface lies above the profile point.
-                        double surfaceDiff = surfaceElev - v.Point.Z;
+                        double surfaceDiff = surfaceElev - v.StartPoint.Z;
                         ElevDiff = surfaceDiff.ToString(elevationFormat, CultureInfo.InvariantCulture);
                     }
                 }
@@ -305,7 +305,7 @@ internal sealed partial class SurfaceDescriber
                     double crossStation = double.NaN;
                     try
                     {
-                        a.DistanceToAlignment(v.Station, xAlign, ref crossOffset, ref crossStation);
+                        a.DistanceToAlignment(v.StartStation, xAlign, ref crossOffset, ref crossStation);
                         if (!double.IsNaN(crossOffset))
                         {
                             // The offset is negated so the cross distance is measured from the
@@ -314,7 +314,7 @@ internal sealed partial class SurfaceDescriber
                         }
                         if (!double.IsNaN(crossStation))
                         {
-                            CrossChain = UnitConverter.FormatStationText(t, xAlign, crossStation, stationFormat, unitSuffix, units);
+                            CrossChain = UnitConverter.FormatStation(t, xAlign, crossStation, stationFormat, unitSuffix, units);
                             AlignmentName = xAlign.Name.ToString();
                             RefName = AlignmentName;
                         }
@@ -364,7 +364,7 @@ internal sealed partial class SurfaceDescriber
 
                     if (xProfile != null)
                     {
-                        if (!double.IsNaN(crossStation) && !double.IsNaN(v.Point.Z))
+                        if (!double.IsNaN(crossStation) && !double.IsNaN(v.StartPoint.Z))
                         {
                             ProfileName = xProfile.Name.ToString();
                             // A profile reference replaces the surface or alignment name.
@@ -378,7 +378,7 @@ internal sealed partial class SurfaceDescriber
                                 {
                                     RefGrade = grade.ToString(gradeFormat, CultureInfo.InvariantCulture);
                                     RefElevation = elevation.ToString(elevationFormat, CultureInfo.InvariantCulture);
-                                    double diff = elevation - v.Point.Z;
+                                    double diff = elevation - v.StartPoint.Z;
                                     ElevDiff = diff.ToString(elevationFormat, CultureInfo.InvariantCulture);
                                     // crossOffset is NaN when the distance call failed, so slope
                                     // is NaN and the cross slope stays empty; a zero offset gives
@@ -417,8 +417,8 @@ internal sealed partial class SurfaceDescriber
             var XV_Vals = new string[]
                               {
                                 z.ToString(), StationText,
-                                v.Point.X.ToString(distanceFormat, CultureInfo.InvariantCulture) + unitSuffix,
-                                v.Point.Y.ToString(distanceFormat, CultureInfo.InvariantCulture) + unitSuffix,
+                                v.StartPoint.X.ToString(distanceFormat, CultureInfo.InvariantCulture) + unitSuffix,
+                                v.StartPoint.Y.ToString(distanceFormat, CultureInfo.InvariantCulture) + unitSuffix,
                                 ElevationText, Angle, RadiusText,
                                 AlignmentTypeNames.GetName(v.EntityType),
                                 AlignmentTypeNames.GetName(v.SubEntityType),

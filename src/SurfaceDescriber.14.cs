@@ -116,13 +116,13 @@ internal sealed partial class SurfaceDescriber
                         valStr = slopeVal.ToString(dimFormat, CultureInfo.InvariantCulture) + ":1";
                         break;
                     case TypeInfoDouble.LinearCoordinateX:
-                        // Coordinates are shown in display units and marked with " (d)". In Feet
-                        // mode, ConvertToFeet produces the text instead of lenFormat.
-                        if (unitMode == AngleDisplayMode.Feet)
-                            valStr = UnitConverter.ConvertToFeet(UnitConverter.ConvertToDisplayUnits(tp.Value, coordType), lenFormat) + " (d)";
+                        // Coordinates are shown in display units and marked with " (d)". In
+                        // degrees-minutes-seconds mode, FormatAngle produces the text instead of lenFormat.
+                        if (unitMode == AngleDisplayMode.DegreesMinutesSeconds)
+                            valStr = UnitConverter.FormatAngle(UnitConverter.ConvertAngle(tp.Value, coordType), lenFormat) + " (d)";
                         else
                         {
-                            double val2 = UnitConverter.ConvertToDisplayUnits(tp.Value, coordType);
+                            double val2 = UnitConverter.ConvertAngle(tp.Value, coordType);
                             valStr = val2.ToString(lenFormat, CultureInfo.InvariantCulture) + " (d)";
                         }
                         break;
@@ -230,7 +230,7 @@ internal sealed partial class SurfaceDescriber
                 switch (pType)
                 {
                     case TypeInfoDouble.LinearCoordinateX:
-                        returnVal = UnitConverter.ConvertToDisplayUnits(tVal.Value, type);
+                        returnVal = UnitConverter.ConvertAngle(tVal.Value, type);
                         break;
                     default:
                         returnVal = tVal.Value;

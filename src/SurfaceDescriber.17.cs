@@ -208,14 +208,14 @@ internal sealed partial class SurfaceDescriber
                         // elevation.
                         pt = new Point3d(pt0.X, pt0.Y, 0);
                         DrawPointMarker(trans, tm, ints, groupEntities,
-                                pt, cell.Size, true, true, highlightColor);
+                                pt, cell.Angle, true, true, highlightColor);
 
-                        if (cell.HasEndPoint)
+                        if (cell.HasReferencePoint)
                         {
-                            pt0 = cell.EndPoint;
+                            pt0 = cell.ReferencePoint;
                             pt1 = new Point3d(pt0.X, pt0.Y, 0);
                             DrawArrowhead(trans, tm, groupEntities, ints,
-                                    ref pt, ref pt1, cell.Size, highlightColor);
+                                    ref pt, ref pt1, cell.Angle, highlightColor);
                         }
                     }
                     trans.Commit();

@@ -79,15 +79,15 @@ internal sealed partial class SurfaceDescriber
             if (blkRef == null) return returnValue;
 
             //坐标
-            if (pos == BlockProperty.X)
+            if (pos == BlockProperty.PositionX)
             {
                 returnValue = blkRef.Position.X;
             }
-            if (pos == BlockProperty.Y)
+            if (pos == BlockProperty.PositionY)
             {
                 returnValue = blkRef.Position.Y;
             }
-            if (pos == BlockProperty.Z)
+            if (pos == BlockProperty.PositionZ)
             {
                 returnValue = blkRef.Position.Z;
             }
@@ -109,7 +109,7 @@ internal sealed partial class SurfaceDescriber
             {
                 // Rotation is stored in radians and converted to the requested angle unit here;
                 // the other values are returned unconverted.
-                returnValue = UnitConverter.apm(blkRef.Rotation, angleUnit);
+                returnValue = UnitConverter.ConvertAngle(blkRef.Rotation, angleUnit);
             }
 
         }
@@ -139,19 +139,19 @@ internal sealed partial class SurfaceDescriber
                 if (blkRef == null) return;
 
                 //坐标
-                if (pos == BlockProperty.X)
+                if (pos == BlockProperty.PositionX)
                 {
                     // Position and ScaleFactors are replaced as whole values, so the other two
                     // components are copied from the current ones.
                     blkRef.Position = new Point3d(angle,
                         blkRef.Position.Y, blkRef.Position.Z);
                 }
-                if (pos == BlockProperty.Y)
+                if (pos == BlockProperty.PositionY)
                 {
                     blkRef.Position = new Point3d(blkRef.Position.X,
                         angle, blkRef.Position.Z);
                 }
-                if (pos == BlockProperty.Z)
+                if (pos == BlockProperty.PositionZ)
                 {
                     blkRef.Position = new Point3d(blkRef.Position.X,
                         blkRef.Position.Y, angle);
@@ -177,7 +177,7 @@ internal sealed partial class SurfaceDescriber
                 {
                     // Rotation is the only property converted from the given angle unit before it
                     // is stored.
-                    blkRef.Rotation = UnitConverter.apn(angle, angleUnit);
+                    blkRef.Rotation = UnitConverter.FromDisplayAngle(angle, angleUnit);
                 }
 
                 tr.Commit();
@@ -296,7 +296,7 @@ internal sealed partial class SurfaceDescriber
             {
                 SampleLine sampleLineBegin = tr.GetObject(sampleLineIds[0], OpenMode.ForRead) as SampleLine;
 
-                stkStar = UnitConverter.apm(tr, aln, sampleLineBegin.Station, format, order, maxStationNumber);
+                stkStar = UnitConverter.FormatStation(tr, aln, sampleLineBegin.Station, format, order, maxStationNumber);
             }
 
             ObjectId objidEnd = sampleLineIds[sampleLineIds.Count - 1];
@@ -305,7 +305,7 @@ internal sealed partial class SurfaceDescriber
             {
                 SampleLine sampleLineEnd = tr.GetObject(sampleLineIds[sampleLineIds.Count - 1], OpenMode.ForRead) as SampleLine;
 
-                stkEnd = UnitConverter.apm(tr, aln, sampleLineEnd.Station, format, order, maxStationNumber);
+                stkEnd = UnitConverter.FormatStation(tr, aln, sampleLineEnd.Station, format, order, maxStationNumber);
             }
         }
 

@@ -7,7 +7,7 @@ using Autodesk.Civil.DatabaseServices.Styles;
 using System;
 using System.Collections.Generic;
 
-internal sealed class SurfaceDescriber
+internal sealed partial class SurfaceDescriber
 {
    /// <summary>
    /// Lists parts lists as pairs of id and name. The caller supplies the open transaction, and the
@@ -277,7 +277,7 @@ internal sealed class SurfaceDescriber
                // Rotation is stored in the structure's own angle form and converted to the
                // caller's display format, and the setter applies the reverse conversion before
                // writing.
-               result = UnitConverter.ToDisplayAngle(structure.Rotation, h);
+               result = UnitConverter.ConvertAngle(structure.Rotation, h);
             }
          }
       }
@@ -373,7 +373,7 @@ internal sealed class SurfaceDescriber
             {
                pipe.StartPoint = new Autodesk.AutoCAD.Geometry.Point3d(pipe.StartPoint.X, pipe.StartPoint.Y, f + num);
             }
-            if (e == PipeProperty.StartCenterElevation)
+            if (e == PipeProperty.StartCenterlineElevation)
             {
                pipe.StartPoint = new Autodesk.AutoCAD.Geometry.Point3d(pipe.StartPoint.X, pipe.StartPoint.Y, f);
             }
@@ -393,7 +393,7 @@ internal sealed class SurfaceDescriber
             {
                pipe.EndPoint = new Autodesk.AutoCAD.Geometry.Point3d(pipe.EndPoint.X, pipe.EndPoint.Y, f + num);
             }
-            if (e == PipeProperty.EndCenterElevation)
+            if (e == PipeProperty.EndCenterlineElevation)
             {
                pipe.EndPoint = new Autodesk.AutoCAD.Geometry.Point3d(pipe.EndPoint.X, pipe.EndPoint.Y, f);
             }

@@ -38,90 +38,90 @@ internal sealed partial class SurfaceDescriber
             
             // Each property is tested in turn rather than with else-if, so every comparison runs.
             // An enum value that matches none of them leaves the result at 0.0.
-            if (property == PipeProperty.Ўся_довжина_точка_початку)
+            if (property == PipeProperty.StartEasting)
             {
                 point = pipe.StartPoint;
                 value = point.X;
             }
-            if (property == PipeProperty.Широта_запуск)
+            if (property == PipeProperty.StartNorthing)
             {
                 var startPoint = pipe.StartPoint;
                 value = startPoint.Y; 
             }
-            if (property == PipeProperty.Обертаний_елемент_шляху_відтоку_точка_початку)
+            if (property == PipeProperty.StartInvertElevation)
             {
                 var startPoint = pipe.StartPoint;
                 value = startPoint.Z - halfHeight;
             }
-            if (property == PipeProperty.Нічна_ділянка_точка_початку)
+            if (property == PipeProperty.StartCenterlineElevation)
             {
                 var startPoint = pipe.StartPoint;
                 value = startPoint.Z;
             }
-            if (property == PipeProperty.Обертаний_елемент_шляху_відтоку_точка_початку_1)
+            if (property == PipeProperty.StartCrownElevation)
             {
                 var startPoint = pipe.StartPoint;
                 value = startPoint.Z + halfHeight;
             }
-            if (property == PipeProperty.Обертаний_елемент_шляху_відтоку_кінцева_точка)
+            if (property == PipeProperty.EndEasting)
             {
                 var endPoint = pipe.EndPoint;
                 value = endPoint.X;
             }
-            if (property == PipeProperty.Обертаний_елемент_шляху_відтоку_кінцева_точка_широта)
+            if (property == PipeProperty.EndNorthing)
             {
                 var endPoint = pipe.EndPoint;
                 value = endPoint.Y;
             }
-            if (property == PipeProperty.Обертаний_елемент_шляху_відтоку_кінцева_точка_довгота)
+            if (property == PipeProperty.EndInvertElevation)
             {
                 var endPoint = pipe.EndPoint;
                 value = endPoint.Z - halfHeight;
             }
-            if (property == PipeProperty.Нічна_ділянка_кінцева_точка_висоти)
+            if (property == PipeProperty.EndCenterlineElevation)
             {
                 var endPoint = pipe.EndPoint;
                 value = endPoint.Z;
             }
-            if (property == PipeProperty.Обертаний_елемент_шляху_відтоку_кінцева_точка_висота)
+            if (property == PipeProperty.EndCrownElevation)
             {
                 var endPoint = pipe.EndPoint;
                 value = endPoint.Z + halfHeight;
             }
 
-            if (property == PipeProperty.Труба_верхня_HGL)
+            if (property == PipeProperty.HydraulicGradeLineUp)
             {
                 value = pipe.HydraulicGradeLineUp;
             }
-            if (property == PipeProperty.Труба_нижченаписана_HGL)
+            if (property == PipeProperty.HydraulicGradeLineDown)
             {
                 value = pipe.HydraulicGradeLineDown;
             }
-            if (property == PipeProperty.Труба_верхня_EGL)
+            if (property == PipeProperty.EnergyGradeLineUp)
             {
                 value = pipe.EnergyGradeLineUp;
             }
-            if (property == PipeProperty.Труба_нижня_EGL)
+            if (property == PipeProperty.EnergyGradeLineDown)
             {
                 value = pipe.EnergyGradeLineDown;
             }
-            if (property == PipeProperty.Кількість_потоку)
+            if (property == PipeProperty.FlowRate)
             {
                 value = pipe.FlowRate;
             }
-            if (property == PipeProperty.Нахилити)
+            if (property == PipeProperty.Slope)
             {
                 value = pipe.Slope;
             }
-            if (property == PipeProperty.Транспортні_витрати)
+            if (property == PipeProperty.JunctionLoss)
             {
                 value = pipe.JunctionLoss;
             }
-            if (property == PipeProperty.Довжина_2dtoc)
+            if (property == PipeProperty.Length2D)
             {
                 value = pipe.Length2DCenterToCenter;
             }
-            if (property == PipeProperty.Center_центр_довжини_3d)
+            if (property == PipeProperty.Length3D)
             {
                 value = pipe.Length3DCenterToCenter;
             }

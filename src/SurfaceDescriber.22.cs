@@ -78,24 +78,24 @@ internal sealed partial class SurfaceDescriber
         if (partContextType.Contains(PartContextType.SlopeStart))
         {
             PartDataField partDataField = partDataRecord.GetDataFieldBy(PartContextType.SlopeStart);
-            gradeAtStart = GetPartDataString(tr, partDataField, linearFormat);
+            gradeAtStart = GetDataFieldValue(tr, partDataField, linearFormat);
         }
         else if (partContextType.Contains(PartContextType.SlopePercent))
         {
             PartDataField partDataField = partDataRecord.GetDataFieldBy(PartContextType.SlopePercent);
-            gradeAtStart = GetPartDataString(tr, partDataField, linearFormat);
+            gradeAtStart = GetDataFieldValue(tr, partDataField, linearFormat);
         }
         if (partContextType.Contains(PartContextType.SlopeEnd))
         {
             PartDataField partDataField = partDataRecord.GetDataFieldBy(PartContextType.SlopeEnd);
-            gradeAtEnd = GetPartDataString(tr, partDataField, linearFormat);
+            gradeAtEnd = GetDataFieldValue(tr, partDataField, linearFormat);
         }
         // 上流断面
         string areaStart = "";
         if (partContextType.Contains(PartContextType.CrossSectionAreaStart))
         {
             PartDataField partDataField = partDataRecord.GetDataFieldBy(PartContextType.CrossSectionAreaStart);
-            areaStart = GetPartDataString(tr, partDataField, linearFormat);
+            areaStart = GetDataFieldValue(tr, partDataField, linearFormat);
         }
         
         // 断面形状

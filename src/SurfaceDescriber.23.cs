@@ -35,7 +35,7 @@ internal sealed partial class SurfaceDescriber
                     if (al != null)
                     {
                         align = s.RefAlignmentName;
-                        alignSta = UnitConverter.GetStaText(tr, al, s.Station, DecS, Spacer, DecCoord);
+                        alignSta = UnitConverter.FormatStation(tr, al, s.Station, DecS, Spacer, DecCoord);
                         // Offset uses the same decimal format as coordinates. The spacer is
                         // appended only when a value exists, so empty cells stay empty.
                         alignOff = s.Offset.ToString(DecA, CultureInfo.InvariantCulture) + Spacer;
@@ -281,16 +281,16 @@ internal sealed partial class SurfaceDescriber
                     break;
             }
 
-            // In bearing mode the rotation is converted to a direction value and then to bearing
+            // In degrees-minutes-seconds mode the rotation is converted to a direction value and then to
             // text. Otherwise the converted number is printed with the angle format.
             string strDir = "";
-            if (DirectionOrientation == AngleDisplayMode.Bearing)
+            if (DirectionOrientation == AngleDisplayMode.DegreesMinutesSeconds)
             {
-                strDir = UnitConverter.GetDirection(UnitConverter.GetDirection(s.Rotation, UnitOrientation), DecAng);
+                strDir = UnitConverter.FormatAngle(UnitConverter.ConvertAngle(s.Rotation, UnitOrientation), DecAng);
             }
             else
             {
-                double rotation = UnitConverter.GetDirection(s.Rotation, UnitOrientation);
+                double rotation = UnitConverter.ConvertAngle(s.Rotation, UnitOrientation);
                 strDir = rotation.ToString(DecAng, CultureInfo.InvariantCulture);
             }
 

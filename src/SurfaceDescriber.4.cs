@@ -182,8 +182,8 @@ internal sealed partial class SurfaceDescriber
             "",
             "",
             assembly.Name,
-            UnitConverter.ApplyCultureToStation(tr, alignment, region.StartStation, stationFormat, unitSuffix, precision),
-            UnitConverter.ApplyCultureToStation(tr, alignment, region.EndStation, stationFormat, unitSuffix, precision),
+            UnitConverter.FormatStation(tr, alignment, region.StartStation, stationFormat, unitSuffix, precision),
+            UnitConverter.FormatStation(tr, alignment, region.EndStation, stationFormat, unitSuffix, precision),
             region.SortedStations().Count<double>().ToString(),
             "",
             corridor.Name,
@@ -245,8 +245,8 @@ internal sealed partial class SurfaceDescriber
             name,
             result,
             "",
-            UnitConverter.ApplyCultureToStation(tr, alignment, baseline.StartStation, stationFormat, unitSuffix, precision),
-            UnitConverter.ApplyCultureToStation(tr, alignment, baseline.EndStation, stationFormat, unitSuffix, precision),
+            UnitConverter.FormatStation(tr, alignment, baseline.StartStation, stationFormat, unitSuffix, precision),
+            UnitConverter.FormatStation(tr, alignment, baseline.EndStation, stationFormat, unitSuffix, precision),
             baseline.SortedStations().Count<double>().ToString(),
             num.ToString(),
             corridor.Name,
@@ -256,8 +256,8 @@ internal sealed partial class SurfaceDescriber
 
     internal static string[] BaselineAlignmentRow(Transaction tr, Baseline baseline, Alignment alignment, int precision, string numberFormat, string stationFormat, string unitSuffix)
     {
-        string text = UnitConverter.ApplyCultureToStation(tr, alignment, baseline.StartStation, stationFormat, unitSuffix, precision);
-        string text2 = UnitConverter.ApplyCultureToStation(tr, alignment, baseline.EndStation, stationFormat, unitSuffix, precision);
+        string text = UnitConverter.FormatStation(tr, alignment, baseline.StartStation, stationFormat, unitSuffix, precision);
+        string text2 = UnitConverter.FormatStation(tr, alignment, baseline.EndStation, stationFormat, unitSuffix, precision);
         // Count of the stations returned by SortedStations, shown as plain text in the sixth
         // column.
         int num2 = baseline.SortedStations().Count<double>();

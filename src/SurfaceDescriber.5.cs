@@ -27,8 +27,8 @@ internal sealed partial class SurfaceDescriber
             if (al != null)
             {
                 alignmentName = al.Name;
-                startStation = UnitConverter.apm(tr, al, baseline.StartStation, format, suffix, option);
-                endStation = UnitConverter.apm(tr, al, baseline.EndStation, format, suffix, option);
+                startStation = UnitConverter.FormatStation(tr, al, baseline.StartStation, format, suffix, option);
+                endStation = UnitConverter.FormatStation(tr, al, baseline.EndStation, format, suffix, option);
             }
         }
 
@@ -167,7 +167,7 @@ internal sealed partial class SurfaceDescriber
 
                         // The start station is formatted against the baseline alignment, which may
                         // be null if the id did not resolve to an alignment.
-                        string fb = UnitConverter.apm(tr, alignment, fLFPoints[0].Station, stationFormat, suffix, stationOption);
+                        string fb = UnitConverter.FormatStation(tr, alignment, fLFPoints[0].Station, stationFormat, suffix, stationOption);
 
                         // ---- START / END OFFSET + side ----
                         string print1 = "";            // Start
@@ -210,7 +210,7 @@ internal sealed partial class SurfaceDescriber
                         string[] fLCells = new string[] {
                             cfl.CodeName,
                             fb,
-                            UnitConverter.apm(tr, alignment, fLFPoints.Last().Station, stationFormat, suffix, stationOption),
+                            UnitConverter.FormatStation(tr, alignment, fLFPoints.Last().Station, stationFormat, suffix, stationOption),
                             print1,
                             print2,
                             fLFPoints.Count.ToString(),

@@ -82,18 +82,18 @@ internal sealed partial class SurfaceDescriber
         }
 
         string markerRotation = "";
-        // In the ay mode the converted angle goes through a second conversion that returns the
+        // In degrees-minutes-seconds mode the converted angle goes through a second conversion that returns the
         // text directly. Any other mode formats the number with angleFormatString.
-        if (displayMode == AngleDisplayMode.ay)
-            markerRotation = UnitConverter.apm(UnitConverter.apm(point.MarkerRotation, angleFormat), angleFormatString);
+        if (displayMode == AngleDisplayMode.DegreesMinutesSeconds)
+            markerRotation = UnitConverter.FormatAngle(UnitConverter.ConvertAngle(point.MarkerRotation, angleFormat), angleFormatString);
         else
-            markerRotation = UnitConverter.apm(point.MarkerRotation, angleFormat).ToString(angleFormatString, CultureInfo.InvariantCulture);
+            markerRotation = UnitConverter.ConvertAngle(point.MarkerRotation, angleFormat).ToString(angleFormatString, CultureInfo.InvariantCulture);
 
         string labelRotation = "";
-        if (displayMode == AngleDisplayMode.ay)
-            labelRotation = UnitConverter.apm(UnitConverter.apm(point.LabelRotation, angleFormat), angleFormatString);
+        if (displayMode == AngleDisplayMode.DegreesMinutesSeconds)
+            labelRotation = UnitConverter.FormatAngle(UnitConverter.ConvertAngle(point.LabelRotation, angleFormat), angleFormatString);
         else
-            labelRotation = UnitConverter.apm(point.LabelRotation, angleFormat).ToString(angleFormatString, CultureInfo.InvariantCulture);
+            labelRotation = UnitConverter.ConvertAngle(point.LabelRotation, angleFormat).ToString(angleFormatString, CultureInfo.InvariantCulture);
 
         // The column order here is the index contract used by FilterPointNumbers, which reads 2 as
         // easting, 3 as northing and 4 as elevation. Inserting or reordering columns shifts those
@@ -151,7 +151,7 @@ internal sealed partial class SurfaceDescriber
         return page;
     }
 
-    internal static List<Point3d> CountNonBreakPoints(Transaction transaction, List<uint> pointNumbers)
+    internal static List<Point3d> GetPointLocations(Transaction transaction, List<uint> pointNumbers)
     {
         ObjectId pointId = default(ObjectId);
         CogoPoint point = default(CogoPoint);
@@ -208,7 +208,7 @@ internal sealed partial class SurfaceDescriber
                 // The count is the number of ids looked up, one per point number, and is not
                 // checked for whether each id opens.
                 count = ids.Count;
-                EntityStyler.apu(trans, ids);
+                EntityStyler.SetImpliedSelection(trans, ids);
                 trans.Commit();
             }
         }

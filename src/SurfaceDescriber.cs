@@ -157,9 +157,9 @@ internal sealed partial class SurfaceDescriber
             // angle through the string overload of apm. Any other value formats the converted
             // number directly with angleFormatString in the invariant culture.
             if (angleMode == 0)
-                rotation = UnitConverter.apm(UnitConverter.apm(blockReference.Rotation, angleFormat), angleFormatString);
+                rotation = UnitConverter.FormatAngle(UnitConverter.ConvertAngle(blockReference.Rotation, angleFormat), angleFormatString);
             else
-                rotation = UnitConverter.apm(blockReference.Rotation, angleFormat).ToString(angleFormatString, System.Globalization.CultureInfo.InvariantCulture);
+                rotation = UnitConverter.ConvertAngle(blockReference.Rotation, angleFormat).ToString(angleFormatString, System.Globalization.CultureInfo.InvariantCulture);
             string[] strArray = new string[11];
             strArray[0] = blockReference.Name;
             // All numbers are written with the invariant culture, so the decimal separator is

@@ -73,7 +73,7 @@ namespace ObreRel.C3D.AssemblyPlugin
 				// end.
 				while (LicenseManager.CurrentAuthenticatedLicense == null || LicenseManager.CurrentAuthenticatedLicense.Status != AuthenticatedLicenseStatus.Valid)
 				{
-					var registryEvaluationMonitor = new RegistryEvaluationMonitor("EVALUATION_MONITOR_PASSWORD");
+					var registryEvaluationMonitor = new RegistryEvaluationMonitor("b4dqDw76jTN88mXG");
 					var evaluationDialog = new EvaluationDialog();
 					var evaluationDialogResult = evaluationDialog.ShowDialog(registryEvaluationMonitor, "ProjectExplorer for AutoCAD Civil 3D");
 					if (evaluationDialogResult == EvaluationDialogResult.Exit || evaluationDialogResult == EvaluationDialogResult.Continue)

@@ -119,6 +119,28 @@ namespace ObreRel.C3D.AssemblyPlugin
 		}
 
 		/// <summary>
+		/// Direction of the alignment at the station, in radians anticlockwise from the X axis.
+		/// </summary>
+		internal double Angle { get; set; }
+
+		/// <summary>
+		/// Alignment radius at the station; infinity on a straight.
+		/// </summary>
+		internal double Radius { get; set; }
+
+		/// <summary>
+		/// Vertical curve K value; infinity on a tangent.
+		/// </summary>
+		internal double K { get; set; }
+
+		/// <summary>
+		/// The point found on the reference alignment, set together with HasReferencePoint.
+		/// </summary>
+		internal Point3d ReferencePoint { get; set; }
+
+		internal bool HasReferencePoint { get; set; }
+
+		/// <summary>
 		/// Resets only the entity types, styles, profile index and enabled flag. Stations,
 		/// elevations, grade, points and counts keep their current values.
 		/// </summary>

@@ -79,7 +79,7 @@ namespace ObreRel.C3D.ProjectExplorer
                         this.DateFormatIndex = Convert.ToInt32(RegKey2.GetValue("ReportLogoAlignment"));
                     if (RegKey2.GetValue("ReportFileType") != null)
                         this.TotalsRowIndex = Convert.ToInt32(RegKey2.GetValue("ReportFileType"));
-                    if (RegKey2.GetValue("ReportPageOrientation") != null)
+                    if (RegKey2.GetValue("ReportPaperOrientation") != null)
                         this.GroupLevelCount = Convert.ToInt32(RegKey2.GetValue("ReportPaperOrientation"));
                     if (RegKey2.GetValue("ReportPageHeaderAlignment") != null)
                         this.TopOffset = Convert.ToInt32(RegKey2.GetValue("ReportPageHeaderAlignment"));

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Reflection;
 using System.Windows.Forms;
 using Autodesk.AutoCAD.EditorInput;
 using Autodesk.AutoCAD.Runtime;
@@ -200,6 +202,93 @@ namespace ObreRel.C3D.ProjectExplorer
 		public HorizontalAlignment[] ReportBuilderContentColumnAlignment { get; set; }
 		#endregion
 
+		#region Backing fields and named settings
+
+		// Backing fields of the numbered groups above.
+		private bool[] checked1, checked2, checked3, checked4, checked5, checked6, checked7, checked8, checked9, checked10, checked11, checked12, checked13, checked14, checked15, checked16, checked17, checked18, checked19, checked20, checked21, checked22, checked23, checked24, checked25, checked26;
+		private HorizontalAlignment[] alignList1, alignList2, alignList3, alignList4, alignList5, alignList6, alignList7, alignList8, alignList9, alignList10, alignList11, alignList12, alignList13, alignList14, alignList15, alignList16, alignList17, alignList18, alignList19, alignList20, alignList21, alignList22, alignList23, alignList24, alignList25, alignList26;
+		private int[] indexes1, indexes2, indexes3, indexes4, indexes5, indexes6, indexes7, indexes8, indexes9, indexes10, indexes11, indexes12, indexes13, indexes14, indexes15, indexes16, indexes17, indexes18, indexes19, indexes20, indexes21, indexes22, indexes24, indexes25;
+		private string[] names2, names3, names4, names5, names6, names7, names8, names9, names10, names11, names12, names13, names14, names15, names16, names17, names18, names19, names20, names21, names22, names23, names24, names25, dev;
+		private int[] intList2, intList4, intList8, intList12, intList14, intList16, intList18, intList20, intList23, intList25, intList27, intList29, intList31, intList34, intList36, intList40, intList42, dir, div;
+		private int count5, scalarInt2;
+
+		// The names below are misleading: the registry/INI key each one is loaded from and saved
+		// under (see LoadSettings and SaveDisplayOptions) gives its real meaning.
+		internal double PageMarginLeft { get; set; }   // AlignmentIntervalTangent
+		internal double PageMarginRight { get; set; }  // AlignmentIntervalCurve
+		internal double PageMarginTop { get; set; }    // AlignmentIntervalSpiral
+		internal double PageMarginBottom { get; set; } // ProfileIntervalCurve
+		internal double LineSpacing { get; set; }      // DefaultElevation
+		internal int TitleFontSize { get; set; }       // WorldDecimalPlaces
+		internal int BodyFontSize { get; set; }        // StationDecimalPlaces
+		internal int HeaderFontSize { get; set; }      // BearingDecimalPlaces
+		internal int FooterFontSize { get; set; }      // ElevationDecimalPlaces
+		internal int ColumnGap { get; set; }           // AreaDecimalPlaces
+		internal int RowHeight { get; set; }           // VolumeDecimalPlaces
+		internal int HeaderRowCount { get; set; }      // PercentDecimalPlaces
+		internal int FooterRowCount { get; set; }      // AlignmentStationFormat
+		internal int PageNumberStart { get; set; }     // BearingDisplayType
+		internal int PageNumberPosition { get; set; }  // AzimuthFormat
+		internal bool ShowGridLines { get; set; }      // UseDwgAmbientDisplayUnits
+
+		internal string ReportTitle { get; set; }      // ReportFileName
+		internal string ReportSubtitle { get; set; }   // ReportLogoFilePath
+		internal string ReportFooterText { get; set; } // ReportPreferredFont
+		internal bool ShowReportDate { get; set; }     // ReportShowLogo
+		internal int DateFormatIndex { get; set; }     // ReportLogoAlignment
+		internal int TotalsRowIndex { get; set; }      // ReportFileType
+		internal int GroupLevelCount { get; set; }     // ReportPaperOrientation
+		internal int SortOrderIndex { get; set; }      // ReportPageSize
+		internal int IndentWidth { get; set; }         // ReportPageUnits
+		internal int TopOffset { get; set; }           // ReportPageHeaderAlignment
+		internal int BottomOffset { get; set; }        // ReportPageFooterAlignment
+		internal int LeftOffset { get; set; }          // ReportCellVerticalAlignment
+		internal int RightOffset { get; set; }         // ReportDocxTableDesign
+		internal int ZoomPercent { get; set; }         // ReportFontSize
+		internal bool ShowBorders { get; set; }        // ReportShowReportHeader
+		internal bool ShowHeaders { get; set; }        // ReportShowReportFooter
+		internal bool ShowFooters { get; set; }        // ReportShowPageHeader
+		internal bool ShowRowNumbers { get; set; }     // ReportShowPageFooter
+		internal bool ShowPageBreaks { get; set; }     // ReportShowColumnHeaders
+		internal double CellPaddingLeft { get; set; }  // ReportPageMarginTop
+		internal double CellPaddingRight { get; set; } // ReportPageMarginBottom
+		internal double CellPaddingTop { get; set; }   // ReportPageMarginLeft
+		internal double CellPaddingBottom { get; set; } // ReportPageMarginRight
+		internal double HeaderPaddingLeft { get; set; } // ReportCellMarginTop
+		internal double HeaderPaddingRight { get; set; } // ReportCellMarginBottom
+		internal double FooterPaddingLeft { get; set; } // ReportCellMarginLeft
+		internal double FooterPaddingRight { get; set; } // ReportCellMarginRight
+		internal List<KeyValuePair<string, string>> ReportHeaderFields { get; set; }
+		internal List<KeyValuePair<string, string>> ReportFooterFields { get; set; }
+		internal string FileNamePattern { get; set; }  // ReportPageHeaderText
+		internal string SheetName { get; set; }        // ReportPageFooterText
+
+		internal string LogoPath { get; set; }         // AlignmentTangentPointLabel
+		internal string WatermarkText { get; set; }    // AlignmentStartPointLabel
+		internal string TimestampFormat { get; set; }  // AlignmentEndPointLabel
+		internal string SummaryLabel { get; set; }     // AlignmentCrestPointLabel
+		internal string NullDisplayText { get; set; }  // AlignmentSagPointLabel
+		internal string EmptyRowText { get; set; }     // AlignmentInfinityRadiusLabel
+		internal bool ShowLogo { get; set; }           // ShowAlignmentTangentPoints
+		internal bool ShowWatermark { get; set; }      // ShowProfileTangentPoints
+		internal bool ShowTimestamp { get; set; }      // ShowProfileHighLowPoints
+		internal bool ShowSummary { get; set; }        // UseAlignmentLineInterval
+		internal bool UseCompactLayout { get; set; }   // UseAlignmentCurveInterval
+		internal bool PrintInColor { get; set; }       // UseAlignmentSpiralInterval
+		internal bool RepeatHeaders { get; set; }      // UseProfileCurveInterval
+
+		// Alignment list columns (Alignments*): ColumnWidths holds the column indexes.
+		internal string[] ColumnHeaders { get; set; }
+		internal int[] ColumnWidths { get; set; }
+		internal int[] ColumnOrder { get; set; }
+		internal bool[] ColumnVisibility { get; set; }
+		internal HorizontalAlignment[] ColumnAlignments { get; set; }
+		// Alignment entity columns (AlignmentEntity*), with Checked1 and Alignment1.
+		internal string[] ColumnFormats { get; set; }
+		internal int[] ColumnSpans { get; set; }
+
+		#endregion
+
 		#endregion
 
 		#region DisplayOptions in-place constructor
@@ -225,6 +314,26 @@ namespace ObreRel.C3D.ProjectExplorer
 			// changed in one place only. Any array a caller still holds from before the reset is
 			// not updated if InitializeDefaults assigns new arrays.
 			InitializeDefaults();
+		}
+
+		/// <summary>
+		/// Returns a copy that shares no array or list with this instance, so edits to the copy
+		/// (as the Layout Options dialog makes them) leave the original untouched.
+		/// </summary>
+		internal DisplayOptions DeepCopy()
+		{
+			DisplayOptions copy = (DisplayOptions)MemberwiseClone();
+
+			foreach (FieldInfo field in typeof(DisplayOptions).GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+			{
+				object value = field.GetValue(this);
+				if (value is Array array)
+					field.SetValue(copy, array.Clone());
+				else if (value is List<KeyValuePair<string, string>> list)
+					field.SetValue(copy, new List<KeyValuePair<string, string>>(list));
+			}
+
+			return copy;
 		}
 
 		#endregion

@@ -1,5 +1,3 @@
-namespace ObreRel.C3D.ProjectExplorer
-{
   using Autodesk.AutoCAD.ApplicationServices;
   using Autodesk.AutoCAD.DatabaseServices;
   using Autodesk.AutoCAD.Runtime;
@@ -8,6 +6,7 @@ namespace ObreRel.C3D.ProjectExplorer
   using System.Collections.Generic;
   using System.Windows.Forms;
   using System.Text.RegularExpressions;
+  using ObreRel.C3D.ProjectExplorer;
 
   internal sealed partial class SurfaceDescriber
   {
@@ -57,7 +56,7 @@ namespace ObreRel.C3D.ProjectExplorer
           {
             // Classes other than point groups and block references pass through apu inside the
             // same transaction before it commits.
-            EntityStyler.apu(tr, new List<ObjectId>(new ObjectId[] { objectId }));
+            EntityStyler.SetImpliedSelection(tr, new List<ObjectId>(new ObjectId[] { objectId }));
           }
           tr.Commit();
         }
@@ -279,8 +278,11 @@ namespace ObreRel.C3D.ProjectExplorer
               MessageBox.Show(string.Format(duplicateMessage, newName), "ProjectExplorer for AutoCAD Civil 3D", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
               return renamed;
             }
-            
-            return true;
+            region.OffsetBaselines[offsetIndex].Name = newName;
+
+            renamed = true;
+            tr.Commit();
+            return renamed;
           }
         }
         finally
@@ -301,4 +303,3 @@ namespace ObreRel.C3D.ProjectExplorer
       return renamed;
     }
   }
-}

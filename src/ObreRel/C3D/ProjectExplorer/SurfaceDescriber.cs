@@ -9,9 +9,8 @@ using Autodesk.AutoCAD.GraphicsInterface;
 using Autodesk.AutoCAD.Runtime;
 using Autodesk.Civil.DatabaseServices;
 using Application = Autodesk.AutoCAD.ApplicationServices.Core.Application;
+using ObreRel.C3D.ProjectExplorer;
 
-namespace ObreRel.C3D.ProjectExplorer
-{
     internal sealed partial class SurfaceDescriber
     {
         private static void DrawArrowhead(Transaction transaction, TransientManager transientManager, DBObjectCollection transients, Autodesk.AutoCAD.Geometry.IntegerCollection viewports, ref Autodesk.AutoCAD.Geometry.Point3d start, ref Autodesk.AutoCAD.Geometry.Point3d end, double angle, System.Drawing.Color color)
@@ -24,7 +23,7 @@ namespace ObreRel.C3D.ProjectExplorer
             Autodesk.AutoCAD.Geometry.Vector3d vector3d1 = vector3d.DivideBy(vector3d.Length / 4);
             // Unit vector at right angles to the direction given by angle, so each barb sits one
             // drawing unit off the shaft's side.
-            Autodesk.AutoCAD.Geometry.Vector3d vector3d2 = new Autodesk.AutoCAD.Geometry.Vector3d(Math.Cos(-angle + UnitConverter.apn(90, AngleFormat.Degrees)), Math.Sin(-angle + UnitConverter.apn(90, AngleFormat.Degrees)), 0);
+            Autodesk.AutoCAD.Geometry.Vector3d vector3d2 = new Autodesk.AutoCAD.Geometry.Vector3d(Math.Cos(-angle + UnitConverter.FromDisplayAngle(90, AngleFormat.Degrees)), Math.Sin(-angle + UnitConverter.FromDisplayAngle(90, AngleFormat.Degrees)), 0);
             Line line = new Line(end, end + vector3d1 + vector3d2);
             Line line1 = new Line(end, end + vector3d1 - vector3d2);
             // Closes the head into a triangle across the two barb tips.
@@ -88,7 +87,7 @@ namespace ObreRel.C3D.ProjectExplorer
             {
                 // The two diagonals sit 45 degrees either side of the angle, making an X whose
                 // arms reach one unit from the point.
-                double num2 = UnitConverter.apn(45, AngleFormat.Degrees);
+                double num2 = UnitConverter.FromDisplayAngle(45, AngleFormat.Degrees);
                 Vector3d vector3d = new Vector3d(Math.Cos(-angle + num2), Math.Sin(-angle + num2), 0);
                 Vector3d vector3d1 = new Vector3d(Math.Cos(-angle - num2), Math.Sin(-angle - num2), 0);
                 Line line = new Line(point + vector3d, point + -vector3d);
@@ -168,7 +167,7 @@ namespace ObreRel.C3D.ProjectExplorer
                 {
                     // Runs in its own locked transaction and is committed before the swap command
                     // starts, so the command sees the change.
-                    EntityStyler.apu(transaction, new List<ObjectId>(new ObjectId[] { partId }));
+                    EntityStyler.SetImpliedSelection(transaction, new List<ObjectId>(new ObjectId[] { partId }));
                     transaction.Commit();
                 }
             }
@@ -176,12 +175,12 @@ namespace ObreRel.C3D.ProjectExplorer
             // transaction.
             if (partId.ObjectClass == RXObject.GetClass(typeof(Autodesk.Civil.DatabaseServices.Structure)))
             {
-                CvxProjectExplorer.apl("_AeccSwapNetworkPart");
+                RentadorProjectExplorer.apl("_AeccSwapNetworkPart");
                 return;
             }
             if (partId.ObjectClass == RXObject.GetClass(typeof(Autodesk.Civil.DatabaseServices.Pipe)))
             {
-                CvxProjectExplorer.apl("_AeccSwapNetworkPart");
+                RentadorProjectExplorer.apl("_AeccSwapNetworkPart");
             }
         }
 
@@ -190,8 +189,7 @@ namespace ObreRel.C3D.ProjectExplorer
             uint[] pointNumbers = pointGroup.GetPointNumbers();
             // Point numbers from the group are turned into positions before being passed on with
             // value.
-            List<Autodesk.AutoCAD.Geometry.Point3d> point3ds = CountNonBreakPoints(transaction, pointNumbers.Cast<uint>().ToList());
-            EntityStyler.apu(transaction, point3ds, value);
+            List<Autodesk.AutoCAD.Geometry.Point3d> point3ds = GetPointLocations(transaction, pointNumbers.Cast<uint>().ToList());
+            EntityStyler.ZoomToPoints(transaction, point3ds, value);
         }
     }
-}

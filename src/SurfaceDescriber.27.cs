@@ -1,0 +1,316 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using Autodesk.AutoCAD.ApplicationServices;
+using Autodesk.AutoCAD.DatabaseServices;
+using Autodesk.AutoCAD.Geometry;
+using Autodesk.Civil.DatabaseServices;
+using AcAp = Autodesk.AutoCAD.ApplicationServices.Application;
+using Profile = Autodesk.Civil.DatabaseServices.Profile;
+using Alignment = Autodesk.Civil.DatabaseServices.Alignment;
+
+internal sealed partial class SurfaceDescriber
+{
+    /// <summary>
+    /// Lists the stations reported along an alignment, keyed by station: its start and end, each
+    /// interval step from the start when stas is set, and with markTransitions the ends of the
+    /// profile entities in stasAndChains. A station within tol of the one before is dropped.
+    /// Each station's ColumnKind holds the point (profile elevation as Z, NaN off the profile),
+    /// direction, radius and the profile entity it lies on: ProfileIndex is the entity's order,
+    /// -2 before the profile (or with none) and -1 after it; SubEntityStyle marks the profile's
+    /// Start, End and the high, low or middle points between its entities.
+    /// </summary>
+    private static void CalculateStations(Transaction t, Alignment a, Profile pro, bool stas, bool markTransitions,
+        bool passThru, double interval, double tol, double hz, out Dictionary<double, ColumnKind> lookup,
+        out double[] stations, bool hzUnchecked, bool hzSlope, bool chRow, bool wb, double CurveLength,
+        Dictionary<uint[], double[]> stasAndChains)
+    {
+        List<double> candidates = new List<double>();
+        candidates.Add(a.StartingStation);
+        candidates.Add(a.EndingStation);
+        if (stas && interval > 0)
+        {
+            for (int k = 1; a.StartingStation + k * interval < a.EndingStation; k++)
+                candidates.Add(a.StartingStation + k * interval);
+        }
+        if (markTransitions)
+        {
+            foreach (double[] chain in stasAndChains.Values)
+            {
+                if (chain[0] >= a.StartingStation && chain[0] <= a.EndingStation)
+                    candidates.Add(chain[0]);
+                if (chain[1] >= a.StartingStation && chain[1] <= a.EndingStation)
+                    candidates.Add(chain[1]);
+            }
+        }
+        candidates.Sort();
+
+        List<double> kept = new List<double>();
+        foreach (double station in candidates)
+        {
+            if (kept.Count == 0 || station - kept[kept.Count - 1] > tol)
+                kept.Add(station);
+        }
+
+        lookup = new Dictionary<double, ColumnKind>();
+        foreach (double station in kept)
+            lookup.Add(station, DescribeStation(a, pro, station, stasAndChains));
+        stations = kept.ToArray();
+    }
+
+    private static ColumnKind DescribeStation(Alignment a, Profile pro, double station, Dictionary<uint[], double[]> stasAndChains)
+    {
+        ColumnKind kind = new ColumnKind();
+        kind.StartStation = station;
+
+        double easting = 0, northing = 0, aheadEasting = 0, aheadNorthing = 0;
+        a.PointLocation(station, 0, ref easting, ref northing);
+        // The direction is taken over a short step ahead, or behind at the alignment's end.
+        double step = Math.Min(0.01, a.Length / 2);
+        if (station + step <= a.EndingStation)
+        {
+            a.PointLocation(station + step, 0, ref aheadEasting, ref aheadNorthing);
+            kind.Angle = Math.Atan2(aheadNorthing - northing, aheadEasting - easting);
+        }
+        else
+        {
+            a.PointLocation(station - step, 0, ref aheadEasting, ref aheadNorthing);
+            kind.Angle = Math.Atan2(northing - aheadNorthing, easting - aheadEasting);
+        }
+        kind.Radius = a.GetInstantaneousRadius(station);
+        kind.EntityType = double.IsInfinity(kind.Radius) ? AlignmentEntityType.Line : AlignmentEntityType.Arc;
+        kind.SubEntityType = double.IsInfinity(kind.Radius) ? AlignmentSubEntityType.Line : AlignmentSubEntityType.Arc;
+        if (station == a.StartingStation)
+            kind.ProfileStyle = ItemKind.Start;
+        else if (station == a.EndingStation)
+            kind.ProfileStyle = ItemKind.End;
+
+        double elevation = double.NaN;
+        kind.Grade = double.NaN;
+        kind.K = double.PositiveInfinity;
+        kind.ProfileIndex = -2;
+        if (pro != null && pro.Entities.Count > 0)
+        {
+            if (station >= pro.StartingStation && station <= pro.EndingStation)
+            {
+                elevation = pro.ElevationAt(station);
+                kind.Grade = pro.GradeAt(station);
+            }
+            else if (station > pro.EndingStation)
+            {
+                kind.ProfileIndex = -1;
+            }
+
+            double gradeBefore = double.NaN, gradeAfter = double.NaN;
+            foreach (KeyValuePair<uint[], double[]> chain in stasAndChains)
+            {
+                double begin = chain.Value[0], end = chain.Value[1];
+                double grade = (pro.ElevationAt(end) - pro.ElevationAt(begin)) / (end - begin);
+                if (station >= begin && (station < end || station == end && end == pro.EndingStation))
+                {
+                    kind.ProfileIndex = (int)chain.Key[1];
+                    kind.ProfileEntityType = ProfileEntityType.Tangent;
+                }
+                if (station == end)
+                    gradeBefore = grade;
+                if (station == begin)
+                    gradeAfter = grade;
+            }
+
+            if (station == pro.StartingStation)
+                kind.SubEntityStyle = ItemState.Start;
+            else if (station == pro.EndingStation)
+                kind.SubEntityStyle = ItemState.End;
+            else if (gradeBefore > 0 && gradeAfter < 0)
+                kind.SubEntityStyle = ItemState.HighPoint;
+            else if (gradeBefore < 0 && gradeAfter > 0)
+                kind.SubEntityStyle = ItemState.LowPoint;
+            else if (!double.IsNaN(gradeBefore) && !double.IsNaN(gradeAfter))
+                kind.SubEntityStyle = ItemState.Middle;
+        }
+        kind.StartPoint = new Point3d(easting, northing, elevation);
+        return kind;
+    }
+
+    /// <summary>
+    /// The output history stored in the drawing: per entry the version, day number (days since
+    /// 1 Jan of year 1, UTC), revision, hour and minute, then the output file, the object set and
+    /// the user. An empty list when there is no drawing or no history.
+    /// </summary>
+    internal static List<KeyValuePair<int[], string[]>> LoadEntries()
+    {
+        List<KeyValuePair<int[], string[]>> list = new List<KeyValuePair<int[], string[]>>();
+        TypedValue[] old = LoadRecordData(CachedPrefix);
+        // Each entry takes eight values: five ints, then three texts.
+        for (int oldIndex = 0; oldIndex + 8 <= old.Length; oldIndex += 8)
+        {
+            int[] key = new int[5];
+            for (int k = 0; k < 5; k++)
+                key[k] = (int)old[oldIndex + k].Value;
+            string[] value = new string[3];
+            for (int k = 0; k < 3; k++)
+                value[k] = old[oldIndex + 5 + k].Value.ToString();
+            list.Add(new KeyValuePair<int[], string[]>(key, value));
+        }
+        return list;
+    }
+
+    /// <summary>
+    /// Appends an output to the history with the current UTC date and time and stores the list.
+    /// </summary>
+    internal static int AddEntry(List<KeyValuePair<int[], string[]>> list, string fileName, string objectSetName, int version, int revision, string userName)
+    {
+        DateTime dt = DateTime.UtcNow;
+        int day = (int)(dt.Date - new DateTime(1, 1, 1)).TotalDays;
+        list.Add(new KeyValuePair<int[], string[]>(
+            new int[] { version, day, revision, dt.Hour, dt.Minute },
+            new string[] { fileName, objectSetName, userName }));
+        return SaveEntries(list);
+    }
+
+    internal static int ClearEntries()
+    {
+        return SaveEntries(new List<KeyValuePair<int[], string[]>>());
+    }
+
+    /// <summary>
+    /// Stores the output history in the named objects dictionary, or removes the record when the
+    /// list is empty; -1 when there is no drawing.
+    /// </summary>
+    internal static int SaveEntries(List<KeyValuePair<int[], string[]>> list)
+    {
+        if (AcAp.DocumentManager.Count == 0 || AcAp.DocumentManager.MdiActiveDocument == null)
+            return -1;
+
+        Document doc = AcAp.DocumentManager.MdiActiveDocument;
+        using (DocumentLock docLock = doc.LockDocument())
+        using (Transaction tr = doc.Database.TransactionManager.StartTransaction())
+        {
+            DBDictionary nod = tr.GetObject(doc.Database.NamedObjectsDictionaryId, OpenMode.ForWrite) as DBDictionary;
+            if (nod == null)
+                return -1;
+
+            if (list.Count == 0)
+            {
+                if (nod.Contains(CachedPrefix))
+                    nod.Remove(CachedPrefix);
+            }
+            else
+            {
+                ResultBuffer rb = new ResultBuffer();
+                foreach (KeyValuePair<int[], string[]> pair in list)
+                {
+                    for (int k = 0; k < 5; k++)
+                        rb.Add(new TypedValue((int)DxfCode.Int32, pair.Key[k]));
+                    for (int k = 0; k < 3; k++)
+                        rb.Add(new TypedValue((int)DxfCode.Text, pair.Value[k]));
+                }
+                Xrecord xrec = new Xrecord();
+                xrec.Data = rb;
+                nod.SetAt(CachedPrefix, xrec);
+                tr.AddNewlyCreatedDBObject(xrec, true);
+            }
+            tr.Commit();
+        }
+        return list.Count;
+    }
+
+    /// <summary>
+    /// The object set names stored by SaveEntries(List&lt;KeyValuePair&lt;int, string[]&gt;&gt;): an
+    /// int and five texts each.
+    /// </summary>
+    internal static List<KeyValuePair<int, string[]>> LoadIndex()
+    {
+        List<KeyValuePair<int, string[]>> list = new List<KeyValuePair<int, string[]>>();
+        TypedValue[] old = LoadRecordData(CachedSuffix);
+        for (int oldIndex = 0; oldIndex + 6 <= old.Length; oldIndex += 6)
+        {
+            list.Add(CreateEntry((int)old[oldIndex].Value, old[oldIndex + 1].Value.ToString(), old[oldIndex + 2].Value.ToString(),
+                old[oldIndex + 3].Value.ToString(), old[oldIndex + 4].Value.ToString(), old[oldIndex + 5].Value.ToString()));
+        }
+        return list;
+    }
+
+    /// <summary>
+    /// The output version records stored by SaveEntries(List&lt;int[]&gt;): eight ints each.
+    /// </summary>
+    internal static List<int[]> LoadRecords()
+    {
+        List<int[]> list = new List<int[]>();
+        TypedValue[] old = LoadRecordData(CachedFormat);
+        for (int oldIndex = 0; oldIndex + 8 <= old.Length; oldIndex += 8)
+        {
+            int[] record = new int[8];
+            for (int k = 0; k < 8; k++)
+                record[k] = (int)old[oldIndex + k].Value;
+            list.Add(record);
+        }
+        return list;
+    }
+
+    // values of the named objects dictionary's Xrecord under key, none when there is no drawing or record
+    private static TypedValue[] LoadRecordData(string key)
+    {
+        if (AcAp.DocumentManager.Count == 0 || AcAp.DocumentManager.MdiActiveDocument == null)
+            return new TypedValue[0];
+
+        Database db = AcAp.DocumentManager.MdiActiveDocument.Database;
+        using (Transaction tr = db.TransactionManager.StartTransaction())
+        {
+            DBDictionary nod = tr.GetObject(db.NamedObjectsDictionaryId, OpenMode.ForRead) as DBDictionary;
+            if (nod == null || !nod.Contains(key))
+                return new TypedValue[0];
+
+            Xrecord xrec = tr.GetObject(nod.GetAt(key), OpenMode.ForRead) as Xrecord;
+            if (xrec == null || xrec.Data == null)
+                return new TypedValue[0];
+            return xrec.Data.AsArray();
+        }
+    }
+
+    /// <summary>
+    /// A part data field's value as text: numbers with format and the field's units suffix,
+    /// other values as they are.
+    /// </summary>
+    internal static string GetDataFieldValue(Transaction tr, PartDataField dataField, string format)
+    {
+        object value = dataField.Value;
+        if (value == null)
+            return "";
+        if (value is double)
+            return ((double)value).ToString(format, CultureInfo.InvariantCulture) + GetUnitsSuffix(dataField);
+        return value.ToString();
+    }
+
+    /// <summary>
+    /// A part data field with the number format its list entries are shown in.
+    /// </summary>
+    internal sealed class PartDataContext
+    {
+        internal PartDataField DataField;
+
+        internal string NumberFormat;
+
+        internal bool MatchesDataFieldValue(KeyValuePair<int, string> entry)
+        {
+            return DataField.Value != null && entry.Value == DataField.Value.ToString();
+        }
+    }
+
+    /// <summary>
+    /// Matches a list entry against a distance value formatted the way the list shows it.
+    /// </summary>
+    internal sealed class FormattedValueMatcher
+    {
+        internal PartDataContext Matcher;
+
+        internal string Suffix;
+
+        internal double Value;
+
+        internal bool MatchesFormattedValue(KeyValuePair<int, string> entry)
+        {
+            return entry.Value == Value.ToString(Matcher.NumberFormat, CultureInfo.InvariantCulture) + Suffix;
+        }
+    }
+}

@@ -1,2 +1,0 @@
-// Stand-in of the Civil 3D host: see README.md.
-namespace Autodesk.AutoCAD.Runtime { }
