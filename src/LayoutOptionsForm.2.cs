@@ -264,8 +264,8 @@ internal sealed partial class LayoutOptionsForm : System.Windows.Forms.Form
 
         // Both grids and the two combos below are filled from the same choices collection, so they
         // offer identical entries.
-        ActionDescriptions.FillGridChoices(DataGridView02, choices);
-        ActionDescriptions.FillGridChoices(DataGridView01, choices);
+        ActionDescriptions.InitializeColumns(DataGridView02, choices);
+        ActionDescriptions.InitializeColumns(DataGridView01, choices);
 
         // Clear before AddRange keeps the entries from doubling if the form is loaded again.
         ComboBox05.Items.Clear();
@@ -298,7 +298,7 @@ internal sealed partial class LayoutOptionsForm : System.Windows.Forms.Form
         ComboBox17.Items.AddRange(new string[] { "Sag Point", "Sag", "SP" });
 
         // The page combo is filled from ActionDescriptions, not from a fixed list.
-        string[] pageItems = ActionDescriptions.GetChoiceItems();
+        string[] pageItems = ActionDescriptions.GetReportNameVariableTokens();
         ComboBox08.Items.Clear();
         ComboBox08.Items.AddRange(pageItems);
 
@@ -363,8 +363,8 @@ internal sealed partial class LayoutOptionsForm : System.Windows.Forms.Form
 
         // Runs only after every choice list and data source above has been filled, so the saved
         // options are applied to combos that already hold their items.
-        InitializeOptions();
-        InitializeListViews();
+        LoadOptionsToControls();
+        UpdateControlStates();
 
         // Numeric input handlers
 

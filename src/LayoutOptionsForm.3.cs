@@ -608,7 +608,7 @@ internal sealed partial class LayoutOptionsForm : Form
     
     /// <summary>
     /// Runs when the editing control loses focus. Text that is not exactly one of the listed items
-    /// is handed to MatchUniqueListItem together with DataGridView02.
+    /// is handed to CommitComboBoxEdit together with DataGridView02.
     /// </summary>
     private void ValidateComboText(Object sender, System.ComponentModel.CancelEventArgs e)
     {
@@ -618,7 +618,7 @@ internal sealed partial class LayoutOptionsForm : Form
         // Contains compares using the items' own Equals. For string items the match is exact and
         // case-sensitive, so "left" does not match "Left".
         if (!vInEditDataGridViewComboBoxEditingControl.Items.Contains(vInEditDataGridViewComboBoxEditingControl.Text)) 
-            ActionDescriptions.MatchUniqueListItem(DataGridView02, vInEditDataGridViewComboBoxEditingControl);
+            ActionDescriptions.CommitComboBoxEdit(DataGridView02, vInEditDataGridViewComboBoxEditingControl);
     }
 
     /// <summary>
@@ -647,8 +647,8 @@ internal sealed partial class LayoutOptionsForm : Form
         //Validate if the combobox control text is one of the available items (otherwise use the unique list item matching method)
         if (!(sender is DataGridViewComboBoxEditingControl vInEditDataGridViewComboBoxEditingControl)) return;
 
-        // An exact match leaves the text as typed; any other text goes to MatchUniqueListItem.
+        // An exact match leaves the text as typed; any other text goes to CommitComboBoxEdit.
         if (!vInEditDataGridViewComboBoxEditingControl.Items.Contains(vInEditDataGridViewComboBoxEditingControl.Text)) 
-            ActionDescriptions.MatchUniqueListItem(DataGridView01, vInEditDataGridViewComboBoxEditingControl);
+            ActionDescriptions.CommitComboBoxEdit(DataGridView01, vInEditDataGridViewComboBoxEditingControl);
     }
 }

@@ -15,10 +15,10 @@ internal sealed partial class LayoutOptionsForm : Form {
 	/// </summary>
 	internal DisplayOptions displayOptions = new DisplayOptions();
 	/// <summary>
-	/// Starts with the default list returned by ActionDescriptions.DefaultlayerTypesToIgnore,
+	/// Starts with the default list returned by ActionDescriptions.GetReportVariableTokens,
 	/// filled once per dialog instance when the form is created.
 	/// </summary>
-	private string[] choices = ActionDescriptions.DefaultlayerTypesToIgnore();
+	private string[] choices = ActionDescriptions.GetReportVariableTokens();
 
 	/// <summary>
 	/// Initialised to an empty string rather than null, but the constructor overwrites it with

@@ -110,6 +110,59 @@ internal enum FeatureLineColumnKind { None = 0, Name = 1, Style = 2 }
 internal enum ParcelColumnKind { None = 0, Name = 1, Style = 2 }
 
 /// <summary>
+/// Editable alignment and profile columns.
+/// </summary>
+internal enum EditTarget { None = 0, Name = 1, Style = 2 }
+
+/// <summary>
+/// Editable columns of the other lists, by the column defaults in DisplayOptions.2.cs: surfaces
+/// (Widths5), corridors (Widths1), baselines and regions (Widths2), point groups (Widths8), points
+/// (Widths9), networks (Widths14), assemblies (Widths23), subassemblies and the other one-column lists.
+/// </summary>
+internal enum SurfaceAction { None = 0, Name = 1, Style = 2, Locked = 3 }
+
+internal enum CorridorProperty { None = 0, Name = 1, CodeSetStyle = 3, RebuildAutomatic = 4, RegionLockMode = 5 }
+
+internal enum EditScope { None = 0, Name = 1, ProfileStartStation = 2, ProfileEndStation = 3, RegionAssembly = 4 }
+
+internal enum PointGroupAction
+{
+    None = 0,
+    Name = 1,
+    Style = 2,
+    Locked = 4,
+    PointStyleOverride = 5,
+    PointLabelStyleOverride = 6,
+    ElevationOverride = 7,
+    RawDescriptionOverride = 9
+}
+
+internal enum PointEditField
+{
+    None = 0,
+    Name = 1,
+    Easting = 2,
+    Northing = 3,
+    Elevation = 4,
+    RawDescription = 5,
+    DescriptionFormat = 6,
+    ScaleXY = 8,
+    ScaleZ = 9,
+    Rotation = 10,
+    LabelRotation = 11,
+    Style = 12,
+    Locked = 13
+}
+
+internal enum NetworkAction { None = 0, Name = 1, PartsList = 6 }
+
+internal enum AssemblyColumnType { None = 0, Name = 1, CodeSetStyle = 2, Type = 3, Style = 4 }
+
+internal enum AuxColumnType { None = 0, Name = 1 }
+
+internal enum StructureValueKind { None = 0, Name = 1 }
+
+/// <summary>
 /// The pipe elevation the slope editor holds: crown, centerline or invert.
 /// </summary>
 internal enum CoordinateSystem
@@ -241,6 +294,8 @@ internal static class UnitConverter
             if (m == 60) { m = 0; d++; }
             seconds = s.ToString(secondsFormat, CultureInfo.InvariantCulture);
         }
+        if (s < 9.5 && !seconds.StartsWith("0"))
+            seconds = "0" + seconds;
         return sign + d.ToString(CultureInfo.InvariantCulture) + "°" + m.ToString("00", CultureInfo.InvariantCulture) + "'" + seconds + "\"";
     }
 

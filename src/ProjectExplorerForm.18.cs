@@ -176,7 +176,7 @@ internal sealed partial class ProjectExplorerForm : Form
 		using (var oDocLock = oDoc.LockDocument())
 		using (var oTrans = oDoc.Database.TransactionManager.StartTransaction())
 		{
-			EntityStyler.TogglePointGroupIntervals(oTrans, poListPntGroupId);
+			EntityStyler.SetImpliedSelection(oTrans, poListPntGroupId);
 
 			//Committing Transaction
 			oTrans.Commit();
@@ -232,7 +232,7 @@ internal sealed partial class ProjectExplorerForm : Form
 		using (var oDocLock = oDoc.LockDocument())
 		using (var oTrans = oDoc.Database.TransactionManager.StartTransaction())
 		{
-			EntityStyler.TogglePointGroupIntervals(oTrans, oIDs);
+			EntityStyler.SetImpliedSelection(oTrans, oIDs);
 
 			//Committing Transaction
 			oTrans.Commit();
@@ -262,7 +262,7 @@ internal sealed partial class ProjectExplorerForm : Form
 		using (var oDocLock = oDoc.LockDocument())
 		using (var oTrans = oDoc.Database.TransactionManager.StartTransaction())
 		{
-			EntityStyler.ShowPointGroupIntervals(oTrans, oListObjectIds, pdblFlag);
+			EntityStyler.ZoomToObjectIds(oTrans, oListObjectIds, pdblFlag);
 
 			//Committing Transaction
 			oTrans.Commit();
@@ -308,7 +308,7 @@ internal sealed partial class ProjectExplorerForm : Form
 		{
 			List<Point3d> oPnts3d = SurfaceDescriber.GetPointLocations(oTrans, oListOfHandles);
 
-			EntityStyler.ShowPointGroupIntervals(oTrans, oPnts3d, 1d);
+			EntityStyler.ZoomToPoints(oTrans, oPnts3d, 1d);
 
 			//Committing Transaction
 			oTrans.Commit();
@@ -325,7 +325,7 @@ internal sealed partial class ProjectExplorerForm : Form
 		{
 			List<Point3d> oPnts3d = SurfaceDescriber.GetPointLocations(oTrans, oListOfHandles);
 
-			EntityStyler.ShowPointGroupIntervals(oTrans, oPnts3d, 0d);
+			EntityStyler.ZoomToPoints(oTrans, oPnts3d, 0d);
 
 			//Committing Transaction
 			oTrans.Commit();
@@ -344,7 +344,7 @@ internal sealed partial class ProjectExplorerForm : Form
 			// on objects opened by it.
 			var oListObjectIds = SurfaceDescriber.GetPointObjectIds(oTrans, oListOfHandles);
 
-			EntityStyler.TogglePointGroupIntervals(oTrans, oListObjectIds);
+			EntityStyler.SetImpliedSelection(oTrans, oListObjectIds);
 
 			//Committing Transaction
 			oTrans.Commit();

@@ -26,7 +26,7 @@ internal sealed partial class ProjectExplorerForm : Form
             using (Autodesk.AutoCAD.DatabaseServices.Transaction tr = doc.Database.TransactionManager.StartTransaction())
             {
                 // The last argument selects the state: 1 here shows, 0 in the hide handler hides.
-                EntityStyler.Apply(tr, ptList, 1);
+                EntityStyler.ZoomToPoints(tr, ptList, 1);
                 tr.Commit();
             }
         }
@@ -41,7 +41,7 @@ internal sealed partial class ProjectExplorerForm : Form
         {
             using (Autodesk.AutoCAD.DatabaseServices.Transaction tr = doc.Database.TransactionManager.StartTransaction())
             {
-                EntityStyler.Apply(tr, ptList, 0);
+                EntityStyler.ZoomToPoints(tr, ptList, 0);
                 tr.Commit();
             }
         }
@@ -59,7 +59,7 @@ internal sealed partial class ProjectExplorerForm : Form
             {
                 DBObject obj = tr.GetObject(objectID, OpenMode.ForRead);
                 // A non-entity object becomes null through the as-cast and is passed on as null.
-                EntityStyler.Apply(tr, obj as AcApDb.Entity, 1);
+                EntityStyler.ZoomToEntity(tr, obj as AcApDb.Entity, 1);
                 tr.Commit();
             }
         }
@@ -75,7 +75,7 @@ internal sealed partial class ProjectExplorerForm : Form
             using (Autodesk.AutoCAD.DatabaseServices.Transaction tr = doc.Database.TransactionManager.StartTransaction())
             {
                 DBObject obj = tr.GetObject(objectID, OpenMode.ForRead);
-                EntityStyler.Apply(tr, obj as AcApDb.Entity, 0);
+                EntityStyler.ZoomToEntity(tr, obj as AcApDb.Entity, 0);
                 tr.Commit();
             }
         }

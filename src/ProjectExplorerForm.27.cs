@@ -199,7 +199,7 @@ internal sealed partial class ProjectExplorerForm : Form
                     // Rotations are edited in the display angle format and converted back before
                     // storing. Both directions must use the same angleFormat, or the stored angle
                     // shifts by the unit ratio.
-                    double value = UnitConverter.ToDisplayAngle(cogoPoint.MarkerRotation, angleFormat);
+                    double value = UnitConverter.ConvertAngle(cogoPoint.MarkerRotation, angleFormat);
                     result = PromptDistance("Edit Value", displayOptions.FooterFontSize, ref value, cogoPoint.IsMovable);
                     if (result != DialogResult.OK) {
                         return;
@@ -218,7 +218,7 @@ internal sealed partial class ProjectExplorerForm : Form
                     }
                     // Same round trip as the marker rotation: shown in display units, stored back
                     // through FromDisplayAngle.
-                    double value = UnitConverter.ToDisplayAngle(cogoPoint.LabelRotation, angleFormat);
+                    double value = UnitConverter.ConvertAngle(cogoPoint.LabelRotation, angleFormat);
                     result = PromptDistance("Edit Value", displayOptions.FooterFontSize, ref value, cogoPoint.IsMovable);
                     if (result != DialogResult.OK) {
                         return;

@@ -150,10 +150,10 @@ sealed partial class ProjectExplorerForm : Form
 			if (result == DialogResult.OK)
 				SurfaceDescriber.SetPipeValue(objectId, property, value);
 		}
-		else if (property == PipeProperty.Slope || property == PipeProperty.StartInvert
-			|| property == PipeProperty.StartCenterline || property == PipeProperty.StartCrown
-			|| property == PipeProperty.EndCenterline || property == PipeProperty.EndCrown
-			|| property == PipeProperty.EndInvert)
+		else if (property == PipeProperty.Slope || property == PipeProperty.StartInvertElevation
+			|| property == PipeProperty.StartCenterlineElevation || property == PipeProperty.StartCrownElevation
+			|| property == PipeProperty.EndCenterlineElevation || property == PipeProperty.EndCrownElevation
+			|| property == PipeProperty.EndInvertElevation)
 		{
 			// Stored slope is a fraction and the dialog works in percent, e.g. 0.015 shows as 1.5.
 			// Only the start and end elevations are written back, never the percent.
@@ -165,22 +165,22 @@ sealed partial class ProjectExplorerForm : Form
 
 			// Both ends are read in the reference system of the edited column, so crown,
 			// centerline and invert edits each keep their own pair consistent.
-			if (property == PipeProperty.StartCrown || property == PipeProperty.EndCrown)
+			if (property == PipeProperty.StartCrownElevation || property == PipeProperty.EndCrownElevation)
 			{
-				start = SurfaceDescriber.GetPipeValue(objectId, PipeProperty.StartCrown);
-				end = SurfaceDescriber.GetPipeValue(objectId, PipeProperty.EndCrown);
+				start = SurfaceDescriber.GetPipeValue(objectId, PipeProperty.StartCrownElevation);
+				end = SurfaceDescriber.GetPipeValue(objectId, PipeProperty.EndCrownElevation);
 				system = CoordinateSystem.Crown;
 			}
-			else if (property == PipeProperty.StartCenterline || property == PipeProperty.EndCenterline)
+			else if (property == PipeProperty.StartCenterlineElevation || property == PipeProperty.EndCenterlineElevation)
 			{
-				start = SurfaceDescriber.GetPipeValue(objectId, PipeProperty.StartCenterline);
-				end = SurfaceDescriber.GetPipeValue(objectId, PipeProperty.EndCenterline);
+				start = SurfaceDescriber.GetPipeValue(objectId, PipeProperty.StartCenterlineElevation);
+				end = SurfaceDescriber.GetPipeValue(objectId, PipeProperty.EndCenterlineElevation);
 				system = CoordinateSystem.Centerline;
 			}
 			else
 			{
-				start = SurfaceDescriber.GetPipeValue(objectId, PipeProperty.StartInvert);
-				end = SurfaceDescriber.GetPipeValue(objectId, PipeProperty.EndInvert);
+				start = SurfaceDescriber.GetPipeValue(objectId, PipeProperty.StartInvertElevation);
+				end = SurfaceDescriber.GetPipeValue(objectId, PipeProperty.EndInvertElevation);
 				system = CoordinateSystem.Invert;
 			}
 
@@ -193,18 +193,18 @@ sealed partial class ProjectExplorerForm : Form
 				// dialog may change either end when slope changes.
 				if (system == CoordinateSystem.Crown)
 				{
-					SurfaceDescriber.SetPipeValue(objectId, PipeProperty.StartCrown, start);
-					SurfaceDescriber.SetPipeValue(objectId, PipeProperty.EndCrown, end);
+					SurfaceDescriber.SetPipeValue(objectId, PipeProperty.StartCrownElevation, start);
+					SurfaceDescriber.SetPipeValue(objectId, PipeProperty.EndCrownElevation, end);
 				}
 				else if (system == CoordinateSystem.Centerline)
 				{
-					SurfaceDescriber.SetPipeValue(objectId, PipeProperty.StartCenterline, start);
-					SurfaceDescriber.SetPipeValue(objectId, PipeProperty.EndCenterline, end);
+					SurfaceDescriber.SetPipeValue(objectId, PipeProperty.StartCenterlineElevation, start);
+					SurfaceDescriber.SetPipeValue(objectId, PipeProperty.EndCenterlineElevation, end);
 				}
 				else
 				{
-					SurfaceDescriber.SetPipeValue(objectId, PipeProperty.StartInvert, start);
-					SurfaceDescriber.SetPipeValue(objectId, PipeProperty.EndInvert, end);
+					SurfaceDescriber.SetPipeValue(objectId, PipeProperty.StartInvertElevation, start);
+					SurfaceDescriber.SetPipeValue(objectId, PipeProperty.EndInvertElevation, end);
 				}
 			}
 		}

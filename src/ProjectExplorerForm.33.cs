@@ -139,7 +139,7 @@ internal sealed partial class ProjectExplorerForm : Form {
 		uint numOfObjs = pointGroup.PointsCount;
 		if ((numOfObjs == 0u)) infoStrings.Add(" - This point group contains no points.\n");
 		if (pointGroup.IsOutOfDate) infoStrings.Add(" - This point group definition is out of date.\n");
-		ListViewHelpers.SetItemToolTip(infoStrings.ToArray(), lvItem, 97, preferenceOptions.WarningHighlightColor, HeaderFont, ItemToolTip, ((Autodesk.Civil.DatabaseServices.DBObject)pointGroup).Name);
+		ListViewHelpers.SetItemToolTip(infoStrings.ToArray(), lvItem, 97, preferenceOptions.WarningHighlightColor, HeaderFont, ItemToolTip, pointGroup.Name);
 	}
 	private void AppendNetworkStatus(Autodesk.AutoCAD.DatabaseServices.Transaction transaction, Autodesk.Civil.DatabaseServices.Network network, System.Windows.Forms.ListViewItem lvItem, List<string> infoStrings) {
 		int numOfObjs = network.GetStructureIds().Count;

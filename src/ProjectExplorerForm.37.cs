@@ -22,7 +22,7 @@ internal sealed partial class ProjectExplorerForm : Form
         Version acadVersion = AcadApp.Version;
         List<int[]> groups = GroupIndexes;
         string result = text;
-        string[] tokens = ActionDescriptions.GetPlaceholderTokens();
+        string[] tokens = ActionDescriptions.GetReportVariableTokens();
         foreach (string token in tokens)
         {
             switch (token)

@@ -135,7 +135,7 @@ internal sealed partial class ProjectExplorerForm : Form
             string[] stuff2 = new string[6];
             stuff2[0] = treeItemIndex.ToString();
             stuff2[1] = ((Autodesk.Civil.DatabaseServices.Entity)profile).Name;
-            stuff2[2] = AlignmentTypeNames.GetTypeName(profile.ProfileType);
+            stuff2[2] = AlignmentTypeNames.GetName(profile.ProfileType);
             stuff2[3] = ((Autodesk.Civil.DatabaseServices.Entity)parentAlignment).Name;
             stuff2[4] = "";
             stuff2[5] = "";
@@ -168,7 +168,7 @@ internal sealed partial class ProjectExplorerForm : Form
             string[] stuff2 = new string[6];
             stuff2[0] = treeItemIndex.ToString();
             stuff2[1] = ((Autodesk.Civil.DatabaseServices.Entity)alignment).Name;
-            stuff2[2] = AlignmentTypeNames.GetTypeName(alignment.AlignmentType);
+            stuff2[2] = AlignmentTypeNames.GetName(alignment.AlignmentType);
             stuff2[3] = "";
             stuff2[4] = "";
             stuff2[5] = "";
@@ -277,7 +277,7 @@ internal sealed partial class ProjectExplorerForm : Form
           {
             string[] stuff2 = new string[6];
             stuff2[0] = treeItemIndex.ToString();
-            stuff2[1] = ((Autodesk.Civil.DatabaseServices.DBObject)pg).Name;
+            stuff2[1] = pg.Name;
             stuff2[2] = "Point Group";
             stuff2[3] = "";
             stuff2[4] = "";

@@ -594,7 +594,7 @@ internal sealed partial class ProjectExplorerForm : Form
       setIndex++;
 
       string[] setTypeNames =
-        ActionDescriptions.GetSetTypeNames();
+        ActionDescriptions.GetObjectSetActionLabels();
 
       string setName = dataLine.Value[0];
       // dataLine.Key must be a valid index into the type names, or an exception is thrown. Each

@@ -61,14 +61,14 @@ internal sealed partial class ProjectExplorerForm : Form
             // Get input data
             InputData = SurfaceDescriber.BuildParameterEntries
                 (tr, roadOid, numberFormat, styleName, unitSuffix, 
-                ParamAccessType.Input, displayOptions.PageNumberPosition, 
-                LabelStyleName, displayOptions.PageNumberStart);
+                ParamAccessType.Input, (AngleFormat)displayOptions.PageNumberPosition, 
+                LabelStyleName, (AngleDisplayMode)displayOptions.PageNumberStart);
 
             // Get output data
             outputData = SurfaceDescriber.BuildParameterEntries
                 (tr, roadOid, numberFormat, styleName, unitSuffix, 
-                ParamAccessType.Output, displayOptions.PageNumberPosition, 
-                LabelStyleName, displayOptions.PageNumberStart);
+                ParamAccessType.Output, (AngleFormat)displayOptions.PageNumberPosition, 
+                LabelStyleName, (AngleDisplayMode)displayOptions.PageNumberStart);
         }
 
         // Reformat data and add to a ViewList item

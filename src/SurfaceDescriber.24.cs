@@ -3,7 +3,6 @@ using Autodesk.AutoCAD.DatabaseServices;
 using Autodesk.AutoCAD.Runtime;
 using Autodesk.Civil.ApplicationServices;
 using Autodesk.Civil.DatabaseServices;
-using System.Web.Services;
 using System.Collections.Generic;
 using Autodesk.Civil.DatabaseServices.Styles;
 

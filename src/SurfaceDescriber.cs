@@ -154,7 +154,7 @@ internal sealed partial class SurfaceDescriber
             }
             string rotation = "";
             // Which rotation path runs depends on angleMode. A zero value sends the converted
-            // angle through the string overload of apm. Any other value formats the converted
+            // angle through FormatAngle as degrees, minutes and seconds. Any other value formats the converted
             // number directly with angleFormatString in the invariant culture.
             if (angleMode == 0)
                 rotation = UnitConverter.FormatAngle(UnitConverter.ConvertAngle(blockReference.Rotation, angleFormat), angleFormatString);

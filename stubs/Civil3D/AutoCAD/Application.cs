@@ -90,13 +90,12 @@ namespace Autodesk.AutoCAD.ApplicationServices
         /// <summary>The stand-in's record of the command strings sent to this document, in order.</summary>
         public List<string> SentCommands { get; } = new List<string>();
 
-        /// <summary>Records and prints the command string; the command then counts as run, so the
-        /// editor enters its quiescent state.</summary>
+        /// <summary>Records and prints the command string (no command runs; a test may then call
+        /// Editor.RaiseEnteringQuiescentState as the host would once the command ended).</summary>
         public void SendStringToExecute(string command, bool activate, bool wrapUpInactiveDoc, bool echoCommand)
         {
             SentCommands.Add(command);
             Console.WriteLine("Command: " + command);
-            Editor.RaiseEnteringQuiescentState();
         }
 
         /// <summary>The stand-in's own means to save the drawing: raises Database.BeginSave.</summary>

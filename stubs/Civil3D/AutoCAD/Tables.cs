@@ -20,7 +20,7 @@ namespace Autodesk.AutoCAD.DatabaseServices
         readonly List<ObjectId> ids = new List<ObjectId>();
         public ObjectIdCollection() { }
         public int Count => ids.Count;
-        public ObjectId this[int index] => ids[index];
+        public ObjectId this[int index] { get => ids[index]; set => ids[index] = value; }
         public int Add(ObjectId value) { ids.Add(value); return ids.Count - 1; }
         public bool Contains(ObjectId value) => ids.Contains(value);
         public IEnumerator GetEnumerator() => ids.GetEnumerator();

@@ -344,6 +344,10 @@ namespace Autodesk.Civil.DatabaseServices
         public string PipePlanLayerName { get; set; } = "0";
         public string StructurePlanLayerName { get; set; } = "0";
 
+        protected override IEnumerable<Point3d> ExtentPoints
+            => Db.All<Pipe>(Database).Where(p => p.NetworkId == ObjectId).SelectMany(p => new[] { p.StartPoint, p.EndPoint })
+               .Concat(Db.All<Structure>(Database).Where(p => p.NetworkId == ObjectId).Select(p => p.Location));
+
         public ObjectIdCollection GetPipeIds() => Db.Ids(Db.All<Pipe>(Database).Where(p => p.NetworkId == ObjectId));
         public ObjectIdCollection GetStructureIds() => Db.Ids(Db.All<Structure>(Database).Where(p => p.NetworkId == ObjectId));
 

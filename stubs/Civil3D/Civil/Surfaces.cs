@@ -76,12 +76,12 @@ namespace Autodesk.Civil.DatabaseServices
 
         /// <summary>The points of the surface.</summary>
         internal abstract List<Point3d> Nodes();
-        /// <summary>Triangular faces (a grid cell counts as two, split lower-left to upper-right).</summary>
+        /// <summary>Triangular faces (a grid cell counts as two, split lower-left to upper-right); elevations are linear on them.</summary>
         internal abstract List<Point3d[]> Faces(bool includeHidden);
 
         protected override IEnumerable<Point3d> ExtentPoints => Nodes();
 
-        public virtual double FindElevationAtXY(double x, double y)
+        public double FindElevationAtXY(double x, double y)
         {
             foreach (var f in Faces(false))
             {
@@ -282,15 +282,17 @@ namespace Autodesk.Civil.DatabaseServices
 
         TinData Plan => Data.Points.Count > 0 ? Data : Db.Get<TinSurface>(BaseSurfaceId)?.Data ?? Data;
 
+        /// <summary>The point with the elevation difference; NaN elevation where either surface is missing.</summary>
         Point3d Difference(Point3d p)
         {
             var b = Db.Get<Surface>(BaseSurfaceId); var c = Db.Get<Surface>(ComparisonSurfaceId);
             if (b == null || c == null) throw new SurfaceException("The volume surface has no base or comparison surface.");
-            return new Point3d(p.X, p.Y, c.FindElevationAtXY(p.X, p.Y) - b.FindElevationAtXY(p.X, p.Y));
+            try { return new Point3d(p.X, p.Y, c.FindElevationAtXY(p.X, p.Y) - b.FindElevationAtXY(p.X, p.Y)); }
+            catch (PointNotOnEntityException) { return new Point3d(p.X, p.Y, double.NaN); }
         }
 
-        internal override List<Point3d> Nodes() => Plan.Points.Select(Difference).ToList();
-        internal override List<Point3d[]> Faces(bool includeHidden) => Plan.Faces(includeHidden, Difference);
+        internal override List<Point3d> Nodes() => Plan.Points.Select(Difference).Where(p => !double.IsNaN(p.Z)).ToList();
+        internal override List<Point3d[]> Faces(bool includeHidden) => Plan.Faces(includeHidden, Difference).Where(f => f.All(p => !double.IsNaN(p.Z))).ToList();
 
         public TinSurfaceProperties GetTinProperties() => new TinSurfaceProperties { NumberOfTriangles = Faces(false).Count };
         public VolumeSurfaceProperties GetVolumeProperties() => Volumes(BaseSurfaceId, ComparisonSurfaceId, CutFactor, FillFactor);
@@ -358,20 +360,6 @@ namespace Autodesk.Civil.DatabaseServices
                 for (int i = 0; i <= columns; i++) { var p = node(i, j); if (p.HasValue) l.Add(p.Value); }
             return l;
         }
-
-        /// <summary>Bilinear elevation in the cell under (x, y).</summary>
-        internal static double Elevation(Point2d origin, double sx, double sy, double orientation, int columns, int rows, Func<int, int, Point3d?> node, double x, double y)
-        {
-            double c = Math.Cos(orientation), s = Math.Sin(orientation), dx = x - origin.X, dy = y - origin.Y;
-            double u = (dx * c + dy * s) / sx, v = (-dx * s + dy * c) / sy;
-            int i = Math.Min((int)Math.Floor(u), columns - 1), j = Math.Min((int)Math.Floor(v), rows - 1);
-            if (u < -1e-9 || v < -1e-9 || u > columns + 1e-9 || v > rows + 1e-9) throw new PointNotOnEntityException();
-            i = Math.Max(i, 0); j = Math.Max(j, 0);
-            var bl = node(i, j); var br = node(i + 1, j); var tl = node(i, j + 1); var tr = node(i + 1, j + 1);
-            if (!bl.HasValue || !br.HasValue || !tl.HasValue || !tr.HasValue) throw new PointNotOnEntityException();
-            double fu = u - i, fv = v - j;
-            return bl.Value.Z * (1 - fu) * (1 - fv) + br.Value.Z * fu * (1 - fv) + tl.Value.Z * (1 - fu) * fv + tr.Value.Z * fu * fv;
-        }
     }
 
     public class GridSurface : Surface
@@ -401,7 +389,6 @@ namespace Autodesk.Civil.DatabaseServices
 
         internal override List<Point3d> Nodes() => Grid.Nodes(Columns, Rows, Node);
         internal override List<Point3d[]> Faces(bool includeHidden) => Grid.Faces(Grid.Cells(Columns, Rows, Node));
-        public override double FindElevationAtXY(double x, double y) => Grid.Elevation(Origin, SpacingX, SpacingY, Orientation, Columns, Rows, Node, x, y);
 
         public GridSurfaceCellCollection Cells => GetCells(true);
         public GridSurfaceCellCollection GetCells(bool includeInvisible) => new GridSurfaceCellCollection(Grid.Cells(Columns, Rows, Node));
@@ -434,7 +421,6 @@ namespace Autodesk.Civil.DatabaseServices
         internal List<Point3d[]> CellCorners() => Grid.Cells(Columns, Rows, Node);
         internal override List<Point3d> Nodes() => Grid.Nodes(Columns, Rows, Node);
         internal override List<Point3d[]> Faces(bool includeHidden) => Grid.Faces(CellCorners());
-        public override double FindElevationAtXY(double x, double y) => Grid.Elevation(Origin, SpacingX, SpacingY, Orientation, Columns, Rows, Node, x, y);
 
         public GridSurfaceProperties GetGridProperties() => new GridSurfaceProperties { SpacingX = SpacingX, SpacingY = SpacingY, Orientation = Orientation };
         public VolumeSurfaceProperties GetVolumeProperties() => Volumes(BaseSurfaceId, ComparisonSurfaceId, CutFactor, FillFactor);

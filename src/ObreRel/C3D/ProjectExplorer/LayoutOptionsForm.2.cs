@@ -1,14 +1,6 @@
-namespace ObreRel.C3D.ProjectExplorer
-{
+using ObreRel.C3D.ProjectExplorer;
     internal sealed partial class LayoutOptionsForm : System.Windows.Forms.Form
     {
-        /// <summary>
-        /// Shared by every instance of this form. It must be assigned before LoadOptionsToControls
-        /// runs, because the list rebuilds there read its column headers and names without a null
-        /// check.
-        /// </summary>
-        private static DisplayOptions defaultOptions;
-
         #region Methods
 
         /// <summary>
@@ -17,77 +9,77 @@ namespace ObreRel.C3D.ProjectExplorer
         /// </summary>
         private void UpdateControlStates()
         {
-            ActionDescriptions.ApplyGridColors(this.asm, this.asl.Checked, this.arw);
-            ActionDescriptions.ApplyGridColors(this.asg, this.ash.Checked, this.arw);
-            // After loading, TotalsRowIndex 3 or 4 checks auh or aug, which enables this group.
-            // Index 2 (aui) leaves flag false.
-            bool flag = this.aug.Checked || this.auh.Checked;
-            this.bgc.Enabled = flag;
-            this.asj.Enabled = flag;
-            // These three need both the group switch and asj. Unchecking asj disables them even
+            ActionDescriptions.ApplyGridColors(this.DataGridView02, this.CheckBox03.Checked, this.borderColor);
+            ActionDescriptions.ApplyGridColors(this.DataGridView01, this.CheckBox01.Checked, this.borderColor);
+            // After loading, TotalsRowIndex 3 or 4 checks RadioButton02 or RadioButton01, which enables this group.
+            // Index 2 (RadioButton03) leaves flag false.
+            bool flag = this.RadioButton01.Checked || this.RadioButton02.Checked;
+            this.ComboBox11.Enabled = flag;
+            this.CheckBox02.Enabled = flag;
+            // These three need both the group switch and CheckBox02. Unchecking CheckBox02 disables them even
             // while flag is true.
-            this.bdk.Enabled = (flag && this.asj.Checked);
-            this.bdi.Enabled = (flag && this.asj.Checked);
-            this.bdj.Enabled = (flag && this.asj.Checked);
-            this.bdn.Enabled = flag;
-            this.bdm.Enabled = (flag && this.bdn.Checked);
-            this.bdl.Enabled = (flag && this.bdn.Checked);
-            this.bdo.Enabled = (flag && this.bdn.Checked);
-            this.ayc.Enabled = flag;
-            this.axt.Enabled = flag;
-            this.axw.Enabled = flag;
-            this.axv.Enabled = flag;
-            this.axu.Enabled = flag;
-            this.axx.Enabled = flag;
-            this.aya.Enabled = flag;
-            this.axz.Enabled = flag;
-            this.axy.Enabled = flag;
-            this.ayb.Enabled = flag;
-            this.axs.Enabled = flag;
-            this.bds.Enabled = flag;
-            // flag2 is false as soon as auk or auj is checked, which is TotalsRowIndex 0 or 1 on
+            this.ComboBox05.Enabled = (flag && this.CheckBox02.Checked);
+            this.ComboBox04.Enabled = (flag && this.CheckBox02.Checked);
+            this.Label19.Enabled = (flag && this.CheckBox02.Checked);
+            this.CheckBox09.Enabled = flag;
+            this.ComboBox07.Enabled = (flag && this.CheckBox09.Checked);
+            this.ComboBox06.Enabled = (flag && this.CheckBox09.Checked);
+            this.Label20.Enabled = (flag && this.CheckBox09.Checked);
+            this.Label15.Enabled = flag;
+            this.ComboBox02.Enabled = flag;
+            this.Label13.Enabled = flag;
+            this.Label12.Enabled = flag;
+            this.Label11.Enabled = flag;
+            this.Label14.Enabled = flag;
+            this.NumericUpDown09.Enabled = flag;
+            this.NumericUpDown08.Enabled = flag;
+            this.NumericUpDown07.Enabled = flag;
+            this.NumericUpDown10.Enabled = flag;
+            this.Label10.Enabled = flag;
+            this.ComboBox09.Enabled = flag;
+            // flag2 is false as soon as RadioButton05 or RadioButton04 is checked, which is TotalsRowIndex 0 or 1 on
             // load. Index 2 gives flag2 true but flag false, and 3 or 4 make both true.
-            bool flag2 = !this.auk.Checked && !this.auj.Checked;
-            this.aur.Enabled = flag2;
-            this.bau.Enabled = flag2;
-            this.bav.Enabled = flag2;
-            this.bgb.Enabled = flag2;
-            // This reads aur.Enabled, so it has to stay after aur.Enabled is set from flag2.
+            bool flag2 = !this.RadioButton05.Checked && !this.RadioButton04.Checked;
+            this.CheckBox06.Enabled = flag2;
+            this.Label18.Enabled = flag2;
+            this.ComboBox03.Enabled = flag2;
+            this.ComboBox10.Enabled = flag2;
+            // This reads CheckBox06.Enabled, so it has to stay after CheckBox06.Enabled is set from flag2.
             // Otherwise it would use the state from the previous call.
-            this.aup.Enabled = (this.aur.Checked && this.aur.Enabled);
-            // These three copy aup.Enabled, so they must come after it is computed.
-            this.axq.Enabled = this.aup.Enabled;
-            this.bgd.Enabled = this.aup.Enabled;
-            this.axo.Enabled = this.aup.Enabled;
-            if (this.axo.Enabled)
+            this.Button12.Enabled = (this.CheckBox06.Checked && this.CheckBox06.Enabled);
+            // These three copy Button12.Enabled, so they must come after it is computed.
+            this.Label08.Enabled = this.Button12.Enabled;
+            this.ComboBox12.Enabled = this.Button12.Enabled;
+            this.PictureBox01.Enabled = this.Button12.Enabled;
+            if (this.PictureBox01.Enabled)
             {
-                this.axo.ImageLocation = this.axo.Name;
+                this.PictureBox01.ImageLocation = this.PictureBox01.Name;
             }
             else
             {
-                this.axo.ImageLocation = "";
+                this.PictureBox01.ImageLocation = "";
             }
-            this.aun.Enabled = flag2;
-            this.aul.Enabled = flag2;
-            this.axr.Enabled = flag2;
-            this.auo.Enabled = flag2;
-            this.aum.Enabled = flag2;
+            this.Label05.Enabled = flag2;
+            this.Label04.Enabled = flag2;
+            this.Label09.Enabled = flag2;
+            this.ComboBox01.Enabled = flag2;
+            this.NumericUpDown04.Enabled = flag2;
             if (flag2)
             {
-                // When disabled, axr gets the Control background and the same arw foreground that
+                // When disabled, Label09 gets the Control background and the same borderColor foreground that
                 // ApplyGridColors receives, so it matches the disabled grids.
-                this.axr.BackColor = System.Drawing.SystemColors.Window;
-                this.axr.ForeColor = System.Drawing.SystemColors.WindowText;
+                this.Label09.BackColor = System.Drawing.SystemColors.Window;
+                this.Label09.ForeColor = System.Drawing.SystemColors.WindowText;
             }
             else
             {
-                this.axr.BackColor = System.Drawing.SystemColors.Control;
-                this.axr.ForeColor = this.arw;
+                this.Label09.BackColor = System.Drawing.SystemColors.Control;
+                this.Label09.ForeColor = this.borderColor;
             }
-            this.bgo.Enabled = flag2;
-            this.bgl.Enabled = flag2;
-            this.bgi.Enabled = flag2;
-            this.bgn.Enabled = flag2;
+            this.NumericUpDown20.Enabled = flag2;
+            this.NumericUpDown18.Enabled = flag2;
+            this.NumericUpDown17.Enabled = flag2;
+            this.NumericUpDown19.Enabled = flag2;
         }
 
         /// <summary>
@@ -97,172 +89,171 @@ namespace ObreRel.C3D.ProjectExplorer
         /// </summary>
         private void LoadOptionsToControls()
         {
-            this.atj.Value = (decimal)this.displayOptions.PageMarginRight;
-            this.atk.Value = (decimal)this.displayOptions.PageMarginLeft;
-            this.ati.Value = (decimal)this.displayOptions.PageMarginTop;
-            this.bhm.Value = (decimal)this.displayOptions.PageMarginBottom;
-            this.ava.Value = (decimal)this.displayOptions.TitleFontSize;
-            this.axn.Value = (decimal)this.displayOptions.HeaderRowCount;
-            this.bfi.Value = (decimal)this.displayOptions.BodyFontSize;
-            this.bhh.Value = (decimal)this.displayOptions.HeaderFontSize;
-            this.bdu.Value = (decimal)this.displayOptions.FooterFontSize;
-            this.bdz.Value = (decimal)this.displayOptions.ColumnGap;
-            this.bdy.Value = (decimal)this.displayOptions.RowHeight;
-            this.ath.Checked = this.displayOptions.ShowLogo;
-            this.atg.Checked = this.displayOptions.ShowWatermark;
-            this.bdh.Checked = this.displayOptions.ShowTimestamp;
-            this.bfe.Checked = this.displayOptions.ShowSummary;
-            this.bfd.Checked = this.displayOptions.UseCompactLayout;
-            this.bfc.Checked = this.displayOptions.PrintInColor;
-            this.bhk.Checked = this.displayOptions.RepeatHeaders;
-            this.aye.Value = (decimal)this.displayOptions.Count5;
-            this.azb.Value = (decimal)this.displayOptions.Width5;
+            this.NumericUpDown02.Value = (decimal)this.displayOptions.PageMarginRight;
+            this.NumericUpDown03.Value = (decimal)this.displayOptions.PageMarginLeft;
+            this.NumericUpDown01.Value = (decimal)this.displayOptions.PageMarginTop;
+            this.NumericUpDown22.Value = (decimal)this.displayOptions.PageMarginBottom;
+            this.NumericUpDown05.Value = (decimal)this.displayOptions.TitleFontSize;
+            this.NumericUpDown06.Value = (decimal)this.displayOptions.HeaderRowCount;
+            this.NumericUpDown16.Value = (decimal)this.displayOptions.BodyFontSize;
+            this.NumericUpDown21.Value = (decimal)this.displayOptions.HeaderFontSize;
+            this.NumericUpDown13.Value = (decimal)this.displayOptions.FooterFontSize;
+            this.NumericUpDown15.Value = (decimal)this.displayOptions.ColumnGap;
+            this.NumericUpDown14.Value = (decimal)this.displayOptions.RowHeight;
+            this.CheckBox05.Checked = this.displayOptions.ShowLogo;
+            this.CheckBox04.Checked = this.displayOptions.ShowWatermark;
+            this.CheckBox08.Checked = this.displayOptions.ShowTimestamp;
+            this.CheckBox12.Checked = this.displayOptions.ShowSummary;
+            this.CheckBox11.Checked = this.displayOptions.UseCompactLayout;
+            this.CheckBox10.Checked = this.displayOptions.PrintInColor;
+            this.CheckBox13.Checked = this.displayOptions.RepeatHeaders;
+            this.NumericUpDown11.Value = (decimal)this.displayOptions.Count5;
+            this.NumericUpDown12.Value = (decimal)this.displayOptions.Width5;
             // Only 0 and 1 are handled. Any other FooterRowCount leaves both radio buttons, and
-            // the enabled state of bfi and bfj, as they already were.
+            // the enabled state of NumericUpDown16 and Label24, as they already were.
             if (this.displayOptions.FooterRowCount == 0)
             {
-                this.bfh.Checked = true;
-                // bfi was given BodyFontSize above. Disabling it keeps that value; it only stops
+                this.RadioButton07.Checked = true;
+                // NumericUpDown16 was given BodyFontSize above. Disabling it keeps that value; it only stops
                 // editing.
-                this.bfi.Enabled = false;
-                this.bfj.Enabled = false;
+                this.NumericUpDown16.Enabled = false;
+                this.Label24.Enabled = false;
             }
             else if (this.displayOptions.FooterRowCount == 1)
             {
-                this.bfg.Checked = true;
-                this.bfi.Enabled = true;
-                this.bfj.Enabled = true;
+                this.RadioButton06.Checked = true;
+                this.NumericUpDown16.Enabled = true;
+                this.Label24.Enabled = true;
             }
             // Only PageNumberStart values 0 and 1 select a radio button. Other values select none
             // here.
             if (this.displayOptions.PageNumberStart == 0)
             {
-                this.bhg.Checked = true;
+                this.RadioButton09.Checked = true;
             }
             else if (this.displayOptions.PageNumberStart == 1)
             {
-                this.bhf.Checked = true;
+                this.RadioButton08.Checked = true;
             }
-            this.bdq.Text = this.displayOptions.ReportTitle;
+            this.ComboBox08.Text = this.displayOptions.ReportTitle;
             // These calls run before the SelectedIndex assignments below. SelectedIndex throws
             // ArgumentOutOfRangeException for an index below -1 or not less than the item count.
             this.PopulateUnitCombo(this.displayOptions.IndentWidth, this.displayOptions.SortOrderIndex);
             this.ShowPreview(this.displayOptions.ReportSubtitle);
             this.SetFontSelection(this.displayOptions.ReportFooterText, this.displayOptions.ZoomPercent);
-            this.axt.SelectedIndex = this.displayOptions.SortOrderIndex;
-            this.bav.SelectedIndex = this.displayOptions.IndentWidth;
-            this.bds.SelectedIndex = this.displayOptions.GroupLevelCount;
+            this.ComboBox02.SelectedIndex = this.displayOptions.SortOrderIndex;
+            this.ComboBox03.SelectedIndex = this.displayOptions.IndentWidth;
+            this.ComboBox09.SelectedIndex = this.displayOptions.GroupLevelCount;
             // IndentWidth 0 means centimetres and any other value means inches. The same number is
-            // also used as bav's SelectedIndex.
+            // also used as ComboBox03's SelectedIndex.
             if (this.displayOptions.IndentWidth == 0)
             {
-                this.bdr.Text = "Page Margins (cm)";
-                this.bgh.Text = "Cell Margins (cm)";
+                this.GroupBox34.Text = "Page Margins (cm)";
+                this.GroupBox41.Text = "Cell Margins (cm)";
             }
             else
             {
-                this.bdr.Text = "Page Margins (inches)";
-                this.bgh.Text = "Cell Margins (inches)";
+                this.GroupBox34.Text = "Page Margins (inches)";
+                this.GroupBox41.Text = "Cell Margins (inches)";
             }
-            this.bgd.SelectedValue = this.displayOptions.DateFormatIndex;
-            this.bdi.SelectedValue = this.displayOptions.TopOffset;
-            this.bdl.SelectedValue = this.displayOptions.BottomOffset;
-            this.bgb.SelectedValue = this.displayOptions.LeftOffset;
-            this.bgc.SelectedValue = this.displayOptions.RightOffset;
-            this.bhe.SelectedValue = this.displayOptions.PageNumberPosition;
-            this.aur.Checked = this.displayOptions.ShowReportDate;
-            this.asl.Checked = this.displayOptions.ShowBorders;
-            this.ash.Checked = this.displayOptions.ShowHeaders;
-            this.asj.Checked = this.displayOptions.ShowFooters;
-            this.bdn.Checked = this.displayOptions.ShowRowNumbers;
-            this.bdg.Checked = this.displayOptions.ShowPageBreaks;
-            this.ayb.Value = (decimal)this.displayOptions.CellPaddingLeft;
-            this.aya.Value = (decimal)this.displayOptions.CellPaddingRight;
-            this.axz.Value = (decimal)this.displayOptions.CellPaddingTop;
-            this.axy.Value = (decimal)this.displayOptions.CellPaddingBottom;
-            this.bgn.Value = (decimal)this.displayOptions.HeaderPaddingLeft;
-            this.bgo.Value = (decimal)this.displayOptions.HeaderPaddingRight;
-            this.bgl.Value = (decimal)this.displayOptions.FooterPaddingLeft;
-            this.bgi.Value = (decimal)this.displayOptions.FooterPaddingRight;
-            ActionDescriptions.FillRows(this.asm, this.displayOptions.ReportHeaderFields);
-            ActionDescriptions.FillRows(this.asg, this.displayOptions.ReportFooterFields);
-            this.bdk.Text = this.displayOptions.FileNamePattern;
-            this.bdm.Text = this.displayOptions.SheetName;
-            this.bgs.Text = this.displayOptions.WatermarkText;
-            this.bhb.Text = this.displayOptions.TimestampFormat;
-            this.bgu.Text = this.displayOptions.LogoPath;
-            this.bgw.Text = this.displayOptions.EmptyRowText;
-            this.bgr.Text = this.displayOptions.SummaryLabel;
-            this.bgy.Text = this.displayOptions.NullDisplayText;
-            // Indexes 0 to 4 map to auk, auj, aui, auh and aug in that order. Any other value
-            // checks none of them, which leaves flag false and flag2 as set by the current auk and
-            // auj state.
+            this.ComboBox12.SelectedValue = this.displayOptions.DateFormatIndex;
+            this.ComboBox04.SelectedValue = this.displayOptions.TopOffset;
+            this.ComboBox06.SelectedValue = this.displayOptions.BottomOffset;
+            this.ComboBox10.SelectedValue = this.displayOptions.LeftOffset;
+            this.ComboBox11.SelectedValue = this.displayOptions.RightOffset;
+            this.ComboBox19.SelectedValue = this.displayOptions.PageNumberPosition;
+            this.CheckBox06.Checked = this.displayOptions.ShowReportDate;
+            this.CheckBox03.Checked = this.displayOptions.ShowBorders;
+            this.CheckBox01.Checked = this.displayOptions.ShowHeaders;
+            this.CheckBox02.Checked = this.displayOptions.ShowFooters;
+            this.CheckBox09.Checked = this.displayOptions.ShowRowNumbers;
+            this.CheckBox07.Checked = this.displayOptions.ShowPageBreaks;
+            this.NumericUpDown10.Value = (decimal)this.displayOptions.CellPaddingLeft;
+            this.NumericUpDown09.Value = (decimal)this.displayOptions.CellPaddingRight;
+            this.NumericUpDown08.Value = (decimal)this.displayOptions.CellPaddingTop;
+            this.NumericUpDown07.Value = (decimal)this.displayOptions.CellPaddingBottom;
+            this.NumericUpDown19.Value = (decimal)this.displayOptions.HeaderPaddingLeft;
+            this.NumericUpDown20.Value = (decimal)this.displayOptions.HeaderPaddingRight;
+            this.NumericUpDown18.Value = (decimal)this.displayOptions.FooterPaddingLeft;
+            this.NumericUpDown17.Value = (decimal)this.displayOptions.FooterPaddingRight;
+            ActionDescriptions.FillRows(this.DataGridView02, this.displayOptions.ReportHeaderFields);
+            ActionDescriptions.FillRows(this.DataGridView01, this.displayOptions.ReportFooterFields);
+            this.ComboBox05.Text = this.displayOptions.FileNamePattern;
+            this.ComboBox07.Text = this.displayOptions.SheetName;
+            this.ComboBox14.Text = this.displayOptions.WatermarkText;
+            this.ComboBox18.Text = this.displayOptions.TimestampFormat;
+            this.ComboBox15.Text = this.displayOptions.LogoPath;
+            this.ComboBox16.Text = this.displayOptions.EmptyRowText;
+            this.ComboBox13.Text = this.displayOptions.SummaryLabel;
+            this.ComboBox17.Text = this.displayOptions.NullDisplayText;
+            // Indexes 0 to 4 map to RadioButton05, RadioButton04, RadioButton03, RadioButton02 and RadioButton01 in that order. Any other value
+            // checks none of them, which leaves flag false and flag2 as set by the current RadioButton05 and
+            // RadioButton04 state.
             if (this.displayOptions.TotalsRowIndex == 0)
             {
-                this.auk.Checked = true;
+                this.RadioButton05.Checked = true;
             }
             else if (this.displayOptions.TotalsRowIndex == 1)
             {
-                this.auj.Checked = true;
+                this.RadioButton04.Checked = true;
             }
             else if (this.displayOptions.TotalsRowIndex == 2)
             {
-                this.aui.Checked = true;
+                this.RadioButton03.Checked = true;
             }
             else if (this.displayOptions.TotalsRowIndex == 3)
             {
-                this.auh.Checked = true;
+                this.RadioButton02.Checked = true;
             }
             else if (this.displayOptions.TotalsRowIndex == 4)
             {
-                this.aug.Checked = true;
+                this.RadioButton01.Checked = true;
             }
             // Each call passes the list view, the stored widths or indexes, names, checked flags
             // and alignments, and last the names from defaultOptions for the same list.
-            this.RebuildListView(this.axf, this.displayOptions.ColumnWidths, this.displayOptions.ColumnHeaders, this.displayOptions.ColumnVisibility, this.displayOptions.ColumnAlignments, LayoutOptionsForm.defaultOptions.ColumnHeaders);
-            this.RebuildListView(this.atb, this.displayOptions.ColumnSpans, this.displayOptions.ColumnFormats, this.displayOptions.Checked1, this.displayOptions.Alignment1, LayoutOptionsForm.defaultOptions.ColumnFormats);
-            this.RebuildListView(this.avd, this.displayOptions.Indexes5, this.displayOptions.Names5, this.displayOptions.Checked6, this.displayOptions.Alignment6, LayoutOptionsForm.defaultOptions.Names5);
-            this.RebuildListView(this.avx, this.displayOptions.Indexes6, this.displayOptions.Names6, this.displayOptions.Checked7, this.displayOptions.Alignment7, LayoutOptionsForm.defaultOptions.Names6);
-            this.RebuildListView(this.ayi, this.displayOptions.Indexes7, this.displayOptions.Names7, this.displayOptions.Checked8, this.displayOptions.Alignment8, LayoutOptionsForm.defaultOptions.Names7);
-            this.RebuildListView(this.ayt, this.displayOptions.Indexes1, this.displayOptions.Names1, this.displayOptions.Checked2, this.displayOptions.Alignment2, LayoutOptionsForm.defaultOptions.Names1);
-            this.RebuildListView(this.avt, this.displayOptions.Indexes2, this.displayOptions.Names2, this.displayOptions.Checked3, this.displayOptions.Alignment3, LayoutOptionsForm.defaultOptions.Names2);
-            this.RebuildListView(this.ayo, this.displayOptions.Indexes3, this.displayOptions.Names3, this.displayOptions.Checked4, this.displayOptions.Alignment4, LayoutOptionsForm.defaultOptions.Names3);
-            this.RebuildListView(this.auv, this.displayOptions.Indexes4, this.displayOptions.Names4, this.displayOptions.Checked5, this.displayOptions.Alignment5, LayoutOptionsForm.defaultOptions.Names4);
-            this.RebuildListView(this.awd, this.displayOptions.Indexes8, this.displayOptions.Names8, this.displayOptions.Checked9, this.displayOptions.Alignment9, LayoutOptionsForm.defaultOptions.Names8);
-            this.RebuildListView(this.att, this.displayOptions.Indexes9, this.displayOptions.Names9, this.displayOptions.Checked10, this.displayOptions.Alignment10, LayoutOptionsForm.defaultOptions.Names9);
-            this.RebuildListView(this.awl, this.displayOptions.Indexes14, this.displayOptions.Names14, this.displayOptions.Checked15, this.displayOptions.Alignment15, LayoutOptionsForm.defaultOptions.Names14);
-            this.RebuildListView(this.aty, this.displayOptions.Indexes15, this.displayOptions.Names15, this.displayOptions.Checked16, this.displayOptions.Alignment16, LayoutOptionsForm.defaultOptions.Names15);
-            this.RebuildListView(this.aud, this.displayOptions.Indexes16, this.displayOptions.Names16, this.displayOptions.Checked17, this.displayOptions.Alignment17, LayoutOptionsForm.defaultOptions.Names16);
-            this.RebuildListView(this.awx, this.displayOptions.Indexes10, this.displayOptions.Names10, this.displayOptions.Checked11, this.displayOptions.Alignment11, LayoutOptionsForm.defaultOptions.Names10);
-            this.RebuildListView(this.axc, this.displayOptions.Indexes11, this.displayOptions.Names11, this.displayOptions.Checked12, this.displayOptions.Alignment12, LayoutOptionsForm.defaultOptions.Names11);
-            this.RebuildListView(this.avo, this.displayOptions.Indexes12, this.displayOptions.Names12, this.displayOptions.Checked13, this.displayOptions.Alignment13, LayoutOptionsForm.defaultOptions.Names12);
-            this.RebuildListView(this.ayw, this.displayOptions.Indexes13, this.displayOptions.Names13, this.displayOptions.Checked14, this.displayOptions.Alignment14, LayoutOptionsForm.defaultOptions.Names13);
-            this.RebuildListView(this.awh, this.displayOptions.Indexes17, this.displayOptions.Names17, this.displayOptions.Checked18, this.displayOptions.Alignment18, LayoutOptionsForm.defaultOptions.Names17);
-            this.RebuildListView(this.awq, this.displayOptions.Indexes18, this.displayOptions.Names18, this.displayOptions.Checked19, this.displayOptions.Alignment19, LayoutOptionsForm.defaultOptions.Names18);
-            this.RebuildListView(this.avi, this.displayOptions.Indexes19, this.displayOptions.Names19, this.displayOptions.Checked20, this.displayOptions.Alignment20, LayoutOptionsForm.defaultOptions.Names19);
-            this.RebuildListView(this.bbv, this.displayOptions.Indexes23, this.displayOptions.Names23, this.displayOptions.Checked24, this.displayOptions.Alignment24, LayoutOptionsForm.defaultOptions.Names23);
-            this.RebuildListView(this.bcd, this.displayOptions.Indexes24, this.displayOptions.Names24, this.displayOptions.Checked25, this.displayOptions.Alignment25, LayoutOptionsForm.defaultOptions.Names24);
-            this.RebuildListView(this.ben, this.displayOptions.Indexes20, this.displayOptions.Names20, this.displayOptions.Checked21, this.displayOptions.Alignment21, LayoutOptionsForm.defaultOptions.Names20);
-            this.RebuildListView(this.bee, this.displayOptions.Indexes21, this.displayOptions.Names21, this.displayOptions.Checked22, this.displayOptions.Alignment22, LayoutOptionsForm.defaultOptions.Names21);
-            this.RebuildListView(this.bev, this.displayOptions.Indexes22, this.displayOptions.Names22, this.displayOptions.Checked23, this.displayOptions.Alignment23, LayoutOptionsForm.defaultOptions.Names22);
+            this.RebuildListView(this.ListView17, this.displayOptions.ColumnWidths, this.displayOptions.ColumnHeaders, this.displayOptions.ColumnVisibility, this.displayOptions.ColumnAlignments, LayoutOptionsForm.defaultOptions.ColumnHeaders);
+            this.RebuildListView(this.ListView01, this.displayOptions.ColumnSpans, this.displayOptions.ColumnFormats, this.displayOptions.Checked1, this.displayOptions.Alignment1, LayoutOptionsForm.defaultOptions.ColumnFormats);
+            this.RebuildListView(this.ListView06, this.displayOptions.Indexes5, this.displayOptions.Names5, this.displayOptions.Checked6, this.displayOptions.Alignment6, LayoutOptionsForm.defaultOptions.Names5);
+            this.RebuildListView(this.ListView10, this.displayOptions.Indexes6, this.displayOptions.Names6, this.displayOptions.Checked7, this.displayOptions.Alignment7, LayoutOptionsForm.defaultOptions.Names6);
+            this.RebuildListView(this.ListView18, this.displayOptions.Indexes7, this.displayOptions.Names7, this.displayOptions.Checked8, this.displayOptions.Alignment8, LayoutOptionsForm.defaultOptions.Names7);
+            this.RebuildListView(this.ListView20, this.displayOptions.Indexes1, this.displayOptions.Names1, this.displayOptions.Checked2, this.displayOptions.Alignment2, LayoutOptionsForm.defaultOptions.Names1);
+            this.RebuildListView(this.ListView09, this.displayOptions.Indexes2, this.displayOptions.Names2, this.displayOptions.Checked3, this.displayOptions.Alignment3, LayoutOptionsForm.defaultOptions.Names2);
+            this.RebuildListView(this.ListView19, this.displayOptions.Indexes3, this.displayOptions.Names3, this.displayOptions.Checked4, this.displayOptions.Alignment4, LayoutOptionsForm.defaultOptions.Names3);
+            this.RebuildListView(this.ListView05, this.displayOptions.Indexes4, this.displayOptions.Names4, this.displayOptions.Checked5, this.displayOptions.Alignment5, LayoutOptionsForm.defaultOptions.Names4);
+            this.RebuildListView(this.ListView11, this.displayOptions.Indexes8, this.displayOptions.Names8, this.displayOptions.Checked9, this.displayOptions.Alignment9, LayoutOptionsForm.defaultOptions.Names8);
+            this.RebuildListView(this.ListView02, this.displayOptions.Indexes9, this.displayOptions.Names9, this.displayOptions.Checked10, this.displayOptions.Alignment10, LayoutOptionsForm.defaultOptions.Names9);
+            this.RebuildListView(this.ListView13, this.displayOptions.Indexes14, this.displayOptions.Names14, this.displayOptions.Checked15, this.displayOptions.Alignment15, LayoutOptionsForm.defaultOptions.Names14);
+            this.RebuildListView(this.ListView03, this.displayOptions.Indexes15, this.displayOptions.Names15, this.displayOptions.Checked16, this.displayOptions.Alignment16, LayoutOptionsForm.defaultOptions.Names15);
+            this.RebuildListView(this.ListView04, this.displayOptions.Indexes16, this.displayOptions.Names16, this.displayOptions.Checked17, this.displayOptions.Alignment17, LayoutOptionsForm.defaultOptions.Names16);
+            this.RebuildListView(this.ListView15, this.displayOptions.Indexes10, this.displayOptions.Names10, this.displayOptions.Checked11, this.displayOptions.Alignment11, LayoutOptionsForm.defaultOptions.Names10);
+            this.RebuildListView(this.ListView16, this.displayOptions.Indexes11, this.displayOptions.Names11, this.displayOptions.Checked12, this.displayOptions.Alignment12, LayoutOptionsForm.defaultOptions.Names11);
+            this.RebuildListView(this.ListView08, this.displayOptions.Indexes12, this.displayOptions.Names12, this.displayOptions.Checked13, this.displayOptions.Alignment13, LayoutOptionsForm.defaultOptions.Names12);
+            this.RebuildListView(this.ListView21, this.displayOptions.Indexes13, this.displayOptions.Names13, this.displayOptions.Checked14, this.displayOptions.Alignment14, LayoutOptionsForm.defaultOptions.Names13);
+            this.RebuildListView(this.ListView12, this.displayOptions.Indexes17, this.displayOptions.Names17, this.displayOptions.Checked18, this.displayOptions.Alignment18, LayoutOptionsForm.defaultOptions.Names17);
+            this.RebuildListView(this.ListView14, this.displayOptions.Indexes18, this.displayOptions.Names18, this.displayOptions.Checked19, this.displayOptions.Alignment19, LayoutOptionsForm.defaultOptions.Names18);
+            this.RebuildListView(this.ListView07, this.displayOptions.Indexes19, this.displayOptions.Names19, this.displayOptions.Checked20, this.displayOptions.Alignment20, LayoutOptionsForm.defaultOptions.Names19);
+            this.RebuildListView(this.ListView22, this.displayOptions.Indexes23, this.displayOptions.Names23, this.displayOptions.Checked24, this.displayOptions.Alignment24, LayoutOptionsForm.defaultOptions.Names23);
+            this.RebuildListView(this.ListView23, this.displayOptions.Indexes24, this.displayOptions.Names24, this.displayOptions.Checked25, this.displayOptions.Alignment25, LayoutOptionsForm.defaultOptions.Names24);
+            this.RebuildListView(this.ListView25, this.displayOptions.Indexes20, this.displayOptions.Names20, this.displayOptions.Checked21, this.displayOptions.Alignment21, LayoutOptionsForm.defaultOptions.Names20);
+            this.RebuildListView(this.ListView24, this.displayOptions.Indexes21, this.displayOptions.Names21, this.displayOptions.Checked22, this.displayOptions.Alignment22, LayoutOptionsForm.defaultOptions.Names21);
+            this.RebuildListView(this.ListView26, this.displayOptions.Indexes22, this.displayOptions.Names22, this.displayOptions.Checked23, this.displayOptions.Alignment23, LayoutOptionsForm.defaultOptions.Names22);
         }
 
         /// <summary>
-        /// Shows fontName in both the list and the sample box axr, at fontSize points.
+        /// Shows fontName in both the list and the sample box Label09, at fontSize points.
         /// </summary>
         private void SetFontSelection(string fontName, int fontSize)
         {
             // IndexOf returns -1 when the name is not in the list, and a SelectedIndex of -1
             // clears the selection instead of throwing.
-            this.auo.SelectedIndex = this.auo.Items.IndexOf(fontName);
-            // This throws ArgumentOutOfRangeException if fontSize is outside aum's range.
-            this.aum.Value = (decimal)fontSize;
-            this.axr.Text = fontName;
+            this.ComboBox01.SelectedIndex = this.ComboBox01.Items.IndexOf(fontName);
+            // This throws ArgumentOutOfRangeException if fontSize is outside NumericUpDown04's range.
+            this.NumericUpDown04.Value = (decimal)fontSize;
+            this.Label09.Text = fontName;
             // The Font constructor throws ArgumentException when the size is zero or negative. For
-            // example, fontSize 0 fails here even after aum accepted it.
-            this.axr.Font = new System.Drawing.Font(fontName, (float)fontSize);
+            // example, fontSize 0 fails here even after NumericUpDown04 accepted it.
+            this.Label09.Font = new System.Drawing.Font(fontName, (float)fontSize);
         }
 
         #endregion
     }
-}

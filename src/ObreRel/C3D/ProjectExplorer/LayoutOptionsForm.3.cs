@@ -1,5 +1,4 @@
-namespace ObreRel.C3D.ProjectExplorer
-{
+using ObreRel.C3D.ProjectExplorer;
     using System;
     using System.Collections;
     using System.Collections.Generic;
@@ -364,4 +363,3 @@ namespace ObreRel.C3D.ProjectExplorer
             return list;
         }
     }
-}

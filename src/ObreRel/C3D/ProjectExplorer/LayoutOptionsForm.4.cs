@@ -7,8 +7,6 @@ using ObreRel.C3D.ProjectExplorer;
 using Application = Autodesk.AutoCAD.ApplicationServices.Application;
 using HorizontalAlignment = System.Windows.Forms.HorizontalAlignment;
 
-namespace ObreRel.C3D.ProjectExplorer
-{
     internal sealed partial class LayoutOptionsForm : Form
 	{
 		/// <summary>
@@ -858,7 +856,7 @@ namespace ObreRel.C3D.ProjectExplorer
 		private void OnFormClosing(object c, EventArgs e)
 		{
 			this.displayOptions.LoadSettings("Software\\VALNEBEX Solutions\\ProjectExplorer\\2.0");
-			this.ApplyDisplayOptions();
+			this.LoadOptionsToControls();
 		}
 
 		/// <summary>
@@ -900,4 +898,3 @@ namespace ObreRel.C3D.ProjectExplorer
 			base.Dispose(disposing);
 		}
 	}
-}

@@ -2,8 +2,6 @@ using System.Windows.Forms;
 
 using ObreRel.C3D.ProjectExplorer;
 
-namespace ObreRel.C3D.ProjectExplorer
-{
   /// <summary>
   /// Defines the form used for displaying the configurable options to
   /// determine which label and item styles to display per category type.
@@ -14,7 +12,7 @@ namespace ObreRel.C3D.ProjectExplorer
     /// One instance shared by every form, since the field is static; changes made through it are
     /// seen by all forms in the process.
     /// </summary>
-    private static DisplayOptions defaultDisplayOptions = new DisplayOptions();
+    private static DisplayOptions defaultOptions = new DisplayOptions();
 
     /// <summary>
     /// Compares values against a stored expected value.
@@ -32,4 +30,3 @@ namespace ObreRel.C3D.ProjectExplorer
       }
     }
   }
-}

@@ -11,8 +11,7 @@ using Autodesk.AutoCAD.Windows;
 using System;
 using System.Windows.Forms;
 
-namespace ObreRel.C3D.ProjectExplorer
-{
+using ObreRel.C3D.ProjectExplorer;
     sealed partial class LayoutOptionsForm : System.Windows.Forms.Form
     {
         /// <summary>
@@ -71,7 +70,7 @@ namespace ObreRel.C3D.ProjectExplorer
                 footer = fileName;
                 UpdateTitle();
                 displayOptions = options;
-                LoadOptionsIntoControls();
+                LoadOptionsToControls();
             }
             else
             {
@@ -126,7 +125,7 @@ namespace ObreRel.C3D.ProjectExplorer
         void ResetTemplate(Object sender, System.EventArgs e)
         {
             displayOptions.ResetOptions();
-            LoadOptionsIntoControls();
+            LoadOptionsToControls();
             footer = "";
             UpdateTitle();
         }
@@ -134,7 +133,7 @@ namespace ObreRel.C3D.ProjectExplorer
         void ResetAndRefresh(Object sender, System.EventArgs e)
         {
             displayOptions.ResetOptions();
-            LoadOptionsIntoControls();
+            LoadOptionsToControls();
         }
 
         /// <summary>
@@ -711,7 +710,7 @@ namespace ObreRel.C3D.ProjectExplorer
         /// </summary>
         void SaveNameAndCopies(Object sender, System.EventArgs e)
         {
-            UpdateNameAndCopies(ComboBox01.Text, (int)(NumericUpDown04.Value));
+            SetFontSelection(ComboBox01.Text, (int)(NumericUpDown04.Value));
         }
 
         /// <summary>
@@ -723,7 +722,7 @@ namespace ObreRel.C3D.ProjectExplorer
         {
             if (RadioButton05.Checked == true)
             {
-                RefreshPreview();
+                UpdateControlStates();
             }
         }
 
@@ -731,7 +730,7 @@ namespace ObreRel.C3D.ProjectExplorer
         {
             if (RadioButton04.Checked == true)
             {
-                RefreshPreview();
+                UpdateControlStates();
             }
         }
 
@@ -739,7 +738,7 @@ namespace ObreRel.C3D.ProjectExplorer
         {
             if (RadioButton03.Checked == true)
             {
-                RefreshPreview();
+                UpdateControlStates();
             }
         }
 
@@ -747,7 +746,7 @@ namespace ObreRel.C3D.ProjectExplorer
         {
             if (RadioButton01.Checked == true)
             {
-                RefreshPreview();
+                UpdateControlStates();
             }
         }
 
@@ -755,7 +754,7 @@ namespace ObreRel.C3D.ProjectExplorer
         {
             if (RadioButton02.Checked == true)
             {
-                RefreshPreview();
+                UpdateControlStates();
             }
         }
 
@@ -829,32 +828,32 @@ namespace ObreRel.C3D.ProjectExplorer
 
         void ApplyNameAndCopies(Object sender, System.EventArgs e)
         {
-            UpdateNameAndCopies(ComboBox01.Text, (int)(NumericUpDown04.Value));
+            SetFontSelection(ComboBox01.Text, (int)(NumericUpDown04.Value));
         }
 
         void RefreshOnEventA(Object sender, System.EventArgs e)
         {
-            RefreshPreview();
+            UpdateControlStates();
         }
 
         void RefreshOnEventB(Object sender, System.EventArgs e)
         {
-            RefreshPreview();
+            UpdateControlStates();
         }
 
         void RefreshOnEventC(Object sender, System.EventArgs e)
         {
-            RefreshPreview();
+            UpdateControlStates();
         }
 
         void RefreshOnEventD(Object sender, System.EventArgs e)
         {
-            RefreshPreview();
+            UpdateControlStates();
         }
 
         void RefreshOnEventE(Object sender, System.EventArgs e)
         {
-            RefreshPreview();
+            UpdateControlStates();
         }
 
         /// <summary>
@@ -945,4 +944,3 @@ namespace ObreRel.C3D.ProjectExplorer
             return item;
         }
     }
-}
