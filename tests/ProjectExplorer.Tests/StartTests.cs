@@ -1,0 +1,89 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using AcadApp = Autodesk.AutoCAD.ApplicationServices.Application;
+using Document = Autodesk.AutoCAD.ApplicationServices.Document;
+using Autodesk.AutoCAD.DatabaseServices;
+using Autodesk.AutoCAD.Runtime;
+using Infralution.Licensing.Forms;
+using Microsoft.Win32;
+using ObreRel.C3D.ProjectExplorer;
+using Xunit;
+
+public class StartTests
+{
+    // Answers each dialog of this thread that opens while run() goes on (a timer plays the user), in
+    // turn with the given answers, the last one repeated. Gives the dialogs' types in order.
+    static List<string> Answer(Action run, params DialogResult[] answers)
+    {
+        var seen = new List<Form>();
+        using (var timer = new Timer { Interval = 100 })
+        {
+            timer.Tick += (s, e) =>
+            {
+                foreach (var f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && !f.InvokeRequired && !seen.Contains(f)).ToList())
+                {
+                    f.DialogResult = answers[Math.Min(seen.Count, answers.Length - 1)];
+                    seen.Add(f);
+                }
+            };
+            timer.Start();
+            run();
+        }
+        return seen.Select(f => f.GetType().Name).ToList();
+    }
+
+    [Fact]
+    public void CommandWritesStartAndEndsAtRefusedLicence()
+    {
+        var doc = new Document(new Database(), "start.dwg");
+        AcadApp.DocumentManager.Activate(doc);
+        var output = new StringWriter();
+        var console = Console.Out;
+        Console.SetOut(output);
+        var command = typeof(RentadorProjectExplorer).GetMethods().Single(m => m.GetCustomAttributes<CommandMethodAttribute>().Any(a => a.GlobalName == "ProjectExplorer"));
+        List<string> dialogs;
+        try { dialogs = Answer(() => command.Invoke(null, null), DialogResult.OK, DialogResult.Cancel); }
+        finally { Console.SetOut(console); }
+        Assert.Contains(string.Format(ResourceStrings.aor("EUI_StartingProjectExplorer"), "\n", RentadorProjectExplorer.Version, "\n"), output.ToString());
+        Assert.Equal(new[] { "EvaluationDialog", "AuthenticatedLicenseInstallForm", "EvaluationDialog" }, dialogs);
+        Assert.Empty(Application.OpenForms.OfType<ProjectExplorerForm>());
+    }
+
+    [Fact]
+    public void FloatingLicenceGivesUpAfterCancel()
+    {
+        const string path = @"Software\VALNEBEX Solutions\ProjectExplorer\1.0";
+        using (var key = Registry.LocalMachine.CreateSubKey(path))
+        {
+            key.SetValue("UseFloatingLicense", "1");
+            key.SetValue("LicenseServerAddress", "licence-server");
+            key.SetValue("LicenseServerPort", "8080");
+        }
+        try
+        {
+            Assert.Equal(new[] { "MessageBoxForm", "MessageBoxForm" }, Answer(() => LicenseManager.RunStartupLicensing("1.0"), DialogResult.Retry, DialogResult.Cancel));
+            Assert.Null(LicenseManager.ActiveFloatingLicense);
+            Assert.Empty(Application.OpenForms.OfType<ProjectExplorerForm>());
+        }
+        finally
+        {
+            using (var key = Registry.LocalMachine.OpenSubKey(path, true))
+                foreach (var name in new[] { "UseFloatingLicense", "LicenseServerAddress", "LicenseServerPort" }) key.DeleteValue(name);
+            LicenseManager.UseFloatingLicense = false;
+        }
+    }
+
+    [Fact]
+    public void AboutShowsUnregisteredTrial()
+    {
+        using (var about = new ObreRel.C3D.AssemblyPlugin.AboutDialog())
+        {
+            Assert.Equal(ResourceStrings.aor("LUI_UnregisteredTrial"), about.Controls["textBox3"].Text);
+            Assert.True(about.Controls["licenseButton"].Enabled);
+        }
+    }
+}
