@@ -435,7 +435,7 @@ internal sealed partial class ProjectExplorerForm : Form
             }
         }
 
-        refreshMethod.Invoke(trianglesToolStrip, null);
+        refreshMethod?.Invoke(trianglesToolStrip, null);
     }
 
     private void UpdateSurfaceOptions(object sender, EventArgs e)

@@ -317,7 +317,7 @@ internal sealed partial class ProjectExplorerForm : Form
         }
 
         // The tool strip is refreshed whether or not the dialog was accepted.
-        refreshMethod.Invoke(detailToolStrip, null);
+        refreshMethod?.Invoke(detailToolStrip, null);
     }
 
     private void ConfigureDisplayFlags(object sender, EventArgs e)

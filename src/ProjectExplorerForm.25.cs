@@ -128,7 +128,7 @@ internal sealed partial class ProjectExplorerForm : Form
         {
             PopulateGroupItems(false, GroupList, "");
         }
-        refreshMethod.Invoke(mainToolStrip2, null);
+        refreshMethod?.Invoke(mainToolStrip2, null);
     }
 
     void ResetListsOnClick(object sender, EventArgs e)

@@ -22,7 +22,7 @@ internal sealed partial class ProjectExplorerForm : Form
         }
         // Runs whether or not the set was cleared, so the toolbar state is refreshed even after a
         // declined prompt.
-        refreshMethod.Invoke(toolStrip, null);
+        refreshMethod?.Invoke(toolStrip, null);
     }
 
     bool ConfirmClearSet()
@@ -193,7 +193,7 @@ internal sealed partial class ProjectExplorerForm : Form
             if (dr == DialogResult.Yes)
                 ShowHistoryDialog(true);
         }
-        refreshMethod.Invoke(toolStrip, null);
+        refreshMethod?.Invoke(toolStrip, null);
     }
 
     bool IsRunDueToday()
@@ -262,14 +262,14 @@ internal sealed partial class ProjectExplorerForm : Form
             // is shown for a single report.
             ExportReport(listOut, oDOptions, true, sOutputPath, sName, iSelection);
         }
-        refreshMethod.Invoke(toolStrip, null);
+        refreshMethod?.Invoke(toolStrip, null);
     }
 
     void OnGenerateAllClick(object sender, EventArgs e)
     {
         if (Application.DocumentManager.MdiActiveDocument == null || Application.DocumentManager.Count == 0) return;
         ShowHistoryDialog(true);
-        refreshMethod.Invoke(toolStrip, null);
+        refreshMethod?.Invoke(toolStrip, null);
     }
 
     void OnItemContextAction(object sender, EventArgs e)
@@ -279,7 +279,7 @@ internal sealed partial class ProjectExplorerForm : Form
         int iListIndex = GroupList.SelectedItems[0].Index;
         int iItemIndex = GridSurfaceList.SelectedItems[0].Index;
         EditEntryField(iListIndex, iItemIndex);
-        refreshMethod.Invoke(toolStrip, null);
+        refreshMethod?.Invoke(toolStrip, null);
     }
 
     void UpdateSetDetails(object sender, EventArgs e)

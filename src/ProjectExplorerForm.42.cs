@@ -24,7 +24,7 @@ internal sealed partial class ProjectExplorerForm : Form
         int osItemIndex = GroupList.SelectedItems[0].Index;
         var ocItemIndex = GridSurfaceList.SelectedItems[0].Index;
         EditEntry(osItemIndex, ocItemIndex);
-        refreshMethod.Invoke(toolStrip, null);
+        refreshMethod?.Invoke(toolStrip, null);
     }
     private void OnContextMenuOpening2(object sender, CancelEventArgs e)
     {
@@ -142,7 +142,7 @@ internal sealed partial class ProjectExplorerForm : Form
             hasChanges2 = true;
             RefreshView(GroupList, (SetNames.Count - 1).ToString());
         }
-        refreshMethod.Invoke(mainToolStrip2, null);
+        refreshMethod?.Invoke(mainToolStrip2, null);
     }
     #endregion
     #region Tool Strip Menu
