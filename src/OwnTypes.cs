@@ -43,11 +43,6 @@ internal enum PipeProperty
     InnerHeight = 26,
     Style = 29,
     RuleSetStyle = 30,
-    StartCover = 31,
-    EndCover = 32,
-    ManningCoefficient = 33,
-    HazenWilliamsCoefficient = 34,
-    DarcyWeisbachFactor = 35,
     Length2D = 36,
     Length3D = 37
 }
@@ -81,8 +76,7 @@ internal enum EditKind
     Style = 21,
     RuleSet = 22,
     AutomaticRimSurfaceAdjustment = 23,
-    SurfaceAdjustment = 24,
-    Elevation = 25
+    SurfaceAdjustment = 24
 }
 
 /// <summary>
@@ -195,35 +189,39 @@ internal enum AngleDisplayMode
 }
 
 /// <summary>
-/// Where a listed alignment station lies on its entity.
+/// The alignment point code of a listed station (ColumnKind.ProfileStyle). The callers name the
+/// same codes differently: Middle (Line, Tangent) is the start point, End (Arc, Curve) the end
+/// point and Start (Spiral) a tangent point between entities, as the labels of the entity table
+/// show them.
 /// </summary>
 internal enum ItemKind
 {
     EntireDrawing = 0,
-    Start,
-    Middle,
-    End,
-    Line,
-    Arc,
-    Spiral,
-    Tangent,
-    Curve
+    Middle = 1,
+    End = 2,
+    Start = 3,
+    Line = Middle,
+    Arc = End,
+    Spiral = Start,
+    Tangent = Middle,
+    Curve = End
 }
 
 /// <summary>
-/// What a listed station marks (entity start/end, profile high/low point...).
+/// The profile point code of a listed station (ColumnKind.SubEntityStyle): start point (Middle,
+/// Vertex), end point (End), tangent point (Start, Begin), crest and sag.
 /// </summary>
 internal enum ItemState
 {
     Label = 0,
-    Start,
-    Middle,
-    End,
-    Begin,
-    HighPoint,
-    LowPoint,
-    Intersection,
-    Vertex
+    Middle = 1,
+    End = 2,
+    Start = 3,
+    HighPoint = 4,
+    LowPoint = 5,
+    Intersection = 6,
+    Begin = Start,
+    Vertex = Middle
 }
 
 /// <summary>

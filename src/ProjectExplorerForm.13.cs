@@ -81,8 +81,6 @@ internal sealed partial class ProjectExplorerForm : Form
             using (Transaction acTrans = Autodesk.AutoCAD.ApplicationServices.Core.Application.DocumentManager.MdiActiveDocument.Database.TransactionManager.StartTransaction())
             {
                 siteObj = acTrans.GetObject(siteId, OpenMode.ForRead) as Site;
-            }
-        }
 
         // ImageIndex selects which kind of list to build: 8 fills alignments for the site, and 16
         // and 17 fill feature lines and parcels.
@@ -97,6 +95,8 @@ internal sealed partial class ProjectExplorerForm : Form
         else if (projectTree.SelectedNode.ImageIndex == 17)
         {
             this.AddParcelItems(true, FeatureLineList2, "", displayOptions.Widths11);
+        }
+            }
         }
     }
 

@@ -63,7 +63,7 @@ internal sealed partial class ProjectExplorerForm : Form
     private string[] CollectNonEmptyEntries(int _view, string[] _viewcollection)
     {
         List<string> name = new List<string>();
-        bool lflag = _viewcollection[_view] == System.String.Empty;
+        bool lflag = _view >= 0 && _viewcollection[_view] == System.String.Empty;
         if (lflag)
         {
             return name.ToArray();

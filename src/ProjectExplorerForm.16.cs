@@ -26,7 +26,7 @@ internal sealed partial class ProjectExplorerForm : Form
    {
     using (Transaction transaction = document.Database.TransactionManager.StartTransaction())
     {
-     CivilSurface surface = transaction.GetObject(id, OpenMode.ForRead) as CivilSurface;
+     CivilSurface surface = transaction.GetObject(id, OpenMode.ForWrite) as CivilSurface;
      if (surface != null)
      {
       try
@@ -61,7 +61,7 @@ internal sealed partial class ProjectExplorerForm : Form
    {
     using (Transaction transaction = document.Database.TransactionManager.StartTransaction())
     {
-     CivilSurface surface = transaction.GetObject(id, OpenMode.ForRead) as CivilSurface;
+     CivilSurface surface = transaction.GetObject(id, OpenMode.ForWrite) as CivilSurface;
      if (surface != null)
      {
       // Starts at 0 and is passed by ref, so the prompt opens at 0 and writes back the entered
@@ -119,7 +119,7 @@ internal sealed partial class ProjectExplorerForm : Form
    {
     using (Transaction transaction = document.Database.TransactionManager.StartTransaction())
     {
-     FeatureLine featureLine = transaction.GetObject(id, OpenMode.ForRead) as FeatureLine;
+     FeatureLine featureLine = transaction.GetObject(id, OpenMode.ForWrite) as FeatureLine;
      if (featureLine != null)
      {
       changed = CivilBridge.RaiseFeatureLine(featureLine, delta);

@@ -189,7 +189,7 @@ internal sealed partial class ProjectExplorerForm : Form
                 }
             }
         }
-        else if (kind == EditKind.Easting || kind == EditKind.Northing || kind == EditKind.Elevation || kind == EditKind.SumpDepth || kind == EditKind.RimElevation || kind == EditKind.Rotation || kind == EditKind.RimToSumpHeight || kind == EditKind.SumpElevation)
+        else if (kind == EditKind.Easting || kind == EditKind.Northing || kind == EditKind.SurfaceAdjustment || kind == EditKind.SumpDepth || kind == EditKind.RimElevation || kind == EditKind.Rotation || kind == EditKind.RimToSumpHeight || kind == EditKind.SumpElevation)
         {
             bool editable = true;
             double value = SurfaceDescriber.GetStructureValue(objectId, kind, ref editable, (AngleFormat)displayOptions.PageNumberPosition);
@@ -332,7 +332,7 @@ internal sealed partial class ProjectExplorerForm : Form
 
         if (result == DialogResult.OK)
         {
-            ApplyViewMode((string)FirstDropDown.Tag, (string)SecondDropDown.Tag);
+            UpdateProfileData(FirstDropDown.Tag, SecondDropDown.Tag);
             ApplyViewMode(selectedBaseline, selectedPrimary);
         }
     }

@@ -140,8 +140,8 @@ sealed partial class ProjectExplorerForm : Form
 		else if (property == PipeProperty.Material)
 			EditPipeParameter(title, objectId, MaterialContext, ref result, ContextName);
 		else if (property == PipeProperty.EnergyGradeLineUp || property == PipeProperty.EnergyGradeLineDown
-			|| property == PipeProperty.StartCover || property == PipeProperty.EndCover || property == PipeProperty.FlowRate
-			|| property == PipeProperty.ManningCoefficient || property == PipeProperty.HazenWilliamsCoefficient || property == PipeProperty.DarcyWeisbachFactor
+			|| property == PipeProperty.StartEasting || property == PipeProperty.EndEasting || property == PipeProperty.FlowRate
+			|| property == PipeProperty.StartNorthing || property == PipeProperty.EndNorthing || property == PipeProperty.JunctionLoss
 			|| property == PipeProperty.HydraulicGradeLineUp || property == PipeProperty.HydraulicGradeLineDown)
 		{
 			var value = SurfaceDescriber.GetPipeValue(objectId, property);
@@ -332,9 +332,9 @@ sealed partial class ProjectExplorerForm : Form
 		// result as Ignore.
 		if (result == DialogResult.OK)
 		{
-			// The lists are rebuilt from the dropdown modes, then again from the names captured
-			// before the edit, so the selection can be restored after the refresh.
-			ApplyViewMode((string)FirstDropDown.Tag, (string)SecondDropDown.Tag);
+			// The network profile is recomputed for the current start and end structures, then the
+			// lists are rebuilt from the names captured before the edit, so the selection is restored.
+			UpdateProfileData(FirstDropDown.Tag, SecondDropDown.Tag);
 			ApplyViewMode(baselineName, primaryName);
 		}
 	}

@@ -47,8 +47,7 @@ internal sealed partial class ProjectExplorerForm : Form
           break;
       }
       // An empty directory means an interactive export, so the user picks the file. Otherwise the
-      // name is joined by plain string concatenation, so outputDirectory must already end with a
-      // path separator.
+      // name is joined to outputDirectory as a path, with or without a trailing separator.
       if (outputDirectory == "")
       {
         SaveFileDialog saveFileDialog = new SaveFileDialog();
@@ -86,7 +85,7 @@ internal sealed partial class ProjectExplorerForm : Form
         fileName = saveFileDialog.FileName;
       }
       else
-        fileName = outputDirectory + baseName;
+        fileName = Path.Combine(outputDirectory, baseName);
       // Starting at Retry lets the loop test the file once. Each Retry tests it again, so the user
       // can clear the read-only flag and go on. Cancel is the only way out while the file stays
       // read-only.
@@ -116,8 +115,9 @@ internal sealed partial class ProjectExplorerForm : Form
       string footerFormat = "F" + options.FooterFontSize.ToString();
       string gapFormat = "F" + options.ColumnGap.ToString();
       string rowFormat = "F" + options.RowHeight.ToString();
-      // The page and margin values are taken as centimetres unless IndentWidth is set. In that
-      // case they are treated as inches, and 2.54 converts them to centimetres first.
+      // The margin values are taken as centimetres unless IndentWidth is set. In that case they
+      // are treated as inches, and 2.54 converts them to centimetres first. The page-size table
+      // is always in centimetres.
       float scale = 1f;
       if (options.IndentWidth != 0)
         scale = 2.54f;
@@ -130,9 +130,9 @@ internal sealed partial class ProjectExplorerForm : Form
         {
           docX.PageLayout.Orientation = Novacode.Orientation.Portrait;
           // 37.795275590551185 is 96 / 2.54, the pixels per centimetre at 96 DPI. A 21 cm width
-          // gives about 793.7 px, and 8.5 in gives 8.5 × 2.54 × 37.795 ≈ 816 px.
-          docX.PageWidth = (float) (this.entries[options.SortOrderIndex].Value[0] * 37.795275590551185 * scale);
-          docX.PageHeight = (float) (this.entries[options.SortOrderIndex].Value[1] * 37.795275590551185 * scale);
+          // gives about 793.7 px. The table is in centimetres, so scale is not applied to it.
+          docX.PageWidth = (float) (this.entries[options.SortOrderIndex].Value[0] * 37.795275590551185);
+          docX.PageHeight = (float) (this.entries[options.SortOrderIndex].Value[1] * 37.795275590551185);
           // Orientation is set after width and height, so the landscape flag is applied to the
           // page size already given.
           if (options.GroupLevelCount != 0)

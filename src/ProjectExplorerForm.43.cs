@@ -160,6 +160,15 @@ internal sealed partial class ProjectExplorerForm : Form
 			g.DrawLines(pointsPen, cursorList.ToArray());
 		}
 
+		if (preferenceOptions.NetworkViewShowTicks)
+		{
+			var tickPen = new Pen(preferenceOptions.NetworkViewTickLinesColor, 1f);
+			foreach (var pt in cursorList)
+			{
+				g.DrawLine(tickPen, pt.X, pt.Y + preferenceOptions.NetworkViewTickSize, pt.X, pt.Y - preferenceOptions.NetworkViewTickSize);
+			}
+		}
+
 		ObjectId selectedId;
 		if (autoRange)
 		{

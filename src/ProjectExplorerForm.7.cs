@@ -425,7 +425,7 @@ internal sealed partial class ProjectExplorerForm : Form
 
         ListViewHelpers.PopulateListView(
             e, llistAssemblyItems, false, 0,
-            preferenceOptions.AutoResizeColumns, h, true, this.gridContextTwo);
+            preferenceOptions.AutoResizeColumns, h, false, this.gridContextTwo);
     } // end BuildAssemblyTree
     /// <summary>
     /// A Profile tag resolves to its parent alignment; any other tag is read as an Alignment. The

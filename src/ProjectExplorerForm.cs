@@ -21,7 +21,7 @@ internal sealed partial class ProjectExplorerForm : Form
     /// </summary>
     private static Font HeaderFont;
     private static Font DefaultFont;
-    private static Font BoldFont;
+    private static Font BoldFont = new Font("Segoe UI", 8.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
     private DisplayOptions displayOptions;
     private DisplayOptions activeDisplayOptions;
     private PreferenceOptions preferenceOptions;

@@ -99,7 +99,7 @@ internal sealed partial class SurfaceDescriber
             {
                 string valStr = "";
                 // RatePerMinute, RatePercent and SlopeRatio are formatted with pctFormat and all
-                // other types with dimFormat. Only LinearCoordinateX goes through unit conversion.
+                // other types with dimFormat. Only Angle goes through unit conversion.
                 // All formatting uses the invariant culture, so the decimal separator is always
                 // '.'.
                 switch (tp.TypeInfo)
@@ -115,8 +115,8 @@ internal sealed partial class SurfaceDescriber
                         double slopeVal = 1.0 / tp.Value;
                         valStr = slopeVal.ToString(dimFormat, CultureInfo.InvariantCulture) + ":1";
                         break;
-                    case TypeInfoDouble.LinearCoordinateX:
-                        // Coordinates are shown in display units and marked with " (d)". In
+                    case TypeInfoDouble.Angle:
+                        // Angles are shown in display units and marked with " (d)". In
                         // degrees-minutes-seconds mode, FormatAngle produces the text instead of lenFormat.
                         if (unitMode == AngleDisplayMode.DegreesMinutesSeconds)
                             valStr = UnitConverter.FormatAngle(UnitConverter.ConvertAngle(tp.Value, coordType), lenFormat) + " (d)";
@@ -212,7 +212,7 @@ internal sealed partial class SurfaceDescriber
     }
 
     /// <summary>
-    /// LinearCoordinateX values come back in display units for the given format. Other types come
+    /// Angle values come back in display units for the given format. Other types come
     /// back as stored. The method returns 0.0 when the id is not a subassembly.
     /// </summary>
     internal static double GetDoubleParamValue(ObjectId SubasmId, ushort pIndex, AngleFormat type)
@@ -229,7 +229,7 @@ internal sealed partial class SurfaceDescriber
                 TypeInfoDouble pType = tVal.TypeInfo;
                 switch (pType)
                 {
-                    case TypeInfoDouble.LinearCoordinateX:
+                    case TypeInfoDouble.Angle:
                         returnVal = UnitConverter.ConvertAngle(tVal.Value, type);
                         break;
                     default:

@@ -54,7 +54,7 @@ internal sealed partial class SurfaceDescriber
                     switch (param.TypeInfo)
                     {
                         case TypeInfoDouble.Angle:
-                            param.Value = UnitConverter.ConvertAngle(dValue, unit);
+                            param.Value = UnitConverter.FromDisplayAngle(dValue, unit);
                             break;
                         default:
                             param.Value = dValue;

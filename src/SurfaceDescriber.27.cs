@@ -12,13 +12,16 @@ using Alignment = Autodesk.Civil.DatabaseServices.Alignment;
 internal sealed partial class SurfaceDescriber
 {
     /// <summary>
-    /// Lists the stations reported along an alignment, keyed by station: its start and end, each
-    /// interval step from the start when stas is set, and with markTransitions the ends of the
-    /// profile entities in stasAndChains. A station within tol of the one before is dropped.
-    /// Each station's ColumnKind holds the point (profile elevation as Z, NaN off the profile),
-    /// direction, radius and the profile entity it lies on: ProfileIndex is the entity's order,
-    /// -2 before the profile (or with none) and -1 after it; SubEntityStyle marks the profile's
-    /// Start, End and the high, low or middle points between its entities.
+    /// Lists the stations reported along an alignment, keyed by station: its start and end; with
+    /// stas the tangent points between its entities; each entity's interval steps from its start
+    /// (lines every tol when hzUnchecked, arcs every interval when hzSlope, spirals every hz when
+    /// chRow); with markTransitions the tangent points of the profile entities in stasAndChains,
+    /// and with passThru the profile's crests and sags among them. Each station's ColumnKind holds
+    /// the point (profile elevation as Z, NaN off the profile), direction, radius, the alignment
+    /// entity it lies on (EntityType, its order as EntityCount) and the profile entity (its order
+    /// as ProfileIndex, -2 before the profile or with none, -1 after it), with the alignment and
+    /// profile point codes. Profiles of straight grades have no curves, so wb and CurveLength (the
+    /// profile curve interval) add no station.
     /// </summary>
     private static void CalculateStations(Transaction t, Alignment a, Profile pro, bool stas, bool markTransitions,
         bool passThru, double interval, double tol, double hz, out Dictionary<double, ColumnKind> lookup,
@@ -28,19 +31,34 @@ internal sealed partial class SurfaceDescriber
         List<double> candidates = new List<double>();
         candidates.Add(a.StartingStation);
         candidates.Add(a.EndingStation);
-        if (stas && interval > 0)
+        foreach (AlignmentEntity entity in a.Entities)
         {
-            for (int k = 1; a.StartingStation + k * interval < a.EndingStation; k++)
-                candidates.Add(a.StartingStation + k * interval);
+            if (stas)
+                candidates.Add(entity.StartStation);
+            double step = 0;
+            if (entity.EntityType == AlignmentEntityType.Line && hzUnchecked)
+                step = tol;
+            else if (entity.EntityType == AlignmentEntityType.Arc && hzSlope)
+                step = interval;
+            else if (entity.EntityType == AlignmentEntityType.Spiral && chRow)
+                step = hz;
+            if (step > 0)
+                for (int k = 1; entity.StartStation + k * step < entity.EndStation; k++)
+                    candidates.Add(entity.StartStation + k * step);
         }
-        if (markTransitions)
+        if (markTransitions || passThru)
         {
             foreach (double[] chain in stasAndChains.Values)
             {
-                if (chain[0] >= a.StartingStation && chain[0] <= a.EndingStation)
-                    candidates.Add(chain[0]);
-                if (chain[1] >= a.StartingStation && chain[1] <= a.EndingStation)
-                    candidates.Add(chain[1]);
+                foreach (double end in chain)
+                {
+                    if (end < a.StartingStation || end > a.EndingStation)
+                        continue;
+                    // Without markTransitions only the profile's crests and sags are listed.
+                    ItemState state = DescribeStation(a, pro, end, stasAndChains).SubEntityStyle;
+                    if (markTransitions || state == ItemState.HighPoint || state == ItemState.LowPoint)
+                        candidates.Add(end);
+                }
             }
         }
         candidates.Sort();
@@ -48,7 +66,7 @@ internal sealed partial class SurfaceDescriber
         List<double> kept = new List<double>();
         foreach (double station in candidates)
         {
-            if (kept.Count == 0 || station - kept[kept.Count - 1] > tol)
+            if (kept.Count == 0 || station - kept[kept.Count - 1] > 1e-6)
                 kept.Add(station);
         }
 
@@ -77,11 +95,24 @@ internal sealed partial class SurfaceDescriber
             a.PointLocation(station - step, 0, ref aheadEasting, ref aheadNorthing);
             kind.Angle = Math.Atan2(northing - aheadNorthing, easting - aheadEasting);
         }
-        kind.Radius = a.GetInstantaneousRadius(station);
-        kind.EntityType = double.IsInfinity(kind.Radius) ? AlignmentEntityType.Line : AlignmentEntityType.Arc;
-        kind.SubEntityType = double.IsInfinity(kind.Radius) ? AlignmentSubEntityType.Line : AlignmentSubEntityType.Arc;
+        // The entity a station lies on is the one it starts or runs through; the end station
+        // belongs to the last entity.
+        int order = 0;
+        foreach (AlignmentEntity entity in a.Entities)
+        {
+            if (station >= entity.StartStation || order == 0)
+            {
+                kind.EntityType = entity.EntityType;
+                kind.SubEntityType = entity.EntityType == AlignmentEntityType.Arc ? AlignmentSubEntityType.Arc : AlignmentSubEntityType.Line;
+                kind.EntityCount = order;
+                kind.Radius = a.GetInstantaneousRadius((entity.StartStation + entity.EndStation) / 2);
+                if (station == entity.StartStation && order > 0)
+                    kind.ProfileStyle = ItemKind.Start;
+            }
+            order++;
+        }
         if (station == a.StartingStation)
-            kind.ProfileStyle = ItemKind.Start;
+            kind.ProfileStyle = ItemKind.Middle;
         else if (station == a.EndingStation)
             kind.ProfileStyle = ItemKind.End;
 
@@ -118,7 +149,7 @@ internal sealed partial class SurfaceDescriber
             }
 
             if (station == pro.StartingStation)
-                kind.SubEntityStyle = ItemState.Start;
+                kind.SubEntityStyle = ItemState.Middle;
             else if (station == pro.EndingStation)
                 kind.SubEntityStyle = ItemState.End;
             else if (gradeBefore > 0 && gradeAfter < 0)
@@ -126,7 +157,7 @@ internal sealed partial class SurfaceDescriber
             else if (gradeBefore < 0 && gradeAfter > 0)
                 kind.SubEntityStyle = ItemState.LowPoint;
             else if (!double.IsNaN(gradeBefore) && !double.IsNaN(gradeAfter))
-                kind.SubEntityStyle = ItemState.Middle;
+                kind.SubEntityStyle = ItemState.Start;
         }
         kind.StartPoint = new Point3d(easting, northing, elevation);
         return kind;

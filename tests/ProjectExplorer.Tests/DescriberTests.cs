@@ -68,8 +68,8 @@ public class DescriberTests
         var kinds = new List<ColumnKind>();
         using (var t = db.TransactionManager.StartTransaction())
         {
-            var rows = SurfaceDescriber.BuildProfileRows(t, a, p, "0.00", "0.00", "0.00", "0.000", "", true, true, true, 25, 0, 0, "",
-                ObjectId.Null, false, false, false, 2, "Mid", "End", "Start", "inf", "HP", "LP", "0.00", AngleFormat.Degrees,
+            var rows = SurfaceDescriber.BuildProfileRows(t, a, p, "0.00", "0.00", "0.00", "0.000", "", true, true, true, 0, 25, 0, "",
+                ObjectId.Null, true, false, false, 2, "Mid", "End", "Start", "inf", "HP", "LP", "0.00", AngleFormat.Degrees,
                 AngleDisplayMode.Decimal, ref kinds, true, 10).Values.ToList();
             Assert.Equal(9, rows.Count);
             Assert.Equal(new[] { "3", "0+50.00", "50.00", "0.00", "15.00", "0.00", "inf" }, rows[2].Take(7));

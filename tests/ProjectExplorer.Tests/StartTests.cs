@@ -15,7 +15,7 @@ using Xunit;
 
 public class StartTests
 {
-    // Answers each dialog of this thread that opens while run() goes on (a timer plays the user), in
+    // Answers each modal dialog of this thread that opens while run() goes on (a timer plays the user), in
     // turn with the given answers, the last one repeated. Gives the dialogs' types in order.
     static List<string> Answer(Action run, params DialogResult[] answers)
     {
@@ -24,7 +24,7 @@ public class StartTests
         {
             timer.Tick += (s, e) =>
             {
-                foreach (var f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && !f.InvokeRequired && !seen.Contains(f)).ToList())
+                foreach (var f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && !f.InvokeRequired && !seen.Contains(f)).ToList())
                 {
                     f.DialogResult = answers[Math.Min(seen.Count, answers.Length - 1)];
                     seen.Add(f);
@@ -40,7 +40,7 @@ public class StartTests
     public void CommandWritesStartAndEndsAtRefusedLicence()
     {
         var doc = new Document(new Database(), "start.dwg");
-        AcadApp.DocumentManager.Activate(doc);
+        AcadApp.DocumentManager.Add(doc);
         var output = new StringWriter();
         var console = Console.Out;
         Console.SetOut(output);
@@ -78,12 +78,15 @@ public class StartTests
     }
 
     [Fact]
-    public void AboutShowsUnregisteredTrial()
+    public void AboutShowsUnregisteredTrialAndItsLicenceButtonRefuses()
     {
         using (var about = new ObreRel.C3D.AssemblyPlugin.AboutDialog())
         {
+            about.Show();
+            Assert.Equal(string.Format(ResourceStrings.GetString("AUI_ProductVersion"), RentadorProjectExplorer.Version), about.Controls["labelVersion"].Text);
             Assert.Equal(ResourceStrings.aor("LUI_UnregisteredTrial"), about.Controls["textBox3"].Text);
-            Assert.True(about.Controls["licenseButton"].Enabled);
+            Assert.Equal(new[] { "EvaluationDialog", "AuthenticatedLicenseInstallForm", "EvaluationDialog" }, Answer(((Button)about.Controls["licenseButton"]).PerformClick, DialogResult.OK, DialogResult.Cancel));
+            Assert.Null(LicenseManager.CurrentAuthenticatedLicense);
         }
     }
 }

@@ -24,7 +24,7 @@ namespace Autodesk.Civil.DatabaseServices
     public class Feature : Entity { }
 
     public enum AlignmentType { }
-    public enum AlignmentEntityType { Line, Arc }
+    public enum AlignmentEntityType { Line, Arc, Spiral }
     public enum AlignmentSubEntityType { Line, Arc }
 
     public class AlignmentDesignCheckSet : Autodesk.Aec.DatabaseServices.DBObject { }
@@ -134,10 +134,30 @@ namespace Autodesk.Civil.DatabaseServices
         }
     }
 
-    public class AlignmentEntityCollection
+    /// <summary>One entity of an alignment: its type and the stations it runs between.</summary>
+    public class AlignmentEntity
+    {
+        public AlignmentEntityType EntityType { get; internal set; }
+        public double StartStation { get; internal set; }
+        public double EndStation { get; internal set; }
+    }
+
+    public class AlignmentEntityCollection : IEnumerable<AlignmentEntity>
     {
         internal readonly List<PathSegment> Items = new List<PathSegment>();
+        internal Alignment Owner;
         public int Count => Items.Count;
+
+        public IEnumerator<AlignmentEntity> GetEnumerator()
+        {
+            double station = Owner.StartingStation;
+            foreach (var e in Items)
+            {
+                yield return new AlignmentEntity { EntityType = e.IsArc ? AlignmentEntityType.Arc : AlignmentEntityType.Line, StartStation = station, EndStation = station + e.Length };
+                station += e.Length;
+            }
+        }
+        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
     }
 
     public class Alignment : Feature
@@ -149,7 +169,8 @@ namespace Autodesk.Civil.DatabaseServices
         public ObjectId SiteId { get; set; }
         public AlignmentType AlignmentType { get; set; }
         public DesignSpeedCollection DesignSpeeds { get; } = new DesignSpeedCollection();
-        public AlignmentEntityCollection Entities { get; } = new AlignmentEntityCollection();
+        public AlignmentEntityCollection Entities { get; }
+        public Alignment() { Entities = new AlignmentEntityCollection { Owner = this }; }
 
         Point2d EndPoint => Entities.Items.Last().End;
 
