@@ -32,10 +32,12 @@ public class AssemblyBlockTests
         Find<Button>(f, "btnOk").PerformClick();
     };
 
-    // Double-click on a cell: the window finds the column under the mouse pointer.
+    // Double-click on a cell: the window finds the column under the mouse pointer. The window sits at
+    // (0, 0) (see Run) and the columns are narrowed, so the cell is on the screen and in the list.
     static void DoubleClickCell(ProjectExplorerForm form, ListView list, string row, int column, string handler)
     {
         Select(list, row);
+        foreach (ColumnHeader c in list.Columns) c.Width = 40;
         var cell = list.SelectedItems[0].SubItems[column].Bounds;
         Cursor.Position = list.PointToScreen(new System.Drawing.Point(cell.Left + 3, cell.Top + cell.Height / 2));
         Call(form, handler, list, EventArgs.Empty);
@@ -48,6 +50,7 @@ public class AssemblyBlockTests
         Acad.DocumentManager.Activate(doc);
         var form = new ProjectExplorerForm();
         Acad.ShowModelessDialog(form);
+        form.Bounds = new System.Drawing.Rectangle(0, 0, 1270, 1000);
         form.SetResizeHandlers(true);
         form.UpdatePreviewSizes();
         try

@@ -84,6 +84,8 @@ public class ReportTests
             var menu = (ContextMenuStrip)((Panel)list.Parent).Tag;
             menu.Tag = list;
             var options = F<DisplayOptions>(form, "displayOptions");
+            // The unregistered trial, as the refusing licence check leaves it (another test's floating-licence run clears it).
+            LicenseManager.EvaluationAccepted = true;
             foreach (var (type, ext) in new[] { (0, "txt"), (1, "csv"), (2, "htm"), (4, "docx") })
             {
                 options.TotalsRowIndex = type;

@@ -16,19 +16,21 @@ using Xunit;
 public class StartTests
 {
     // Answers each modal dialog of this thread that opens while run() goes on (a timer plays the user), in
-    // turn with the given answers, the last one repeated. Gives the dialogs' types in order.
+    // turn with the given answers, the last one repeated. Gives the dialogs' types in order. Each tick acts
+    // only on the topmost modal dialog opened by run() and answers it again while it stays open (Mono has
+    // no active form under Xvfb), so neither a form left open before nor a lost answer upsets the order.
     static List<string> Answer(Action run, params DialogResult[] answers)
     {
+        var before = Application.OpenForms.Cast<Form>().ToList();
         var seen = new List<Form>();
         using (var timer = new Timer { Interval = 100 })
         {
             timer.Tick += (s, e) =>
             {
-                foreach (var f in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && !f.InvokeRequired && !seen.Contains(f)).ToList())
-                {
-                    f.DialogResult = answers[Math.Min(seen.Count, answers.Length - 1)];
-                    seen.Add(f);
-                }
+                var f = Application.OpenForms.Cast<Form>().LastOrDefault(o => o.Modal && o.Visible && !o.InvokeRequired && !before.Contains(o));
+                if (f == null) return;
+                if (!seen.Contains(f)) seen.Add(f);
+                f.DialogResult = answers[Math.Min(seen.IndexOf(f), answers.Length - 1)];
             };
             timer.Start();
             run();
