@@ -189,15 +189,16 @@ public class AlignmentSiteCorridorTests
     static System.Collections.Generic.List<string> Answer(Action act, params double[] values)
     {
         var texts = new System.Collections.Generic.List<string>();
+        var seen = new System.Collections.Generic.List<Form>();
         int next = 0;
         AcadApp.BeforeShowModalDialog = f => f.Shown += (s, e) => { F<NumericUpDown>(f, "nmValue").Value = (decimal)values[next++]; ((Button)f.AcceptButton).PerformClick(); };
         using (var timer = new Timer { Interval = 50 })
         {
             timer.Tick += (s, e) =>
             {
-                foreach (var box in System.Windows.Forms.Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                foreach (var box in System.Windows.Forms.Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.Visible).ToList())
                 {
-                    texts.Add(F<string>(box, "msgbox_text"));
+                    if (!seen.Contains(box)) { seen.Add(box); texts.Add(F<string>(box, "msgbox_text")); }
                     box.DialogResult = DialogResult.OK;
                 }
             };

@@ -59,7 +59,7 @@ public class ObjectSetInteractionTests
         {
             timer.Tick += (s, e) =>
             {
-                foreach (var box in System.Windows.Forms.Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                foreach (var box in System.Windows.Forms.Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.Visible).ToList())
                     box.DialogResult = DialogResult.Yes;
             };
             timer.Start();

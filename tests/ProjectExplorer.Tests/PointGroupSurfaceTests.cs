@@ -71,6 +71,7 @@ public class PointGroupSurfaceTests
     {
         int n = 0;
         var messages = new List<string>();
+        var seen = new List<Form>();
         AcadApp.BeforeShowModalDialog = f => f.Shown += (s, e) =>
         {
             answers[n++](f);
@@ -81,9 +82,9 @@ public class PointGroupSurfaceTests
         {
             timer.Tick += (s, e) =>
             {
-                foreach (var box in System.Windows.Forms.Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                foreach (var box in System.Windows.Forms.Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && f.Visible).ToList())
                 {
-                    messages.Add((string)box.GetType().GetField("msgbox_text", Any).GetValue(box));
+                    if (!seen.Contains(box)) { seen.Add(box); messages.Add((string)box.GetType().GetField("msgbox_text", Any).GetValue(box)); }
                     box.Close();
                 }
             };
