@@ -6,5 +6,3 @@ global using ObreRel.C3D.AssemblyPlugin;
 // Named by `using` lines in AboutDialog.cs and ColumnKind.cs; nothing is declared in them.
 namespace ClassGeneric { }
 namespace ClassGenerators { }
-namespace ObreRel.C3D.AssemblyPlugin { }
-namespace ObreRel.C3D.ProjectExplorer { }
