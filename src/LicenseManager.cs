@@ -280,7 +280,7 @@ internal sealed class LicenseManager
 		LicenseManager.ShowMainForm(projectExplorerForm2);
 	}
 
-	private static void ShowMainForm(Form form)
+	internal static void ShowMainForm(Form form)
 	{
 		AcadApplication.ShowModelessDialog(form);
 		((ProjectExplorerForm)form).SetResizeHandlers(true);

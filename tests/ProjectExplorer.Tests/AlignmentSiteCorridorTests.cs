@@ -33,9 +33,7 @@ public class AlignmentSiteCorridorTests
         build?.Invoke(doc);
         AcadApp.DocumentManager.Activate(doc);
         var form = new ProjectExplorerForm();
-        AcadApp.ShowModelessDialog(form);
-        form.SetResizeHandlers(true);
-        form.UpdatePreviewSizes();
+        LicenseManager.ShowMainForm(form);
         foreach (var tip in System.Windows.Forms.Application.OpenForms.OfType<TipOfDayDialog>().ToList()) tip.Close();
         doc.Editor.RaiseEnteringQuiescentState();
         var tabs = C<TabControl>(form, "tabControlExplorer");

@@ -49,9 +49,8 @@ public class AssemblyBlockTests
         build?.Invoke(doc);
         Acad.DocumentManager.Activate(doc);
         var form = new ProjectExplorerForm();
-        Acad.ShowModelessDialog(form);
+        LicenseManager.ShowMainForm(form);
         form.Bounds = new System.Drawing.Rectangle(0, 0, 1270, 1000);
-        form.SetResizeHandlers(true);
         form.UpdatePreviewSizes();
         try
         {

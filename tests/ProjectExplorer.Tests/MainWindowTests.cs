@@ -44,13 +44,11 @@ public class MainWindowTests
         return new Document(db, name);
     }
 
-    // What LicenseManager.ShowMainForm does once the licence check has passed.
+    // The window as LicenseManager shows it once the licence check has passed.
     static ProjectExplorerForm Open()
     {
         var form = new ProjectExplorerForm();
-        Autodesk.AutoCAD.ApplicationServices.Application.ShowModelessDialog(form);
-        form.SetResizeHandlers(true);
-        form.UpdatePreviewSizes();
+        LicenseManager.ShowMainForm(form);
         return form;
     }
 

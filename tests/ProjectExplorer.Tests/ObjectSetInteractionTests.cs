@@ -36,9 +36,7 @@ public class ObjectSetInteractionTests
     static ProjectExplorerForm Open(Document doc)
     {
         var form = new ProjectExplorerForm();
-        AcadApp.ShowModelessDialog(form);
-        form.SetResizeHandlers(true);
-        form.UpdatePreviewSizes();
+        LicenseManager.ShowMainForm(form);
         foreach (var tip in System.Windows.Forms.Application.OpenForms.OfType<TipOfDayDialog>().ToList()) tip.Close();
         doc.Editor.RaiseEnteringQuiescentState();
         return form;

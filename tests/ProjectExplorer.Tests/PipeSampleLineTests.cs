@@ -44,9 +44,8 @@ public class PipeSampleLineTests
         }
         AcadApp.DocumentManager.Activate(doc);
         var form = new ProjectExplorerForm();
-        AcadApp.ShowModelessDialog(form);
+        LicenseManager.ShowMainForm(form);
         form.Bounds = new System.Drawing.Rectangle(0, 0, 1270, 1000);
-        form.SetResizeHandlers(true);
         form.UpdatePreviewSizes();
         foreach (var tip in System.Windows.Forms.Application.OpenForms.OfType<TipOfDayDialog>().ToList()) tip.Close();
         doc.Editor.RaiseEnteringQuiescentState();

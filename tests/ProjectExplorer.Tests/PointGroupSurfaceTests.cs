@@ -34,9 +34,7 @@ public class PointGroupSurfaceTests
         db.Add(new GridVolumeSurface { Name = "GVOL", BaseSurfaceId = eg, ComparisonSurfaceId = dem, SpacingX = 50, SpacingY = 50, Columns = 2, Rows = 2 });
         AcadApp.DocumentManager.Activate(doc);
         var form = new ProjectExplorerForm();
-        AcadApp.ShowModelessDialog(form);
-        form.SetResizeHandlers(true);
-        form.UpdatePreviewSizes();
+        LicenseManager.ShowMainForm(form);
         // Page sizes are set for the test and put back before closing saves the settings.
         var options = (ObreRel.C3D.ProjectExplorer.PreferenceOptions)typeof(ProjectExplorerForm).GetField("preferenceOptions", Any).GetValue(form);
         var sizes = (options.PointGroupPointsPerPage, options.SurfaceTrianglesPerPage);

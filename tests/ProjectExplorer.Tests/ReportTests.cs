@@ -24,9 +24,7 @@ public class ReportTests
     {
         AcadApp.DocumentManager.Activate(doc);
         var form = new ProjectExplorerForm();
-        AcadApp.ShowModelessDialog(form);
-        form.SetResizeHandlers(true);
-        form.UpdatePreviewSizes();
+        LicenseManager.ShowMainForm(form);
         foreach (var tip in System.Windows.Forms.Application.OpenForms.OfType<TipOfDayDialog>().ToList()) tip.Close();
         doc.Editor.RaiseEnteringQuiescentState();
         // Default layout options (not those other runs left in the registry), with a report font
