@@ -213,15 +213,7 @@ namespace Novacode
 
         public Alignment Alignment
         {
-            get
-            {
-                var value = Properties.Justification?.Val?.Value;
-                return value == W.JustificationValues.Center ? Alignment.center : value == W.JustificationValues.Right ? Alignment.right : Alignment.left;
-            }
-            set
-            {
-                Properties.Justification = new W.Justification { Val = value == Alignment.center ? W.JustificationValues.Center : value == Alignment.right ? W.JustificationValues.Right : W.JustificationValues.Left };
-            }
+            set { Properties.Justification = new W.Justification { Val = value == Alignment.center ? W.JustificationValues.Center : value == Alignment.right ? W.JustificationValues.Right : W.JustificationValues.Left }; }
         }
 
         internal Paragraph AppendRun(W.Run run)
