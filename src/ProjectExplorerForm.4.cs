@@ -76,7 +76,7 @@ internal sealed partial class ProjectExplorerForm : System.Windows.Forms.Form
 
         civilDoc = CivilApp.ActiveDocument;
         // The unit settings are enums and are stored here as their int values.
-        IsLoading = civilDoc.Settings.DrawingSettings.ApplyTransformSettings != null;
+        IsLoading = civilDoc.Settings.DrawingSettings.ApplyTransformSettings;
         PageIndex = (int)civilDoc.Settings.DrawingSettings.UnitZoneSettings.DrawingUnits;
         ItemCount = (int)civilDoc.Settings.DrawingSettings.UnitZoneSettings.AngularUnits;
         ZoomLevel = civilDoc.Settings.DrawingSettings.UnitZoneSettings.DrawingScale;

@@ -257,7 +257,7 @@ internal sealed partial class SurfaceDescriber
                // Sump depth is editable only on a junction whose sump is controlled by depth.
                // Under elevation control the depth is a derived value, so it is shown but flagged
                // as read only.
-               if (structure.PartType != PartType.StructJunction || structure.ControlSumpBy != StructureControlSumpType.ControlSumpByDepth)
+               if (structure.PartType != PartType.StructJunction || structure.ControlSumpBy != StructureControlSumpType.ByDepth)
                {
                   f = false;
                }
@@ -267,7 +267,7 @@ internal sealed partial class SurfaceDescriber
                result = structure.SumpElevation;
                // Sump elevation mirrors the depth case: it is editable only when the junction
                // controls its sump by elevation.
-               if (structure.PartType != PartType.StructJunction || structure.ControlSumpBy != StructureControlSumpType.ControlSumpByElevation)
+               if (structure.PartType != PartType.StructJunction || structure.ControlSumpBy != StructureControlSumpType.ByElevation)
                {
                   f = false;
                }

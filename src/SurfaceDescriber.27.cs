@@ -81,20 +81,11 @@ internal sealed partial class SurfaceDescriber
         ColumnKind kind = new ColumnKind();
         kind.StartStation = station;
 
-        double easting = 0, northing = 0, aheadEasting = 0, aheadNorthing = 0;
+        double easting = 0, northing = 0, rightEasting = 0, rightNorthing = 0;
         a.PointLocation(station, 0, ref easting, ref northing);
-        // The direction is taken over a short step ahead, or behind at the alignment's end.
-        double step = Math.Min(0.01, a.Length / 2);
-        if (station + step <= a.EndingStation)
-        {
-            a.PointLocation(station + step, 0, ref aheadEasting, ref aheadNorthing);
-            kind.Angle = Math.Atan2(aheadNorthing - northing, aheadEasting - easting);
-        }
-        else
-        {
-            a.PointLocation(station - step, 0, ref aheadEasting, ref aheadNorthing);
-            kind.Angle = Math.Atan2(northing - aheadNorthing, easting - aheadEasting);
-        }
+        // The exact tangent: the alignment's right normal (a unit offset) turned a quarter anticlockwise.
+        a.PointLocation(station, 1, ref rightEasting, ref rightNorthing);
+        kind.Angle = Math.Atan2(rightEasting - easting, northing - rightNorthing);
         // The entity a station lies on is the one it starts or runs through; the end station
         // belongs to the last entity.
         int order = 0;

@@ -57,10 +57,8 @@ internal sealed partial class SurfaceDescriber
                         offsetText = point.Offset.ToString(coordinateFormat, CultureInfo.InvariantCulture) + unitSuffix;
                         if (direction.Length > 0)
                         {
-                            // Bearing from north: X over Y gives the angle measured from the Y
-                            // axis. A direction of (1, 1) gives pi/4; a due east direction divides
-                            // by zero Y, and Atan of infinity yields pi/2.
-                            var angle = Math.Atan(direction.X / direction.Y);
+                            // Direction angle anticlockwise from the X axis, as ConvertAngle takes it.
+                            var angle = Math.Atan2(direction.Y, direction.X);
                             angleText = angleDisplay == AngleDisplayMode.Decimal
                                 ? UnitConverter.ConvertAngle(angle, angleFormat).ToString(angleNumberFormat, CultureInfo.InvariantCulture)
                                 : UnitConverter.FormatAngle(UnitConverter.ConvertAngle(angle, angleFormat), angleNumberFormat);
@@ -156,7 +154,7 @@ internal sealed partial class SurfaceDescriber
             var angleText = "";
             if (direction.Length > 0)
             {
-                double angle = Math.Atan(direction.X / direction.Y);
+                double angle = Math.Atan2(direction.Y, direction.X);
                 angleText = angleDisplay == AngleDisplayMode.Decimal
                     ? UnitConverter.ConvertAngle(angle, angleFormat).ToString(angleNumberFormat, CultureInfo.InvariantCulture)
                     : UnitConverter.FormatAngle(UnitConverter.ConvertAngle(angle, angleFormat), angleNumberFormat);

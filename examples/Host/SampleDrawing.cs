@@ -28,7 +28,7 @@ namespace Host
             var alignment = Add(db, new Alignment { Name = "Alignment - (1)", StyleId = Add(db, new AlignmentStyle { Name = "Standard" }).ObjectId });
             alignment.AddLine(new Point2d(0, 0), new Point2d(100, 0));
             alignment.AddArc(new Point2d(100, 100), Math.PI / 2);
-            var profile = Add(db, new Profile { Name = "Alignment - (1) Design", AlignmentId = alignment.ObjectId, StyleId = Add(db, new ProfileStyle { Name = "Design Profile" }).ObjectId });
+            var profile = Add(db, new Profile { Name = "Alignment - (1) Design", AlignmentId = alignment.ObjectId, ProfileType = ProfileType.FG, StyleId = Add(db, new ProfileStyle { Name = "Design Profile" }).ObjectId });
             profile.AddPVI(0, 100);
             profile.AddPVI(120, 103);
             profile.AddPVI(alignment.EndingStation, 101);
@@ -83,7 +83,7 @@ namespace Host
             baseline.BaselineRegions.Add(new BaselineRegion { Name = "RG - Road Assembly - (1)", StartStation = 0, EndStation = 100, AssemblyId = assembly.ObjectId });
             var top = baseline.MainBaselineFeatureLines.Add(new CorridorFeatureLine("Top"));
             foreach (double station in new[] { 0.0, 50.0, 100.0 })
-                top.FeatureLinePoints.Add(new FeatureLinePoint(station, 3.5, baseline.StationOffsetElevationToXYZ(new Point3d(station, 3.5, profile.ElevationAt(station) - 0.07))));
+                top.FeatureLinePoints.Add(new FeatureLinePoint(station, 3.5, baseline.StationOffsetElevationToXYZ(new Point3d(station, 3.5, -0.07))));
 
             // Pipe network on the TIN: two structures and a pipe between them.
             var partsList = Add(db, new PartsList { Name = "Standard" });

@@ -125,9 +125,9 @@ namespace ProjectExplorer
 
             if (!keepColumnWidths) listView.AutoResizeColumns(ColumnHeaderAutoResizeStyle.HeaderSize);
 
-            // A new sorter is installed on every fill, so the sort column and order from any
-            // earlier fill are reset.
-            listView.ListViewItemSorter = new ColumnSorter();
+            // Every fill resets the sort column and order from any earlier fill. A sorter is installed
+            // only when a column is sorted, so unsorted rows keep the order they are added or moved in.
+            listView.ListViewItemSorter = null;
             if (sort) SortByColumn(listView, sortColumn, true);
             // An empty selectKey selects the first row; any other key selects the first item whose
             // Name matches, and nothing is selected if none does.
@@ -167,7 +167,7 @@ namespace ProjectExplorer
         {
             if (listView.Items.Count > 0)
             {
-                ColumnSorter sorter = (ColumnSorter)listView.ListViewItemSorter;
+                ColumnSorter sorter = (ColumnSorter)listView.ListViewItemSorter ?? new ColumnSorter();
 
                 // With descendingFirst, the toggle below turns Descending into Ascending for a
                 // repeated column; a new column is set to Ascending either way.
@@ -184,6 +184,7 @@ namespace ProjectExplorer
                     sorter.dwb = SortOrder.Ascending;
                 }
 
+                listView.ListViewItemSorter = sorter;
                 listView.Sort();
             }
         }

@@ -260,7 +260,7 @@ public class AlignmentSiteCorridorTests
             var baseline = corridor.Baselines[0];
             var etw = baseline.MainBaselineFeatureLines.Add(new CorridorFeatureLine("ETW"));
             foreach (double station in new[] { 0.0, 100.0 })
-                etw.FeatureLinePoints.Add(new FeatureLinePoint(station, -3.5, baseline.StationOffsetElevationToXYZ(new Autodesk.AutoCAD.Geometry.Point3d(station, -3.5, 100))));
+                etw.FeatureLinePoints.Add(new FeatureLinePoint(station, -3.5, baseline.StationOffsetElevationToXYZ(new Autodesk.AutoCAD.Geometry.Point3d(station, -3.5, -0.07))));
         });
     }
 }

@@ -188,7 +188,7 @@ namespace Autodesk.Civil.DatabaseServices
         {
             if (Entities.Count == 0) throw new InvalidOperationException("The alignment has no entities.");
             double s = station - StartingStation;
-            if (s < -1e-9 || s > Length + 1e-9) throw new ArgumentOutOfRangeException(nameof(station), "Station is outside the alignment.");
+            if (!(s >= -1e-9 && s <= Length + 1e-9)) throw new ArgumentOutOfRangeException(nameof(station), "Station is outside the alignment.");
             foreach (var e in Entities.Items)
             {
                 if (s <= e.Length + 1e-9) { along = Math.Min(Math.Max(s, 0), e.Length); return e; }
@@ -267,7 +267,7 @@ namespace Autodesk.Civil.DatabaseServices
         public ObjectIdCollection GetSampleLineGroupIds() => Db.Ids(Db.All<SampleLineGroup>(Database).Where(p => p.AlignmentId == ObjectId));
     }
 
-    public enum ProfileType { FG, File }
+    public enum ProfileType { FG = 1, File }
     public enum ProfileEntityType { None, Tangent }
 
     public class ProfileEntity

@@ -70,8 +70,6 @@ namespace Autodesk.Civil.Settings
     public enum AngleUnitType { }
     public enum DrawingUnitType { }
 
-    public class SettingsApplyTransform { }
-
     public class SettingsUnitZone
     {
         public AngleUnitType AngularUnits { get; set; }
@@ -81,7 +79,7 @@ namespace Autodesk.Civil.Settings
 
     public class SettingsDrawing
     {
-        public SettingsApplyTransform ApplyTransformSettings { get; } = new SettingsApplyTransform();
+        public bool ApplyTransformSettings { get; set; }
         public SettingsUnitZone UnitZoneSettings { get; } = new SettingsUnitZone();
     }
 

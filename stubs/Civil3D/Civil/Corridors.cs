@@ -197,12 +197,14 @@ namespace Autodesk.Civil.DatabaseServices
             return new Vector3d(-(n1 - n0), e1 - e0, 0);
         }
 
-        /// <summary>X station, Y offset (right positive), Z elevation to easting, northing, elevation.</summary>
+        /// <summary>X station, Y offset (right positive), Z elevation above the baseline's profile to easting,
+        /// northing, elevation.</summary>
         public Point3d StationOffsetElevationToXYZ(Point3d stationOffsetElevation)
         {
             double e = 0, n = 0;
             Alignment.PointLocation(stationOffsetElevation.X, stationOffsetElevation.Y, ref e, ref n);
-            return new Point3d(e, n, stationOffsetElevation.Z);
+            var profile = Db.Get<Profile>(ProfileId);
+            return new Point3d(e, n, stationOffsetElevation.Z + (profile == null ? 0 : profile.ElevationAt(stationOffsetElevation.X)));
         }
     }
 

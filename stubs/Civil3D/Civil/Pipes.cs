@@ -21,7 +21,8 @@ namespace Autodesk.Civil.DatabaseServices
         StructInnerWidth = 301, StructInnerLength = 302, Material = 1001,
         StructHeight = 501, StructBarrelPipeClearance = 508, StructFrameHeight = 509, StructWallThickness = 511,
         StructVertPipeClearance = 512, StructFloorThickness = 513, StructConeHeight = 517, StructInnerDiameter = 533, StructSlabThickness = 534,
-        CrossSectionAreaStart = 601, CrossSectionalShape, FlowAnalysisHazenWilliams, FlowAnalysisManningsN, SlopeEnd, SlopePercent, SlopeStart,
+        CrossSectionAreaStart = 301, SlopeStart = 401, SlopeEnd = 402, SlopePercent = 403,
+        CrossSectionalShape = 601, FlowAnalysisHazenWilliams, FlowAnalysisManningsN,
         StructBarrelDiameter, StructBarrelHeight, StructBoundingShape, StructCover, StructDiameter, StructFrame, StructFrameDiameter,
         StructFrameWidth, StructGrate, StructLength, StructRimToSumpHeight, StructWidth
     }
@@ -31,7 +32,7 @@ namespace Autodesk.Civil.DatabaseServices
     public enum FlowDirectionMethodType { BySlope, StartToEnd, EndToStart, Bidirectional }
     public enum FlowDirectionType { StartToEnd, EndToStart, Bidirectional }
     public enum BoundingShapeType { Undefined, Cylinder, Box, Sphere }
-    public enum StructureControlSumpType { ByDepth, ByElevation, ControlSumpByDepth, ControlSumpByElevation }
+    public enum StructureControlSumpType { ByDepth, ByElevation }
     public enum SweptShapeType { Undefined, Circular, Egg, Elliptical1, Elliptical2, Rectangular, Arch, Custom }
     public enum PipeSubEntityType { }
 
@@ -136,8 +137,8 @@ namespace Autodesk.Civil.DatabaseServices
         public double Length3DToInsideEdge => Length2DCenterToCenter == 0 ? 0 : Length2DToInsideEdge * Length3DCenterToCenter / Length2DCenterToCenter;
         /// <summary>Rise over run from start to end.</summary>
         public double Slope => (EndPoint.Z - StartPoint.Z) / Length2DCenterToCenter;
-        /// <summary>Plan direction, clockwise from north, in radians.</summary>
-        public double Bearing { get { double b = Math.Atan2(EndPoint.X - StartPoint.X, EndPoint.Y - StartPoint.Y); return b < 0 ? b + 2 * Math.PI : b; } }
+        /// <summary>Plan direction, anticlockwise from the X axis, in radians.</summary>
+        public double Bearing { get { double b = Math.Atan2(EndPoint.Y - StartPoint.Y, EndPoint.X - StartPoint.X); return b < 0 ? b + 2 * Math.PI : b; } }
 
         public FlowDirectionType FlowDirection
         {
@@ -277,7 +278,7 @@ namespace Autodesk.Civil.DatabaseServices
             set { rimElevation = value; }
         }
 
-        bool ByDepth => ControlSumpBy == StructureControlSumpType.ByDepth || ControlSumpBy == StructureControlSumpType.ControlSumpByDepth;
+        bool ByDepth => ControlSumpBy == StructureControlSumpType.ByDepth;
 
         List<Pipe> Pipes => Db.All<Pipe>(Database).Where(p => p.StartStructureId == ObjectId || p.EndStructureId == ObjectId).ToList();
 

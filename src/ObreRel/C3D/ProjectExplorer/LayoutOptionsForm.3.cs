@@ -254,9 +254,9 @@ using ObreRel.C3D.ProjectExplorer;
             this.displayOptions.ReportTitle = this.ComboBox08.Text;
             this.displayOptions.ReportSubtitle = this.PictureBox01.ImageLocation;
             this.displayOptions.ShowReportDate = this.CheckBox06.Checked;
-            // SelectedItem is null when nothing is selected, and calling ToString on it then
-            // throws. ComboBox01 must have a selection before this runs.
-            this.displayOptions.ReportFooterText = this.ComboBox01.SelectedItem.ToString();
+            // SelectedItem is null when the stored font is not installed; the stored font is kept then.
+            if (this.ComboBox01.SelectedItem != null)
+                this.displayOptions.ReportFooterText = this.ComboBox01.SelectedItem.ToString();
             // These store the selected position, not the item itself. A nothing-selected combo
             // gives -1, and reordering a combo's items changes the meaning of stored numbers.
             this.displayOptions.SortOrderIndex = this.ComboBox02.SelectedIndex;
