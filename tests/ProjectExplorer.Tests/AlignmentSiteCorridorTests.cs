@@ -94,6 +94,9 @@ public class AlignmentSiteCorridorTests
             Assert.Equal(new[] { "", "Start Point", "Tangent Point", "End Point" }, new[] { "10.000", "0.000", "100.000", "257.080" }.Select(st => Cell(entities, st, "Alignment Point Code")));
             Assert.Equal(new[] { "Crest Point", "103.000", "Arc", "Line" }, new[] { Cell(entities, "120.000", "Profile Point Code"), Cell(entities, "120.000", "Elevation"), Cell(entities, "100.000", "Entity"), Cell(entities, "90.000", "Entity") });
             Assert.Equal("102.500", Cell(entities, "100.000", "Elevation"));
+            // More than 16 rows stay in station order; the bearing on the arc is the exact tangent's.
+            Assert.Equal(Col(entities, "Station").OrderBy(double.Parse), Col(entities, "Station"));
+            Assert.Equal("298°38'52.403\"", Cell(entities, "150.000", "Bearing"));
 
             // A line interval of 25 lists 25, 50 and 75 on the line, and is kept in the options.
             C<NumericUpDown>(form, "nmIntervalTangents").Value = 25;
@@ -113,6 +116,11 @@ public class AlignmentSiteCorridorTests
             C<SplitContainer>(form, "splitProfiles").SplitterDistance = 450;
             int plain = Drawn(form);
             Assert.True(plain > 1000);
+            // The design (FG) profile's ordinates and ticks are drawn: turning them off changes the view.
+            var preferences = F<ObreRel.C3D.ProjectExplorer.PreferenceOptions>(form, "preferenceOptions");
+            preferences.ProfileViewShowProfileOrdinates = preferences.ProfileViewShowTicks = false;
+            Assert.NotEqual(plain, Drawn(form));
+            preferences.ProfileViewShowProfileOrdinates = preferences.ProfileViewShowTicks = true;
             scales.DropDownItems[7].PerformClick();
             int scaled = Drawn(form);
             Assert.NotEqual(plain, scaled);
@@ -240,6 +248,11 @@ public class AlignmentSiteCorridorTests
             var points = F<ListView>(form, "MainListView");
             Assert.Equal(new[] { "0.000", "50.000", "100.000" }, Col(points, "Station"));
             Assert.Equal(new[] { "3.5000", "3.5000", "3.5000" }, Col(points, "Offset from Baseline"));
+            // The baseline heads east; its own stations lie on its profile.
+            Assert.All(Col(points, "Baseline Bearing"), b => Assert.Equal("270°00'0.000\"", b));
+            Select(lines, "Baseline (1)");
+            Assert.Equal(new[] { "100.000", "101.250", "102.500" }, Col(points, "Elevation"));
+            Assert.All(Col(points, "Baseline Bearing"), b => Assert.Equal("270°00'0.000\"", b));
 
             // The region's start station: 150 lies past the baseline and is refused, 20 is taken.
             Select(regions, "RG - Road Assembly - (1)");

@@ -52,12 +52,14 @@ public class LayoutOptionsTests
     [Fact]
     public void OkGivesTheChangedColumnChoiceAndCancelChangesNothing()
     {
-        DisplayOptions options = Options();
+        // The default report font (Times New Roman) is not installed on these machines: OK keeps it.
+        DisplayOptions options = new DisplayOptions();
         using (LayoutOptionsForm form = Open(options, "tabAlignments"))
         {
             F<Button>(form, "Button53").PerformClick(); // Clear All under the alignment columns
             F<Button>(form, "Button01").PerformClick(); // OK
             Assert.All(form.displayOptions.DeepCopy().ColumnVisibility, Assert.False);
+            Assert.Equal("Times New Roman", form.displayOptions.ReportFooterText);
         }
         Assert.Contains(true, options.ColumnVisibility);
 

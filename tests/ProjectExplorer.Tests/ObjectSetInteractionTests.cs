@@ -165,6 +165,9 @@ public class ObjectSetInteractionTests
             Assert.Matches(@"^Top\|0\.0*\|100\.0*\|3\.50*\|3\.50*\|", Row(details.Items[0])); // code, stations, offsets
             Select(content, "1");
             Assert.Contains("|Alignment - (2)|", Row(details.Items[0]));
+            // Alignment (2) ends at 80: the row at 90 has no target point.
+            int targetEasting = details.Columns.Cast<ColumnHeader>().Single(c => c.Text == "Target Easting").Index;
+            Assert.Equal(new[] { "80.0000", "" }, new[] { 8, 9 }.Select(i => details.Items[i].SubItems[targetEasting].Text));
 
             // Rename the set from its menu.
             Answer(() => Menu(sets, "Rename Object Set...").PerformClick(), f => f.Controls.Find("tbName", true).Single().Text = "Main Set");

@@ -26,6 +26,8 @@ public class PipeSampleLineTests
         var doc = Host.SampleDrawing.Create("Pipes.dwg");
         var db = doc.Database;
         var s1 = Get<Structure>(doc, "Structure - (1)");
+        s1.PartData.Add(PartContextType.StructRimToSumpHeight, new PartDataField());
+        Get<Pipe>(doc, "Pipe - (1)").PartData.Add((PartContextType)401, new PartDataField { Value = 0.3, ValueList = new PartDataList(PartCatalogDataType.Distance, 0.3, 0.45) });
         db.Add(new Structure { Name = "Structure - (3)", NetworkId = s1.NetworkId, PartType = s1.PartType, Location = new Autodesk.AutoCAD.Geometry.Point3d(50, 20, 100), RefSurfaceId = s1.RefSurfaceId, StyleId = s1.StyleId, RuleSetStyleId = s1.RuleSetStyleId });
         var rule = new NetworkRule { Name = "Cover" };
         db.Add(rule);
@@ -75,7 +77,8 @@ public class PipeSampleLineTests
     }
 
     // A double click on the cell of the named column of the selected row: the pointer is put over the
-    // cell (the editors hit-test the pointer), fill sets the dialog's controls, and its OK button is pressed.
+    // cell (the editors hit-test the pointer), fill sets the dialog's controls, and its OK button is pressed
+    // (the dialog is closed when OK is disabled).
     static void EditCell(ProjectExplorerForm form, ListView list, string column, Action<Form> fill)
     {
         foreach (ColumnHeader c in list.Columns) c.Width = 8;
@@ -83,7 +86,7 @@ public class PipeSampleLineTests
         var r = list.SelectedItems[0].Bounds;
         int x = 8 * list.Columns.Cast<ColumnHeader>().Single(c => c.Text == column).DisplayIndex + 4;
         Cursor.Position = list.PointToScreen(new System.Drawing.Point(r.X + x, r.Y + r.Height / 2));
-        AcadApp.BeforeShowModalDialog = f => f.Shown += (s, e) => { fill(f); F<Button>(f, "btnOk").PerformClick(); };
+        AcadApp.BeforeShowModalDialog = f => f.Shown += (s, e) => { fill(f); var ok = F<Button>(f, "btnOk"); if (ok.Enabled) ok.PerformClick(); else f.Close(); };
         typeof(Control).GetMethod("OnDoubleClick", Any).Invoke(list, new object[] { EventArgs.Empty });
         AcadApp.BeforeShowModalDialog = null;
     }
@@ -181,8 +184,25 @@ public class PipeSampleLineTests
             Assert.Equal(0.25, s1.SurfaceAdjustmentValue);
             Assert.Equal(s1.SurfaceElevationAtInsertionPoint + 0.25, s1.RimElevation, 9);
 
+            // Controlled by depth, the sump depth is editable; the control choices are Depth and Elevation.
+            Select(structures, "Structure - (1)");
+            EditCell(form, structures, "Sump Depth", f => Set(f, "nmValue", 0.8));
+            Assert.Equal(0.8, s1.SumpDepth, 9);
+            string[] choices = null;
+            Select(structures, "Structure - (1)");
+            EditCell(form, structures, "Control Sump By", f => { var box = F<ComboBox>(f, "cbValue"); choices = box.Items.Cast<object>().Select(box.GetItemText).ToArray(); Set(f, "cbValue", "Elevation"); });
+            Assert.Equal(new[] { "Depth", "Elevation" }, choices);
+            Assert.Equal(StructureControlSumpType.ByElevation, s1.ControlSumpBy);
+
             var pipe = Get<Pipe>(doc, "Pipe - (1)");
             var pipes = L(form, "lvPipes");
+            string Cell(string column) => pipes.Items[0].SubItems[pipes.Columns.Cast<ColumnHeader>().Single(c => c.Text == column).Index].Text;
+            // The pipe runs east.
+            Assert.Equal("270°00'0.000\"", Cell("Start Direction"));
+            // The inner diameter picked from the catalog shows in its column.
+            pipes.Items[0].Selected = true;
+            EditCell(form, pipes, "Inner Width", f => F<ComboBox>(f, "cbValue").SelectedIndex = 1);
+            Assert.StartsWith("0.45", Cell("Inner Width"));
             pipes.Items[0].Selected = true;
             // Slope -2 % holding the end: the start rises to 1.2 m above the end.
             EditCell(form, pipes, "Slope", f => Set(f, "nmSlopeValue", -2));

@@ -128,6 +128,8 @@ public class PointGroupSurfaceTests
             var pages = (ToolStripComboBox)Find<ToolStrip>(form, "tsPoints").Items["cbPointsPageList"];
             Assert.Equal(new[] { "1 to 1 of 2 (2)", "2 to 2 of 2 (2)" }, pages.Items.Cast<string>());
             Assert.Equal(new[] { "1|P1|10.0000|10.0000|99.500" }, points.Items.Cast<ListViewItem>().Select(i => string.Join("|", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Take(5).Select(s => s.Text))));
+            // The drawing applies no transform: the grid columns are filled.
+            Assert.Equal("10.0000", points.Items[0].SubItems[points.Columns.Cast<ColumnHeader>().Single(h => h.Text == "Grid Easting").Index].Text);
             var seen = new List<string>();
             foreach (var button in new[] { "btnMoveToNextPointsPage", "btnMoveToPreviousPointsPage", "btnMoveToLastPointsPage", "btnMoveToNextPointsPage", "btnMoveToFirstPointsPage" })
             {
