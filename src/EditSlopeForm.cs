@@ -96,8 +96,9 @@ sealed class EditSlopeForm : Form
         nmLength2d.Value = (decimal)length;
         nmLength3d.Value = (decimal)length3d;
         // Slope in percent is change / 2D length * 100, e.g. 0.5 over 50 gives 1. A 2D length of
-        // zero throws DivideByZeroException on decimal division.
-        nmSlopeValue.Value = nmElevationChange.Value / nmLength2d.Value * 100;
+        // zero leaves the slope box at its default value.
+        if (nmLength2d.Value != 0)
+            nmSlopeValue.Value = nmElevationChange.Value / nmLength2d.Value * 100;
         //update base on parameters
         nmStartElevation.DecimalPlaces = decimals;
         nmEndElevation.DecimalPlaces = decimals;
@@ -209,7 +210,8 @@ sealed class EditSlopeForm : Form
             // Start is held, so the change and the slope follow the new end.
             case 0: // hold start elevation
                 nmElevationChange.Value = nmEndElevation.Value - nmStartElevation.Value;
-                nmSlopeValue.Value = nmElevationChange.Value / nmLength2d.Value * 100;
+                if (nmLength2d.Value != 0)
+                    nmSlopeValue.Value = nmElevationChange.Value / nmLength2d.Value * 100;
                 break;
         }
         // The 3D length is the hypotenuse of the change and the 2D length, e.g. a change of 3 over
@@ -255,7 +257,8 @@ sealed class EditSlopeForm : Form
                 break;
             case 1:// hold end elevation
                 nmElevationChange.Value = nmEndElevation.Value - nmStartElevation.Value;
-                nmSlopeValue.Value = nmElevationChange.Value / nmLength2d.Value * 100;
+                if (nmLength2d.Value != 0)
+                    nmSlopeValue.Value = nmElevationChange.Value / nmLength2d.Value * 100;
                 break;
         }
         nmLength3d.Value = (decimal)Math.Sqrt(Math.Pow(Math.Abs((double)nmElevationChange.Value), 2) + Math.Pow((double)nmLength2d.Value, 2));
@@ -275,11 +278,13 @@ sealed class EditSlopeForm : Form
         switch (cbEditType.SelectedIndex)
         {
             case 0: //hold start
-                nmSlopeValue.Value = nmElevationChange.Value / nmLength2d.Value * 100;
+                if (nmLength2d.Value != 0)
+                    nmSlopeValue.Value = nmElevationChange.Value / nmLength2d.Value * 100;
                 nmEndElevation.Value = nmStartElevation.Value + nmElevationChange.Value;
                 break;
             case 1: //hold end
-                nmSlopeValue.Value = nmElevationChange.Value / nmLength2d.Value * 100;
+                if (nmLength2d.Value != 0)
+                    nmSlopeValue.Value = nmElevationChange.Value / nmLength2d.Value * 100;
                 nmStartElevation.Value = nmEndElevation.Value - nmElevationChange.Value;
                 break;
         }
