@@ -267,13 +267,13 @@ internal sealed partial class ProjectExplorerForm : Form
 
 		// Reselection is skipped for a list that was filled using a filter id from the other list.
 		// The name must exist as an item key, or the indexer returns null.
-		if (preferenceOptions.NetworkFilterStyle != 2 && preferenceOptions.NetworkFilterStyle != 4 && structureStart != "")
+		if (preferenceOptions.NetworkFilterStyle != 2 && preferenceOptions.NetworkFilterStyle != 4 && structureStart != "" && BaselineListView.Items.ContainsKey(structureStart))
 		{
 			BaselineListView.Items[structureStart].Selected = true;
 			BaselineListView.Items[structureStart].EnsureVisible();
 		}
 
-		if (preferenceOptions.NetworkFilterStyle != 1 && preferenceOptions.NetworkFilterStyle != 3 && structureEnd != "")
+		if (preferenceOptions.NetworkFilterStyle != 1 && preferenceOptions.NetworkFilterStyle != 3 && structureEnd != "" && PrimaryList.Items.ContainsKey(structureEnd))
 		{
 			PrimaryList.Items[structureEnd].Selected = true;
 			PrimaryList.Items[structureEnd].EnsureVisible();
