@@ -226,7 +226,7 @@ internal sealed partial class ProjectExplorerForm : Form
             pageComboBox.SelectedIndexChanged -= new EventHandler(this.ShowGridPage);
             pageComboBox.SelectedIndexChanged -= new EventHandler(this.ShowTinVolumePage);
 
-            if (surface is TinSurface)
+            if (surface is TinSurface && !(surface is TinVolumeSurface))
             {
                 pageValues = SurfaceDescriber.CollectTriangleMetrics(acTrans, surface, false);
                 pageKeys = new List<uint>(pageValues.Keys);
@@ -237,7 +237,7 @@ internal sealed partial class ProjectExplorerForm : Form
                 // tooltip reports zero filtered.
                 UpdatePageRangeItems(pageKeys.Count, preferenceOptions.SurfaceTrianglesPerPage, pageValues.Count);
             }
-            else if (surface is GridSurface)
+            else if (surface is GridSurface && !(surface is GridVolumeSurface))
             {
                 pageValues = SurfaceDescriber.CollectGridSurfaceData(acTrans, surface, false);
                 pageKeys = new List<uint>(pageValues.Keys);
