@@ -274,6 +274,8 @@ sealed partial class ProjectExplorerForm : Form {
 
         FeatureLine featureLine = null;
 
+        bool isReference = false;
+
         Document document =
         Autodesk.AutoCAD.ApplicationServices.Core.Application.
         DocumentManager.MdiActiveDocument;
@@ -288,6 +290,9 @@ sealed partial class ProjectExplorerForm : Form {
                 featureLine =
                 transaction.GetObject(objectId,OpenMode.ForRead)
                 as FeatureLine;
+
+                if( featureLine != null )
+                    isReference = featureLine.IsReferenceObject;
             }
         }
 
@@ -315,7 +320,7 @@ sealed partial class ProjectExplorerForm : Form {
 
             FeatureLineMenu.Items.Add
             (BuildRaiseOrLowerItem(objectId,
-            canEdit && !featureLine.IsReferenceObject));
+            canEdit && !isReference));
         }
 
         FeatureLineMenu.Items.Add
