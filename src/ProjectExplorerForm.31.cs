@@ -157,7 +157,7 @@ sealed partial class ProjectExplorerForm : Form
 		{
 			// Stored slope is a fraction and the dialog works in percent, e.g. 0.015 shows as 1.5.
 			// Only the start and end elevations are written back, never the percent.
-			var percent = 100.0 * SurfaceDescriber.GetPipeValue(objectId, property);
+			var percent = 100.0 * SurfaceDescriber.GetPipeValue(objectId, PipeProperty.Slope);
 			var length2D = SurfaceDescriber.GetPipeValue(objectId, PipeProperty.Length2D);
 			var length3D = SurfaceDescriber.GetPipeValue(objectId, PipeProperty.Length3D);
 			double start, end;
