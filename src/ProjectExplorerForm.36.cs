@@ -273,7 +273,7 @@ internal sealed partial class ProjectExplorerForm : Form
                 while (enumerator6.MoveNext())
                 {
                     List<string> rowElementAtOuterIndex = enumerator6.Current;
-                    Outfile_StreamWriter.WriteLine(String.Join(",", rowElementAtOuterIndex));
+                    Outfile_StreamWriter.WriteLine(String.Join(",", rowElementAtOuterIndex.Select(v => EscapeCsvValue(v))));
                 }
             }
         }
@@ -547,6 +547,15 @@ internal sealed partial class ProjectExplorerForm : Form
                 }
         }
         return result;
+    }
+
+    private static string EscapeCsvValue(string value)
+    {
+        if (string.IsNullOrEmpty(value) || value.IndexOfAny(new char[] { ',', '"', '\r', '\n' }) < 0)
+        {
+            return value;
+        }
+        return "\"" + value.Replace("\"", "\"\"") + "\"";
     }
 
     private List<List<string>> ExpandRows(string[] headers, List<string[]> values)
