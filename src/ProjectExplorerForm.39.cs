@@ -154,8 +154,10 @@ internal sealed partial class ProjectExplorerForm : Form
             profileItem.Name = GetProfileHandle(profile);
             itemsa.Add(profileItem);
 
-            // A handler pair is attached once per matching entry, not once per refresh. Three
-            // profiles in a set attach this pair three times.
+            // Any copy of the handler pair attached by an earlier entry is removed first, so the
+            // pair is attached at most once per refresh.
+            list.KeyDown -= new KeyEventHandler(this.ExpandPrimaryList);
+            list.KeyUp -= new KeyEventHandler(this.CollapsePrimaryList);
             list.KeyDown += new KeyEventHandler(this.ExpandPrimaryList);
             list.KeyUp += new KeyEventHandler(this.CollapsePrimaryList);
 
@@ -183,6 +185,8 @@ internal sealed partial class ProjectExplorerForm : Form
             alignmentItem.Name = alignment.Handle.ToString();
             itemsa.Add(alignmentItem);
 
+            list.KeyDown -= new KeyEventHandler(this.ExpandPrimaryList);
+            list.KeyUp -= new KeyEventHandler(this.CollapsePrimaryList);
             list.KeyDown += new KeyEventHandler(this.ExpandPrimaryList);
             list.KeyUp += new KeyEventHandler(this.CollapsePrimaryList);
 
@@ -211,6 +215,8 @@ internal sealed partial class ProjectExplorerForm : Form
             assemblyItem.Name = assembly.Handle.ToString();
             itemsa.Add(assemblyItem);
 
+            list.KeyDown -= new KeyEventHandler(this.ExpandPrimaryList);
+            list.KeyUp -= new KeyEventHandler(this.CollapsePrimaryList);
             list.KeyDown += new KeyEventHandler(this.ExpandPrimaryList);
             list.KeyUp += new KeyEventHandler(this.CollapsePrimaryList);
 
@@ -266,6 +272,8 @@ internal sealed partial class ProjectExplorerForm : Form
 
             itemsa.Add(corridorItem);
 
+            list.KeyDown -= new KeyEventHandler(this.ExpandPrimaryList);
+            list.KeyUp -= new KeyEventHandler(this.CollapsePrimaryList);
             list.KeyDown += new KeyEventHandler(this.ExpandPrimaryList);
             list.KeyUp += new KeyEventHandler(this.CollapsePrimaryList);
 
@@ -295,6 +303,8 @@ internal sealed partial class ProjectExplorerForm : Form
               pointGroupItem.Tag = (object)null;
             itemsa.Add(pointGroupItem);
 
+            list.KeyDown -= new KeyEventHandler(this.ExpandPrimaryList);
+            list.KeyUp -= new KeyEventHandler(this.CollapsePrimaryList);
             list.KeyDown += new KeyEventHandler(this.ExpandPrimaryList);
             list.KeyUp += new KeyEventHandler(this.CollapsePrimaryList);
 
@@ -323,6 +333,8 @@ internal sealed partial class ProjectExplorerForm : Form
 
             itemsa.Add(surfaceItem);
 
+            list.KeyDown -= new KeyEventHandler(this.ExpandPrimaryList);
+            list.KeyUp -= new KeyEventHandler(this.CollapsePrimaryList);
             list.KeyDown += new KeyEventHandler(this.ExpandPrimaryList);
             list.KeyUp += new KeyEventHandler(this.CollapsePrimaryList);
 
@@ -349,6 +361,8 @@ internal sealed partial class ProjectExplorerForm : Form
 
             itemsa.Add(surfaceItem);
 
+            list.KeyDown -= new KeyEventHandler(this.ExpandPrimaryList);
+            list.KeyUp -= new KeyEventHandler(this.CollapsePrimaryList);
             list.KeyDown += new KeyEventHandler(this.ExpandPrimaryList);
             list.KeyUp += new KeyEventHandler(this.CollapsePrimaryList);
 
@@ -375,6 +389,8 @@ internal sealed partial class ProjectExplorerForm : Form
 
             itemsa.Add(surfaceItem);
 
+            list.KeyDown -= new KeyEventHandler(this.ExpandPrimaryList);
+            list.KeyUp -= new KeyEventHandler(this.CollapsePrimaryList);
             list.KeyDown += new KeyEventHandler(this.ExpandPrimaryList);
             list.KeyUp += new KeyEventHandler(this.CollapsePrimaryList);
 
@@ -399,6 +415,8 @@ internal sealed partial class ProjectExplorerForm : Form
 
             itemsa.Add(surfaceItem);
 
+            list.KeyDown -= new KeyEventHandler(this.ExpandPrimaryList);
+            list.KeyUp -= new KeyEventHandler(this.CollapsePrimaryList);
             list.KeyDown += new KeyEventHandler(this.ExpandPrimaryList);
             list.KeyUp += new KeyEventHandler(this.CollapsePrimaryList);
 
@@ -419,6 +437,8 @@ internal sealed partial class ProjectExplorerForm : Form
             ListViewItem parcelItem = ListViewHelpers.CreateListViewItem(0, 17, (object)idItem.Key, stuff2, displayOptions.ReportBuilderContentColumnIndexes, displayOptions.ReportBuilderContentColumnChecked, new int[0], preferenceOptions.ConstraintHighlightColor, new int[displayOptions.ReportBuilderContentColumnIndexes.Length], preferenceOptions.EditableValueHighlightColor, DefaultFont);
             parcelItem.Name = parcel.Handle.ToString();
             itemsa.Add(parcelItem);
+            list.KeyDown -= new KeyEventHandler(this.ExpandPrimaryList);
+            list.KeyUp -= new KeyEventHandler(this.CollapsePrimaryList);
             list.KeyDown += new KeyEventHandler(this.ExpandPrimaryList);
             list.KeyUp += new KeyEventHandler(this.CollapsePrimaryList);
 
@@ -438,6 +458,8 @@ internal sealed partial class ProjectExplorerForm : Form
             ListViewItem featureLineItem = ListViewHelpers.CreateListViewItem(0, 16, (object)idItem.Key, stuff2, displayOptions.ReportBuilderContentColumnIndexes, displayOptions.ReportBuilderContentColumnChecked, new int[0], preferenceOptions.ConstraintHighlightColor, new int[displayOptions.ReportBuilderContentColumnIndexes.Length], preferenceOptions.EditableValueHighlightColor, DefaultFont);
             featureLineItem.Name = fl.Handle.ToString();
             itemsa.Add(featureLineItem);
+            list.KeyDown -= new KeyEventHandler(this.ExpandPrimaryList);
+            list.KeyUp -= new KeyEventHandler(this.CollapsePrimaryList);
             list.KeyDown += new KeyEventHandler(this.ExpandPrimaryList);
             list.KeyUp += new KeyEventHandler(this.CollapsePrimaryList);
 
@@ -466,6 +488,8 @@ internal sealed partial class ProjectExplorerForm : Form
 
             // Pipe networks attach a different handler pair from the profile-through-feature-line
             // kinds.
+            list.KeyDown -= new KeyEventHandler(this.ForwardPointsKeyDown);
+            list.KeyUp -= new KeyEventHandler(this.ForwardPointsKeyUp);
             list.KeyDown += new KeyEventHandler(this.ForwardPointsKeyDown);
             list.KeyUp += new KeyEventHandler(this.ForwardPointsKeyUp);
 
@@ -493,6 +517,8 @@ internal sealed partial class ProjectExplorerForm : Form
             itemsa.Add(sampleLineGroupItem);
 
             // Sample line groups attach the Alt handler pair.
+            list.KeyDown -= new KeyEventHandler(this.ForwardPointsKeyDownAlt);
+            list.KeyUp -= new KeyEventHandler(this.ForwardPointsKeyUpAlt);
             list.KeyDown += new KeyEventHandler(this.ForwardPointsKeyDownAlt);
             list.KeyUp += new KeyEventHandler(this.ForwardPointsKeyUpAlt);
 
@@ -521,6 +547,8 @@ internal sealed partial class ProjectExplorerForm : Form
 
             // Blocks attach the command key handlers. This is the last cast, so there is no
             // continue.
+            list.KeyDown -= new KeyEventHandler(this.HandleKeyDownCommand);
+            list.KeyUp -= new KeyEventHandler(this.HandleKeyUpCommand);
             list.KeyDown += new KeyEventHandler(this.HandleKeyDownCommand);
             list.KeyUp += new KeyEventHandler(this.HandleKeyUpCommand);
           }
