@@ -400,8 +400,8 @@ internal sealed partial class ProjectExplorerForm : Form
                   Autodesk.Civil.DatabaseServices.Surface surface = dbObject as Autodesk.Civil.DatabaseServices.Surface;
                   if (surface != null)
                   {
-                    TinSurface tinSurface = surface as TinSurface;
-                    GridSurface gridSurface = surface as GridSurface;
+                    TinSurface tinSurface = surface is TinVolumeSurface ? null : surface as TinSurface;
+                    GridSurface gridSurface = surface is GridVolumeSurface ? null : surface as GridSurface;
                     TinVolumeSurface tinVolumeSurface = surface as TinVolumeSurface;
                     GridVolumeSurface gridVolumeSurface = surface as GridVolumeSurface;
                     // The default pair stays in place for a surface that is none of the four

@@ -312,7 +312,7 @@ internal sealed partial class ProjectExplorerForm : Form
           }
 
           Autodesk.Civil.DatabaseServices.TinSurface ts = dbObject as Autodesk.Civil.DatabaseServices.TinSurface;
-          if (null != ts)
+          if (null != ts && !(dbObject is Autodesk.Civil.DatabaseServices.TinVolumeSurface))
           {
             // For surfaces, the image index comes from GetDescriptionCode rather than a fixed
             // number.
@@ -370,7 +370,7 @@ internal sealed partial class ProjectExplorerForm : Form
           }
 
           Autodesk.Civil.DatabaseServices.GridSurface gs = dbObject as Autodesk.Civil.DatabaseServices.GridSurface;
-          if (null != gs)
+          if (null != gs && !(dbObject is Autodesk.Civil.DatabaseServices.GridVolumeSurface))
           {
             int imageIndex = SurfaceDescriber.GetDescriptionCode(objTrans, (Autodesk.Civil.DatabaseServices.Surface)gs, true);
             string[] stuff2 = new string[6];

@@ -29,13 +29,6 @@ internal sealed partial class ProjectExplorerForm : Form
     viewItems.Clear();
     SecondaryList.Tag = null;
 
-    // The detail list is shown only when exactly one set and exactly one object are selected. With
-    // none or several selected, the list stays cleared.
-    if (GroupList.SelectedItems.Count != 1 || GridSurfaceList.SelectedItems.Count != 1)
-    {
-      return;
-    }
-
     // Every key and selection handler any branch below may attach is detached here first. Without
     // this, moving from one object type to another would stack handlers and fire several of them
     // per keystroke. Removing a handler that was never attached does nothing, so detaching all of
@@ -108,6 +101,13 @@ internal sealed partial class ProjectExplorerForm : Form
     addToolButton.Enabled =
       alignmentButton.Enabled =
       false;
+
+    // The detail list is shown only when exactly one set and exactly one object are selected. With
+    // none or several selected, the list stays cleared.
+    if (GroupList.SelectedItems.Count != 1 || GridSurfaceList.SelectedItems.Count != 1)
+    {
+      return;
+    }
 
     ObjectId objectId;
     int selectedGroupIndex = 
@@ -368,7 +368,7 @@ internal sealed partial class ProjectExplorerForm : Form
       // still gets the surface handlers but no rows.
       using (Transaction surfaceTransaction = doc.Database.TransactionManager.StartTransaction())
       {
-        if (tinSurface != null)
+        if (tinSurface != null && tinVolumeSurface == null)
         {
           Dictionary<uint, double[]> tinSurfaceDictionary =
             SurfaceDescriber.CollectTriangleMetrics
@@ -414,7 +414,7 @@ internal sealed partial class ProjectExplorerForm : Form
             valueIndexes
           );
         }
-        else if (gridSurface != null)
+        else if (gridSurface != null && gridVolumeSurface == null)
         {
           Dictionary<uint, double[]> gridSurfaceDictionary =
             SurfaceDescriber.CollectGridSurfaceData
