@@ -48,6 +48,7 @@ internal sealed partial class ProjectExplorerForm : Form
         // stale object list from the previous item.
         GridSurfaceList.Tag = null;
         Document doc = Application.DocumentManager.MdiActiveDocument;
+        if (doc == null) return;
         using (Transaction trans = doc.Database.TransactionManager.StartTransaction())
         {
             ObjectId objId = GetSingleSelectedObjectId(GridSurfaceList);
