@@ -77,7 +77,7 @@ internal sealed partial class ProjectExplorerForm : Form {
 				// Tells the describer how many display columns to fill for each surface.
 				int numOfNames = displayOptions.Names5.Length;
 
-				if (surface is Autodesk.Civil.DatabaseServices.TinSurface) {
+				if (surface is Autodesk.Civil.DatabaseServices.TinSurface && !(surface is Autodesk.Civil.DatabaseServices.TinVolumeSurface)) {
 					KeyValuePair<int[], string[]> __kvp_TinSurface = SurfaceDescriber.DescribeTinSurface(
 						t,
 						surface,
@@ -113,7 +113,7 @@ internal sealed partial class ProjectExplorerForm : Form {
 						);
 
 					grpTin.Items.Add(lvi);
-				} else if (surface is Autodesk.Civil.DatabaseServices.GridSurface) {
+				} else if (surface is Autodesk.Civil.DatabaseServices.GridSurface && !(surface is Autodesk.Civil.DatabaseServices.GridVolumeSurface)) {
 					KeyValuePair<int[], string[]> __kvp_GridSurface =
 						SurfaceDescriber.DescribeGridSurface(
 						t,
