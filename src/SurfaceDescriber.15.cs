@@ -230,11 +230,14 @@ internal sealed partial class SurfaceDescriber
     {
         Dictionary<int, string[]> itemDetails = new Dictionary<int, string[]>();
         Civil.CivilDocument civilDoc = Civil.CivilApplication.ActiveDocument;
+        // The style is opened for write to set its subentity type, which needs the document lock
+        // from this modeless window; the transaction is not committed, so the style is unchanged.
+        using (DocumentLock dLock = mgd.Application.DocumentManager.MdiActiveDocument.LockDocument())
         using (Transaction acTrans = mgd.Application.DocumentManager.MdiActiveDocument.Database.TransactionManager.StartTransaction())
         {
             if (civilDoc.Styles.CodeSetStyles.Contains(csId))
             {
-                CodeSetStyle cs = acTrans.GetObject(csId, OpenMode.ForRead) as CodeSetStyle;
+                CodeSetStyle cs = acTrans.GetObject(csId, OpenMode.ForWrite) as CodeSetStyle;
                 if (!(cs is null))
                 {
                     // The subentity type is set before enumerating, so the items read below are
