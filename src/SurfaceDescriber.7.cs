@@ -233,7 +233,7 @@ internal sealed partial class SurfaceDescriber
                 // Columns 2 and 3 hold easting and northing as written by FormatPointFields, with
                 // unitSuffix appended. If a suffix stops the parse, the row is kept unfiltered
                 // rather than dropped.
-                if (double.TryParse(row.Value[2], out easting) && double.TryParse(row.Value[3], out northing))
+                if (double.TryParse(row.Value[2], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out easting) && double.TryParse(row.Value[3], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out northing))
                 {
                     // Bounds are inclusive. A point exactly on Origin or UpperBound is kept.
                     if (easting < settings.Origin.X)
@@ -250,7 +250,7 @@ internal sealed partial class SurfaceDescriber
             {
                 // Column 4 is elevation, which is empty when the point's elevation is NaN. Those
                 // rows fail the parse and always pass the elevation filter.
-                if (double.TryParse(row.Value[4], out elevation))
+                if (double.TryParse(row.Value[4], NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out elevation))
                 {
                     if (elevation < settings.Origin.Z)
                         continue;
