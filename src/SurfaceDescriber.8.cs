@@ -314,13 +314,13 @@ internal sealed partial class SurfaceDescriber
       ObjectId baseSurfaceId = l_TinVolumeSurfaceProperties.BaseSurface;
       // The input surfaces are opened through the top transaction rather than through tr. If an id
       // does not resolve to a Surface, the name column is left empty.
-      Autodesk.Civil.DatabaseServices.Surface baseSurface = baseSurfaceId.GetObject(OpenMode.ForRead) as Autodesk.Civil.DatabaseServices.Surface;
+      Autodesk.Civil.DatabaseServices.Surface baseSurface = (baseSurfaceId.IsNull || baseSurfaceId.IsErased) ? null : baseSurfaceId.GetObject(OpenMode.ForRead) as Autodesk.Civil.DatabaseServices.Surface;
       string baseSurfaceStr = "";
       if (baseSurface != null)
         baseSurfaceStr = baseSurface.Name;
 
       ObjectId compSurfaceId = l_TinVolumeSurfaceProperties.ComparisonSurface;
-      Autodesk.Civil.DatabaseServices.Surface compSurface = compSurfaceId.GetObject(OpenMode.ForRead) as Autodesk.Civil.DatabaseServices.Surface;
+      Autodesk.Civil.DatabaseServices.Surface compSurface = (compSurfaceId.IsNull || compSurfaceId.IsErased) ? null : compSurfaceId.GetObject(OpenMode.ForRead) as Autodesk.Civil.DatabaseServices.Surface;
       string compSurfaceStr = "";
       if (compSurface != null)
         compSurfaceStr = compSurface.Name;

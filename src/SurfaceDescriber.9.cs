@@ -56,14 +56,14 @@ internal sealed partial class SurfaceDescriber
             Autodesk.Civil.DatabaseServices.VolumeSurfaceProperties volumeProperties = volumeSurface.GetVolumeProperties();
             int cellCount = CivilBridge.GetGridVolumeSurfaceCellCount(volumeSurface);
             ObjectId baseSurfaceId = volumeProperties.BaseSurface;
-            Surface baseSurface = baseSurfaceId.GetObject(Autodesk.AutoCAD.DatabaseServices.OpenMode.ForRead) as Autodesk.Civil.DatabaseServices.Surface;
+            Surface baseSurface = (baseSurfaceId.IsNull || baseSurfaceId.IsErased) ? null : baseSurfaceId.GetObject(Autodesk.AutoCAD.DatabaseServices.OpenMode.ForRead) as Autodesk.Civil.DatabaseServices.Surface;
             string baseSurfaceName = "";
             if (baseSurface != null)
             {
                 baseSurfaceName = baseSurface.Name;
             }
             ObjectId comparisonSurfaceId = volumeProperties.ComparisonSurface;
-            Surface comparisonSurface = comparisonSurfaceId.GetObject(Autodesk.AutoCAD.DatabaseServices.OpenMode.ForRead) as Autodesk.Civil.DatabaseServices.Surface;
+            Surface comparisonSurface = (comparisonSurfaceId.IsNull || comparisonSurfaceId.IsErased) ? null : comparisonSurfaceId.GetObject(Autodesk.AutoCAD.DatabaseServices.OpenMode.ForRead) as Autodesk.Civil.DatabaseServices.Surface;
             string comparisonSurfaceName = "";
             if (comparisonSurface != null)
             {
