@@ -233,7 +233,7 @@ internal sealed partial class SurfaceDescriber
                     // The multiline text column stays empty for single-line attributes, so the
                     // column always exists and each row has the same length.
                     if (attributeReference.IsMTextAttribute != false)
-                        mtextContents = (attributeReference.MTextAttribute).ToString();
+                        mtextContents = (attributeReference.MTextAttribute).Contents;
                     string[] strArray = new string[] { attributeReference.Tag, attributeReference.TextString, mtextContents, (attributeReference.IsMTextAttribute == true) ? "Yes" : "No", (attributeReference.Invisible == true) ? "Yes" : "No", (attributeReference.IsConstant == true) ? "Yes" : "No", (attributeReference.IsVerifiable == true) ? "Yes" : "No", (attributeReference.IsPreset == true) ? "Yes" : "No", attributeReference.Handle.ToString() };
                     strArrays = strArray;
                     _Dictionary.Add(attributeReference.ObjectId, new KeyValuePair<string, string[]>(attributeReference.Handle.ToString(), strArrays));
