@@ -168,6 +168,15 @@ public class PipeSampleLineTests
             EditCell(form, nets, nets.Columns[0].Text, f => Set(f, "tbValue", "Storm"));
             Assert.Equal("Storm", Get<Network>(doc, "Storm").Name);
             Assert.Equal(new[] { "Storm" }, Texts(nets));
+
+            // The pipe list is hidden while only structures show; a pipe erased meanwhile is gone when it comes back.
+            Select(nets, "Storm");
+            pipes.Items[0].Selected = true;
+            var mode = F<ToolStripComboBox>(form, "footerCombo");
+            mode.SelectedIndex = 3;
+            pipe.Erase();
+            mode.SelectedIndex = 4;
+            Assert.Empty(pipes.Items);
         });
     }
 
@@ -221,6 +230,14 @@ public class PipeSampleLineTests
             var s3 = Get<Structure>(doc, "Structure - (3)");
             EditCell(form, pipes, "End Structure", f => Set(f, "cbValue", "Structure - (3)"));
             Assert.Equal(s3.ObjectId, pipe.EndStructureId);
+
+            // A vertical drop pipe has no plan length: its slope dialog opens and its end invert is edited.
+            doc.Database.Add(new Pipe { Name = "Drop", NetworkId = pipe.NetworkId, StartPoint = new Autodesk.AutoCAD.Geometry.Point3d(50, 20, 99), EndPoint = new Autodesk.AutoCAD.Geometry.Point3d(50, 20, 97), InnerDiameterOrWidth = 0.3, InnerHeight = 0.3, RefSurfaceId = pipe.RefSurfaceId, StyleId = pipe.StyleId, RuleSetStyleId = pipe.RuleSetStyleId });
+            L(form, "lvPipeNetworks").Items[0].Selected = false;
+            OpenNetwork(form);
+            Select(pipes, "Drop");
+            EditCell(form, pipes, "End Invert Elevation", f => Set(f, "nmEndElevation", 96.0));
+            Assert.Equal(96.15, Get<Pipe>(doc, "Drop").EndPoint.Z, 9);
         });
     }
 
