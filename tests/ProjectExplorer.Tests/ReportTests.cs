@@ -140,6 +140,8 @@ public class ReportTests
             Directory.CreateDirectory(output);
             new DisplayOptions { TotalsRowIndex = 1, ReportFooterText = "DejaVu Sans" }.SaveDisplayOptions2(layout);
             var alignment = doc.Database.Objects.OfType<Autodesk.Civil.DatabaseServices.Alignment>().Single().ObjectId;
+            // A name with a comma is quoted in the csv, so the row keeps its columns.
+            ((Autodesk.Civil.DatabaseServices.Alignment)doc.Database.GetObject(alignment)).Name = "Main, North";
             F<List<KeyValuePair<int, string[]>>>(form, "SetNames").Add(SurfaceDescriber.CreateEntry(1, "Roads", "", layout, output, ""));
             F<List<List<KeyValuePair<ObjectId, string>>>>(form, "objectSets").Add(new List<KeyValuePair<ObjectId, string>> { new KeyValuePair<ObjectId, string>(alignment, "") });
             F<TabControl>(form, "mainTabs").SelectedTab = (TabPage)form.Controls.Find("tabObjectSets", true).Single();
@@ -148,7 +150,7 @@ public class ReportTests
 
             Click(form, "lowerToolButtonFive", DialogResult.No);
             string file = Path.Combine(output, "Roads - Action.csv");
-            Assert.Contains("Alignment - (1),0,Standard,", File.ReadAllText(file));
+            Assert.Contains("\"Main, North\",0,Standard,", File.ReadAllText(file));
             var entry = SurfaceDescriber.LoadEntries().Single();
             Assert.Equal(new[] { file, "Roads", Environment.UserName }, entry.Value);
 
