@@ -189,10 +189,15 @@ public class AssemblyBlockTests
             Assert.Equal(new[] { "MANHOLE_TAG", "SPARE" }, Listed(false, true));
             Assert.Equal(new[] { "MANHOLE_TAG" }, Listed(true, true));
             Assert.StartsWith("MANHOLE_TAG|1|No|Yes|No|Yes", Rows(blocks).Single(r => r.StartsWith("MANHOLE_TAG")));
+            // A multiline attribute shows its text in the multiline column.
+            doc.Database.Objects.OfType<BlockReference>().Single(r => r.Name == "MANHOLE_TAG").AttributeCollection.AppendAttribute(
+                new AttributeReference { Tag = "NOTE", TextString = "Deep", IsMTextAttribute = true, MTextAttribute = new MText { Contents = "Deep" } });
             Select(blocks, "MANHOLE_TAG");
             Select(Find<ListView>(form, "lvBlockReferences"), "MANHOLE_TAG");
             Assert.StartsWith("MANHOLE_TAG|20.0000|-15.0000|0.000|1.0000|1.0000|1.0000|", Rows(Find<ListView>(form, "lvBlockReferences")).Single());
-            Assert.StartsWith("ID|MH-1||No|No", Rows(Find<ListView>(form, "lvBlockAttributes")).Single());
+            var attributes = Rows(Find<ListView>(form, "lvBlockAttributes")).OrderBy(r => r).ToArray();
+            Assert.StartsWith("ID|MH-1||No|No", attributes[0]);
+            Assert.StartsWith("NOTE|Deep|Deep|Yes|No", attributes[1]);
         });
     }
 
