@@ -149,6 +149,9 @@ public class PointGroupSurfaceTests
             var points = Find<ListView>(form, "lvCogoPoints");
             var pages = (ToolStripComboBox)Find<ToolStrip>(form, "tsPoints").Items["cbPointsPageList"];
             bool refused = false;
+            // Under a comma-decimal locale the invariant coordinates in the rows are still read right.
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
             var messages = Answer(() => Click(form, "tsPoints", "btnApplyPointFilter"), f =>
             {
                 var filter = (TriangleFilterForm)f;
@@ -159,6 +162,7 @@ public class PointGroupSurfaceTests
                 filter.MaxX.Value = 60;
                 filter.MinX.Value = 20;
             });
+            System.Threading.Thread.CurrentThread.CurrentCulture = culture;
             Assert.True(refused);
             Assert.Single(messages);
             Assert.Equal(new[] { "1 to 1 of 1 (2)" }, pages.Items.Cast<string>());
