@@ -263,6 +263,13 @@ public class PipeSampleLineTests
             F<ToolStripItem>(form, "printButton").PerformClick();
             Assert.Equal("0+075.00", Names(lines)[lines.SelectedIndices[0]]);
             Assert.Equal(2, L(form, "lvSampleLinePoints").Items.Count);
+            // This section rises to the right (100.75 at -20, 101.75 at 20), and is drawn so: its white line lies higher right of the
+            // origin (the offsets, negated when read, are mirrored back when drawn).
+            var buffer = F<int[]>(form, "MediumBuffer");
+            form.GetType().GetMethod("DrawProfile", Any).Invoke(form, new object[] { buffer, F<int>(form, "sampleCount"), F<double>(form, "sampleStep"), true });
+            var image = (System.Drawing.Bitmap)F<PictureBox>(form, "MediumPreview").Image;
+            var white = (from x in Enumerable.Range(0, image.Width) from y in Enumerable.Range(0, image.Height) where image.GetPixel(x, y).ToArgb() == -1 select new { x, y }).ToList();
+            Assert.True(white.Where(p => p.x < buffer[0]).Average(p => p.y) > white.Where(p => p.x > buffer[0]).Average(p => p.y));
             F<ToolStripItem>(form, "editButton").PerformClick();
             Assert.Equal("0+100.00", Names(lines)[lines.SelectedIndices[0]]);
 
