@@ -168,6 +168,10 @@ public class ObjectSetInteractionTests
             // Alignment (2) ends at 80: the row at 90 has no target point.
             int targetEasting = details.Columns.Cast<ColumnHeader>().Single(c => c.Text == "Target Easting").Index;
             Assert.Equal(new[] { "80.0000", "" }, new[] { 8, 9 }.Select(i => details.Items[i].SubItems[targetEasting].Text));
+            // With no entry selected, the alignment's compare button is off again.
+            Assert.True(F<ToolStripItem>(form, "alignmentButton").Enabled);
+            Select(content, "none");
+            Assert.False(F<ToolStripItem>(form, "alignmentButton").Enabled);
 
             // Rename the set from its menu.
             Answer(() => Menu(sets, "Rename Object Set...").PerformClick(), f => f.Controls.Find("tbName", true).Single().Text = "Main Set");
