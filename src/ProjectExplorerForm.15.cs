@@ -143,7 +143,7 @@ internal sealed partial class ProjectExplorerForm : Form
     private ToolStripMenuItem BuildZoomToItem(ObjectId oId)
     {
         ToolStripMenuItem tsmi = new ToolStripMenuItem();
-        tsmi.Click += OnShowEntityClick;
+        tsmi.Click += OnZoomToClick;
         tsmi.Text = "Zoom to";
         tsmi.Tag = oId;
         return tsmi;
@@ -151,19 +151,16 @@ internal sealed partial class ProjectExplorerForm : Form
     private ToolStripMenuItem BuildPanToItem(ObjectId oId)
     {
         ToolStripMenuItem tsmi = new ToolStripMenuItem();
-        tsmi.Click += OnHideEntityClick;
+        tsmi.Click += OnPanToClick;
         tsmi.Text = "Pan to";
         tsmi.Tag = oId;
         return tsmi;
     }
-    /// <summary>
-    /// Despite the method name, this entry is labelled "Zoom to" and is wired to EnableObjects.
-    /// </summary>
-    private ToolStripMenuItem BuildPanToPointsItem(List<ObjectId> oIds)
+    private ToolStripMenuItem BuildZoomToObjectsItem(List<ObjectId> oIds)
     {
         ToolStripMenuItem tsmi = new ToolStripMenuItem();
         tsmi.Text = "Zoom to";
-        tsmi.Click += EnableObjects;
+        tsmi.Click += ZoomToObjects;
         tsmi.Tag = oIds;
         return tsmi;
     }
@@ -171,7 +168,7 @@ internal sealed partial class ProjectExplorerForm : Form
     {
         ToolStripMenuItem tsmi = new ToolStripMenuItem();
         tsmi.Text = "Pan to";
-        tsmi.Click += DisableObjects;
+        tsmi.Click += PanToObjects;
         tsmi.Tag = oIds;
         return tsmi;
     }
@@ -179,19 +176,19 @@ internal sealed partial class ProjectExplorerForm : Form
     /// Labelled variants reuse the zoom and pan handlers with caller-supplied text; Tag is a single
     /// ObjectId.
     /// </summary>
-    private ToolStripMenuItem BuildLabeledSelectItem(string text, ObjectId oId)
-    {
-        ToolStripMenuItem tsmi = new ToolStripMenuItem();
-        tsmi.Text = text;
-        tsmi.Click += OnShowEntityClick;
-        tsmi.Tag = oId;
-        return tsmi;
-    }
     private ToolStripMenuItem BuildLabeledZoomItem(string text, ObjectId oId)
     {
         ToolStripMenuItem tsmi = new ToolStripMenuItem();
         tsmi.Text = text;
-        tsmi.Click += OnHideEntityClick;
+        tsmi.Click += OnZoomToClick;
+        tsmi.Tag = oId;
+        return tsmi;
+    }
+    private ToolStripMenuItem BuildLabeledPanItem(string text, ObjectId oId)
+    {
+        ToolStripMenuItem tsmi = new ToolStripMenuItem();
+        tsmi.Text = text;
+        tsmi.Click += OnPanToClick;
         tsmi.Tag = oId;
         return tsmi;
     }
@@ -204,14 +201,14 @@ internal sealed partial class ProjectExplorerForm : Form
         ToolStripMenuItem tsmi = new ToolStripMenuItem();
         tsmi.Text = "Zoom to";
         tsmi.Enabled = alignmentExists;
-        tsmi.Click += ShowPointGroup;
+        tsmi.Click += ZoomToPointGroup;
         tsmi.Tag = oId;
         return tsmi;
     }
     private ToolStripMenuItem BuildPanToEnabledItem(ObjectId oId, bool alignmentExists)
     {
         ToolStripMenuItem tsmi = new ToolStripMenuItem();
-        tsmi.Click += HidePointGroup;
+        tsmi.Click += PanToPointGroup;
         tsmi.Text = "Pan to";
         tsmi.Enabled = alignmentExists;
         tsmi.Tag = oId;
@@ -230,12 +227,12 @@ internal sealed partial class ProjectExplorerForm : Form
     /// Point-number entries put the list of point numbers in Tag; the handlers receive the list
     /// itself, not a copy made here.
     /// </summary>
-    private ToolStripMenuItem BuildSelectObjectsItem(List<uint> pointNumbers)
+    private ToolStripMenuItem BuildZoomToPointsItem(List<uint> pointNumbers)
     {
         ToolStripMenuItem tsmi = new ToolStripMenuItem();
         tsmi.Tag = pointNumbers;
         tsmi.Text = "Zoom to Point(s)";
-        tsmi.Click += ShowPoints;
+        tsmi.Click += ZoomToPoints;
         return tsmi;
     }
     private ToolStripMenuItem BuildPanToPointsItem(List<uint> pointNumbers)
@@ -243,26 +240,23 @@ internal sealed partial class ProjectExplorerForm : Form
         ToolStripMenuItem tsmi = new ToolStripMenuItem();
         tsmi.Tag = pointNumbers;
         tsmi.Text = "Pan to Point(s)";
-        tsmi.Click += HidePoints;
+        tsmi.Click += PanToPoints;
         return tsmi;
     }
-    /// <summary>
-    /// Despite the method name, this entry is labelled "Select Point(s)".
-    /// </summary>
-    private ToolStripMenuItem BuildPanToObjectsItem(List<uint> pointNumbers)
+    private ToolStripMenuItem BuildSelectPointsItem(List<uint> pointNumbers)
     {
         ToolStripMenuItem tsmi = new ToolStripMenuItem();
         tsmi.Tag = pointNumbers;
         tsmi.Text = "Select Point(s)";
-        tsmi.Click += ApplyToPointObjects;
+        tsmi.Click += SelectPoints;
         return tsmi;
     }
     private ToolStripMenuItem BuildTextPointsItem(string text, List<Point3d> points)
     {
         ToolStripMenuItem tsmi = new ToolStripMenuItem();
         tsmi.Text = text;
-        tsmi.Click += OnShowPointsClick;
-        // An empty point list disables the entry, so OnShowPointsClick is not reached through it
+        tsmi.Click += OnZoomToPointsClick;
+        // An empty point list disables the entry, so OnZoomToPointsClick is not reached through it
         // with nothing to show.
         tsmi.Enabled = points.Count > 0 ? true : false;
         tsmi.Tag = points;
@@ -270,13 +264,13 @@ internal sealed partial class ProjectExplorerForm : Form
     }
     /// <summary>
     /// No empty-list check here: this entry stays enabled even when points is empty, so
-    /// OnHidePointsClick gets whatever list is passed.
+    /// OnPanToPointsClick gets whatever list is passed.
     /// </summary>
     private ToolStripMenuItem BuildTextPointsTagItem(string text, List<Point3d> points)
     {
         ToolStripMenuItem tsmi = new ToolStripMenuItem();
         tsmi.Text = text;
-        tsmi.Click += OnHidePointsClick;
+        tsmi.Click += OnPanToPointsClick;
         tsmi.Tag = points;
         return tsmi;
     }

@@ -183,7 +183,7 @@ internal sealed partial class ProjectExplorerForm : Form
 		};
 	}
 
-	private void ShowPointGroup(object sender, EventArgs e)
+	private void ZoomToPointGroup(object sender, EventArgs e)
 	{
 		var pntGpId = (ObjectId)((ToolStripMenuItem)sender).Tag;
 
@@ -204,7 +204,7 @@ internal sealed partial class ProjectExplorerForm : Form
 		}
 	}
 
-	private void HidePointGroup(object sender, EventArgs e)
+	private void PanToPointGroup(object sender, EventArgs e)
 	{
 		var pntGpId = (ObjectId)((ToolStripMenuItem)sender).Tag;
 
@@ -239,13 +239,13 @@ internal sealed partial class ProjectExplorerForm : Form
 		};
 	}
 
-	private void EnableObjects(object sender, EventArgs e)
+	private void ZoomToObjects(object sender, EventArgs e)
 	{
 		var oIDs = (List<ObjectId>)((ToolStripMenuItem)sender).Tag;
 
 		ApplyToObjectList(oIDs, 1d);
 	}
-	private void DisableObjects(object sender, EventArgs e)
+	private void PanToObjects(object sender, EventArgs e)
 	{
 		var oIDs = (List<ObjectId>)((ToolStripMenuItem)sender).Tag;
 
@@ -253,7 +253,7 @@ internal sealed partial class ProjectExplorerForm : Form
 	}
 
 	/// <summary>
-	/// pdblFlag is 1 to show and 0 to hide, matching the Enable and Disable handlers. All listed
+	/// pdblFlag is 1 to zoom and 0 to pan, matching the ZoomToObjects and PanToObjects handlers. All listed
 	/// objects change in one transaction and one commit.
 	/// </summary>
 	private static void ApplyToObjectList(List<ObjectId> oListObjectIds, double pdblFlag)
@@ -296,7 +296,7 @@ internal sealed partial class ProjectExplorerForm : Form
 		SurfaceDescriber.CountGroupPoints(oId);
 	}
 
-	private void ShowPoints(object sender, EventArgs e)
+	private void ZoomToPoints(object sender, EventArgs e)
 	{
 		// The Tag holds a list of uint point identifiers; they are resolved to locations inside
 		// the same transaction that applies the display change.
@@ -315,7 +315,7 @@ internal sealed partial class ProjectExplorerForm : Form
 		};
 	}
 
-	private void HidePoints(object sender, EventArgs e)
+	private void PanToPoints(object sender, EventArgs e)
 	{
 		var oListOfHandles = (List<uint>)((ToolStripMenuItem)sender).Tag;
 
@@ -332,7 +332,7 @@ internal sealed partial class ProjectExplorerForm : Form
 		};
 	}
 
-	private void ApplyToPointObjects(object sender, EventArgs e)
+	private void SelectPoints(object sender, EventArgs e)
 	{
 		var oListOfHandles = (List<uint>)((ToolStripMenuItem)sender).Tag;
 

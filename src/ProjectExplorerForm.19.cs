@@ -12,7 +12,7 @@ using AcAp = Autodesk.AutoCAD.ApplicationServices.Application;
 
 internal sealed partial class ProjectExplorerForm : Form
 {
-    private void OnShowPointsClick(object sender, EventArgs e)
+    private void OnZoomToPointsClick(object sender, EventArgs e)
     {
         // The menu item's Tag must hold a List of Point3d; any other Tag makes the cast throw
         // before the document is touched.
@@ -32,7 +32,7 @@ internal sealed partial class ProjectExplorerForm : Form
         }
     }
 
-    private void OnHidePointsClick(object sender, EventArgs e)
+    private void OnPanToPointsClick(object sender, EventArgs e)
     {
         List<Point3d> ptList = ((List<Autodesk.AutoCAD.Geometry.Point3d>)((ToolStripMenuItem)sender).Tag);
 
@@ -47,7 +47,7 @@ internal sealed partial class ProjectExplorerForm : Form
         }
     }
 
-    private void OnShowEntityClick(object sender, EventArgs e)
+    private void OnZoomToClick(object sender, EventArgs e)
     {
         // The Tag must be a boxed ObjectId; unboxing anything else throws.
         ObjectId objectID = (ObjectId)((ToolStripMenuItem)sender).Tag;
@@ -65,7 +65,7 @@ internal sealed partial class ProjectExplorerForm : Form
         }
     }
 
-    private void OnHideEntityClick(object sender, EventArgs e)
+    private void OnPanToClick(object sender, EventArgs e)
     {
         ObjectId objectID = (ObjectId)((ToolStripMenuItem)sender).Tag;
 
@@ -265,9 +265,9 @@ internal sealed partial class ProjectExplorerForm : Form
             // Ids that do not open as a ProfileView are skipped, so the submenu may end up empty.
             if (pv != null)
             {
-                // Under the Zoom to submenu each profile view gets a labeled select item, while
-                // Pan to below uses a labeled zoom item.
-                zoomToPV.DropDownItems.Add(BuildLabeledSelectItem(pv.Name, pvID));
+                // Under the Zoom to submenu each profile view gets a labeled zoom item, while
+                // Pan to below uses a labeled pan item.
+                zoomToPV.DropDownItems.Add(BuildLabeledZoomItem(pv.Name, pvID));
             }
         }
 
@@ -288,7 +288,7 @@ internal sealed partial class ProjectExplorerForm : Form
             ProfileView pv = pvID.GetObject(OpenMode.ForRead) as ProfileView;
             if (pv != null)
             {
-                panToPV.DropDownItems.Add(BuildLabeledZoomItem(pv.Name, pvID));
+                panToPV.DropDownItems.Add(BuildLabeledPanItem(pv.Name, pvID));
             }
         }
 

@@ -110,7 +110,7 @@ internal sealed partial class ProjectExplorerForm : Form
         int index = -1;
         string indexName = "";
         corridorMenu.Items.Add(this.BuildSelectObjectsItem(objectIds));
-        corridorMenu.Items.Add(this.BuildPanToPointsItem(objectIds));
+        corridorMenu.Items.Add(this.BuildZoomToObjectsItem(objectIds));
         corridorMenu.Items.Add(this.BuildPanToObjectsItem(objectIds));
         corridorMenu.Items.Add(new ToolStripSeparator());
         // With no baseline chosen, this passes index -1 and an empty name, giving the key "-1|".
@@ -193,7 +193,7 @@ internal sealed partial class ProjectExplorerForm : Form
         int index = Convert.ToInt32(nameSplits[0]);
         string indexName = "";
         detailMenu.Items.Add(this.BuildSelectObjectsItem(new List<ObjectId> { corridorId }));
-        detailMenu.Items.Add(this.BuildPanToPointsItem(new List<ObjectId> { corridorId }));
+        detailMenu.Items.Add(this.BuildZoomToObjectsItem(new List<ObjectId> { corridorId }));
         detailMenu.Items.Add(this.BuildPanToObjectsItem(new List<ObjectId> { corridorId }));
         detailMenu.Items.Add(new ToolStripSeparator());
         detailMenu.Items.Add(this.CreateCorridorMenuItem(corridorId, true, index.ToString() + "|" + indexName));
@@ -261,9 +261,9 @@ internal sealed partial class ProjectExplorerForm : Form
         foreach (ListViewItem lvi in firstSelectedItemFromListView.SelectedItems) { if (lvi.Tag != null) { listOfUintSiteNumbers.Add((uint)lvi.Tag); } }
         // If no row has a number, the menu stays empty.
         if (listOfUintSiteNumbers.Count == 0) return;
-        CorridorMenu2.Items.Add(this.BuildPanToObjectsItem(listOfUintSiteNumbers));
+        CorridorMenu2.Items.Add(this.BuildSelectPointsItem(listOfUintSiteNumbers));
         CorridorMenu2.Items.Add(new ToolStripSeparator());
-        CorridorMenu2.Items.Add(this.BuildSelectObjectsItem(listOfUintSiteNumbers));
+        CorridorMenu2.Items.Add(this.BuildZoomToPointsItem(listOfUintSiteNumbers));
         CorridorMenu2.Items.Add(this.BuildPanToPointsItem(listOfUintSiteNumbers));
         e.Cancel = false;
     }

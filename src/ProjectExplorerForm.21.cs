@@ -67,7 +67,7 @@ sealed partial class ProjectExplorerForm : Form {
 
         ItemContextMenu.Items.Add(BuildSelectObjectsItem(ids));
 
-        ItemContextMenu.Items.Add(BuildPanToPointsItem(ids));
+        ItemContextMenu.Items.Add(BuildZoomToObjectsItem(ids));
 
         ItemContextMenu.Items.Add(BuildPanToObjectsItem(ids));
 
@@ -298,7 +298,7 @@ sealed partial class ProjectExplorerForm : Form {
 
         FeatureLineMenu.Items.Add(BuildSelectObjectsItem(ids));
 
-        FeatureLineMenu.Items.Add(BuildPanToPointsItem(ids));
+        FeatureLineMenu.Items.Add(BuildZoomToObjectsItem(ids));
 
         FeatureLineMenu.Items.Add(BuildPanToObjectsItem(ids));
 

@@ -44,7 +44,7 @@ internal sealed partial class ProjectExplorerForm : System.Windows.Forms.Form
     // With nothing selected the method returns before adding anything else, leaving the menu
     // empty.
     if (ids.Count > 0)
-      BaselineMenu.Items.Add(BuildPanToPointsItem(ids));
+      BaselineMenu.Items.Add(BuildZoomToObjectsItem(ids));
     else
       return;
 
@@ -91,7 +91,7 @@ internal sealed partial class ProjectExplorerForm : System.Windows.Forms.Form
     else
       return;
 
-    StructureMenu.Items.Add(BuildPanToPointsItem(ids));
+    StructureMenu.Items.Add(BuildZoomToObjectsItem(ids));
 
     StructureMenu.Items.Add(BuildPanToObjectsItem(ids));
 
@@ -132,7 +132,7 @@ internal sealed partial class ProjectExplorerForm : System.Windows.Forms.Form
     else
       return;
 
-    CorridorMenu.Items.Add(BuildPanToPointsItem(ids));
+    CorridorMenu.Items.Add(BuildZoomToObjectsItem(ids));
 
     CorridorMenu.Items.Add(BuildPanToObjectsItem(ids));
 
@@ -174,7 +174,7 @@ internal sealed partial class ProjectExplorerForm : System.Windows.Forms.Form
     List<ObjectId> ids = CollectSelectedItems(listView, ref idSel, ref name, ref selected);
 
     if (ids.Count > 0)
-      SetMenu.Items.Add(BuildPanToPointsItem(ids));
+      SetMenu.Items.Add(BuildZoomToObjectsItem(ids));
     else
       return;
 
@@ -390,7 +390,7 @@ internal sealed partial class ProjectExplorerForm : System.Windows.Forms.Form
     else
       return;
 
-    SectionMenu.Items.Add(BuildPanToPointsItem(ids));
+    SectionMenu.Items.Add(BuildZoomToObjectsItem(ids));
 
     SectionMenu.Items.Add(BuildPanToObjectsItem(ids));
 

@@ -52,7 +52,7 @@ internal sealed partial class ProjectExplorerForm : Form
             return;
 
         entryMenu.Items.Add(BuildSelectObjectsItem(ids));
-        entryMenu.Items.Add(BuildPanToPointsItem(ids));
+        entryMenu.Items.Add(BuildZoomToObjectsItem(ids));
         entryMenu.Items.Add(BuildPanToObjectsItem(ids));
         entryMenu.Items.Add(new ToolStripSeparator());
         entryMenu.Items.Add(CreateCorridorMenuItem(objectId,
@@ -95,7 +95,7 @@ internal sealed partial class ProjectExplorerForm : Form
             return;
 
         gridContextTwo.Items.Add(BuildSelectObjectsItem(ids));
-        gridContextTwo.Items.Add(BuildPanToPointsItem(ids));
+        gridContextTwo.Items.Add(BuildZoomToObjectsItem(ids));
         gridContextTwo.Items.Add(BuildPanToObjectsItem(ids));
         gridContextTwo.Items.Add(new ToolStripSeparator());
         gridContextTwo.Items.Add(CreatePropertiesMenuItem(list,
@@ -200,7 +200,7 @@ internal sealed partial class ProjectExplorerForm : Form
             list.SelectedItems.Count == 1;
 
         drawingMenu.Items.Add(BuildSelectObjectsItem(ids));
-        drawingMenu.Items.Add(BuildPanToPointsItem(ids));
+        drawingMenu.Items.Add(BuildZoomToObjectsItem(ids));
         drawingMenu.Items.Add(BuildPanToObjectsItem(ids));
         drawingMenu.Items.Add(new ToolStripSeparator());
         drawingMenu.Items.Add(CreateCorridorMenuItem(objectId,
@@ -246,7 +246,7 @@ internal sealed partial class ProjectExplorerForm : Form
         isEnabled = false;
 
         groupMenu.Items.Add(BuildSelectObjectsItem(ids));
-        groupMenu.Items.Add(BuildPanToPointsItem(ids));
+        groupMenu.Items.Add(BuildZoomToObjectsItem(ids));
         groupMenu.Items.Add(BuildPanToObjectsItem(ids));
         groupMenu.Items.Add(new ToolStripSeparator());
         groupMenu.Items.Add(CreatePropertiesMenuItem(list,

@@ -145,7 +145,7 @@ internal sealed partial class ProjectExplorerForm : Form
             {
                 List<ObjectId> objIds = SurfaceDescriber.GetBlockReferenceIds(objId, IncludeChildren, IncludeHidden);
                 ActionMenu.Items.Add(BuildSelectObjectsItem(objIds));
-                ActionMenu.Items.Add(BuildPanToPointsItem(objIds));
+                ActionMenu.Items.Add(BuildZoomToObjectsItem(objIds));
                 ActionMenu.Items.Add(BuildPanToObjectsItem(objIds));
                 ActionMenu.Items.Add(new ToolStripSeparator());
                 ActionMenu.Items.Add(CreateCorridorMenuItem(objId, true, ""));

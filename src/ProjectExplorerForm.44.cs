@@ -329,12 +329,12 @@ internal sealed partial class ProjectExplorerForm : Form
         }
     }
 
-    private void OnPanMouseMove(object sender, MouseEventArgs e)
+    private void OnPanMouseUp(object sender, MouseEventArgs e)
     {
         if (e.Button == MouseButtons.Middle)
         {
-            // Adds the total displacement since the button went down, and offsetRange is not
-            // reset, so each move event adds that whole distance again.
+            // Runs when the button is released: adds the total displacement since the button went
+            // down.
             this.MediumBuffer[0] += e.X - this.offsetRange[0];
             this.MediumBuffer[1] += e.Y - this.offsetRange[1];
         }

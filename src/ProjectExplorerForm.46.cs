@@ -21,14 +21,13 @@ internal sealed partial class ProjectExplorerForm : Form
         }
     }
 
-    private void OnPanMouseMove2(object sender, MouseEventArgs e)
+    private void OnPanMouseUp2(object sender, MouseEventArgs e)
     {
         switch (e.Button)
         {
             case MouseButtons.Middle:
-                // The pan offset is accumulated against a start point that is set only on mouse
-                // down. Any change to how dragStart2 is updated changes how far each move shifts
-                // the view.
+                // Runs when the button is released: the pan offset grows by the displacement from
+                // the start point set on mouse down.
                 SmallBuffer[0] += e.X - dragStart2[0];
                 SmallBuffer[1] += e.Y - dragStart2[1];
                 break;

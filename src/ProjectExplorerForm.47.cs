@@ -852,7 +852,7 @@ internal sealed partial class ProjectExplorerForm : Form
         previewBox.MouseEnter += new EventHandler(FocusPreview);
         previewBox.MouseLeave += new EventHandler(ClearActiveControl2);
         previewBox.MouseMove += new MouseEventHandler(OnCursorMove);
-        previewBox.MouseUp += new MouseEventHandler(OnPanMouseMove2);
+        previewBox.MouseUp += new MouseEventHandler(OnPanMouseUp2);
         // footerMenu
         footerMenu.Items.AddRange(new ToolStripItem[] {
             footerItemOne,
@@ -2350,7 +2350,7 @@ internal sealed partial class ProjectExplorerForm : Form
         MediumPreview.MouseEnter += new EventHandler(FocusCanvas);
         MediumPreview.MouseLeave += new EventHandler(ClearActiveControl);
         MediumPreview.MouseMove += new MouseEventHandler(OnCanvasMouseMove2);
-        MediumPreview.MouseUp += new MouseEventHandler(OnPanMouseMove);
+        MediumPreview.MouseUp += new MouseEventHandler(OnPanMouseUp);
         // mainMenu
         mainMenu.Items.AddRange(new ToolStripItem[] {
             viewMenuItem,
