@@ -1,4 +1,4 @@
-// Jobs 3, 4 and 7: the Alignments, Corridors and Sites tabs, driven from the main window on the
+// The Alignments, Corridors and Sites tabs, driven from the main window on the
 // sample drawing.
 using System;
 using System.Drawing;

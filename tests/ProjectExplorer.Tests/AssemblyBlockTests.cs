@@ -1,4 +1,4 @@
-// Jobs 10 and 11: the Assemblies and AutoCAD Blocks tabs on the sample drawing, driven from the window.
+// The Assemblies and AutoCAD Blocks tabs on the sample drawing, driven from the window.
 using System;
 using System.Linq;
 using BindingFlags = System.Reflection.BindingFlags;

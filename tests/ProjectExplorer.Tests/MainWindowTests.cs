@@ -1,4 +1,4 @@
-// Job 2: the main window opens on a stand-in drawing behind the licence check and follows
+// The main window opens on a stand-in drawing behind the licence check and follows
 // document switches.
 using System.Linq;
 using System.Windows.Forms;

@@ -1,4 +1,4 @@
-// Jobs 12, 14 and 18: object sets, drawing interaction from the lists, and the window's small jobs,
+// Object sets, drawing interaction from the lists, and the window's small jobs,
 // driven from the main window on the sample drawing.
 using System;
 using System.ComponentModel;

@@ -1,4 +1,4 @@
-// Jobs 8 and 9: the Pipe Networks and Sample Line Groups tabs, driven from the main window on the
+// The Pipe Networks and Sample Line Groups tabs, driven from the main window on the
 // sample drawing (with a third, unconnected structure, a cover rule on the pipe and two more sample lines).
 using System;
 using System.ComponentModel;

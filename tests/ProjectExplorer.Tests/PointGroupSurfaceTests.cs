@@ -1,4 +1,4 @@
-// Jobs 5 and 6: the Point Groups and Surfaces tabs, driven from the main window on the sample drawing.
+// The Point Groups and Surfaces tabs, driven from the main window on the sample drawing.
 using System;
 using System.Collections.Generic;
 using System.Linq;

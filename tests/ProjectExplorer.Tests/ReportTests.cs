@@ -1,4 +1,4 @@
-// Job 13: reports (Quick Report and Run Action to txt, csv, htm and docx) and the output history,
+// Reports (Quick Report and Run Action to txt, csv, htm and docx) and the output history,
 // driven from the main window on the sample drawing.
 using System;
 using System.Collections.Generic;
