@@ -130,8 +130,8 @@ internal sealed partial class ProjectExplorerForm : Form
         {
             // The stored key is what gets opened, while the menu items use the ObjectId from the
             // list tag.
-            KeyValuePair<ObjectId, string> rentadorData = objectSets[parentIndex][i];
-            DBObject dbObj = tr.GetObject(rentadorData.Key, OpenMode.ForRead);
+            KeyValuePair<ObjectId, string> setEntry = objectSets[parentIndex][i];
+            DBObject dbObj = tr.GetObject(setEntry.Key, OpenMode.ForRead);
             BlockTableRecord btr = dbObj as BlockTableRecord;
             Network network = dbObj as Network;
             Alignment alignment = dbObj as Alignment;
@@ -167,8 +167,8 @@ internal sealed partial class ProjectExplorerForm : Form
             }
             else if (alignment != null)
             {
-                bool hasValue = rentadorData.Value != "";
-                string text = rentadorData.Value;
+                bool hasValue = setEntry.Value != "";
+                string text = setEntry.Value;
                 BuildAlignmentMenu(tr, alignment, null, ActionMenu);
                 ActionMenu.Items.Add(new ToolStripSeparator());
                 ActionMenu.Items.Add(CreateCorridorMenuItem(objId, true, text));
@@ -178,8 +178,8 @@ internal sealed partial class ProjectExplorerForm : Form
             }
             else if (profile != null)
             {
-                bool hasValue = rentadorData.Value != "";
-                string text = rentadorData.Value;
+                bool hasValue = setEntry.Value != "";
+                string text = setEntry.Value;
                 // A profile builds its menu from its parent alignment and passes itself along as
                 // the profile.
                 Alignment alignment2 = tr.GetObject(profile.AlignmentId, OpenMode.ForRead) as Alignment;
@@ -195,8 +195,8 @@ internal sealed partial class ProjectExplorerForm : Form
                 // A corridor's stored value is a '|' separated string. Its first field must parse
                 // as an integer, otherwise Convert.ToInt32 throws, and that includes an empty
                 // value.
-                string[] values = SplitAndTrimFields(rentadorData.Value.Split('|'));
-                int ver = Convert.ToInt32(rentadorData.Value.Split('|')[0]);
+                string[] values = SplitAndTrimFields(setEntry.Value.Split('|'));
+                int ver = Convert.ToInt32(setEntry.Value.Split('|')[0]);
                 // A stored number lower than the corridor's current baseline count turns on the
                 // change flag for the corridor item.
                 bool nameChange = ver < corridor.Baselines.Count;
@@ -206,7 +206,7 @@ internal sealed partial class ProjectExplorerForm : Form
                 ActionMenu.Items.Add(BuildZoomToItem(objId));
                 ActionMenu.Items.Add(BuildPanToItem(objId));
                 ActionMenu.Items.Add(new ToolStripSeparator());
-                ActionMenu.Items.Add(CreateCorridorMenuItem(objId, nameChange, rentadorData.Value));
+                ActionMenu.Items.Add(CreateCorridorMenuItem(objId, nameChange, setEntry.Value));
                 ActionMenu.Items.Add(new ToolStripSeparator());
                 ActionMenu.Items.Add(BuildAddModifyFilterItem(objId, i));
                 ActionMenu.Items.Add(BuildRemoveFilterItem(objId, i, vpdChange));

@@ -20,7 +20,7 @@ namespace ObreRel.C3D.ProjectExplorer
 		/// <summary>
 		/// Sends a command to the active document as if typed; the trailing space ends it.
 		/// </summary>
-		internal static void apl(string command)
+		internal static void SendCommand(string command)
 		{
 			if (AcadCoreApplication.DocumentManager.MdiActiveDocument != null)
 			{

@@ -81,94 +81,94 @@
       // class sends a command.
       if (objectId.ObjectClass == RXObject.GetClass(typeof(Alignment)))
       {
-        RentadorProjectExplorer.apl("_AeccEditAlignmentProperties");
+        RentadorProjectExplorer.SendCommand("_AeccEditAlignmentProperties");
         return;
       }
       if (objectId.ObjectClass == RXObject.GetClass(typeof(Autodesk.Civil.DatabaseServices.Profile)))
       {
-        RentadorProjectExplorer.apl("_AeccEditProfileProperties");
+        RentadorProjectExplorer.SendCommand("_AeccEditProfileProperties");
         return;
       }
       if (objectId.ObjectClass == RXObject.GetClass(typeof(Network)))
       {
-        RentadorProjectExplorer.apl("_AeccEditNetworkProperties");
+        RentadorProjectExplorer.SendCommand("_AeccEditNetworkProperties");
         return;
       }
       if (objectId.ObjectClass == RXObject.GetClass(typeof(Structure)))
       {
-        RentadorProjectExplorer.apl("_AeccEditStructureProps");
+        RentadorProjectExplorer.SendCommand("_AeccEditStructureProps");
         return;
       }
       if (objectId.ObjectClass == RXObject.GetClass(typeof(Pipe)))
       {
-        RentadorProjectExplorer.apl("_AeccEditPipeProperties");
+        RentadorProjectExplorer.SendCommand("_AeccEditPipeProperties");
         return;
       }
       if (objectId.ObjectClass == RXObject.GetClass(typeof(FeatureLine)))
       {
-        RentadorProjectExplorer.apl("_AeccFeatureLineProps");
+        RentadorProjectExplorer.SendCommand("_AeccFeatureLineProps");
         return;
       }
       if (objectId.ObjectClass == RXObject.GetClass(typeof(Parcel)))
       {
-        RentadorProjectExplorer.apl("_AeccEditParcelProperties");
+        RentadorProjectExplorer.SendCommand("_AeccEditParcelProperties");
         return;
       }
       if (objectId.ObjectClass == RXObject.GetClass(typeof(TinSurface)))
       {
-        RentadorProjectExplorer.apl("_AeccEditSurfaceProperties");
+        RentadorProjectExplorer.SendCommand("_AeccEditSurfaceProperties");
         return;
       }
       if (objectId.ObjectClass == RXObject.GetClass(typeof(GridSurface)))
       {
-        RentadorProjectExplorer.apl("_AeccEditSurfaceProperties");
+        RentadorProjectExplorer.SendCommand("_AeccEditSurfaceProperties");
         return;
       }
       if (objectId.ObjectClass == RXObject.GetClass(typeof(TinVolumeSurface)))
       {
-        RentadorProjectExplorer.apl("_AeccEditSurfaceProperties");
+        RentadorProjectExplorer.SendCommand("_AeccEditSurfaceProperties");
         return;
       }
       if (objectId.ObjectClass == RXObject.GetClass(typeof(GridVolumeSurface)))
       {
-        RentadorProjectExplorer.apl("_AeccEditSurfaceProperties");
+        RentadorProjectExplorer.SendCommand("_AeccEditSurfaceProperties");
         return;
       }
       if (objectId.ObjectClass == RXObject.GetClass(typeof(Assembly)))
       {
-        RentadorProjectExplorer.apl("_AeccEditAssemblyProperties");
+        RentadorProjectExplorer.SendCommand("_AeccEditAssemblyProperties");
         return;
       }
       if (objectId.ObjectClass == RXObject.GetClass(typeof(Subassembly)))
       {
-        RentadorProjectExplorer.apl("_AeccEditSubassemblyProperties");
+        RentadorProjectExplorer.SendCommand("_AeccEditSubassemblyProperties");
         return;
       }
       if (objectId.ObjectClass == RXObject.GetClass(typeof(Corridor)))
       {
-        RentadorProjectExplorer.apl("_AeccEditCorridorProperties");
+        RentadorProjectExplorer.SendCommand("_AeccEditCorridorProperties");
         return;
       }
       if (objectId.ObjectClass == RXObject.GetClass(typeof(SampleLineGroup)))
       {
-        RentadorProjectExplorer.apl("_AeccEditSampleLineGroupProps");
+        RentadorProjectExplorer.SendCommand("_AeccEditSampleLineGroupProps");
         return;
       }
       if (objectId.ObjectClass == RXObject.GetClass(typeof(SampleLine)))
       {
-        RentadorProjectExplorer.apl("_AeccEditSampleLinesProperties");
+        RentadorProjectExplorer.SendCommand("_AeccEditSampleLinesProperties");
         return;
       }
       if (objectId.ObjectClass == RXObject.GetClass(typeof(BlockReference)))
       {
-        RentadorProjectExplorer.apl("_eattedit");
+        RentadorProjectExplorer.SendCommand("_eattedit");
         return;
       }
       // A point group gets its property editor only when the earlier count found at least one
       // point; an empty group, or a count of zero, sends no command.
       if (objectId.ObjectClass == RXObject.GetClass(typeof(PointGroup)) && pointCount > 0)
       {
-        RentadorProjectExplorer.apl("_AeccShowPointGroupProperties");
+        RentadorProjectExplorer.SendCommand("_AeccShowPointGroupProperties");
       }
     }
     

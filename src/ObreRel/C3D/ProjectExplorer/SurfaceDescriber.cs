@@ -175,12 +175,12 @@ using ObreRel.C3D.ProjectExplorer;
             // transaction.
             if (partId.ObjectClass == RXObject.GetClass(typeof(Autodesk.Civil.DatabaseServices.Structure)))
             {
-                RentadorProjectExplorer.apl("_AeccSwapNetworkPart");
+                RentadorProjectExplorer.SendCommand("_AeccSwapNetworkPart");
                 return;
             }
             if (partId.ObjectClass == RXObject.GetClass(typeof(Autodesk.Civil.DatabaseServices.Pipe)))
             {
-                RentadorProjectExplorer.apl("_AeccSwapNetworkPart");
+                RentadorProjectExplorer.SendCommand("_AeccSwapNetworkPart");
             }
         }
 
