@@ -20,13 +20,13 @@ internal sealed partial class ProjectExplorerForm : Form
     {
         ListViewHelpers.ConfigureListView(listView, reset, this.displayOptions.Names10, this.displayOptions.Indexes10, this.displayOptions.Checked11, this.displayOptions.Alignment11, false, columnSettings);
 
-        if (this.projectTree.SelectedNode == null)
+        if (this.tvSites.SelectedNode == null)
         {
             return;
         }
         // Only tree nodes with image 16 carry a feature line container id in Tag. Any other node
         // leaves the list empty.
-        if (this.projectTree.SelectedNode.Tag == null || this.projectTree.SelectedNode.ImageIndex != 16)
+        if (this.tvSites.SelectedNode.Tag == null || this.tvSites.SelectedNode.ImageIndex != 16)
         {
             return;
         }
@@ -37,7 +37,7 @@ internal sealed partial class ProjectExplorerForm : Form
         Dictionary<ObjectId, string[]> ids;
         using (Transaction transaction = Application.DocumentManager.MdiActiveDocument.Database.TransactionManager.StartTransaction())
         {
-            ids = SurfaceDescriber.CollectFeatureLineRows(transaction, (ObjectId)this.projectTree.SelectedNode.Tag, this.numberFormat, this.ContextName, this.styleName, this.unitSuffix, this.displayOptions.Names10.Length);
+            ids = SurfaceDescriber.CollectFeatureLineRows(transaction, (ObjectId)this.tvSites.SelectedNode.Tag, this.numberFormat, this.ContextName, this.styleName, this.unitSuffix, this.displayOptions.Names10.Length);
         }
 
         List<ListViewItem> items = new List<ListViewItem>();
@@ -64,13 +64,13 @@ internal sealed partial class ProjectExplorerForm : Form
     {
         ListViewHelpers.ConfigureListView(listView, reset, this.displayOptions.Names11, this.displayOptions.Indexes11, this.displayOptions.Checked12, this.displayOptions.Alignment12, false, columnSettings);
 
-        if (this.projectTree.SelectedNode == null)
+        if (this.tvSites.SelectedNode == null)
         {
             return;
         }
         // Image 17 marks the parcel node. Any other node, or one with no Tag, leaves the list
         // empty.
-        if (this.projectTree.SelectedNode.Tag == null || this.projectTree.SelectedNode.ImageIndex != 17)
+        if (this.tvSites.SelectedNode.Tag == null || this.tvSites.SelectedNode.ImageIndex != 17)
         {
             return;
         }
@@ -78,7 +78,7 @@ internal sealed partial class ProjectExplorerForm : Form
         Dictionary<ObjectId, string[]> ids;
         using (Transaction transaction = Application.DocumentManager.MdiActiveDocument.Database.TransactionManager.StartTransaction())
         {
-            ids = SurfaceDescriber.CollectParcelRows(transaction, (ObjectId)this.projectTree.SelectedNode.Tag, this.numberFormat, this.ParcelStyleName, this.styleName, this.unitSuffix, this.displayOptions.Names11.Length);
+            ids = SurfaceDescriber.CollectParcelRows(transaction, (ObjectId)this.tvSites.SelectedNode.Tag, this.numberFormat, this.ParcelStyleName, this.styleName, this.unitSuffix, this.displayOptions.Names11.Length);
         }
 
         List<ListViewItem> items = new List<ListViewItem>();
@@ -234,7 +234,7 @@ internal sealed partial class ProjectExplorerForm : Form
 
         // With network filter style 4, the baseline list stays configured but empty, and the
         // caller gets an empty map.
-        if (this.preferenceOptions.NetworkFilterStyle == 4 && targetList == this.BaselineListView)
+        if (this.preferenceOptions.NetworkFilterStyle == 4 && targetList == this.lvStructures)
         {
             return objectIds;
         }
@@ -264,10 +264,10 @@ internal sealed partial class ProjectExplorerForm : Form
 
         // Detach the selection handler while the list is refilled, so restoring the selection does
         // not fire OnProfileItemSelected once per item. It is always re-attached afterwards. The
-        // handler is on BaselineListView whatever targetList is.
-        this.BaselineListView.SelectedIndexChanged -= new EventHandler(this.OnProfileItemSelected);
+        // handler is on lvStructures whatever targetList is.
+        this.lvStructures.SelectedIndexChanged -= new EventHandler(this.OnProfileItemSelected);
         ListViewHelpers.PopulateListView(targetList, listViewItems, false, 0, this.preferenceOptions.AutoResizeColumns, selectedKey, true, this.StructureMenu);
-        this.BaselineListView.SelectedIndexChanged += new EventHandler(this.OnProfileItemSelected);
+        this.lvStructures.SelectedIndexChanged += new EventHandler(this.OnProfileItemSelected);
         return objectIds;
     }
 }

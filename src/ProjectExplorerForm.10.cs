@@ -35,11 +35,11 @@ internal sealed partial class ProjectExplorerForm : Form
         if (idNetwork.IsNull)
             return dicSites;
 
-        // With filter style 3, nothing is listed into PrimaryList, although its columns have
+        // With filter style 3, nothing is listed into lvPipes, although its columns have
         // already been configured above.
         if (preferenceOptions.NetworkFilterStyle == 3)
         {
-            if (lvMain == PrimaryList)
+            if (lvMain == lvPipes)
                 return dicSites;
         }
 
@@ -84,9 +84,9 @@ internal sealed partial class ProjectExplorerForm : Form
         /************************************/
         /* Update Form                     */
         /***********************************/
-        PrimaryList.SelectedIndexChanged -= OnDetailItemSelected;
+        lvPipes.SelectedIndexChanged -= OnDetailItemSelected;
         ListViewHelpers.PopulateListView(lvMain, lvEntries, false, 0, preferenceOptions.AutoResizeColumns, sntName, true, CorridorMenu);
-        PrimaryList.SelectedIndexChanged += OnDetailItemSelected;
+        lvPipes.SelectedIndexChanged += OnDetailItemSelected;
 
         return dicSites;
     }
@@ -174,13 +174,13 @@ internal sealed partial class ProjectExplorerForm : Form
             this.printButton.Enabled = false;
             this.editButton.Enabled = false;
 
-            this.indexCombo.SelectedIndex = -1;
-            this.indexCombo.Items.Clear();
-            this.indexCombo.Enabled = false;
+            this.cbSvStationList.SelectedIndex = -1;
+            this.cbSvStationList.Items.Clear();
+            this.cbSvStationList.Enabled = false;
 
-            this.rootCombo.SelectedIndex = -1;
-            this.rootCombo.Items.Clear();
-            this.rootCombo.Enabled = false;
+            this.cbSvSectionList.SelectedIndex = -1;
+            this.cbSvSectionList.Items.Clear();
+            this.cbSvSectionList.Enabled = false;
         }
 
         ListViewHelpers.ConfigureListView(lvMain, bHighlightItem, displayOptions.Names18, displayOptions.Indexes18, displayOptions.Checked19,
@@ -192,7 +192,7 @@ internal sealed partial class ProjectExplorerForm : Form
             return oidSampleLines;
 
         List<ListViewItem> lvEntries = new List<ListViewItem>();
-        // Filled in the same order as oidSampleLines, so an indexCombo index matches an entry in
+        // Filled in the same order as oidSampleLines, so an cbSvStationList index matches an entry in
         // the returned list.
         List<string> lstrStations = new List<string>();
 
@@ -235,10 +235,10 @@ internal sealed partial class ProjectExplorerForm : Form
             this.printButton.Enabled = true;
             this.editButton.Enabled = true;
 
-            this.indexCombo.Items.AddRange(lstrStations.ToArray());
-            this.indexCombo.Enabled = true;
+            this.cbSvStationList.Items.AddRange(lstrStations.ToArray());
+            this.cbSvStationList.Enabled = true;
 
-            this.rootCombo.Enabled = true;
+            this.cbSvSectionList.Enabled = true;
         }
 
         // update main
@@ -295,7 +295,7 @@ internal sealed partial class ProjectExplorerForm : Form
         /************************************/
         /* First Process                    */
         /***********************************/
-        this.rootCombo.Items.Clear();
+        this.cbSvSectionList.Items.Clear();
 
         // The combo items are added in the same order as entityRegions, so a combo index can be
         // used directly as an index into entityRegions later. This indexer throws if idAlignment
@@ -315,7 +315,7 @@ internal sealed partial class ProjectExplorerForm : Form
             {
                 idxCount++;
                 cSection = tActiveTransaction.GetObject(mainKVP.Key.Key, OpenMode.ForRead) as CivilDB.Section;
-                rootCombo.Items.Add(cSection.Name);
+                cbSvSectionList.Items.Add(cSection.Name);
 
                 // The default becomes the last section whose source type equals 3. A later match
                 // overwrites an earlier one, and with no match the first entry (index 0) is used.
@@ -331,21 +331,21 @@ internal sealed partial class ProjectExplorerForm : Form
         }
 
         // set index
-        if (rootCombo.Items.Count > 0)
+        if (cbSvSectionList.Items.Count > 0)
         {
             // A negative request picks the default, and an index past the end is clamped to the
             // last item. For example, 7 with 3 items becomes 2.
             if (idxCboBoxSelected < 0) { idxCboBoxSelected = idxDefault; }
-            if (idxCboBoxSelected > rootCombo.Items.Count - 1)
-                idxCboBoxSelected = rootCombo.Items.Count - 1;
+            if (idxCboBoxSelected > cbSvSectionList.Items.Count - 1)
+                idxCboBoxSelected = cbSvSectionList.Items.Count - 1;
 
-            rootCombo.SelectedIndex = idxCboBoxSelected;
+            cbSvSectionList.SelectedIndex = idxCboBoxSelected;
 
-            rootCombo.Enabled = true;
+            cbSvSectionList.Enabled = true;
         }
         else
         {
-            rootCombo.Enabled = false;
+            cbSvSectionList.Enabled = false;
         }
 
         // Returns the index actually applied, which can differ from the one requested.

@@ -227,7 +227,7 @@ internal sealed partial class ProjectExplorerForm : Dw.Form
 	}
 	/// <summary>
 	/// Returns the list stored in Tag itself rather than a copy, so changes made by the caller
-	/// affect the stored list. RebuildPreview puts that list on CorridorListView.Tag.
+	/// affect the stored list. RebuildPreview puts that list on lvSampleLineGroups.Tag.
 	/// </summary>
 	private Dg::List<Ads::ObjectId> GetTaggedObjectIds(Dw::ListView list)
 	{
@@ -241,27 +241,27 @@ internal sealed partial class ProjectExplorerForm : Dw.Form
 
 	private void SortFirstListOnColumnClick(object sender, Dw::ColumnClickEventArgs e)
 	{
-		ListViewHelpers.SortByColumn(this.PrimaryList, e.Column, false);
+		ListViewHelpers.SortByColumn(this.lvPipes, e.Column, false);
 	}
 	private void SortSecondListOnColumnClick(object sender, Dw::ColumnClickEventArgs e)
 	{
-		ListViewHelpers.SortByColumn(this.BaselineListView, e.Column, false);
+		ListViewHelpers.SortByColumn(this.lvStructures, e.Column, false);
 	}
 	private void SortThirdListOnColumnClick(object sender, Dw::ColumnClickEventArgs e)
 	{
-		ListViewHelpers.SortByColumn(this.FeatureLinePointList, e.Column, false);
+		ListViewHelpers.SortByColumn(this.lvPipeNetworks, e.Column, false);
 	}
 	private void SortFourthListOnColumnClick(object sender, Dw::ColumnClickEventArgs e)
 	{
-		ListViewHelpers.SortByColumn(this.FeatureLineList, e.Column, false);
+		ListViewHelpers.SortByColumn(this.lvSurfaces, e.Column, false);
 	}
 	private void SortFifthListOnColumnClick(object sender, Dw::ColumnClickEventArgs e)
 	{
-		ListViewHelpers.SortByColumn(this.PointGroupDetailList, e.Column, false);
+		ListViewHelpers.SortByColumn(this.lvCogoPoints, e.Column, false);
 	}
 	private void SortSixthListOnColumnClick(object sender, Dw::ColumnClickEventArgs e)
 	{
-		ListViewHelpers.SortByColumn(this.PointGroupsList, e.Column, false);
+		ListViewHelpers.SortByColumn(this.lvPointGroups, e.Column, false);
 	}
 	/// <summary>
 	/// Only an exact single modifier counts: Shift multiplies by 4 and Ctrl divides by 5, so 10
@@ -290,8 +290,8 @@ internal sealed partial class ProjectExplorerForm : Dw.Form
 	private void RebuildPreview(object sender, System.EventArgs e)
 	{
 		entityRegions = new Dg::List<Dg::KeyValuePair<Dg::KeyValuePair<Ads.ObjectId, int>, Aed.Point2dCollection[]>>();
-		Dg::List<Ads::ObjectId> sectionIds = this.LoadAlignmentSections(false, CorridorListView, SectionListView, true, ref profileEntriesByObject, "", displayOptions.Widths18);
-		CorridorListView.Tag = sectionIds;
+		Dg::List<Ads::ObjectId> sectionIds = this.LoadAlignmentSections(false, lvSampleLineGroups, lvSampleLines, true, ref profileEntriesByObject, "", displayOptions.Widths18);
+		lvSampleLineGroups.Tag = sectionIds;
 		this.ComputeBounds(profileEntriesByObject, ref dataMin, ref dataMax, ref minY2, ref maxY2);
 		this.ComputeScale(MediumPreview, preferenceOptions.SectionViewScaleExaggeration, dataMax - dataMin, 50, minY2, maxY2, ref baseScale2, ref currentScale, true);
 		MediumBuffer = this.ComputeOriginPoint(MediumPreview.Width, MediumPreview.Height);
@@ -299,40 +299,40 @@ internal sealed partial class ProjectExplorerForm : Dw.Form
 	}
 	private void UpdateSelectionState(object sender, System.EventArgs e)
 	{
-		int selectedCount = SectionListView.SelectedItems.Count;
+		int selectedCount = lvSampleLines.SelectedItems.Count;
 		if (selectedCount == 1)
 		{
 			// The combo index is tied to the list item's position, so the combo is assumed to hold
 			// one entry per row in the same order.
-			indexCombo.SelectedIndex = SectionListView.SelectedItems[0].Index;
-			indexCombo.Enabled = true;
+			cbSvStationList.SelectedIndex = lvSampleLines.SelectedItems[0].Index;
+			cbSvStationList.Enabled = true;
 			editButton.Enabled = true;
 			printButton.Enabled = true;
 			moveDownButton.Enabled = true;
 			// SelectSection runs before DrawProfile so the redraw uses the updated sampleCount.
-			sampleCount = this.SelectSection(sampleCount, (Ads.ObjectId)SectionListView.SelectedItems[0].Tag);
+			sampleCount = this.SelectSection(sampleCount, (Ads.ObjectId)lvSampleLines.SelectedItems[0].Tag);
 			this.DrawProfile(MediumBuffer, sampleCount, sampleStep, false);
-			rootCombo.Enabled = true;
+			cbSvSectionList.Enabled = true;
 			moveUpButton.Enabled = true;
 		}
 		else
 		{
-			indexCombo.SelectedIndex = -1;
-			indexCombo.Enabled = false;
+			cbSvStationList.SelectedIndex = -1;
+			cbSvStationList.Enabled = false;
 			editButton.Enabled = false;
 			printButton.Enabled = false;
 			moveUpButton.Enabled = false;
-			rootCombo.Enabled = false;
-			rootCombo.SelectedIndex = -1;
+			cbSvSectionList.Enabled = false;
+			cbSvSectionList.SelectedIndex = -1;
 			moveDownButton.Enabled = false;
 			// -1 is passed for the draw and sampleCount keeps its value, which then goes to
 			// RefreshSampleLines below.
 			this.DrawProfile(MediumBuffer, -1, sampleStep, false);
 		}
-		this.RefreshSampleLines(sampleCount, false, ViewListView, SectionListView);
+		this.RefreshSampleLines(sampleCount, false, lvSampleLinePoints, lvSampleLines);
 		// Focus goes back to the list, since enabling the controls above and refreshing the other
 		// list can leave it elsewhere.
-		SectionListView.Focus();
+		lvSampleLines.Focus();
 	}
 	private void StartTimer(object sender, System.EventArgs e)
 	{

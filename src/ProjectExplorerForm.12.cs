@@ -16,7 +16,7 @@ internal sealed partial class ProjectExplorerForm : Form
 
 	private void OnResetClick(object sender, EventArgs e)
 	{
-		ListView listView = dimensionBlockList;
+		ListView listView = lvAlignments;
 		ListView listView1 = itemsView;
 		ObjectId nullId = ObjectId.Null;
 		BuildProfileList(false, listView, listView1, nullId, ref columnsByKind, ref kinds, ref rangeEnd, ref gutter, ref bottomMargin, ref pageWidth, ref pageHeight, true, ref selectedId, ref hoverIndex);
@@ -45,7 +45,7 @@ internal sealed partial class ProjectExplorerForm : Form
 		autoFit = true;
 		hasChanges2 = true;
 		displayOptions.PageMarginLeft = (double)firstValueUpDown.Value;
-		BuildProfileList(false, dimensionBlockList, itemsView, ObjectId.Null, ref columnsByKind, ref kinds, ref rangeEnd, ref gutter, ref bottomMargin, ref pageWidth, ref pageHeight, false, ref selectedId, ref hoverIndex);
+		BuildProfileList(false, lvAlignments, itemsView, ObjectId.Null, ref columnsByKind, ref kinds, ref rangeEnd, ref gutter, ref bottomMargin, ref pageWidth, ref pageHeight, false, ref selectedId, ref hoverIndex);
 	}
 
 	private void OnSecondValueChanged(object obj, EventArgs e)
@@ -53,7 +53,7 @@ internal sealed partial class ProjectExplorerForm : Form
 		autoFit = true;
 		hasChanges2 = true;
 		displayOptions.PageMarginRight = (double)heightNumeric.Value;
-		BuildProfileList(false, dimensionBlockList, itemsView, ObjectId.Null, ref columnsByKind, ref kinds, ref rangeEnd, ref gutter, ref bottomMargin, ref pageWidth, ref pageHeight, false, ref selectedId, ref hoverIndex);
+		BuildProfileList(false, lvAlignments, itemsView, ObjectId.Null, ref columnsByKind, ref kinds, ref rangeEnd, ref gutter, ref bottomMargin, ref pageWidth, ref pageHeight, false, ref selectedId, ref hoverIndex);
 	}
 
 	private void OnThirdValueChanged(object obj, EventArgs e)
@@ -61,7 +61,7 @@ internal sealed partial class ProjectExplorerForm : Form
 		autoFit = true;
 		hasChanges2 = true;
 		displayOptions.PageMarginTop = (double)spacingNumeric.Value;
-		BuildProfileList(false, dimensionBlockList, itemsView, ObjectId.Null, ref columnsByKind, ref kinds, ref rangeEnd, ref gutter, ref bottomMargin, ref pageWidth, ref pageHeight, false, ref selectedId, ref hoverIndex);
+		BuildProfileList(false, lvAlignments, itemsView, ObjectId.Null, ref columnsByKind, ref kinds, ref rangeEnd, ref gutter, ref bottomMargin, ref pageWidth, ref pageHeight, false, ref selectedId, ref hoverIndex);
 	}
 
 	/// <summary>
@@ -71,14 +71,14 @@ internal sealed partial class ProjectExplorerForm : Form
 	private void OnProfileComboChanged(object obj, EventArgs e)
 	{
 		ProfileType profileType;
-		preferenceOptions.AlignmentEntityGroupStyle = profileComboBox.SelectedIndex;
+		preferenceOptions.AlignmentEntityGroupStyle = cbGroupAlignmentEntities.SelectedIndex;
 		autoFit = true;
 		hasChanges2 = true;
 		ObjectId profileId = ObjectId.Null;
 		Database mdiActiveDocument = Autodesk.AutoCAD.ApplicationServices.Application.DocumentManager.MdiActiveDocument.Database;
 		using (Transaction transaction = mdiActiveDocument.TransactionManager.StartTransaction())
 		{
-			Profile selectedAlignment = GetSelectedProfile(transaction, dimensionBlockList);
+			Profile selectedAlignment = GetSelectedProfile(transaction, lvAlignments);
 			if (selectedAlignment != null)
 			{
 				profileId = selectedAlignment.ObjectId;
@@ -95,7 +95,7 @@ internal sealed partial class ProjectExplorerForm : Form
 
 	/// <summary>
 	/// Rebuilds the start/end structure menus and both lists from the one selected network in
-	/// FeatureLinePointList. With no single selection, the dictionaries stay empty, so the menus
+	/// lvPipeNetworks. With no single selection, the dictionaries stay empty, so the menus
 	/// are cleared and the Tag becomes an empty list.
 	/// </summary>
 	private void RebuildStructureIndex(object obj, EventArgs e)
@@ -104,7 +104,7 @@ internal sealed partial class ProjectExplorerForm : Form
 		var blockEntName = new Dictionary<ObjectId, string>();
 		var objIds = new List<ObjectId>();
 
-		ObjectId id = GetSingleSelectedObjectId(FeatureLinePointList);
+		ObjectId id = GetSingleSelectedObjectId(lvPipeNetworks);
 
 		if (id != ObjectId.Null)
 		{
@@ -122,7 +122,7 @@ internal sealed partial class ProjectExplorerForm : Form
 			}
 		}
 
-		FeatureLinePointList.Tag = objIds;
+		lvPipeNetworks.Tag = objIds;
 
 		FillStructureMenus(entitiesName, blockEntName);
 		// Empty names mean no row is reselected after the lists are refilled.
@@ -230,53 +230,53 @@ internal sealed partial class ProjectExplorerForm : Form
 				mainSplitContainer.Panel2Collapsed = false;
 				// The structure list is filled first so its selection can supply the filter id for
 				// the pipe list. If nothing is selected, startId stays Null.
-				CollectStructureItems(ObjectId.Null, false, FeatureLinePointList, BaselineListView, displayOptions.Widths16, structureStart);
-				if (BaselineListView.SelectedItems.Count != 0)
+				CollectStructureItems(ObjectId.Null, false, lvPipeNetworks, lvStructures, displayOptions.Widths16, structureStart);
+				if (lvStructures.SelectedItems.Count != 0)
 				{
-					startId = (ObjectId)BaselineListView.SelectedItems[0].Tag;
+					startId = (ObjectId)lvStructures.SelectedItems[0].Tag;
 				}
-				CollectPipeNames(startId, false, FeatureLinePointList, PrimaryList, displayOptions.Widths15, structureEnd);
+				CollectPipeNames(startId, false, lvPipeNetworks, lvPipes, displayOptions.Widths15, structureEnd);
 				break;
 			case 2:
 				mainSplitContainer.Panel1Collapsed = false;
 				mainSplitContainer.Panel2Collapsed = false;
-				CollectPipeNames(ObjectId.Null, false, FeatureLinePointList, PrimaryList, displayOptions.Widths15, structureEnd);
-				if (PrimaryList.SelectedItems.Count != 0)
+				CollectPipeNames(ObjectId.Null, false, lvPipeNetworks, lvPipes, displayOptions.Widths15, structureEnd);
+				if (lvPipes.SelectedItems.Count != 0)
 				{
-					endId = (ObjectId)PrimaryList.SelectedItems[0].Tag;
+					endId = (ObjectId)lvPipes.SelectedItems[0].Tag;
 				}
-				CollectStructureItems(endId, false, FeatureLinePointList, BaselineListView, displayOptions.Widths16, structureStart);
+				CollectStructureItems(endId, false, lvPipeNetworks, lvStructures, displayOptions.Widths16, structureStart);
 				break;
 			case 3:
 				mainSplitContainer.Panel1Collapsed = false;
 				mainSplitContainer.Panel2Collapsed = true;
-				CollectStructureItems(ObjectId.Null, false, FeatureLinePointList, BaselineListView, displayOptions.Widths16, structureStart);
+				CollectStructureItems(ObjectId.Null, false, lvPipeNetworks, lvStructures, displayOptions.Widths16, structureStart);
 				break;
 			case 4:
 				mainSplitContainer.Panel1Collapsed = true;
 				mainSplitContainer.Panel2Collapsed = false;
-				CollectPipeNames(ObjectId.Null, false, FeatureLinePointList, PrimaryList, displayOptions.Widths15, structureEnd);
+				CollectPipeNames(ObjectId.Null, false, lvPipeNetworks, lvPipes, displayOptions.Widths15, structureEnd);
 				break;
 			default:
 				mainSplitContainer.Panel1Collapsed = false;
 				mainSplitContainer.Panel2Collapsed = false;
-				CollectStructureItems(ObjectId.Null, false, FeatureLinePointList, BaselineListView, displayOptions.Widths16, structureStart);
-				CollectPipeNames(ObjectId.Null, false, FeatureLinePointList, PrimaryList, displayOptions.Widths15, structureEnd);
+				CollectStructureItems(ObjectId.Null, false, lvPipeNetworks, lvStructures, displayOptions.Widths16, structureStart);
+				CollectPipeNames(ObjectId.Null, false, lvPipeNetworks, lvPipes, displayOptions.Widths15, structureEnd);
 				break;
 		}
 
 		// Reselection is skipped for a list that was filled using a filter id from the other list.
 		// The name must exist as an item key, or the indexer returns null.
-		if (preferenceOptions.NetworkFilterStyle != 2 && preferenceOptions.NetworkFilterStyle != 4 && structureStart != "" && BaselineListView.Items.ContainsKey(structureStart))
+		if (preferenceOptions.NetworkFilterStyle != 2 && preferenceOptions.NetworkFilterStyle != 4 && structureStart != "" && lvStructures.Items.ContainsKey(structureStart))
 		{
-			BaselineListView.Items[structureStart].Selected = true;
-			BaselineListView.Items[structureStart].EnsureVisible();
+			lvStructures.Items[structureStart].Selected = true;
+			lvStructures.Items[structureStart].EnsureVisible();
 		}
 
-		if (preferenceOptions.NetworkFilterStyle != 1 && preferenceOptions.NetworkFilterStyle != 3 && structureEnd != "" && PrimaryList.Items.ContainsKey(structureEnd))
+		if (preferenceOptions.NetworkFilterStyle != 1 && preferenceOptions.NetworkFilterStyle != 3 && structureEnd != "" && lvPipes.Items.ContainsKey(structureEnd))
 		{
-			PrimaryList.Items[structureEnd].Selected = true;
-			PrimaryList.Items[structureEnd].EnsureVisible();
+			lvPipes.Items[structureEnd].Selected = true;
+			lvPipes.Items[structureEnd].EnsureVisible();
 		}
 	}
 
@@ -284,7 +284,7 @@ internal sealed partial class ProjectExplorerForm : Form
 	{
 		// An empty selection still redraws when locked, so the view does not keep showing a stale
 		// pipe.
-		if (PrimaryList.SelectedItems.Count == 0)
+		if (lvPipes.SelectedItems.Count == 0)
 		{
 			if (preferenceOptions.LockNetworkView)
 			{
@@ -293,11 +293,11 @@ internal sealed partial class ProjectExplorerForm : Form
 			return;
 		}
 
-		ListViewItem item = PrimaryList.SelectedItems[0];
+		ListViewItem item = lvPipes.SelectedItems[0];
 		if (preferenceOptions.NetworkFilterStyle == 2 && item.Tag != null)
 		{
 			ObjectId tag = (ObjectId)item.Tag;
-			CollectStructureItems(tag, false, FeatureLinePointList, BaselineListView, displayOptions.Widths16, "");
+			CollectStructureItems(tag, false, lvPipeNetworks, lvStructures, displayOptions.Widths16, "");
 		}
 
 		// Selecting a pipe turns off autoRange, while selecting a structure turns it on.
@@ -316,16 +316,16 @@ internal sealed partial class ProjectExplorerForm : Form
 
 	private void OnProfileItemSelected(object c, EventArgs e)
 	{
-		if (BaselineListView.SelectedItems.Count == 0)
+		if (lvStructures.SelectedItems.Count == 0)
 		{
 			return;
 		}
 
-		ListViewItem item = BaselineListView.SelectedItems[0];
+		ListViewItem item = lvStructures.SelectedItems[0];
 		if (preferenceOptions.NetworkFilterStyle == 1 && item.Tag != null)
 		{
 			ObjectId tags = (ObjectId)item.Tag;
-			CollectPipeNames(tags, false, FeatureLinePointList, PrimaryList, displayOptions.Widths15, "");
+			CollectPipeNames(tags, false, lvPipeNetworks, lvPipes, displayOptions.Widths15, "");
 		}
 
 		autoRange = true;
@@ -352,11 +352,11 @@ internal sealed partial class ProjectExplorerForm : Form
 	{
 		// The combo index is stored directly as NetworkFilterStyle, so the combo order must match
 		// the switch cases in ApplyViewMode.
-		preferenceOptions.NetworkFilterStyle = footerCombo.SelectedIndex;
+		preferenceOptions.NetworkFilterStyle = cbFilterPipesAndStructures.SelectedIndex;
 		// Current selections are captured before ApplyViewMode refills the lists, so they can be
 		// restored afterward.
-		string structureEnd = GetSingleSelectedName(PrimaryList);
-		string structureStart = GetSingleSelectedName(BaselineListView);
+		string structureEnd = GetSingleSelectedName(lvPipes);
+		string structureStart = GetSingleSelectedName(lvStructures);
 		ApplyViewMode(structureStart, structureEnd);
 	}
 

@@ -53,22 +53,22 @@ internal sealed partial class ProjectExplorerForm : Form
 
     private void OnProjectTreeSelect(object sender, TreeViewEventArgs e)
     {
-        ListView.SelectedListViewItemCollection selectedObjectItems = FeatureLineList2.SelectedItems;
+        ListView.SelectedListViewItemCollection selectedObjectItems = lvSiteContent.SelectedItems;
         // Both the selection and the items are cleared up front, so the object list is empty
         // whenever the node is empty or has no tag.
         selectedObjectItems.Clear();
 
-        ListView.ListViewItemCollection items = FeatureLineList2.Items;
+        ListView.ListViewItemCollection items = lvSiteContent.Items;
         items.Clear();
 
-        TreeNode selectedTreeNode = projectTree.SelectedNode;
+        TreeNode selectedTreeNode = tvSites.SelectedNode;
 
         if (selectedTreeNode == null)
         {
             return;
         }
 
-        if ((projectTree.SelectedNode.Tag == null) == true)
+        if ((tvSites.SelectedNode.Tag == null) == true)
         {
             return;
         }
@@ -77,24 +77,24 @@ internal sealed partial class ProjectExplorerForm : Form
         {
             // Tree nodes carry an ObjectId in Tag. Any node with a tag that isn't an ObjectId
             // throws at this cast.
-            ObjectId siteId = (ObjectId)(projectTree.SelectedNode.Tag);
+            ObjectId siteId = (ObjectId)(tvSites.SelectedNode.Tag);
             using (Transaction acTrans = Autodesk.AutoCAD.ApplicationServices.Core.Application.DocumentManager.MdiActiveDocument.Database.TransactionManager.StartTransaction())
             {
                 siteObj = acTrans.GetObject(siteId, OpenMode.ForRead) as Site;
 
         // ImageIndex selects which kind of list to build: 8 fills alignments for the site, and 16
         // and 17 fill feature lines and parcels.
-        if (projectTree.SelectedNode.ImageIndex == 8)
+        if (tvSites.SelectedNode.ImageIndex == 8)
         {
-            this.FillAlignmentTree(FeatureLineList2, FeatureLineTargets, true, siteObj, "", displayOptions.ColumnOrder, contextMenu);
+            this.FillAlignmentTree(lvSiteContent, FeatureLineTargets, true, siteObj, "", displayOptions.ColumnOrder, contextMenu);
         }
-        else if (projectTree.SelectedNode.ImageIndex == 16)
+        else if (tvSites.SelectedNode.ImageIndex == 16)
         {
-            this.AddFeatureLineItems(true, FeatureLineList2, "", displayOptions.Widths10);
+            this.AddFeatureLineItems(true, lvSiteContent, "", displayOptions.Widths10);
         }
-        else if (projectTree.SelectedNode.ImageIndex == 17)
+        else if (tvSites.SelectedNode.ImageIndex == 17)
         {
-            this.AddParcelItems(true, FeatureLineList2, "", displayOptions.Widths11);
+            this.AddParcelItems(true, lvSiteContent, "", displayOptions.Widths11);
         }
             }
         }
@@ -102,7 +102,7 @@ internal sealed partial class ProjectExplorerForm : Form
 
     private void SortObjectListByColumn(object sender, ColumnClickEventArgs e)
     {
-        ListViewHelpers.SortByColumn(FeatureLineList2, e.Column, false);
+        ListViewHelpers.SortByColumn(lvSiteContent, e.Column, false);
     }
 
     private void RefreshDetailList(object sender, EventArgs e)
@@ -118,7 +118,7 @@ internal sealed partial class ProjectExplorerForm : Form
         FeatureLineTargets.KeyDown -= new KeyEventHandler(this.ApplySelectedPointsWithCtrl);
         FeatureLineTargets.KeyUp -= new KeyEventHandler(this.ApplySelectedPoints);
 
-        if (FeatureLineList2.SelectedItems.Count != 1)
+        if (lvSiteContent.SelectedItems.Count != 1)
         {
             return;
         }
@@ -131,7 +131,7 @@ internal sealed partial class ProjectExplorerForm : Form
         int profileIndex = -1;
         ObjectId profileId = ObjectId.Null;
 
-        ObjectId objId = (ObjectId)(FeatureLineList2.SelectedItems[0].Tag);
+        ObjectId objId = (ObjectId)(lvSiteContent.SelectedItems[0].Tag);
 
         Alignment alignmentObj;
         Profile profileObj;
@@ -160,7 +160,7 @@ internal sealed partial class ProjectExplorerForm : Form
             Dictionary<ColumnKind, string[]> columnValues = new Dictionary<ColumnKind, String[]>();
             List<ColumnKind> columnKinds = new List<ColumnKind>();
             {
-                this.BuildProfileList(true, FeatureLineList2, FeatureLineTargets, ObjectId.Null, ref columnValues, ref columnKinds, ref x, ref minStation, ref maxStation, ref minElevation, ref maxElevation, false, ref profileId, ref profileIndex);
+                this.BuildProfileList(true, lvSiteContent, FeatureLineTargets, ObjectId.Null, ref columnValues, ref columnKinds, ref x, ref minStation, ref maxStation, ref minElevation, ref maxElevation, false, ref profileId, ref profileIndex);
             }
             FeatureLineTargets.KeyDown += new KeyEventHandler(this.ExpandSidebarItems);
             FeatureLineTargets.KeyUp += new KeyEventHandler(this.CollapseSidebarItems);
@@ -168,14 +168,14 @@ internal sealed partial class ProjectExplorerForm : Form
         }
         if (featureLineObj != null)
         {
-            this.AddFeatureLinePoints(true, FeatureLineList2, FeatureLineTargets, displayOptions.Widths12);
+            this.AddFeatureLinePoints(true, lvSiteContent, FeatureLineTargets, displayOptions.Widths12);
             FeatureLineTargets.KeyDown += new KeyEventHandler(this.ApplySelectedPointsWithCtrl);
             FeatureLineTargets.KeyUp += new KeyEventHandler(this.ApplySelectedPoints);
             return;
         }
         if (parcelObj != null)
         {
-            this.AddParcelPoints(true, FeatureLineList2, FeatureLineTargets);
+            this.AddParcelPoints(true, lvSiteContent, FeatureLineTargets);
             FeatureLineTargets.KeyDown += new KeyEventHandler(this.ApplySelectedPointsWithCtrl);
             FeatureLineTargets.KeyUp += new KeyEventHandler(this.ApplySelectedPoints);
             return;
@@ -187,9 +187,9 @@ internal sealed partial class ProjectExplorerForm : Form
         // Reset the index and the items before the early returns, so a selection that isn't one
         // surface leaves an empty pager and no page handler from the last surface runs against
         // stale data.
-        pageComboBox.SelectedIndex = -1;
-        pageComboBox.Items.Clear();
-        pageComboBox.ToolTipText = "";
+        cbSurfacePageList.SelectedIndex = -1;
+        cbSurfacePageList.Items.Clear();
+        cbSurfacePageList.ToolTipText = "";
 
         clearButton.Enabled = false;
         exportButton2.Enabled = false;
@@ -198,12 +198,12 @@ internal sealed partial class ProjectExplorerForm : Form
         // so it must always be a PlotSettings.
         clearButton.Tag = new PlotSettings();
 
-        if (FeatureLineList.SelectedItems.Count != 1)
+        if (lvSurfaces.SelectedItems.Count != 1)
         {
             return;
         }
 
-        ObjectId surfaceId = GetSingleSelectedObjectId(FeatureLineList);
+        ObjectId surfaceId = GetSingleSelectedObjectId(lvSurfaces);
 
         if (surfaceId == ObjectId.Null)
         {
@@ -221,17 +221,17 @@ internal sealed partial class ProjectExplorerForm : Form
             // All four page handlers are detached before one is attached. Without this, handlers
             // from an earlier surface would pile up and each page change would fill the list more
             // than once.
-            pageComboBox.SelectedIndexChanged -= new EventHandler(this.ShowGridVolumePage);
-            pageComboBox.SelectedIndexChanged -= new EventHandler(this.ShowTinPage);
-            pageComboBox.SelectedIndexChanged -= new EventHandler(this.ShowGridPage);
-            pageComboBox.SelectedIndexChanged -= new EventHandler(this.ShowTinVolumePage);
+            cbSurfacePageList.SelectedIndexChanged -= new EventHandler(this.ShowGridVolumePage);
+            cbSurfacePageList.SelectedIndexChanged -= new EventHandler(this.ShowTinPage);
+            cbSurfacePageList.SelectedIndexChanged -= new EventHandler(this.ShowGridPage);
+            cbSurfacePageList.SelectedIndexChanged -= new EventHandler(this.ShowTinVolumePage);
 
             if (surface is TinSurface && !(surface is TinVolumeSurface))
             {
                 pageValues = SurfaceDescriber.CollectTriangleMetrics(acTrans, surface, false);
                 pageKeys = new List<uint>(pageValues.Keys);
 
-                pageComboBox.SelectedIndexChanged += new EventHandler(this.ShowTinPage);
+                cbSurfacePageList.SelectedIndexChanged += new EventHandler(this.ShowTinPage);
                 clearButton.Enabled = true;
                 // Before filtering, pageKeys holds every key, so count and total match and the
                 // tooltip reports zero filtered.
@@ -242,7 +242,7 @@ internal sealed partial class ProjectExplorerForm : Form
                 pageValues = SurfaceDescriber.CollectGridSurfaceData(acTrans, surface, false);
                 pageKeys = new List<uint>(pageValues.Keys);
 
-                pageComboBox.SelectedIndexChanged += new EventHandler(this.ShowGridVolumePage);
+                cbSurfacePageList.SelectedIndexChanged += new EventHandler(this.ShowGridVolumePage);
                 clearButton.Enabled = true;
                 UpdatePageRangeItems(pageKeys.Count, preferenceOptions.SurfaceTrianglesPerPage, pageValues.Count);
             }
@@ -251,7 +251,7 @@ internal sealed partial class ProjectExplorerForm : Form
                 pageValues = SurfaceDescriber.CollectVolumeFaceMetrics(acTrans, surface, false);
                 pageKeys = new List<uint>(pageValues.Keys);
 
-                pageComboBox.SelectedIndexChanged += new EventHandler(this.ShowGridPage);
+                cbSurfacePageList.SelectedIndexChanged += new EventHandler(this.ShowGridPage);
                 clearButton.Enabled = true;
                 UpdatePageRangeItems(pageKeys.Count, preferenceOptions.SurfaceTrianglesPerPage, pageValues.Count);
             }
@@ -260,7 +260,7 @@ internal sealed partial class ProjectExplorerForm : Form
                 pageValues = SurfaceDescriber.CollectVolumeSurfaceData(acTrans, surface, false);
                 pageKeys = new List<uint>(pageValues.Keys);
 
-                pageComboBox.SelectedIndexChanged += new EventHandler(this.ShowTinVolumePage);
+                cbSurfacePageList.SelectedIndexChanged += new EventHandler(this.ShowTinVolumePage);
                 clearButton.Enabled = true;
                 UpdatePageRangeItems(pageKeys.Count, preferenceOptions.SurfaceTrianglesPerPage, pageValues.Count);
             }
@@ -276,7 +276,7 @@ internal sealed partial class ProjectExplorerForm : Form
         if (count <= 0)
         {
             pages.Add("0 to 0 of 0 (" + total.ToString() + ")");
-            pageComboBox.ToolTipText = "0 displayed.\n" + total.ToString() + " filtered.\n" + total.ToString() + " total.";
+            cbSurfacePageList.ToolTipText = "0 displayed.\n" + total.ToString() + " filtered.\n" + total.ToString() + " total.";
         }
         else
         {
@@ -295,32 +295,32 @@ internal sealed partial class ProjectExplorerForm : Form
             }
             // count is the number of keys left after filtering and total is the size of the full
             // collection, so total - count is how many the filter dropped.
-            pageComboBox.ToolTipText = count.ToString() + " displayed.\n" + (total - count).ToString() + " filtered.\n" + total.ToString() + " total.";
+            cbSurfacePageList.ToolTipText = count.ToString() + " displayed.\n" + (total - count).ToString() + " filtered.\n" + total.ToString() + " total.";
         }
 
-        pageComboBox.Items.Clear();
-        pageComboBox.Items.AddRange(pages.ToArray());
+        cbSurfacePageList.Items.Clear();
+        cbSurfacePageList.Items.AddRange(pages.ToArray());
         // Setting index 0 raises SelectedIndexChanged, so the page handler attached by
         // RefreshSurfaceData fills the first page right away. The items are cleared and reloaded
         // first so that the index refers to the new list.
-        pageComboBox.SelectedIndex = 0;
+        cbSurfacePageList.SelectedIndex = 0;
     }
 
     private void ShowTinPage(object sender, EventArgs e)
     {
-        this.PopulateTinSurfaceSubListView(true, preferenceOptions.SurfaceTrianglesPerPage, pageComboBox.SelectedIndex, FeatureLineList, DetailList, pageValues, pageKeys);
+        this.PopulateTinSurfaceSubListView(true, preferenceOptions.SurfaceTrianglesPerPage, cbSurfacePageList.SelectedIndex, lvSurfaces, lvTriangles, pageValues, pageKeys);
     }
     private void ShowGridPage(object sender, EventArgs e)
     {
-        this.PopulateGridSurfaceSubListView(true, preferenceOptions.SurfaceTrianglesPerPage, pageComboBox.SelectedIndex, FeatureLineList, DetailList, pageValues, pageKeys);
+        this.PopulateGridSurfaceSubListView(true, preferenceOptions.SurfaceTrianglesPerPage, cbSurfacePageList.SelectedIndex, lvSurfaces, lvTriangles, pageValues, pageKeys);
     }
     private void ShowTinVolumePage(object sender, EventArgs e)
     {
-        this.PopulateTinVolumeSurfaceSubListView(true, preferenceOptions.SurfaceTrianglesPerPage, pageComboBox.SelectedIndex, FeatureLineList, DetailList, pageValues, pageKeys);
+        this.PopulateTinVolumeSurfaceSubListView(true, preferenceOptions.SurfaceTrianglesPerPage, cbSurfacePageList.SelectedIndex, lvSurfaces, lvTriangles, pageValues, pageKeys);
     }
     private void ShowGridVolumePage(object sender, EventArgs e)
     {
-        this.PopulateGridVolumeSurfaceSubListView(true, preferenceOptions.SurfaceTrianglesPerPage, pageComboBox.SelectedIndex, FeatureLineList, DetailList, pageValues, pageKeys);
+        this.PopulateGridVolumeSurfaceSubListView(true, preferenceOptions.SurfaceTrianglesPerPage, cbSurfacePageList.SelectedIndex, lvSurfaces, lvTriangles, pageValues, pageKeys);
     }
 
     private void MoveToFirstPage(object sender, EventArgs e)
@@ -328,41 +328,41 @@ internal sealed partial class ProjectExplorerForm : Form
         // Each navigation method only changes the index when it actually moves. An unchanged index
         // would not raise the page handler anyway, and these guards also keep the index inside the
         // item range.
-        if (pageComboBox.SelectedIndex > 0)
+        if (cbSurfacePageList.SelectedIndex > 0)
         {
-            pageComboBox.SelectedIndex = 0;
+            cbSurfacePageList.SelectedIndex = 0;
         }
     }
     private void MoveToPreviousPage(object sender, EventArgs e)
     {
-        if (pageComboBox.SelectedIndex > 0)
+        if (cbSurfacePageList.SelectedIndex > 0)
         {
-            pageComboBox.SelectedIndex = pageComboBox.SelectedIndex - 1;
+            cbSurfacePageList.SelectedIndex = cbSurfacePageList.SelectedIndex - 1;
         }
     }
     private void MoveToNextPage(object sender, EventArgs e)
     {
-        int iDefPage = pageComboBox.SelectedIndex;
+        int iDefPage = cbSurfacePageList.SelectedIndex;
         int iResultPage = 0;
         // SelectedIndex is -1 when nothing is selected, so this guard stops navigation until a
         // page has been chosen.
         if (iDefPage >= iResultPage)
         {
-            if (pageComboBox.SelectedIndex < pageComboBox.Items.Count - 1)
+            if (cbSurfacePageList.SelectedIndex < cbSurfacePageList.Items.Count - 1)
             {
-                pageComboBox.SelectedIndex = pageComboBox.SelectedIndex + 1;
+                cbSurfacePageList.SelectedIndex = cbSurfacePageList.SelectedIndex + 1;
             }
         }
     }
     private void MoveToLastPage(object sender, EventArgs e)
     {
-        int iDefPage = pageComboBox.SelectedIndex;
+        int iDefPage = cbSurfacePageList.SelectedIndex;
         int iResultPage = 0;
         if (iDefPage >= iResultPage)
         {
-            if (pageComboBox.SelectedIndex < pageComboBox.Items.Count - 1)
+            if (cbSurfacePageList.SelectedIndex < cbSurfacePageList.Items.Count - 1)
             {
-                pageComboBox.SelectedIndex = pageComboBox.Items.Count - 1;
+                cbSurfacePageList.SelectedIndex = cbSurfacePageList.Items.Count - 1;
             }
         }
     }
@@ -394,7 +394,7 @@ internal sealed partial class ProjectExplorerForm : Form
             return;
         }
 
-        ObjectId surfaceId = GetSingleSelectedObjectId(FeatureLineList);
+        ObjectId surfaceId = GetSingleSelectedObjectId(lvSurfaces);
 
         if (surfaceId == ObjectId.Null)
         {
@@ -450,7 +450,7 @@ internal sealed partial class ProjectExplorerForm : Form
             return;
         }
 
-        ObjectId surfaceId = GetSingleSelectedObjectId(FeatureLineList);
+        ObjectId surfaceId = GetSingleSelectedObjectId(lvSurfaces);
 
         if (surfaceId == ObjectId.Null)
         {
@@ -474,6 +474,6 @@ internal sealed partial class ProjectExplorerForm : Form
 
     private void SortAuxListByColumn(object sender, ColumnClickEventArgs e)
     {
-        ListViewHelpers.SortByColumn(auxList, e.Column, false);
+        ListViewHelpers.SortByColumn(lvCorridorLines, e.Column, false);
     }
 }

@@ -13,7 +13,7 @@ internal sealed partial class ProjectExplorerForm : Form
     private void RefreshSelectedPage(object sender, EventArgs e)
     {
         // With no page selected there is no entry to read, so the refresh is skipped.
-        if (bottomCombo.SelectedIndex == -1)
+        if (cbCorridorCodeFilter.SelectedIndex == -1)
         {
             return;
         }
@@ -21,14 +21,14 @@ internal sealed partial class ProjectExplorerForm : Form
         int start, previousStart, selected;
         string[] mlineArray;
         ParseSelectedRange(out start, out previousStart, out selected);
-        mlineArray = CollectNonEmptyEntries(bottomCombo.SelectedIndex, pageNames);
-        FillCorridorItems(false, alignmentsList, auxList, mlineArray, ReadCheckboxFlags(), 3, start, previousStart,
+        mlineArray = CollectNonEmptyEntries(cbCorridorCodeFilter.SelectedIndex, pageNames);
+        FillCorridorItems(false, lvCorridors, lvCorridorLines, mlineArray, ReadCheckboxFlags(), 3, start, previousStart,
             selected, true, displayOptions.FooterRowCount, true);
     }
 
     private void RestoreSelectedPage(object sender, EventArgs e)
     {
-        if (alignmentsList.SelectedItems.Count != 1)
+        if (lvCorridors.SelectedItems.Count != 1)
         {
             return;
         }
@@ -36,14 +36,14 @@ internal sealed partial class ProjectExplorerForm : Form
         int start, previousStart, selected;
         string[] mlineArray;
         ParseSelectedRange(out start, out previousStart, out selected);
-        mlineArray = CollectNonEmptyEntries(bottomCombo.SelectedIndex, pageNames);
-        FillCorridorItems(false, alignmentsList, auxList, mlineArray, ReadCheckboxFlags(), 3, start, previousStart,
+        mlineArray = CollectNonEmptyEntries(cbCorridorCodeFilter.SelectedIndex, pageNames);
+        FillCorridorItems(false, lvCorridors, lvCorridorLines, mlineArray, ReadCheckboxFlags(), 3, start, previousStart,
             selected, true, displayOptions.FooterRowCount, true);
     }
 
     private void ExportSelectedPage(object sender, EventArgs e)
     {
-        if (alignmentsList.SelectedItems.Count != 1)
+        if (lvCorridors.SelectedItems.Count != 1)
         {
             return;
         }
@@ -51,8 +51,8 @@ internal sealed partial class ProjectExplorerForm : Form
         int start, previousStart, selected;
         string[] mlineArray;
         ParseSelectedRange(out start, out previousStart, out selected);
-        mlineArray = CollectNonEmptyEntries(bottomCombo.SelectedIndex, pageNames);
-        FillCorridorItems(false, alignmentsList, auxList, mlineArray, ReadCheckboxFlags(), 3, start, previousStart,
+        mlineArray = CollectNonEmptyEntries(cbCorridorCodeFilter.SelectedIndex, pageNames);
+        FillCorridorItems(false, lvCorridors, lvCorridorLines, mlineArray, ReadCheckboxFlags(), 3, start, previousStart,
             selected, true, displayOptions.FooterRowCount, true);
     }
 
@@ -92,16 +92,16 @@ internal sealed partial class ProjectExplorerForm : Form
         start = -1;
         previousStart = -1;
         selected = -1;
-        if (corridorList.SelectedItems.Count != 1)
+        if (lvCorridorRegions.SelectedItems.Count != 1)
         {
             return;
         }
-        if (corridorList.SelectedItems[0].Tag == null)
+        if (lvCorridorRegions.SelectedItems[0].Tag == null)
         {
             return;
         }
 
-        string str = corridorList.SelectedItems[0].Name;
+        string str = lvCorridorRegions.SelectedItems[0].Name;
         string[] arr = str.Split(new char[] { '|' });
         start = int.Parse(arr[0]);
         previousStart = int.Parse(arr[1]);
@@ -136,22 +136,22 @@ internal sealed partial class ProjectExplorerForm : Form
 
     private void ClearSearchFilter(object sender, EventArgs e)
     {
-        PopulateBaselines(false, alignmentsList, corridorList, string.Empty, displayOptions.Widths2);
+        PopulateBaselines(false, lvCorridors, lvCorridorRegions, string.Empty, displayOptions.Widths2);
     }
 
     private void SortListView(object sender, EventArgs e)
     {
-        RefreshSectionFilter(corridorList);
+        RefreshSectionFilter(lvCorridorRegions);
     }
 
     private void CopyItemsToPanel(object sender, EventArgs e)
     {
-        FillBaselineStations(false, MainListView, auxList);
+        FillBaselineStations(false, lvCorridorPoints, lvCorridorLines);
     }
 
     private void OnColumnSortClick(object sender, ColumnClickEventArgs e)
     {
-        ListViewHelpers.SortByColumn(alignmentsList, e.Column, false);
+        ListViewHelpers.SortByColumn(lvCorridors, e.Column, false);
     }
 
     private void RefreshPointGroupData(object sender, EventArgs e)
@@ -159,19 +159,19 @@ internal sealed partial class ProjectExplorerForm : Form
         // Everything is reset before the selection checks, so an invalid selection leaves an
         // empty, disabled panel rather than stale pages. A new PlotSettings also discards any
         // earlier filter.
-        detailCombo.SelectedIndex = -1;
-        detailCombo.Items.Clear();
-        detailCombo.ToolTipText = string.Empty;
+        cbPointsPageList.SelectedIndex = -1;
+        cbPointsPageList.Items.Clear();
+        cbPointsPageList.ToolTipText = string.Empty;
         detailSelectButton.Enabled = false;
         applyButton.Enabled = false;
         detailSelectButton.Tag = new PlotSettings();
 
-        if (PointGroupsList.SelectedItems.Count != 1)
+        if (lvPointGroups.SelectedItems.Count != 1)
         {
             return;
         }
 
-        ObjectId pointGroupId = GetSingleSelectedObjectId(PointGroupsList);
+        ObjectId pointGroupId = GetSingleSelectedObjectId(lvPointGroups);
         if (pointGroupId.IsNull)
         {
             return;
@@ -193,8 +193,8 @@ internal sealed partial class ProjectExplorerForm : Form
 
         // Removing before adding keeps exactly one OnPageChanged subscription however often the
         // point group is refreshed, so a page change never fills the detail list twice.
-        detailCombo.SelectedIndexChanged -= OnPageChanged;
-        detailCombo.SelectedIndexChanged += OnPageChanged;
+        cbPointsPageList.SelectedIndexChanged -= OnPageChanged;
+        cbPointsPageList.SelectedIndexChanged += OnPageChanged;
         BuildPageItems(labelKeys.Count, preferenceOptions.PointGroupPointsPerPage, itemsById.Count);
     }
 
@@ -206,7 +206,7 @@ internal sealed partial class ProjectExplorerForm : Form
             // With nothing displayed there is still one "0 to 0" entry, so the combo never ends up
             // empty and SelectedIndex = 0 stays legal.
             pages.Add("0 to 0 of 0 (" + totalCount.ToString() + ")");
-            detailCombo.ToolTipText = "0 displayed.\n" + totalCount.ToString() + " filtered.\n" + totalCount.ToString() + " total.";
+            cbPointsPageList.ToolTipText = "0 displayed.\n" + totalCount.ToString() + " filtered.\n" + totalCount.ToString() + " total.";
         }
         else
         {
@@ -228,64 +228,64 @@ internal sealed partial class ProjectExplorerForm : Form
             }
             // The filtered count is everything that is not displayed. For example, 100 total with
             // 40 displayed reports 60 filtered.
-            detailCombo.ToolTipText = displayedCount.ToString() + " displayed.\n" + (totalCount - displayedCount).ToString() + " filtered.\n"
+            cbPointsPageList.ToolTipText = displayedCount.ToString() + " displayed.\n" + (totalCount - displayedCount).ToString() + " filtered.\n"
                 + totalCount.ToString() + " total.";
         }
 
-        detailCombo.Items.Clear();
-        detailCombo.Items.AddRange(pages.ToArray());
+        cbPointsPageList.Items.Clear();
+        cbPointsPageList.Items.AddRange(pages.ToArray());
         // Selecting index 0 raises SelectedIndexChanged, which fills the first page once
         // OnPageChanged is wired. The list always holds at least one entry, so index 0 is valid.
-        detailCombo.SelectedIndex = 0;
+        cbPointsPageList.SelectedIndex = 0;
     }
 
     private void OnPageChanged(object sender, EventArgs e)
     {
-        FillSubEntries(false, preferenceOptions.PointGroupPointsPerPage, detailCombo.SelectedIndex,
-                       PointGroupsList, PointGroupDetailList, string.Empty, itemsById, labelKeys,
+        FillSubEntries(false, preferenceOptions.PointGroupPointsPerPage, cbPointsPageList.SelectedIndex,
+                       lvPointGroups, lvCogoPoints, string.Empty, itemsById, labelKeys,
                        displayOptions.Widths9);
     }
 
     private void SelectFirstPage(object sender, EventArgs e)
     {
         // The index is only reassigned when not already on the first page.
-        if (detailCombo.SelectedIndex > 0)
-            detailCombo.SelectedIndex = 0;
+        if (cbPointsPageList.SelectedIndex > 0)
+            cbPointsPageList.SelectedIndex = 0;
     }
 
     private void SelectPreviousPage(object sender, EventArgs e)
     {
         // Stepping stops at the first page; it does not wrap around.
-        if (detailCombo.SelectedIndex > 0)
-            detailCombo.SelectedIndex = detailCombo.SelectedIndex - 1;
+        if (cbPointsPageList.SelectedIndex > 0)
+            cbPointsPageList.SelectedIndex = cbPointsPageList.SelectedIndex - 1;
     }
 
     private void SelectNextPage(object sender, EventArgs e)
     {
         // -1 means the combo has no selection, so there is no page to step from.
-        int index = detailCombo.SelectedIndex;
+        int index = cbPointsPageList.SelectedIndex;
         if (index < 0)
         {
             return;
         }
         // Stepping stops at the last page; it does not wrap around.
-        if (detailCombo.SelectedIndex < detailCombo.Items.Count - 1)
+        if (cbPointsPageList.SelectedIndex < cbPointsPageList.Items.Count - 1)
         {
-            detailCombo.SelectedIndex = detailCombo.SelectedIndex + 1;
+            cbPointsPageList.SelectedIndex = cbPointsPageList.SelectedIndex + 1;
         }
     }
 
     private void SelectLastPage(object sender, EventArgs e)
     {
-        int index = detailCombo.SelectedIndex;
+        int index = cbPointsPageList.SelectedIndex;
         if (index < 0)
         {
             return;
         }
         // The index is only reassigned when not already on the last page.
-        if (detailCombo.SelectedIndex < detailCombo.Items.Count - 1)
+        if (cbPointsPageList.SelectedIndex < cbPointsPageList.Items.Count - 1)
         {
-            detailCombo.SelectedIndex = detailCombo.Items.Count - 1;
+            cbPointsPageList.SelectedIndex = cbPointsPageList.Items.Count - 1;
         }
     }
 
@@ -299,7 +299,7 @@ internal sealed partial class ProjectExplorerForm : Form
             return;
         }
 
-        ObjectId pointGroupId = GetSingleSelectedObjectId(PointGroupsList);
+        ObjectId pointGroupId = GetSingleSelectedObjectId(lvPointGroups);
         if (pointGroupId.IsNull)
         {
             return;
@@ -328,7 +328,7 @@ internal sealed partial class ProjectExplorerForm : Form
             return;
         }
 
-        ObjectId pointGroupId = GetSingleSelectedObjectId(PointGroupsList);
+        ObjectId pointGroupId = GetSingleSelectedObjectId(lvPointGroups);
         if (pointGroupId.IsNull)
         {
             return;
@@ -348,7 +348,7 @@ internal sealed partial class ProjectExplorerForm : Form
 
     private void HandleListMouseDown(object sender, MouseEventArgs e)
     {
-        ListViewHelpers.ShowContextMenuOnRightClick(e, assemblyListView);
+        ListViewHelpers.ShowContextMenuOnRightClick(e, lvAssemblies);
     }
 
     private void HandleListKeyDown(object sender, KeyEventArgs e)
@@ -374,27 +374,27 @@ internal sealed partial class ProjectExplorerForm : Form
     private void UpdateDetailPanel(object sender, EventArgs e)
     {
         bool indexUpdate = false;
-        ListView srcList = assemblyListView;
-        ListView destList = auxListView;
+        ListView srcList = lvAssemblies;
+        ListView destList = lvSubAssemblies;
         string theType = string.Empty;
         int[] colWidth = displayOptions.Widths24;
 
         BuildAssemblyTree(indexUpdate, srcList, destList, theType, colWidth);
         // The preview is repainted and the category list cleared only when nothing is selected in
         // the assembly list.
-        if (assemblyListView.SelectedItems.Count != 0)
+        if (lvAssemblies.SelectedItems.Count != 0)
         {
             return;
         }
 
         fitScale = PaintPreview(TinyBuffer, activeItemIndex, false);
-        categoryListView.Items.Clear();
+        lvSubAssemblyParams.Items.Clear();
     }
 
     private void ReloadDetailPanel(object sender, EventArgs e)
     {
         // Repopulating the grouped items also repaints the preview from the current active index.
-        PopulateGroupedItems(false, auxListView, categoryListView, string.Empty);
+        PopulateGroupedItems(false, lvSubAssemblies, lvSubAssemblyParams, string.Empty);
         fitScale = PaintPreview(TinyBuffer, activeItemIndex, false);
     }
 
@@ -404,7 +404,7 @@ internal sealed partial class ProjectExplorerForm : Form
 
     private void HandleDetailMouseDown(object sender, MouseEventArgs e)
     {
-        ListViewHelpers.ShowContextMenuOnRightClick(e, auxListView);
+        ListViewHelpers.ShowContextMenuOnRightClick(e, lvSubAssemblies);
     }
 
     private void HandleDetailKeyDown(object sender, KeyEventArgs e)
@@ -427,7 +427,7 @@ internal sealed partial class ProjectExplorerForm : Form
 
     private void HandleSummaryMouseDown(object sender, MouseEventArgs e)
     {
-        ListViewHelpers.ShowContextMenuOnRightClick(e, categoryListView);
+        ListViewHelpers.ShowContextMenuOnRightClick(e, lvSubAssemblyParams);
     }
 
     private ToolStripMenuItem CreateAlignmentMenuItem(ObjectId objectId, int index)

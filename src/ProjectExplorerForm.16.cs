@@ -14,7 +14,7 @@ internal sealed partial class ProjectExplorerForm : Form
  {
   private void RebuildSurfaceClick(object sender, EventArgs e)
   {
-   ListView list = FeatureLineList;
+   ListView list = lvSurfaces;
    // Only a single selection is handled; with none or several selected the click does nothing.
    if (list.SelectedItems.Count != 1)
    {
@@ -45,12 +45,12 @@ internal sealed partial class ProjectExplorerForm : Form
    }
    // The list is refilled after the lock and transaction are released, whether or not the rebuild
    // succeeded.
-   PopulateSurfaceListView(false, FeatureLineList, DetailList, GetSingleSelectedName(FeatureLineList), displayOptions.Widths5, ItemContextMenu);
+   PopulateSurfaceListView(false, lvSurfaces, lvTriangles, GetSingleSelectedName(lvSurfaces), displayOptions.Widths5, ItemContextMenu);
   }
 
   private void RaiseSurfaceClick(object sender, EventArgs e)
   {
-   ListView list = FeatureLineList;
+   ListView list = lvSurfaces;
    if (list.SelectedItems.Count != 1)
    {
     return;
@@ -95,12 +95,12 @@ internal sealed partial class ProjectExplorerForm : Form
      }
     }
    }
-   PopulateSurfaceListView(false, FeatureLineList, DetailList, GetSingleSelectedName(FeatureLineList), displayOptions.Widths5, ItemContextMenu);
+   PopulateSurfaceListView(false, lvSurfaces, lvTriangles, GetSingleSelectedName(lvSurfaces), displayOptions.Widths5, ItemContextMenu);
   }
 
   private void AdjustFeatureLineClick(object sender, EventArgs e)
   {
-   ListView list = FeatureLineList2;
+   ListView list = lvSiteContent;
    if (list.SelectedItems.Count != 1)
    {
     return;
@@ -134,7 +134,7 @@ internal sealed partial class ProjectExplorerForm : Form
      transaction.Commit();
     }
    }
-   AddFeatureLinePoints(false, FeatureLineList2, FeatureLineTargets, displayOptions.Widths12);
+   AddFeatureLinePoints(false, lvSiteContent, FeatureLineTargets, displayOptions.Widths12);
   }
 
   private ToolStripMenuItem CreateCorridorMenuItem(ObjectId id, bool enabled, string name)
@@ -184,7 +184,7 @@ internal sealed partial class ProjectExplorerForm : Form
 
   private void EditItemClick(object sender, EventArgs e)
   {
-   EditSelectedValue(EditorList);
+   EditSelectedValue(lvBlockAttributes);
   }
 
   private ToolStripMenuItem CreateRefreshMenuItem(ListView list, bool enabled)

@@ -229,7 +229,7 @@ internal sealed partial class ProjectExplorerForm : Form
     {
         // The selected item's key is captured before the write, because BuildAssemblyTree below
         // repopulates the lists and the selection would otherwise be lost.
-        string displayName = categoryListView.SelectedItems[0].Name;
+        string displayName = lvSubAssemblyParams.SelectedItems[0].Name;
 
         // The parameter is written first and the corridors are rebuilt afterwards. Rebuilding
         // before the write would regenerate corridors from the old value.
@@ -253,13 +253,13 @@ internal sealed partial class ProjectExplorerForm : Form
             SurfaceDescriber.RebuildCorridor(property);
         }
 
-        // An empty name is passed when auxListView has zero or several selected items.
-        BuildAssemblyTree(false, assemblyListView, auxListView, GetSingleSelectedName(auxListView), displayOptions.Widths24);
+        // An empty name is passed when lvSubAssemblies has zero or several selected items.
+        BuildAssemblyTree(false, lvAssemblies, lvSubAssemblies, GetSingleSelectedName(lvSubAssemblies), displayOptions.Widths24);
 
         // Reselects the item by its key; how a key no longer present is handled rests with
         // SelectItemByKey.
-        ListViewHelpers.SelectItemByKey(categoryListView, displayName);
-        categoryListView.Focus();
+        ListViewHelpers.SelectItemByKey(lvSubAssemblyParams, displayName);
+        lvSubAssemblyParams.Focus();
     }
 
     private string GetSingleSelectedName(System.Windows.Forms.ListView lb)
@@ -288,7 +288,7 @@ internal sealed partial class ProjectExplorerForm : Form
 
         DialogResult dialogResult;
 
-        var commonProperty = GetTaggedObjectId(categoryListView);
+        var commonProperty = GetTaggedObjectId(lvSubAssemblyParams);
 
         // The menu item's Tag holds the prompt label here, but an ObjectId in the code-set
         // handlers below.
@@ -326,7 +326,7 @@ internal sealed partial class ProjectExplorerForm : Form
 
         DialogResult dialogResult;
 
-        var commonProperty = GetTaggedObjectId(categoryListView);
+        var commonProperty = GetTaggedObjectId(lvSubAssemblyParams);
 
         value = (string)((System.Windows.Forms.ToolStripMenuItem)sender).Tag;
 
@@ -357,7 +357,7 @@ internal sealed partial class ProjectExplorerForm : Form
 
         DialogResult dialogResult;
 
-        var commonProperty = GetTaggedObjectId(categoryListView);
+        var commonProperty = GetTaggedObjectId(lvSubAssemblyParams);
 
         value = (string)((System.Windows.Forms.ToolStripMenuItem)sender).Tag;
 
@@ -389,7 +389,7 @@ internal sealed partial class ProjectExplorerForm : Form
 
         var objectId = (ObjectId)((System.Windows.Forms.ToolStripMenuItem)sender).Tag;
 
-        var commonProperty = GetTaggedObjectId(categoryListView);
+        var commonProperty = GetTaggedObjectId(lvSubAssemblyParams);
 
         variableIndex = 0;
 
@@ -418,7 +418,7 @@ internal sealed partial class ProjectExplorerForm : Form
 
         var objectId = (ObjectId)((System.Windows.Forms.ToolStripMenuItem)sender).Tag;
 
-        var commonProperty = GetTaggedObjectId(categoryListView);
+        var commonProperty = GetTaggedObjectId(lvSubAssemblyParams);
 
         variableIndex = 0;
 
@@ -444,7 +444,7 @@ internal sealed partial class ProjectExplorerForm : Form
 
         var objectId = (ObjectId)((System.Windows.Forms.ToolStripMenuItem)sender).Tag;
 
-        var commonProperty = GetTaggedObjectId(categoryListView);
+        var commonProperty = GetTaggedObjectId(lvSubAssemblyParams);
 
         variableIndex = 0;
 
@@ -464,14 +464,14 @@ internal sealed partial class ProjectExplorerForm : Form
     {
         // Editing needs exactly one group and one surface selected. Any other selection count does
         // nothing.
-        if (GroupList.SelectedItems.Count == 1)
+        if (lvObjectSets.SelectedItems.Count == 1)
         {
-            if (GridSurfaceList.SelectedItems.Count == 1)
+            if (lvObjectSetContent.SelectedItems.Count == 1)
             {
-                int groupIndex = GroupList.SelectedItems[0].Index;
+                int groupIndex = lvObjectSets.SelectedItems[0].Index;
                 int surfaceIndex;
 
-                surfaceIndex = GridSurfaceList.SelectedItems[0].Index;
+                surfaceIndex = lvObjectSetContent.SelectedItems[0].Index;
 
                 EditEntry(groupIndex, surfaceIndex);
             }

@@ -21,7 +21,7 @@ internal sealed partial class ProjectExplorerForm : Form
 
 		ObjectId oStyleId = ObjectId.Null;
 		string sStyleName = string.Empty;
-		var resultAdd = ShowObjectPicker(dimensionBlockList, oId, out oStyleId, out sStyleName);
+		var resultAdd = ShowObjectPicker(lvAlignments, oId, out oStyleId, out sStyleName);
 		if (resultAdd != DialogResult.OK) return;
 
 		// A picker that returns OK with no style id or no name leaves the entry untouched, so an
@@ -32,7 +32,7 @@ internal sealed partial class ProjectExplorerForm : Form
 			objectSets[iCurrentStyle][iObject] = new KeyValuePair< ObjectId ,String >(oId, sStyleName);
 
 			//refreshing the viewer so we can "Actually see the changes" happening
-			RefreshSelectionDetails(false, GridSurfaceList, GroupList, GetSingleSelectedName(GridSurfaceList));
+			RefreshSelectionDetails(false, lvObjectSetContent, lvObjectSets, GetSingleSelectedName(lvObjectSetContent));
 		}
 	}
 
@@ -45,11 +45,11 @@ internal sealed partial class ProjectExplorerForm : Form
 	{
 		// Both lists must have exactly one selection, because their indices address
 		// objectSets[group][object] directly.
-		if (GroupList.SelectedItems.Count != 1) return;
-		if (GridSurfaceList.SelectedItems.Count != 1) return;
+		if (lvObjectSets.SelectedItems.Count != 1) return;
+		if (lvObjectSetContent.SelectedItems.Count != 1) return;
 
-		var iCurrentStyle = GroupList.SelectedItems[0].Index;
-		var iObject = GridSurfaceList.SelectedItems[0].Index;
+		var iCurrentStyle = lvObjectSets.SelectedItems[0].Index;
+		var iObject = lvObjectSetContent.SelectedItems[0].Index;
 		var item = objectSets[iCurrentStyle][iObject];
 		var oId = item.Key;
 
@@ -57,7 +57,7 @@ internal sealed partial class ProjectExplorerForm : Form
 		objectSets[iCurrentStyle][iObject] = new KeyValuePair< ObjectId ,String >(oId, "");
 
 		//refreshing the viewer so we can "Actually see the changes" happening
-		RefreshSelectionDetails(false, GridSurfaceList, GroupList, "");
+		RefreshSelectionDetails(false, lvObjectSetContent, lvObjectSets, "");
 	}
 
 	/// <summary>
@@ -67,11 +67,11 @@ internal sealed partial class ProjectExplorerForm : Form
 	/// <param name="e"></param>
 	private void EditSelectedField(object sender, EventArgs e)
 	{
-		if (GroupList.SelectedItems.Count != 1) return;
-		if (GridSurfaceList.SelectedItems.Count != 1) return;
+		if (lvObjectSets.SelectedItems.Count != 1) return;
+		if (lvObjectSetContent.SelectedItems.Count != 1) return;
 
-		var iCurrentStyle = GroupList.SelectedItems[0].Index;
-		var iObject = GridSurfaceList.SelectedItems[0].Index;
+		var iCurrentStyle = lvObjectSets.SelectedItems[0].Index;
+		var iObject = lvObjectSetContent.SelectedItems[0].Index;
 
 		EditEntryField(iCurrentStyle, iObject);
 	}
@@ -99,7 +99,7 @@ internal sealed partial class ProjectExplorerForm : Form
 		objectSets[iCurrentStyle][iObject] = new KeyValuePair< ObjectId ,String >(oId, string.Join("|", sFields));
 
 		//refreshing the viewer so we can "Actually see the changes" happening
-		RefreshSelectionDetails(false, GridSurfaceList, GroupList, GetSingleSelectedName(GridSurfaceList));
+		RefreshSelectionDetails(false, lvObjectSetContent, lvObjectSets, GetSingleSelectedName(lvObjectSetContent));
 	}
 
 	/// <summary>
@@ -109,11 +109,11 @@ internal sealed partial class ProjectExplorerForm : Form
 	/// <param name="e"></param>
 	private void ClearLastField(object sender, EventArgs e)
 	{
-		if (GroupList.SelectedItems.Count != 1) return;
-		if (GridSurfaceList.SelectedItems.Count != 1) return;
+		if (lvObjectSets.SelectedItems.Count != 1) return;
+		if (lvObjectSetContent.SelectedItems.Count != 1) return;
 
-		var iCurrentStyle = GroupList.SelectedItems[0].Index;
-		var iObject = GridSurfaceList.SelectedItems[0].Index;
+		var iCurrentStyle = lvObjectSets.SelectedItems[0].Index;
+		var iObject = lvObjectSetContent.SelectedItems[0].Index;
 		var item = objectSets[iCurrentStyle][iObject];
 		var oId = item.Key;
 
@@ -124,7 +124,7 @@ internal sealed partial class ProjectExplorerForm : Form
 		objectSets[iCurrentStyle][iObject] = new KeyValuePair< ObjectId ,String >(oId, string.Join("|", sFields));
 
 		//refreshing the viewer so we can "Actually see the changes" happening
-		RefreshSelectionDetails(false, GridSurfaceList, GroupList, "");
+		RefreshSelectionDetails(false, lvObjectSetContent, lvObjectSets, "");
 	}
 
 	/// <summary>
@@ -134,16 +134,16 @@ internal sealed partial class ProjectExplorerForm : Form
 	/// <param name="e"></param>
 	private void RemoveSelectedObject(object sender, EventArgs e)
 	{
-		if (GroupList.SelectedItems.Count != 1) return;
-		if (GridSurfaceList.SelectedItems.Count != 1) return;
+		if (lvObjectSets.SelectedItems.Count != 1) return;
+		if (lvObjectSetContent.SelectedItems.Count != 1) return;
 
 		//Asking the user to confirm before removing the object.
 		var result = MessageBox.Show("Are you sure that you wish to remove this object from the selected Object Set?", "ProjectExplorer for AutoCAD Civil 3D", MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
 		// Cancel and No both abort; only an explicit Yes removes the entry.
 		if (result != DialogResult.Yes) return;
 
-		var iCurrentStyle = GroupList.SelectedItems[0].Index;
-		var iObject = GridSurfaceList.SelectedItems[0].Index;
+		var iCurrentStyle = lvObjectSets.SelectedItems[0].Index;
+		var iObject = lvObjectSetContent.SelectedItems[0].Index;
 
 		//Removing the object in memory
 		objectSets[iCurrentStyle].RemoveAt(iObject);
@@ -152,7 +152,7 @@ internal sealed partial class ProjectExplorerForm : Form
 		hasChanges2 = true;
 
 		//refreshing the viewer so we can "Actually see the changes" happening
-		RefreshView(GroupList, GetSingleSelectedName(GroupList));
+		RefreshView(lvObjectSets, GetSingleSelectedName(lvObjectSets));
 	}
 
 	private void ProcessTaggedObject(object sender, EventArgs e)

@@ -171,7 +171,7 @@ internal sealed partial class ProjectExplorerForm : Form
 
     private void OnReportListMouseDown(object sender, MouseEventArgs e)
     {
-        ListViewHelpers.ShowContextMenuOnRightClick(e, dimensionBlockList);
+        ListViewHelpers.ShowContextMenuOnRightClick(e, lvAlignments);
     }
 
     private void OnSourceListMouseDown(object sender, MouseEventArgs e)

@@ -30,7 +30,7 @@ internal sealed partial class ProjectExplorerForm : System.Windows.Forms.Form
         // Labels and tooltips set here are fixed texts. The view and filter state is set
         // separately in ResetViewState.
         bottomLabel.Text = "Filter By:";
-        bottomCombo.ToolTipText = "Filter By Code";
+        cbCorridorCodeFilter.ToolTipText = "Filter By Code";
         bottomOkButton.ToolTipText = "Include Lines Left of Baseline";
         bottomCancelButton.ToolTipText = "Include Lines Right of Baseline";
         scaleLabel.Text = "Line Interval :";
@@ -91,7 +91,7 @@ internal sealed partial class ProjectExplorerForm : System.Windows.Forms.Form
         // Page navigation
         detailAddButton.ToolTipText = "Go to First Page";
         detailEditButton.ToolTipText = "Go to Previous Page";
-        detailCombo.ToolTipText = "Go to Page";
+        cbPointsPageList.ToolTipText = "Go to Page";
         detailDeleteButton.ToolTipText = "Go to Next Page";
         detailMoveUpButton.ToolTipText = "Go to Last Page";
         detailSelectButton.Text = "Add/Edit Filter...";
@@ -100,7 +100,7 @@ internal sealed partial class ProjectExplorerForm : System.Windows.Forms.Form
         // its own list.
         refreshButton.ToolTipText = "Go to First Page";
         copyButton.ToolTipText = "Go to Previous Page";
-        pageComboBox.ToolTipText = "Go to Page";
+        cbSurfacePageList.ToolTipText = "Go to Page";
         filterButton.ToolTipText = "Go to Next Page";
         groupButton.ToolTipText = "Go to Last Page";
         clearButton.Text = "Add/Edit Filter...";
@@ -173,11 +173,11 @@ internal sealed partial class ProjectExplorerForm : System.Windows.Forms.Form
         // Station navigation
         moveUpButton.ToolTipText = "Go to Start Station";
         moveDownButton.ToolTipText = "Go to Previous Station";
-        indexCombo.ToolTipText = "Go to Station";
+        cbSvStationList.ToolTipText = "Go to Station";
         printButton.ToolTipText = "Go to Next Station";
         editButton.ToolTipText = "Go to End Station";
         rootLabel.Text = "Primary Section:";
-        rootCombo.ToolTipText = "Primary Section";
+        cbSvSectionList.ToolTipText = "Primary Section";
 
         // Object Set
         rootButtonOne.ToolTipText = "Create Object Set...";
@@ -205,7 +205,7 @@ internal sealed partial class ProjectExplorerForm : System.Windows.Forms.Form
         // Items are appended, not replaced. SetControlTexts must therefore run once per form
         // instance, or each call adds the four grouping choices again. The order of the strings is
         // the index the selection handler sees.
-        profileComboBox.Items.AddRange(new object[]
+        cbGroupAlignmentEntities.Items.AddRange(new object[]
         {
             "Do Not Group by Entity",
             "Group by Alignment Entity Group",
@@ -216,7 +216,7 @@ internal sealed partial class ProjectExplorerForm : System.Windows.Forms.Form
         // The same one-time rule applies here. The selected index maps to one of the five
         // pipe/structure filter modes in this order, so reordering the strings changes the meaning
         // of each index.
-        footerCombo.Items.AddRange(new object[]
+        cbFilterPipesAndStructures.Items.AddRange(new object[]
         {
             "Show All Pipes and Structures",
             "Filter Pipes by Selected Structure",
@@ -310,58 +310,58 @@ internal sealed partial class ProjectExplorerForm : System.Windows.Forms.Form
         hoverIndex = -1;
 
         // List columns
-        ListViewHelpers.ConfigureListView(dimensionBlockList, resetColumns, displayOptions.ColumnHeaders, displayOptions.ColumnWidths, displayOptions.ColumnVisibility, displayOptions.ColumnAlignments, false, displayOptions.ColumnOrder);
+        ListViewHelpers.ConfigureListView(lvAlignments, resetColumns, displayOptions.ColumnHeaders, displayOptions.ColumnWidths, displayOptions.ColumnVisibility, displayOptions.ColumnAlignments, false, displayOptions.ColumnOrder);
         // Lists given a zero-filled width array (new int[n], one entry per column index) keep no
         // saved widths. The width array is always as long as the index array, so ConfigureListView
         // receives matching lengths.
         ListViewHelpers.ConfigureListView(itemsView, resetColumns, displayOptions.ColumnFormats, displayOptions.ColumnSpans, displayOptions.Checked1, displayOptions.Alignment1, preferenceOptions.ShowGridLines, new int[displayOptions.ColumnSpans.Length]);
-        ListViewHelpers.ConfigureListView(alignmentsList, resetColumns, displayOptions.Names1, displayOptions.Indexes1, displayOptions.Checked2, displayOptions.Alignment2, false, displayOptions.Widths1);
-        ListViewHelpers.ConfigureListView(corridorList, resetColumns, displayOptions.Names2, displayOptions.Indexes2, displayOptions.Checked3, displayOptions.Alignment3, false, displayOptions.Widths2);
-        ListViewHelpers.ConfigureListView(auxList, resetColumns, displayOptions.Names3, displayOptions.Indexes3, displayOptions.Checked4, displayOptions.Alignment4, false, new int[displayOptions.Indexes3.Length]);
-        ListViewHelpers.ConfigureListView(MainListView, resetColumns, displayOptions.Names4, displayOptions.Indexes4, displayOptions.Checked5, displayOptions.Alignment5, preferenceOptions.ShowGridLines, new int[displayOptions.Indexes4.Length]);
-        ListViewHelpers.ConfigureListView(PointGroupsList, resetColumns, displayOptions.Names8, displayOptions.Indexes8, displayOptions.Checked9, displayOptions.Alignment9, false, displayOptions.Widths8);
-        ListViewHelpers.ConfigureListView(PointGroupDetailList, resetColumns, displayOptions.Names9, displayOptions.Indexes9, displayOptions.Checked10, displayOptions.Alignment10, preferenceOptions.ShowGridLines, displayOptions.Widths9);
-        ListViewHelpers.ConfigureListView(FeatureLineList, resetColumns, displayOptions.Names5, displayOptions.Indexes5, displayOptions.Checked6, displayOptions.Alignment6, false, displayOptions.Widths5);
-        ListViewHelpers.ConfigureListView(DetailList, resetColumns, displayOptions.Names6, displayOptions.Indexes6, displayOptions.Checked7, displayOptions.Alignment7, preferenceOptions.ShowGridLines, new int[displayOptions.Indexes6.Length]);
-        ListViewHelpers.ConfigureListView(FeatureLineList2, resetColumns, displayOptions.Names10, displayOptions.Indexes10, displayOptions.Checked11, displayOptions.Alignment11, false, displayOptions.Widths10);
+        ListViewHelpers.ConfigureListView(lvCorridors, resetColumns, displayOptions.Names1, displayOptions.Indexes1, displayOptions.Checked2, displayOptions.Alignment2, false, displayOptions.Widths1);
+        ListViewHelpers.ConfigureListView(lvCorridorRegions, resetColumns, displayOptions.Names2, displayOptions.Indexes2, displayOptions.Checked3, displayOptions.Alignment3, false, displayOptions.Widths2);
+        ListViewHelpers.ConfigureListView(lvCorridorLines, resetColumns, displayOptions.Names3, displayOptions.Indexes3, displayOptions.Checked4, displayOptions.Alignment4, false, new int[displayOptions.Indexes3.Length]);
+        ListViewHelpers.ConfigureListView(lvCorridorPoints, resetColumns, displayOptions.Names4, displayOptions.Indexes4, displayOptions.Checked5, displayOptions.Alignment5, preferenceOptions.ShowGridLines, new int[displayOptions.Indexes4.Length]);
+        ListViewHelpers.ConfigureListView(lvPointGroups, resetColumns, displayOptions.Names8, displayOptions.Indexes8, displayOptions.Checked9, displayOptions.Alignment9, false, displayOptions.Widths8);
+        ListViewHelpers.ConfigureListView(lvCogoPoints, resetColumns, displayOptions.Names9, displayOptions.Indexes9, displayOptions.Checked10, displayOptions.Alignment10, preferenceOptions.ShowGridLines, displayOptions.Widths9);
+        ListViewHelpers.ConfigureListView(lvSurfaces, resetColumns, displayOptions.Names5, displayOptions.Indexes5, displayOptions.Checked6, displayOptions.Alignment6, false, displayOptions.Widths5);
+        ListViewHelpers.ConfigureListView(lvTriangles, resetColumns, displayOptions.Names6, displayOptions.Indexes6, displayOptions.Checked7, displayOptions.Alignment7, preferenceOptions.ShowGridLines, new int[displayOptions.Indexes6.Length]);
+        ListViewHelpers.ConfigureListView(lvSiteContent, resetColumns, displayOptions.Names10, displayOptions.Indexes10, displayOptions.Checked11, displayOptions.Alignment11, false, displayOptions.Widths10);
         ListViewHelpers.ConfigureListView(FeatureLineTargets, resetColumns, displayOptions.Names12, displayOptions.Indexes12, displayOptions.Checked13, displayOptions.Alignment13, preferenceOptions.ShowGridLines, displayOptions.Widths12);
-        ListViewHelpers.ConfigureListView(FeatureLinePointList, resetColumns, displayOptions.Names14, displayOptions.Indexes14, displayOptions.Checked15, displayOptions.Alignment15, false, displayOptions.Widths14);
-        ListViewHelpers.ConfigureListView(BaselineListView, resetColumns, displayOptions.Names16, displayOptions.Indexes16, displayOptions.Checked17, displayOptions.Alignment17, preferenceOptions.ShowGridLines, displayOptions.Widths16);
-        ListViewHelpers.ConfigureListView(PrimaryList, resetColumns, displayOptions.Names15, displayOptions.Indexes15, displayOptions.Checked16, displayOptions.Alignment16, preferenceOptions.ShowGridLines, displayOptions.Widths15);
-        ListViewHelpers.ConfigureListView(CorridorListView, resetColumns, displayOptions.Names17, displayOptions.Indexes17, displayOptions.Checked18, displayOptions.Alignment18, false, displayOptions.Widths17);
-        ListViewHelpers.ConfigureListView(SectionListView, resetColumns, displayOptions.Names18, displayOptions.Indexes18, displayOptions.Checked19, displayOptions.Alignment19, false, displayOptions.Widths18);
-        ListViewHelpers.ConfigureListView(ViewListView, resetColumns, displayOptions.Names19, displayOptions.Indexes19, displayOptions.Checked20, displayOptions.Alignment20, preferenceOptions.ShowGridLines, new int[displayOptions.Indexes19.Length]);
-        ListViewHelpers.ConfigureListView(SourceList, resetColumns, displayOptions.Names20, displayOptions.Indexes20, displayOptions.Checked21, displayOptions.Alignment21, false, displayOptions.Widths20);
-        ListViewHelpers.ConfigureListView(TargetList, resetColumns, displayOptions.Names21, displayOptions.Indexes21, displayOptions.Checked22, displayOptions.Alignment22, false, displayOptions.Widths21);
-        ListViewHelpers.ConfigureListView(EditorList, resetColumns, displayOptions.Names22, displayOptions.Indexes22, displayOptions.Checked23, displayOptions.Alignment23, preferenceOptions.ShowGridLines, displayOptions.Widths22);
-        ListViewHelpers.ConfigureListView(assemblyListView, resetColumns, displayOptions.Names23, displayOptions.Indexes23, displayOptions.Checked24, displayOptions.Alignment24, false, displayOptions.Widths23);
-        ListViewHelpers.ConfigureListView(auxListView, resetColumns, displayOptions.Names24, displayOptions.Indexes24, displayOptions.Checked25, displayOptions.Alignment25, false, displayOptions.Widths24);
-        ListViewHelpers.ConfigureListView(categoryListView, resetColumns, displayOptions.Names25, displayOptions.Indexes25, displayOptions.Checked26, displayOptions.Alignment26, false, new int[displayOptions.Indexes25.Length]);
-        ListViewHelpers.ConfigureListView(GroupList, resetColumns, displayOptions.ReportBuilderSetColumnNames, displayOptions.ReportBuilderSetColumnIndexes, displayOptions.ReportBuilderSetColumnChecked, displayOptions.ReportBuilderSetColumnAlignment, false, new int[displayOptions.ReportBuilderSetColumnIndexes.Length]);
-        ListViewHelpers.ConfigureListView(GridSurfaceList, resetColumns, displayOptions.ReportBuilderContentColumnNames, displayOptions.ReportBuilderContentColumnIndexes, displayOptions.ReportBuilderContentColumnChecked, displayOptions.ReportBuilderContentColumnAlignment, false, new int[displayOptions.ReportBuilderContentColumnIndexes.Length]);
-        // SecondaryList reuses the Items column settings, so any change to the Items column
+        ListViewHelpers.ConfigureListView(lvPipeNetworks, resetColumns, displayOptions.Names14, displayOptions.Indexes14, displayOptions.Checked15, displayOptions.Alignment15, false, displayOptions.Widths14);
+        ListViewHelpers.ConfigureListView(lvStructures, resetColumns, displayOptions.Names16, displayOptions.Indexes16, displayOptions.Checked17, displayOptions.Alignment17, preferenceOptions.ShowGridLines, displayOptions.Widths16);
+        ListViewHelpers.ConfigureListView(lvPipes, resetColumns, displayOptions.Names15, displayOptions.Indexes15, displayOptions.Checked16, displayOptions.Alignment16, preferenceOptions.ShowGridLines, displayOptions.Widths15);
+        ListViewHelpers.ConfigureListView(lvSampleLineGroups, resetColumns, displayOptions.Names17, displayOptions.Indexes17, displayOptions.Checked18, displayOptions.Alignment18, false, displayOptions.Widths17);
+        ListViewHelpers.ConfigureListView(lvSampleLines, resetColumns, displayOptions.Names18, displayOptions.Indexes18, displayOptions.Checked19, displayOptions.Alignment19, false, displayOptions.Widths18);
+        ListViewHelpers.ConfigureListView(lvSampleLinePoints, resetColumns, displayOptions.Names19, displayOptions.Indexes19, displayOptions.Checked20, displayOptions.Alignment20, preferenceOptions.ShowGridLines, new int[displayOptions.Indexes19.Length]);
+        ListViewHelpers.ConfigureListView(lvBlockTableRecords, resetColumns, displayOptions.Names20, displayOptions.Indexes20, displayOptions.Checked21, displayOptions.Alignment21, false, displayOptions.Widths20);
+        ListViewHelpers.ConfigureListView(lvBlockReferences, resetColumns, displayOptions.Names21, displayOptions.Indexes21, displayOptions.Checked22, displayOptions.Alignment22, false, displayOptions.Widths21);
+        ListViewHelpers.ConfigureListView(lvBlockAttributes, resetColumns, displayOptions.Names22, displayOptions.Indexes22, displayOptions.Checked23, displayOptions.Alignment23, preferenceOptions.ShowGridLines, displayOptions.Widths22);
+        ListViewHelpers.ConfigureListView(lvAssemblies, resetColumns, displayOptions.Names23, displayOptions.Indexes23, displayOptions.Checked24, displayOptions.Alignment24, false, displayOptions.Widths23);
+        ListViewHelpers.ConfigureListView(lvSubAssemblies, resetColumns, displayOptions.Names24, displayOptions.Indexes24, displayOptions.Checked25, displayOptions.Alignment25, false, displayOptions.Widths24);
+        ListViewHelpers.ConfigureListView(lvSubAssemblyParams, resetColumns, displayOptions.Names25, displayOptions.Indexes25, displayOptions.Checked26, displayOptions.Alignment26, false, new int[displayOptions.Indexes25.Length]);
+        ListViewHelpers.ConfigureListView(lvObjectSets, resetColumns, displayOptions.ReportBuilderSetColumnNames, displayOptions.ReportBuilderSetColumnIndexes, displayOptions.ReportBuilderSetColumnChecked, displayOptions.ReportBuilderSetColumnAlignment, false, new int[displayOptions.ReportBuilderSetColumnIndexes.Length]);
+        ListViewHelpers.ConfigureListView(lvObjectSetContent, resetColumns, displayOptions.ReportBuilderContentColumnNames, displayOptions.ReportBuilderContentColumnIndexes, displayOptions.ReportBuilderContentColumnChecked, displayOptions.ReportBuilderContentColumnAlignment, false, new int[displayOptions.ReportBuilderContentColumnIndexes.Length]);
+        // lvObjectSetDetail reuses the Items column settings, so any change to the Items column
         // options also changes this list.
-        ListViewHelpers.ConfigureListView(SecondaryList, resetColumns, displayOptions.ColumnFormats, displayOptions.ColumnSpans, displayOptions.Checked1, displayOptions.Alignment1, preferenceOptions.ShowGridLines, new int[displayOptions.ColumnSpans.Length]);
+        ListViewHelpers.ConfigureListView(lvObjectSetDetail, resetColumns, displayOptions.ColumnFormats, displayOptions.ColumnSpans, displayOptions.Checked1, displayOptions.Alignment1, preferenceOptions.ShowGridLines, new int[displayOptions.ColumnSpans.Length]);
 
         // Page selection
-        detailCombo.SelectedIndexChanged -= new EventHandler(OnPageChanged);
-        detailCombo.SelectedIndex = -1;
-        detailCombo.Items.Clear();
-        detailCombo.ToolTipText = "";
+        cbPointsPageList.SelectedIndexChanged -= new EventHandler(OnPageChanged);
+        cbPointsPageList.SelectedIndex = -1;
+        cbPointsPageList.Items.Clear();
+        cbPointsPageList.ToolTipText = "";
 
         // All four page handlers are removed because any one of them may be attached, depending on
         // the surface view last shown. Removing a handler that is not attached has no effect, so
         // this is harmless for the other three. Whoever fills the combo again must attach exactly
         // one of them.
-        pageComboBox.SelectedIndexChanged -= new EventHandler(ShowTinPage);
-        pageComboBox.SelectedIndexChanged -= new EventHandler(ShowGridPage);
-        pageComboBox.SelectedIndexChanged -= new EventHandler(ShowTinVolumePage);
-        pageComboBox.SelectedIndexChanged -= new EventHandler(ShowGridVolumePage);
+        cbSurfacePageList.SelectedIndexChanged -= new EventHandler(ShowTinPage);
+        cbSurfacePageList.SelectedIndexChanged -= new EventHandler(ShowGridPage);
+        cbSurfacePageList.SelectedIndexChanged -= new EventHandler(ShowTinVolumePage);
+        cbSurfacePageList.SelectedIndexChanged -= new EventHandler(ShowGridVolumePage);
         // This runs after the handlers are gone, so clearing the selection does not rebuild a page
         // from empty data.
-        pageComboBox.SelectedIndex = -1;
-        pageComboBox.Items.Clear();
-        pageComboBox.ToolTipText = "";
+        cbSurfacePageList.SelectedIndex = -1;
+        cbSurfacePageList.Items.Clear();
+        cbSurfacePageList.ToolTipText = "";
 
         // Station navigation
         moveUpButton.Enabled = false;
@@ -370,15 +370,15 @@ internal sealed partial class ProjectExplorerForm : System.Windows.Forms.Form
         editButton.Enabled = false;
         // The selection is cleared before the items. Items are cleared before the combo is
         // disabled, so a later fill starts from an empty list with no selection.
-        indexCombo.SelectedIndex = -1;
-        indexCombo.Items.Clear();
-        indexCombo.Enabled = false;
+        cbSvStationList.SelectedIndex = -1;
+        cbSvStationList.Items.Clear();
+        cbSvStationList.Enabled = false;
 
-        rootCombo.SelectedIndex = -1;
-        rootCombo.Items.Clear();
-        rootCombo.Enabled = false;
-        profileComboBox.Enabled = false;
-        footerCombo.Enabled = false;
+        cbSvSectionList.SelectedIndex = -1;
+        cbSvSectionList.Items.Clear();
+        cbSvSectionList.Enabled = false;
+        cbGroupAlignmentEntities.Enabled = false;
+        cbFilterPipesAndStructures.Enabled = false;
 
         // Start and end structures
         FirstDropDown.DropDownItems.Clear();
@@ -423,7 +423,7 @@ internal sealed partial class ProjectExplorerForm : System.Windows.Forms.Form
         bottomCancelButton.Checked = true;
         // The filter-by-code list is emptied. It must be filled again from the loaded data before
         // it can be used.
-        bottomCombo.SelectedIndex = -1;
-        bottomCombo.Items.Clear();
+        cbCorridorCodeFilter.SelectedIndex = -1;
+        cbCorridorCodeFilter.Items.Clear();
     }
 }

@@ -77,26 +77,26 @@ internal sealed partial class ProjectExplorerForm : Form
     {
         ListView listViewAlignments;
         // The list that opened this menu decides which alignment list is read. Any list not
-        // matched below falls back to dimensionBlockList.
+        // matched below falls back to lvAlignments.
         ListView listViewSender = (ListView)contextMenu2.Tag;
         // The menu is rebuilt on every opening so items from an earlier selection never carry
         // over.
         contextMenu2.Items.Clear();
-        listViewAlignments = dimensionBlockList;
-        if (listViewSender == SecondaryList)
+        listViewAlignments = lvAlignments;
+        if (listViewSender == lvObjectSetDetail)
         {
-            listViewAlignments = GridSurfaceList;
+            listViewAlignments = lvObjectSetContent;
         }
         else if (listViewSender == FeatureLineTargets)
         {
-            listViewAlignments = FeatureLineList2;
+            listViewAlignments = lvSiteContent;
         }
         BuildViewportMenu(contextMenu2, listViewAlignments, listViewSender);
         e.Cancel = false;
     }
     private void OnAlignmentsMouseDown (object sender, MouseEventArgs e)
     {
-        ListViewHelpers.ShowContextMenuOnRightClick(e, alignmentsList);
+        ListViewHelpers.ShowContextMenuOnRightClick(e, lvCorridors);
     }
     private void OnProfileMenuOpening (object sender, System.ComponentModel.CancelEventArgs e)
     {
@@ -154,21 +154,21 @@ internal sealed partial class ProjectExplorerForm : Form
         SurfaceDescriber.RebuildCorridor(corridorId);
         // The corridor list is filled again after the rebuild, filtered by the one alignment still
         // selected, so it shows the new state.
-        this.PopulateCorridors(false, alignmentsList, corridorList, GetSingleSelectedName(alignmentsList), displayOptions.Widths1);
+        this.PopulateCorridors(false, lvCorridors, lvCorridorRegions, GetSingleSelectedName(lvCorridors), displayOptions.Widths1);
     }
     private void OnRebuildAllClick (object sender, EventArgs e)
     {
         SurfaceDescriber.RebuildOutOfDateCorridors();
-        this.PopulateCorridors(false, alignmentsList, corridorList, GetSingleSelectedName(alignmentsList), displayOptions.Widths1);
+        this.PopulateCorridors(false, lvCorridors, lvCorridorRegions, GetSingleSelectedName(lvCorridors), displayOptions.Widths1);
     }
     private void OnRebuildAllOutOfDateClick (object sender, EventArgs e)
     {
         SurfaceDescriber.RebuildAllCorridors();
-        this.PopulateCorridors(false, alignmentsList, corridorList, GetSingleSelectedName(alignmentsList), displayOptions.Widths1);
+        this.PopulateCorridors(false, lvCorridors, lvCorridorRegions, GetSingleSelectedName(lvCorridors), displayOptions.Widths1);
     }
     private void OnProfileViewsMouseDown (object sender, MouseEventArgs e)
     {
-        ListViewHelpers.ShowContextMenuOnRightClick(e, corridorList);
+        ListViewHelpers.ShowContextMenuOnRightClick(e, lvCorridorRegions);
     }
     /// <summary>
     /// Builds the menu for one baseline row of the corridor whose id is stored in the list's tag.
@@ -204,7 +204,7 @@ internal sealed partial class ProjectExplorerForm : Form
     }
     private void OnPipeNetworksMouseDown (object sender, MouseEventArgs e)
     {
-        ListViewHelpers.ShowContextMenuOnRightClick(e, auxList);
+        ListViewHelpers.ShowContextMenuOnRightClick(e, lvCorridorLines);
     }
     private void OnOffsetMenuOpening (object sender, System.ComponentModel.CancelEventArgs e)
     {
@@ -215,7 +215,7 @@ internal sealed partial class ProjectExplorerForm : Form
     }
     private void OnProfilesMouseDown (object sender, MouseEventArgs e)
     {
-        ListViewHelpers.ShowContextMenuOnRightClick(e, MainListView);
+        ListViewHelpers.ShowContextMenuOnRightClick(e, lvCorridorPoints);
     }
     private void OnTargetMenuOpening (object sender, System.ComponentModel.CancelEventArgs e)
     {
@@ -226,7 +226,7 @@ internal sealed partial class ProjectExplorerForm : Form
     }
     private void OnAssembliesMouseDown (object sender, MouseEventArgs e)
     {
-        ListViewHelpers.ShowContextMenuOnRightClick(e, PointGroupsList);
+        ListViewHelpers.ShowContextMenuOnRightClick(e, lvPointGroups);
     }
     private void OnPointMenuOpening (object sender, System.ComponentModel.CancelEventArgs e)
     {
@@ -249,7 +249,7 @@ internal sealed partial class ProjectExplorerForm : Form
     }
     private void OnCorridorsMouseDown (object sender, MouseEventArgs e)
     {
-        ListViewHelpers.ShowContextMenuOnRightClick(e, PointGroupDetailList);
+        ListViewHelpers.ShowContextMenuOnRightClick(e, lvCogoPoints);
     }
     private void OnCorridorMenuOpening (object sender, System.ComponentModel.CancelEventArgs e)
     {
@@ -269,6 +269,6 @@ internal sealed partial class ProjectExplorerForm : Form
     }
     private void OnSurfacesMouseDown (object sender, MouseEventArgs e)
     {
-        ListViewHelpers.ShowContextMenuOnRightClick(e, FeatureLineList);
+        ListViewHelpers.ShowContextMenuOnRightClick(e, lvSurfaces);
     }
 }

@@ -105,7 +105,7 @@ sealed partial class ProjectExplorerForm : Form {
     private void OnSurfaceListMouseDown(object sender,
     MouseEventArgs e) {
 
-        ListViewHelpers.ShowContextMenuOnRightClick(e,DetailList);
+        ListViewHelpers.ShowContextMenuOnRightClick(e,lvTriangles);
     }
 
     private void OnTriangleMenuOpening(object sender,
@@ -123,13 +123,13 @@ sealed partial class ProjectExplorerForm : Form {
         ObjectId surfaceId = ObjectId.Null;
 
         // Which surface the rows belong to depends on the list that opened the menu: the grid
-        // surface list for SecondaryList, otherwise the feature line list. The menu needs exactly
+        // surface list for lvObjectSetDetail, otherwise the feature line list. The menu needs exactly
         // one owning object, so a null id stops here.
-        if( list == SecondaryList )
-            surfaceId = GetSingleSelectedObjectId(GridSurfaceList);
+        if( list == lvObjectSetDetail )
+            surfaceId = GetSingleSelectedObjectId(lvObjectSetContent);
 
         else
-            surfaceId = GetSingleSelectedObjectId(FeatureLineList);
+            surfaceId = GetSingleSelectedObjectId(lvSurfaces);
 
         if( surfaceId.IsNull )
             return;
@@ -246,7 +246,7 @@ sealed partial class ProjectExplorerForm : Form {
     private void OnTriangleListMouseDown(object sender,
     MouseEventArgs e) {
 
-        ListViewHelpers.ShowContextMenuOnRightClick(e,FeatureLineList2);
+        ListViewHelpers.ShowContextMenuOnRightClick(e,lvSiteContent);
     }
 
     private void OnFeatureLineMenuOpening(object sender,
@@ -407,6 +407,6 @@ sealed partial class ProjectExplorerForm : Form {
     private void OnFeatureLinePointListMouseDown(object sender,
     MouseEventArgs e) {
 
-        ListViewHelpers.ShowContextMenuOnRightClick(e,FeatureLinePointList);
+        ListViewHelpers.ShowContextMenuOnRightClick(e,lvPipeNetworks);
     }
 }

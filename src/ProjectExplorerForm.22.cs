@@ -68,7 +68,7 @@ internal sealed partial class ProjectExplorerForm : System.Windows.Forms.Form
   //------------------------------------------------------------------------------------------
   private void OnBaselineListMouseUp(object sender, MouseEventArgs e)
   {
-    ListViewHelpers.ShowContextMenuOnRightClick(e, BaselineListView);
+    ListViewHelpers.ShowContextMenuOnRightClick(e, lvStructures);
   }
 
   //------------------------------------------------------------------------------------------
@@ -109,7 +109,7 @@ internal sealed partial class ProjectExplorerForm : System.Windows.Forms.Form
   //------------------------------------------------------------------------------------------
   private void OnSetListMouseUp(object sender, MouseEventArgs e)
   {
-    ListViewHelpers.ShowContextMenuOnRightClick(e, PrimaryList);
+    ListViewHelpers.ShowContextMenuOnRightClick(e, lvPipes);
   }
 
   //------------------------------------------------------------------------------------------
@@ -155,7 +155,7 @@ internal sealed partial class ProjectExplorerForm : System.Windows.Forms.Form
   //------------------------------------------------------------------------------------------
   private void OnCorridorListMouseUp(object sender, MouseEventArgs e)
   {
-    ListViewHelpers.ShowContextMenuOnRightClick(e, CorridorListView);
+    ListViewHelpers.ShowContextMenuOnRightClick(e, lvSampleLineGroups);
   }
 
   //------------------------------------------------------------------------------------------
@@ -367,7 +367,7 @@ internal sealed partial class ProjectExplorerForm : System.Windows.Forms.Form
   //------------------------------------------------------------------------------------------
   private void OnSectionListMouseUp(object sender, MouseEventArgs e)
   {
-    ListViewHelpers.ShowContextMenuOnRightClick(e, SectionListView);
+    ListViewHelpers.ShowContextMenuOnRightClick(e, lvSampleLines);
   }
 
   //------------------------------------------------------------------------------------------
@@ -404,7 +404,7 @@ internal sealed partial class ProjectExplorerForm : System.Windows.Forms.Form
   //------------------------------------------------------------------------------------------
   private void OnViewListMouseUp(object sender, MouseEventArgs e)
   {
-    ListViewHelpers.ShowContextMenuOnRightClick(e, ViewListView);
+    ListViewHelpers.ShowContextMenuOnRightClick(e, lvSampleLinePoints);
   }
 }
 //--------------------------------------------------------------------------------------------

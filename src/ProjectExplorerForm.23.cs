@@ -114,7 +114,7 @@ internal sealed partial class ProjectExplorerForm : Form
         gridContextThree.Items.Clear();
 
         var objectId =
-            GetTaggedObjectId(auxListView);
+            GetTaggedObjectId(lvSubAssemblies);
 
         if (objectId.IsNull)
             return;
@@ -126,7 +126,7 @@ internal sealed partial class ProjectExplorerForm : Form
             return;
 
         // Only the selection-count and tag checks above rely on this list; the returned id is
-        // discarded and the menu uses the id tagged on auxListView.
+        // discarded and the menu uses the id tagged on lvSubAssemblies.
         GetTaggedObjectId(list);
 
         // The tag is read as a ushort pair: element 0 is the code passed to the menu builders,
@@ -170,7 +170,7 @@ internal sealed partial class ProjectExplorerForm : Form
                                    MouseEventArgs e)
     {
         ListViewHelpers.ShowContextMenuOnRightClick(e,
-                                                    SourceList);
+                                                    lvBlockTableRecords);
     }
 
     private void DrawingMenuOpening(object sender,
@@ -216,7 +216,7 @@ internal sealed partial class ProjectExplorerForm : Form
                                      MouseEventArgs e)
     {
         ListViewHelpers.ShowContextMenuOnRightClick(e,
-                                                    TargetList);
+                                                    lvBlockReferences);
     }
 
     private void GroupMenuOpening(object sender,
@@ -260,7 +260,7 @@ internal sealed partial class ProjectExplorerForm : Form
                                     MouseEventArgs e)
     {
         ListViewHelpers.ShowContextMenuOnRightClick(e,
-                                                    EditorList);
+                                                    lvBlockAttributes);
     }
 
     private void FolderMenuOpening(object sender,

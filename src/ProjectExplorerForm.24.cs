@@ -208,15 +208,15 @@ internal sealed partial class ProjectExplorerForm : Form
     private void SelectTreeItem(object sender, KeyEventArgs e)
     {
         List<ObjectId> lIds = new List<ObjectId>();
-        // Uses corridorList's Tag whatever the sender is, so these handlers act the same no matter
+        // Uses lvCorridorRegions's Tag whatever the sender is, so these handlers act the same no matter
         // which control raised the event.
-        lIds.Add((ObjectId)corridorList.Tag);
+        lIds.Add((ObjectId)lvCorridorRegions.Tag);
         this.ToggleObjectSelection(lIds, true);
     }
     private void DeselectTreeItem(object sender, KeyEventArgs e)
     {
         List<ObjectId> lIds = new List<ObjectId>();
-        lIds.Add((ObjectId)corridorList.Tag);
+        lIds.Add((ObjectId)lvCorridorRegions.Tag);
         this.ToggleObjectSelection(lIds, false);
     }
     /// <summary>

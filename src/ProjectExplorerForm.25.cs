@@ -117,7 +117,7 @@ internal sealed partial class ProjectExplorerForm : Form
     }
     void ForwardMouseToSelection(object sender, MouseEventArgs e)
     {
-        ListViewHelpers.ShowContextMenuOnRightClick(e, GroupList);
+        ListViewHelpers.ShowContextMenuOnRightClick(e, lvObjectSets);
     }
 
     void RefreshToolStripOnClick(object sender, EventArgs e)
@@ -126,7 +126,7 @@ internal sealed partial class ProjectExplorerForm : Form
         // is invoked on the tool strip either way.
         if (ConfirmDeleteObjectSet())
         {
-            PopulateGroupItems(false, GroupList, "");
+            PopulateGroupItems(false, lvObjectSets, "");
         }
         refreshMethod?.Invoke(mainToolStrip2, null);
     }
@@ -134,19 +134,19 @@ internal sealed partial class ProjectExplorerForm : Form
     void ResetListsOnClick(object sender, EventArgs e)
     {
         AssignItemImages();
-        RefreshSelectionDetails(false, GridSurfaceList, GroupList, "");
+        RefreshSelectionDetails(false, lvObjectSetContent, lvObjectSets, "");
     }
 
     void EditValueOnEnter(object sender, KeyEventArgs e)
     {
         if (e.KeyCode == Keys.Return)
         {
-            EditSelectedValue(EditorList);
+            EditSelectedValue(lvBlockAttributes);
         }
     }
     void EditValueOnClick(object sender, EventArgs e)
     {
-        EditSelectedValue(EditorList);
+        EditSelectedValue(lvBlockAttributes);
     }
     void EditSelectedValue(ListView listView)
     {
@@ -163,17 +163,17 @@ internal sealed partial class ProjectExplorerForm : Form
         // When SetAttributeText fails, the list is left as it was.
         if (!SurfaceDescriber.SetAttributeText(key, text))
             return;
-        PopulateSelectionList(false, TargetList, listView, GetSingleSelectedName(listView), displayOptions.Widths22);
+        PopulateSelectionList(false, lvBlockReferences, listView, GetSingleSelectedName(listView), displayOptions.Widths22);
     }
     void EditCategoryOnClick(object sender, EventArgs e)
     {
-        EditCategoryValue(categoryListView);
+        EditCategoryValue(lvSubAssemblyParams);
     }
     void EditCategoryOnEnter(object sender, KeyEventArgs e)
     {
         if (e.KeyCode == Keys.Return)
         {
-            EditCategoryValue(categoryListView);
+            EditCategoryValue(lvSubAssemblyParams);
         }
     }
     void EditCategoryValue(ListView lv)
@@ -218,7 +218,7 @@ internal sealed partial class ProjectExplorerForm : Form
 
     void ProcessItemListEdit(object sender, EventArgs e)
     {
-        ListView lv = auxListView;
+        ListView lv = lvSubAssemblies;
         int col = ListViewHelpers.GetHitSubItemIndex(lv);
         if (col < 0)
             return;
@@ -248,13 +248,13 @@ internal sealed partial class ProjectExplorerForm : Form
         // rename.
         if (r == DialogResult.OK)
         {
-            BuildAssemblyTree(false, assemblyListView, auxListView, GetSingleSelectedName(auxListView), displayOptions.Widths24);
+            BuildAssemblyTree(false, lvAssemblies, lvSubAssemblies, GetSingleSelectedName(lvSubAssemblies), displayOptions.Widths24);
         }
     }
 
     void ProcessAssemblyListEdit(object sender, EventArgs e)
     {
-        ListView lv = assemblyListView;
+        ListView lv = lvAssemblies;
         int col = ListViewHelpers.GetHitSubItemIndex(lv);
         if (col < 0)
             return;
@@ -377,7 +377,7 @@ internal sealed partial class ProjectExplorerForm : Form
         // the assembly list.
         if (r == DialogResult.OK)
         {
-            PopulateAssemblyList(false, assemblyListView, auxListView, GetSingleSelectedName(assemblyListView), displayOptions.Widths23);
+            PopulateAssemblyList(false, lvAssemblies, lvSubAssemblies, GetSingleSelectedName(lvAssemblies), displayOptions.Widths23);
         }
     }
 }

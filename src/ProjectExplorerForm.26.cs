@@ -16,7 +16,7 @@ internal sealed partial class ProjectExplorerForm : Form
     /// </summary>
     private void HandleStyleEdit(object c, EventArgs e)
     {
-        ListView listView = dimensionBlockList;
+        ListView listView = lvAlignments;
         // A negative index means the click hit no sub-item, so there is no column to edit.
         int column = ListViewHelpers.GetHitSubItemIndex(listView);
         if (column < 0)
@@ -32,7 +32,7 @@ internal sealed partial class ProjectExplorerForm : Form
         {
             // Refilling by the selected name rather than by index keeps the same row selected
             // after a rename has changed the list order.
-            FillAlignmentTree(dimensionBlockList, itemsView, false, null, GetSingleSelectedName(dimensionBlockList), displayOptions.ColumnOrder, contextMenu);
+            FillAlignmentTree(lvAlignments, itemsView, false, null, GetSingleSelectedName(lvAlignments), displayOptions.ColumnOrder, contextMenu);
         }
     }
 
@@ -140,7 +140,7 @@ internal sealed partial class ProjectExplorerForm : Form
     /// </summary>
     private void HandleCorridorEdit(object c, EventArgs e)
     {
-        ListView listView = alignmentsList;
+        ListView listView = lvCorridors;
         int column = ListViewHelpers.GetHitSubItemIndex(listView);
         if (column < 0)
             return;
@@ -262,7 +262,7 @@ internal sealed partial class ProjectExplorerForm : Form
         // rename.
         if (dialogResult == DialogResult.OK)
         {
-            PopulateCorridors(false, alignmentsList, corridorList, GetSingleSelectedName(alignmentsList), displayOptions.Widths1);
+            PopulateCorridors(false, lvCorridors, lvCorridorRegions, GetSingleSelectedName(lvCorridors), displayOptions.Widths1);
         }
     }
 }

@@ -15,7 +15,7 @@ internal sealed partial class ProjectExplorerForm : Form
     /// unchanged.
     /// </summary>
     private void OnEditSelectedPoint(object c, EventArgs e) {
-        ListView listView = PointGroupDetailList;
+        ListView listView = lvCogoPoints;
         Document document = Autodesk.AutoCAD.ApplicationServices.Core.Application.DocumentManager.MdiActiveDocument;
         CivilDocument activeCivilDocument = CivilApplication.ActiveDocument;
         AngleFormat angleFormat = (AngleFormat) displayOptions.PageNumberPosition;
@@ -300,7 +300,7 @@ internal sealed partial class ProjectExplorerForm : Form
             }
             // The list is repopulated from the updated cache, keeping the current page size,
             // detail selection and the selected row name.
-            FillSubEntries(false, preferenceOptions.PointGroupPointsPerPage, detailCombo.SelectedIndex, PointGroupsList, PointGroupDetailList, GetSingleSelectedName(PointGroupDetailList), itemsById, labelKeys, displayOptions.Widths9);
+            FillSubEntries(false, preferenceOptions.PointGroupPointsPerPage, cbPointsPageList.SelectedIndex, lvPointGroups, lvCogoPoints, GetSingleSelectedName(lvCogoPoints), itemsById, labelKeys, displayOptions.Widths9);
         }
     }
 }

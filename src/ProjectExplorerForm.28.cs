@@ -22,7 +22,7 @@ internal sealed partial class ProjectExplorerForm : Form
     {
         Document adDoc = AcAp.DocumentManager.MdiActiveDocument;
 
-        ListView listview = corridorList;
+        ListView listview = lvCorridorRegions;
 
         if (adDoc != null && listview != null)
         {
@@ -348,7 +348,7 @@ internal sealed partial class ProjectExplorerForm : Form
                             // Recomputes status for each corridor in the alignment list, each in
                             // its own read transaction. The errors list is local, so anything
                             // collected in it is dropped.
-                            foreach (ListViewItem lvItem in alignmentsList.Items)
+                            foreach (ListViewItem lvItem in lvCorridors.Items)
                             {
                                 if (lvItem.Tag != null)
                                 {
@@ -363,7 +363,7 @@ internal sealed partial class ProjectExplorerForm : Form
                         }
                         // Rebuilds the baseline list and keeps the current single selection by
                         // name.
-                        PopulateBaselines(false, alignmentsList, corridorList, GetSingleSelectedName(corridorList), displayOptions.Widths2);
+                        PopulateBaselines(false, lvCorridors, lvCorridorRegions, GetSingleSelectedName(lvCorridorRegions), displayOptions.Widths2);
                     }
                 }
             }

@@ -22,7 +22,7 @@ internal sealed partial class ProjectExplorerForm : Form
         var editTxt = String.Empty;
         var result = DialogResult.Ignore;
 
-        var lv = PointGroupsList;
+        var lv = lvPointGroups;
         // A negative index means the click hit no sub-item, so there is no column to edit and
         // nothing happens.
         int i = ListViewHelpers.GetHitSubItemIndex(lv);
@@ -210,7 +210,7 @@ internal sealed partial class ProjectExplorerForm : Form
         {
             // Refills the list, passing the selected name so the same row can be selected again
             // after the edit.
-            FillPointGroups(false, PointGroupsList, PointGroupDetailList, GetSingleSelectedName(PointGroupsList), displayOptions.Widths8);
+            FillPointGroups(false, lvPointGroups, lvCogoPoints, GetSingleSelectedName(lvPointGroups), displayOptions.Widths8);
         }
     }
 
@@ -224,7 +224,7 @@ internal sealed partial class ProjectExplorerForm : Form
         var editTxt = String.Empty;
         var result = DialogResult.Ignore;
 
-        var lv = FeatureLineList;
+        var lv = lvSurfaces;
         int i = ListViewHelpers.GetHitSubItemIndex(lv);
         if (i < 0) return;
 
@@ -305,7 +305,7 @@ internal sealed partial class ProjectExplorerForm : Form
         // TryRenameEntity has succeeded.
         if (result == DialogResult.OK)
         {
-            PopulateSurfaceListView(false, FeatureLineList, DetailList, GetSingleSelectedName(FeatureLineList), displayOptions.Widths5, ItemContextMenu);
+            PopulateSurfaceListView(false, lvSurfaces, lvTriangles, GetSingleSelectedName(lvSurfaces), displayOptions.Widths5, ItemContextMenu);
         }
     }
 
@@ -323,7 +323,7 @@ internal sealed partial class ProjectExplorerForm : Form
         var editTxt = String.Empty;
         var result = DialogResult.Ignore;
 
-        var lv = FeatureLinePointList;
+        var lv = lvPipeNetworks;
         int i = ListViewHelpers.GetHitSubItemIndex(lv);
         if (i < 0) return;
 
@@ -381,7 +381,7 @@ internal sealed partial class ProjectExplorerForm : Form
         if (result == DialogResult.OK)
         {
             // Rebuilds the network list and keeps the edited row selected by name.
-            AddNetworkItems(false, FeatureLinePointList, GetSingleSelectedName(FeatureLinePointList), displayOptions.Widths14);
+            AddNetworkItems(false, lvPipeNetworks, GetSingleSelectedName(lvPipeNetworks), displayOptions.Widths14);
         }
     }
 }

@@ -23,8 +23,8 @@ internal sealed partial class ProjectExplorerForm : Form
         this.LargePreview.BackColor = this.preferenceOptions.NetworkViewBackgroundColor;
         // SelectedIndex must be -1 or a valid item index. Any other stored value throws when it is
         // assigned.
-        this.profileComboBox.SelectedIndex = this.preferenceOptions.AlignmentEntityGroupStyle;
-        this.footerCombo.SelectedIndex = this.preferenceOptions.NetworkFilterStyle;
+        this.cbGroupAlignmentEntities.SelectedIndex = this.preferenceOptions.AlignmentEntityGroupStyle;
+        this.cbFilterPipesAndStructures.SelectedIndex = this.preferenceOptions.NetworkFilterStyle;
         this.dryRunButton.Checked = this.preferenceOptions.LockNetworkView;
         this.bottomButtonSix.Checked = this.preferenceOptions.ShowNetworkView;
         this.autoUpdateCheck.Checked = this.preferenceOptions.ShowProfileView;
@@ -115,34 +115,34 @@ internal sealed partial class ProjectExplorerForm : Form
         this.gridButtonFive.CheckedChanged -= this.GuideChanged;
         this.gridButtonFive.Checked = this.preferenceOptions.AssemblyViewShowTicks;
         this.gridButtonFive.CheckedChanged += this.GuideChanged;
-        ListViewHelpers.ApplyInfoColorSchemeToListView(this.dimensionBlockList);
+        ListViewHelpers.ApplyInfoColorSchemeToListView(this.lvAlignments);
         ListViewHelpers.ApplyInfoColorSchemeToListView(this.itemsView);
-        ListViewHelpers.ApplyInfoColorSchemeToListView(this.FeatureLineList);
-        ListViewHelpers.ApplyInfoColorSchemeToListView(this.DetailList);
-        ListViewHelpers.ApplyInfoColorSchemeToListView(this.FeatureLineList2);
+        ListViewHelpers.ApplyInfoColorSchemeToListView(this.lvSurfaces);
+        ListViewHelpers.ApplyInfoColorSchemeToListView(this.lvTriangles);
+        ListViewHelpers.ApplyInfoColorSchemeToListView(this.lvSiteContent);
         ListViewHelpers.ApplyInfoColorSchemeToListView(this.FeatureLineTargets);
-        ListViewHelpers.ApplyInfoColorSchemeToListView(this.FeatureLinePointList);
-        ListViewHelpers.ApplyInfoColorSchemeToListView(this.BaselineListView);
-        ListViewHelpers.ApplyInfoColorSchemeToListView(this.PrimaryList);
-        ListViewHelpers.ApplyInfoColorSchemeToListView(this.CorridorListView);
-        ListViewHelpers.ApplyInfoColorSchemeToListView(this.SectionListView);
-        ListViewHelpers.ApplyInfoColorSchemeToListView(this.ViewListView);
-        ListViewHelpers.ApplyInfoColorSchemeToListView(this.SourceList);
-        ListViewHelpers.ApplyInfoColorSchemeToListView(this.TargetList);
-        ListViewHelpers.ApplyInfoColorSchemeToListView(this.EditorList);
-        ListViewHelpers.ApplyInfoColorSchemeToListView(this.PointGroupsList);
-        ListViewHelpers.ApplyInfoColorSchemeToListView(this.PointGroupDetailList);
-        ListViewHelpers.ApplyInfoColorSchemeToListView(this.assemblyListView);
-        ListViewHelpers.ApplyInfoColorSchemeToListView(this.auxListView);
-        ListViewHelpers.ApplyInfoColorSchemeToListView(this.categoryListView);
-        ListViewHelpers.ApplyInfoColorSchemeToListView(this.alignmentsList);
-        ListViewHelpers.ApplyInfoColorSchemeToListView(this.corridorList);
-        ListViewHelpers.ApplyInfoColorSchemeToListView(this.auxList);
-        ListViewHelpers.ApplyInfoColorSchemeToListView(this.MainListView);
-        ListViewHelpers.ApplyInfoColorSchemeToListView(this.GroupList);
-        ListViewHelpers.ApplyInfoColorSchemeToListView(this.GridSurfaceList);
-        ListViewHelpers.ApplyInfoColorSchemeToListView(this.SecondaryList);
-        ListViewHelpers.ApplyInfoColorSchemeToTree(this.projectTree);
+        ListViewHelpers.ApplyInfoColorSchemeToListView(this.lvPipeNetworks);
+        ListViewHelpers.ApplyInfoColorSchemeToListView(this.lvStructures);
+        ListViewHelpers.ApplyInfoColorSchemeToListView(this.lvPipes);
+        ListViewHelpers.ApplyInfoColorSchemeToListView(this.lvSampleLineGroups);
+        ListViewHelpers.ApplyInfoColorSchemeToListView(this.lvSampleLines);
+        ListViewHelpers.ApplyInfoColorSchemeToListView(this.lvSampleLinePoints);
+        ListViewHelpers.ApplyInfoColorSchemeToListView(this.lvBlockTableRecords);
+        ListViewHelpers.ApplyInfoColorSchemeToListView(this.lvBlockReferences);
+        ListViewHelpers.ApplyInfoColorSchemeToListView(this.lvBlockAttributes);
+        ListViewHelpers.ApplyInfoColorSchemeToListView(this.lvPointGroups);
+        ListViewHelpers.ApplyInfoColorSchemeToListView(this.lvCogoPoints);
+        ListViewHelpers.ApplyInfoColorSchemeToListView(this.lvAssemblies);
+        ListViewHelpers.ApplyInfoColorSchemeToListView(this.lvSubAssemblies);
+        ListViewHelpers.ApplyInfoColorSchemeToListView(this.lvSubAssemblyParams);
+        ListViewHelpers.ApplyInfoColorSchemeToListView(this.lvCorridors);
+        ListViewHelpers.ApplyInfoColorSchemeToListView(this.lvCorridorRegions);
+        ListViewHelpers.ApplyInfoColorSchemeToListView(this.lvCorridorLines);
+        ListViewHelpers.ApplyInfoColorSchemeToListView(this.lvCorridorPoints);
+        ListViewHelpers.ApplyInfoColorSchemeToListView(this.lvObjectSets);
+        ListViewHelpers.ApplyInfoColorSchemeToListView(this.lvObjectSetContent);
+        ListViewHelpers.ApplyInfoColorSchemeToListView(this.lvObjectSetDetail);
+        ListViewHelpers.ApplyInfoColorSchemeToTree(this.tvSites);
         if (this.preferenceOptions.UnderlineEditableValues)
         {
             // Both fonts are replaced on every call, and only the style changes: Segoe UI, 8.25 pt
@@ -352,17 +352,17 @@ internal sealed partial class ProjectExplorerForm : Form
         {
             if (this.alignmentsDirty)
             {
-                this.profileComboBox.Enabled = true;
+                this.cbGroupAlignmentEntities.Enabled = true;
                 string text12;
-                if (sourceList != this.dimensionBlockList)
+                if (sourceList != this.lvAlignments)
                 {
-                    text12 = this.GetSingleSelectedName(this.dimensionBlockList);
+                    text12 = this.GetSingleSelectedName(this.lvAlignments);
                 }
                 else
                 {
                     text12 = selectedName;
                 }
-                this.FillAlignmentTree(this.dimensionBlockList, this.itemsView, false, null, text12, this.displayOptions.ColumnOrder, this.contextMenu);
+                this.FillAlignmentTree(this.lvAlignments, this.itemsView, false, null, text12, this.displayOptions.ColumnOrder, this.contextMenu);
                 this.alignmentsDirty = false;
                 return;
             }
@@ -377,21 +377,21 @@ internal sealed partial class ProjectExplorerForm : Form
             {
                 // The corridor page combo, page names and dependent lists are emptied before the
                 // corridors are refilled, so no entries from the previous selection remain.
-                this.bottomCombo.SelectedIndex = -1;
-                this.bottomCombo.Items.Clear();
+                this.cbCorridorCodeFilter.SelectedIndex = -1;
+                this.cbCorridorCodeFilter.Items.Clear();
                 this.pageNames = new string[0];
-                this.MainListView.Items.Clear();
-                this.auxList.Items.Clear();
+                this.lvCorridorPoints.Items.Clear();
+                this.lvCorridorLines.Items.Clear();
                 string text13;
-                if (sourceList != this.alignmentsList)
+                if (sourceList != this.lvCorridors)
                 {
-                    text13 = this.GetSingleSelectedName(this.alignmentsList);
+                    text13 = this.GetSingleSelectedName(this.lvCorridors);
                 }
                 else
                 {
                     text13 = selectedName;
                 }
-                this.PopulateCorridors(false, this.alignmentsList, this.corridorList, text13, this.displayOptions.Widths1);
+                this.PopulateCorridors(false, this.lvCorridors, this.lvCorridorRegions, text13, this.displayOptions.Widths1);
                 this.corridorsDirty = false;
             }
             return;
@@ -401,15 +401,15 @@ internal sealed partial class ProjectExplorerForm : Form
             if (this.pointsDirty)
             {
                 string text14;
-                if (sourceList != this.PointGroupsList)
+                if (sourceList != this.lvPointGroups)
                 {
-                    text14 = this.GetSingleSelectedName(this.PointGroupsList);
+                    text14 = this.GetSingleSelectedName(this.lvPointGroups);
                 }
                 else
                 {
                     text14 = selectedName;
                 }
-                this.FillPointGroups(false, this.PointGroupsList, this.PointGroupDetailList, text14, this.displayOptions.Widths8);
+                this.FillPointGroups(false, this.lvPointGroups, this.lvCogoPoints, text14, this.displayOptions.Widths8);
                 this.pointsDirty = false;
             }
             return;
@@ -421,15 +421,15 @@ internal sealed partial class ProjectExplorerForm : Form
             if (this.showTooltips)
             {
                 string text15;
-                if (sourceList != this.FeatureLineList)
+                if (sourceList != this.lvSurfaces)
                 {
-                    text15 = this.GetSingleSelectedName(this.FeatureLineList);
+                    text15 = this.GetSingleSelectedName(this.lvSurfaces);
                 }
                 else
                 {
                     text15 = selectedName;
                 }
-                this.PopulateSurfaceListView(false, this.FeatureLineList, this.DetailList, text15, this.displayOptions.Widths5, this.ItemContextMenu);
+                this.PopulateSurfaceListView(false, this.lvSurfaces, this.lvTriangles, text15, this.displayOptions.Widths5, this.ItemContextMenu);
                 this.showTooltips = false;
             }
             return;
@@ -451,17 +451,17 @@ internal sealed partial class ProjectExplorerForm : Form
             // the active ids are redrawn.
             if (this.ghostMode)
             {
-                this.footerCombo.Enabled = true;
+                this.cbFilterPipesAndStructures.Enabled = true;
                 string text16;
-                if (sourceList != this.FeatureLinePointList)
+                if (sourceList != this.lvPipeNetworks)
                 {
-                    text16 = this.GetSingleSelectedName(this.FeatureLinePointList);
+                    text16 = this.GetSingleSelectedName(this.lvPipeNetworks);
                 }
                 else
                 {
                     text16 = selectedName;
                 }
-                this.AddNetworkItems(false, this.FeatureLinePointList, text16, this.displayOptions.Widths14);
+                this.AddNetworkItems(false, this.lvPipeNetworks, text16, this.displayOptions.Widths14);
                 this.ghostMode = false;
                 return;
             }
@@ -475,15 +475,15 @@ internal sealed partial class ProjectExplorerForm : Form
             if (this.lockAspect)
             {
                 string text17;
-                if (sourceList != this.CorridorListView)
+                if (sourceList != this.lvSampleLineGroups)
                 {
-                    text17 = this.GetSingleSelectedName(this.CorridorListView);
+                    text17 = this.GetSingleSelectedName(this.lvSampleLineGroups);
                 }
                 else
                 {
                     text17 = selectedName;
                 }
-                this.LoadSampleLineGroups(false, this.CorridorListView, text17, this.displayOptions.Widths17);
+                this.LoadSampleLineGroups(false, this.lvSampleLineGroups, text17, this.displayOptions.Widths17);
                 this.lockAspect = false;
                 return;
             }
@@ -494,19 +494,19 @@ internal sealed partial class ProjectExplorerForm : Form
         {
             if (this.blocksDirty)
             {
-                // EditorList is emptied before the block lists are refilled, so it never shows a
+                // lvBlockAttributes is emptied before the block lists are refilled, so it never shows a
                 // block from the old fill.
-                this.EditorList.Items.Clear();
+                this.lvBlockAttributes.Items.Clear();
                 string text18;
-                if (sourceList != this.SourceList)
+                if (sourceList != this.lvBlockTableRecords)
                 {
-                    text18 = this.GetSingleSelectedName(this.SourceList);
+                    text18 = this.GetSingleSelectedName(this.lvBlockTableRecords);
                 }
                 else
                 {
                     text18 = selectedName;
                 }
-                this.PopulateBlockList(false, this.SourceList, this.TargetList, text18, this.displayOptions.Widths20);
+                this.PopulateBlockList(false, this.lvBlockTableRecords, this.lvBlockReferences, text18, this.displayOptions.Widths20);
                 this.blocksDirty = false;
             }
             return;
@@ -516,15 +516,15 @@ internal sealed partial class ProjectExplorerForm : Form
             if (this.assembliesDirty)
             {
                 string text19;
-                if (sourceList != this.assemblyListView)
+                if (sourceList != this.lvAssemblies)
                 {
-                    text19 = this.GetSingleSelectedName(this.assemblyListView);
+                    text19 = this.GetSingleSelectedName(this.lvAssemblies);
                 }
                 else
                 {
                     text19 = selectedName;
                 }
-                this.PopulateAssemblyList(false, this.assemblyListView, this.auxListView, text19, this.displayOptions.Widths23);
+                this.PopulateAssemblyList(false, this.lvAssemblies, this.lvSubAssemblies, text19, this.displayOptions.Widths23);
                 this.assembliesDirty = false;
                 return;
             }
@@ -540,15 +540,15 @@ internal sealed partial class ProjectExplorerForm : Form
             if (this.hasChanges2)
             {
                 string text20;
-                if (sourceList != this.GroupList)
+                if (sourceList != this.lvObjectSets)
                 {
-                    text20 = this.GetSingleSelectedName(this.GroupList);
+                    text20 = this.GetSingleSelectedName(this.lvObjectSets);
                 }
                 else
                 {
                     text20 = selectedName;
                 }
-                this.PopulateGroupItems(false, this.GroupList, text20);
+                this.PopulateGroupItems(false, this.lvObjectSets, text20);
                 this.hasChanges2 = false;
                 return;
             }
@@ -562,8 +562,8 @@ internal sealed partial class ProjectExplorerForm : Form
     }
 
     /// <summary>
-    /// Walks SetNames in enumeration order and pairs the n-th entry with GroupList.Items[n].
-    /// GroupList must hold at least as many items as SetNames, in the same order, or the indexer
+    /// Walks SetNames in enumeration order and pairs the n-th entry with lvObjectSets.Items[n].
+    /// lvObjectSets must hold at least as many items as SetNames, in the same order, or the indexer
     /// throws.
     /// </summary>
     private void AssignItemImages()
@@ -573,7 +573,7 @@ internal sealed partial class ProjectExplorerForm : Form
         {
             num++;
             int index = num;
-            ListViewItem listViewItem = this.GroupList.Items[index];
+            ListViewItem listViewItem = this.lvObjectSets.Items[index];
             if (listViewItem != null)
             {
                 List<string> list;

@@ -22,13 +22,13 @@ internal sealed partial class ProjectExplorerForm : Form
     private void HandleEditRequest(object sender, EventArgs e)
     {
         Document document = AcadApplication.DocumentManager.MdiActiveDocument;
-        ListView list = BaselineListView;
+        ListView list = lvStructures;
 
         // Both selected names are captured before any edit, because the refresh at the end
         // rebuilds the lists and would otherwise lose the selection to restore.
-        string selectedPrimary = GetSingleSelectedName(PrimaryList);
+        string selectedPrimary = GetSingleSelectedName(lvPipes);
 
-        string selectedBaseline = GetSingleSelectedName(BaselineListView);
+        string selectedBaseline = GetSingleSelectedName(lvStructures);
         int columnIndex = ListViewHelpers.GetHitSubItemIndex(list);
         // A negative index means the click hit no sub-item, so there is nothing to edit.
         if (columnIndex < 0)

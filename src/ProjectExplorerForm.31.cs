@@ -27,10 +27,10 @@ sealed partial class ProjectExplorerForm : Form
 		string text;
 		bool renamed;
 		var document = Autodesk.AutoCAD.ApplicationServices.Core.Application.DocumentManager.MdiActiveDocument;
-		var list = PrimaryList;
+		var list = lvPipes;
 
-		primaryName = GetSingleSelectedName(PrimaryList);
-		baselineName = GetSingleSelectedName(BaselineListView);
+		primaryName = GetSingleSelectedName(lvPipes);
+		baselineName = GetSingleSelectedName(lvStructures);
 		column = ListViewHelpers.GetHitSubItemIndex(list);
 		if (column < 0)
 			return;
@@ -255,7 +255,7 @@ sealed partial class ProjectExplorerForm : Form
 				if (pipe == null)
 					return;
 
-				var plonId = GetSingleSelectedObjectId(FeatureLinePointList);
+				var plonId = GetSingleSelectedObjectId(lvPipeNetworks);
 				var avaS = SurfaceDescriber.GetStructureNames(tr, plonId);
 
 				// With no structures there is nothing to choose, so the pipe is left unchanged and
@@ -343,7 +343,7 @@ sealed partial class ProjectExplorerForm : Form
 		string title;
 		ObjectId objectId;
 		BlockProperty property;
-		var list = TargetList;
+		var list = lvBlockReferences;
 		int hit = ListViewHelpers.GetHitSubItemIndex(list), column = hit;
 		if (column < 0)
 			return;
@@ -371,7 +371,7 @@ sealed partial class ProjectExplorerForm : Form
 		}
 
 		if (result == DialogResult.OK)
-			PopulateEntityList(false, SourceList, TargetList, GetSingleSelectedName(list), displayOptions.Widths21);
+			PopulateEntityList(false, lvBlockTableRecords, lvBlockReferences, GetSingleSelectedName(list), displayOptions.Widths21);
 	}
 	internal void UpdatePreviewSizes()
 	{
@@ -388,7 +388,7 @@ sealed partial class ProjectExplorerForm : Form
 		DialogResult result;
 		string text;
 		bool renamed;
-		var list = CorridorListView;
+		var list = lvSampleLineGroups;
 		var hit = ListViewHelpers.GetHitSubItemIndex(list); int column = hit;
 		if (column < 0)
 			return;
@@ -418,6 +418,6 @@ sealed partial class ProjectExplorerForm : Form
 
 		// The list reloads only when the rename succeeded, reselecting the edited entry by name.
 		if (result == DialogResult.OK)
-			LoadSampleLineGroups(false, CorridorListView, GetSingleSelectedName(CorridorListView), displayOptions.Widths17);
+			LoadSampleLineGroups(false, lvSampleLineGroups, GetSingleSelectedName(lvSampleLineGroups), displayOptions.Widths17);
 	}
 }

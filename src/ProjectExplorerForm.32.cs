@@ -16,7 +16,7 @@ internal sealed partial class ProjectExplorerForm : Form
 
     private void EditSampleLine(object sender, EventArgs e)
     {
-        ListView listView = SectionListView;
+        ListView listView = lvSampleLines;
         int column = ListViewHelpers.GetHitSubItemIndex(listView);
         if (column < 0)
             return;
@@ -80,17 +80,17 @@ internal sealed partial class ProjectExplorerForm : Form
         // Result is OK only after a successful rename or style change, so the list is reloaded
         // only when something was actually edited, keeping the same row selected by name.
         if (result == DialogResult.OK)
-            LoadAlignmentSections(false, CorridorListView, SectionListView, true, ref profileEntriesByObject, GetSingleSelectedName(listView), displayOptions.Widths18);
+            LoadAlignmentSections(false, lvSampleLineGroups, lvSampleLines, true, ref profileEntriesByObject, GetSingleSelectedName(listView), displayOptions.Widths18);
     }
 
     /// <summary>
-    /// Handles edits for whatever object type fills FeatureLineList2: alignments and profiles,
+    /// Handles edits for whatever object type fills lvSiteContent: alignments and profiles,
     /// feature lines, or parcels. The column Tag is read as a different enum for each type, so the
     /// Tag values must line up with the column set currently shown.
     /// </summary>
     private void EditPartParameter(object sender, EventArgs e)
     {
-        ListView listView = FeatureLineList2;
+        ListView listView = lvSiteContent;
         int column = ListViewHelpers.GetHitSubItemIndex(listView);
         if (column < 0)
             return;
@@ -107,7 +107,7 @@ internal sealed partial class ProjectExplorerForm : Form
             DBObject dbObject = transaction.GetObject(objectId, OpenMode.ForWrite);
             // The tree node Tag is cast to ObjectId; this assumes the selected project node is the
             // site the list was filled from. Site is null when it is not a Site.
-            Site site = transaction.GetObject((ObjectId)projectTree.SelectedNode.Tag, OpenMode.ForWrite) as Site;
+            Site site = transaction.GetObject((ObjectId)tvSites.SelectedNode.Tag, OpenMode.ForWrite) as Site;
             Alignment alignment = dbObject as Alignment;
             Profile profile = dbObject as Profile;
 
@@ -168,7 +168,7 @@ internal sealed partial class ProjectExplorerForm : Form
                 if (result == DialogResult.OK)
                 {
                     transaction.Commit();
-                    AddFeatureLineItems(false, FeatureLineList2, GetSingleSelectedName(listView), displayOptions.Widths10);
+                    AddFeatureLineItems(false, lvSiteContent, GetSingleSelectedName(listView), displayOptions.Widths10);
                 }
                 return;
             }
@@ -223,7 +223,7 @@ internal sealed partial class ProjectExplorerForm : Form
                 if (result == DialogResult.OK)
                 {
                     transaction.Commit();
-                    AddParcelItems(false, FeatureLineList2, GetSingleSelectedName(listView), displayOptions.Widths11);
+                    AddParcelItems(false, lvSiteContent, GetSingleSelectedName(listView), displayOptions.Widths11);
                 }
                 return;
             }

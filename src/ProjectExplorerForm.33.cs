@@ -49,7 +49,7 @@ internal sealed partial class ProjectExplorerForm : Form {
 	private void OnSecondNoOp(object sender, EventArgs e) { }
 	private void ClearNetworkTip(object sender, EventArgs e) => ItemToolTip.SetToolTip(sender as ListView, string.Empty);
 	private void OnThirdNoOp(object sender, EventArgs e) { }
-	private void ClearSampleLineTip(object sender, EventArgs e) => ItemToolTip.SetToolTip(BaselineListView, string.Empty);
+	private void ClearSampleLineTip(object sender, EventArgs e) => ItemToolTip.SetToolTip(lvStructures, string.Empty);
 	/// <summary>
 	/// Suppressing the key press stops Enter from reaching the control as a character.
 	/// </summary>
@@ -70,7 +70,7 @@ internal sealed partial class ProjectExplorerForm : Form {
 	private void ApplyDryRunSetting(object sender, EventArgs e) {
 		preferenceOptions.LockNetworkView = dryRunButton.Checked;
 		if (preferenceOptions.LockNetworkView) {
-			ObjectId entityId = GetSingleSelectedObjectId(PrimaryList);
+			ObjectId entityId = GetSingleSelectedObjectId(lvPipes);
 			RefreshDropDownLabels(entityId);
 		}
 		FirstDropDown.Enabled = !preferenceOptions.LockNetworkView;
@@ -99,16 +99,16 @@ internal sealed partial class ProjectExplorerForm : Form {
 			break;
 		}
 	}
-	private void RefreshSelectedLists(object sender, EventArgs e) => PopulateSelectionList(false, TargetList, EditorList, GetSingleSelectedName(EditorList), displayOptions.Widths22);
+	private void RefreshSelectedLists(object sender, EventArgs e) => PopulateSelectionList(false, lvBlockReferences, lvBlockAttributes, GetSingleSelectedName(lvBlockAttributes), displayOptions.Widths22);
 	/// <summary>
 	/// The editor list is emptied before the target list is rebuilt, so no entries from the
 	/// previous target selection remain.
 	/// </summary>
 	private void RebuildSelectedList(object sender, EventArgs e) {
-		EditorList.BeginUpdate();
-		EditorList.Items.Clear();
-		EditorList.EndUpdate();
-		PopulateEntityList(false, SourceList, TargetList, GetSingleSelectedName(TargetList), displayOptions.Widths21);
+		lvBlockAttributes.BeginUpdate();
+		lvBlockAttributes.Items.Clear();
+		lvBlockAttributes.EndUpdate();
+		PopulateEntityList(false, lvBlockTableRecords, lvBlockReferences, GetSingleSelectedName(lvBlockReferences), displayOptions.Widths21);
 	}
 	/// <summary>
 	/// Each control has its own form-width threshold. For example, at a width of 500 the profile
@@ -117,7 +117,7 @@ internal sealed partial class ProjectExplorerForm : Form {
 	/// threshold show only their images.
 	/// </summary>
 	private void ApplyResponsiveLayout(object sender, EventArgs e) {
-		profileComboBox.Visible = this.Width > 750;
+		cbGroupAlignmentEntities.Visible = this.Width > 750;
 		browseButton.Visible = this.Width > 650;
 		exportButton.Visible = this.Width > 525;
 		closeButton.Visible = heightNumeric.Visible = heightLabel.Visible = this.Width > 400;
@@ -246,7 +246,7 @@ internal sealed partial class ProjectExplorerForm : Form {
 	/// </summary>
 	private void StartTimerForAlignmentLists(object sender, EventArgs e) {
 		projectTimer.Start();
-		projectTimer.Tag = new ListView[] { FeatureLineList, DetailList };
+		projectTimer.Tag = new ListView[] { lvSurfaces, lvTriangles };
 	}
 	/// <summary>
 	/// Same pairing as the alignment lists: the first list's selection is sampled into the second
@@ -254,7 +254,7 @@ internal sealed partial class ProjectExplorerForm : Form {
 	/// </summary>
 	private void StartTimerForSurfaceLists(object sender, EventArgs e) {
 		projectTimer.Start();
-		projectTimer.Tag = new ListView[] { GridSurfaceList, SecondaryList };
+		projectTimer.Tag = new ListView[] { lvObjectSetContent, lvObjectSetDetail };
 	}
 	/// <summary>
 	/// Stop first so each Start gives exactly one tick. The Tag of the second list is cleared

@@ -109,9 +109,9 @@ internal sealed partial class ProjectExplorerForm : Form
             return;
         }
 
-        // GroupList must have a selected item, and its index together with the list index must
+        // lvObjectSets must have a selected item, and its index together with the list index must
         // point into objectSets, which mirrors both lists.
-        int parentIndex = GroupList.SelectedItems[0].Index;
+        int parentIndex = lvObjectSets.SelectedItems[0].Index;
         int i = lv.SelectedItems[0].Index;
         ObjectId objId = (ObjectId)lv.SelectedItems[0].Tag;
 
@@ -238,12 +238,12 @@ internal sealed partial class ProjectExplorerForm : Form
 
     private void OnItemListMouseDown(object sender, MouseEventArgs e)
     {
-        ListViewHelpers.ShowContextMenuOnRightClick(e, GridSurfaceList);
+        ListViewHelpers.ShowContextMenuOnRightClick(e, lvObjectSetContent);
     }
 
     private void OnSecondaryListMouseDown(object sender, MouseEventArgs e)
     {
-        ListViewHelpers.ShowContextMenuOnRightClick(e, SecondaryList);
+        ListViewHelpers.ShowContextMenuOnRightClick(e, lvObjectSetDetail);
     }
     #endregion
     #region Move Entities
@@ -253,9 +253,9 @@ internal sealed partial class ProjectExplorerForm : Form
     /// </summary>
     private void MoveEntryUp(ListView lv)
     {
-        if (GroupList.SelectedItems.Count != 1) return;
+        if (lvObjectSets.SelectedItems.Count != 1) return;
         if (lv.SelectedItems.Count == 0) return;
-        int parentIx = GroupList.SelectedItems[0].Index;
+        int parentIx = lvObjectSets.SelectedItems[0].Index;
         for (int i = 0; i < lv.SelectedItems.Count; i++)
         {
             ListViewItem item = lv.SelectedItems[i];
@@ -279,14 +279,14 @@ internal sealed partial class ProjectExplorerForm : Form
             objectSets[parentIx].RemoveAt(index);
             objectSets[parentIx].Insert(index - 1, set);
         }
-        RefreshSelectionDetails(false, GridSurfaceList, GroupList, tag);
+        RefreshSelectionDetails(false, lvObjectSetContent, lvObjectSets, tag);
     }
 
     private void MoveEntryDown(ListView lv)
     {
-        if (GroupList.SelectedItems.Count != 1) return;
+        if (lvObjectSets.SelectedItems.Count != 1) return;
         if (lv.SelectedItems.Count == 0) return;
-        int parentIx = GroupList.SelectedItems[0].Index;
+        int parentIx = lvObjectSets.SelectedItems[0].Index;
         for (int i = 0; i < lv.SelectedItems.Count; i++)
         {
             ListViewItem item = lv.SelectedItems[i];
@@ -310,7 +310,7 @@ internal sealed partial class ProjectExplorerForm : Form
             objectSets[parentIx].RemoveAt(index);
             objectSets[parentIx].Insert(index + 1, set);
         }
-        RefreshSelectionDetails(false, GridSurfaceList, GroupList, tag);
+        RefreshSelectionDetails(false, lvObjectSetContent, lvObjectSets, tag);
     }
     #endregion
 
@@ -322,14 +322,14 @@ internal sealed partial class ProjectExplorerForm : Form
     {
         if (AcadApp.DocumentManager.MdiActiveDocument == null) return;
         if (AcadApp.DocumentManager.Count == 0) return;
-        if (GroupList.SelectedItems.Count != 1) return;
-        if (GridSurfaceList.SelectedItems.Count != 1) return;
+        if (lvObjectSets.SelectedItems.Count != 1) return;
+        if (lvObjectSetContent.SelectedItems.Count != 1) return;
 
-        int parentIx = GroupList.SelectedItems[0].Index;
-        int index = GridSurfaceList.SelectedItems[0].Index;
+        int parentIx = lvObjectSets.SelectedItems[0].Index;
+        int index = lvObjectSetContent.SelectedItems[0].Index;
         // The view is redrawn only when RemoveEntryAt reports that it removed something, which
         // avoids rebuilding the lists on each idle tick.
         if (RemoveEntryAt(parentIx, index))
-            RefreshSelectionDetails(false, GridSurfaceList, GroupList, "");
+            RefreshSelectionDetails(false, lvObjectSetContent, lvObjectSets, "");
     }
 }

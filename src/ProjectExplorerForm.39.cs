@@ -19,9 +19,9 @@ internal sealed partial class ProjectExplorerForm : Form
     private void RefreshSelectionDetails(bool firingEvent, ListView list, ListView listB, string listASelectedItemName)
     {
       // The secondary list is emptied on every refresh, including when no single set is selected.
-      SecondaryList.BeginUpdate();
-      SecondaryList.Items.Clear();
-      SecondaryList.EndUpdate();
+      lvObjectSetDetail.BeginUpdate();
+      lvObjectSetDetail.Items.Clear();
+      lvObjectSetDetail.EndUpdate();
 
       // Detach the key handlers of every item kind; they are attached again below
       list.KeyDown -= new KeyEventHandler(ForwardPointsKeyDownAlt);

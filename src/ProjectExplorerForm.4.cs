@@ -143,8 +143,8 @@ internal sealed partial class ProjectExplorerForm : System.Windows.Forms.Form
         bottomButtonSix.CheckedChanged += OnPanelToggleChanged;
         gridButtonSix.CheckedChanged += OnToggleSidePanel;
         autoUpdateCheck.CheckedChanged += OnCollapseToggled;
-        profileComboBox.SelectedIndexChanged += OnProfileComboChanged;
-        footerCombo.SelectedIndexChanged += OnViewModeChanged;
+        cbGroupAlignmentEntities.SelectedIndexChanged += OnProfileComboChanged;
+        cbFilterPipesAndStructures.SelectedIndexChanged += OnViewModeChanged;
 
         // showTips is only overwritten when the ShowTips value exists. With no key or value it
         // keeps its current field value.
@@ -275,23 +275,23 @@ internal sealed partial class ProjectExplorerForm : System.Windows.Forms.Form
         LV = null;
         listViewItemText = "";
         if (mainTabs.SelectedTab == blocksTab)
-            LV = dimensionBlockList;
+            LV = lvAlignments;
         if (mainTabs.SelectedTab == layersTab)
-            LV = FeatureLineList;
+            LV = lvSurfaces;
         if (mainTabs.SelectedTab == gridTab)
-            LV = assemblyListView;
+            LV = lvAssemblies;
         if (mainTabs.SelectedTab == tablesTab)
-            LV = FeatureLinePointList;
+            LV = lvPipeNetworks;
         if (mainTabs.SelectedTab == sampleLinesTab)
-            LV = CorridorListView;
+            LV = lvSampleLineGroups;
         if (mainTabs.SelectedTab == filesTab)
-            LV = alignmentsList;
+            LV = lvCorridors;
         if (mainTabs.SelectedTab == textTab)
-            LV = PointGroupsList;
+            LV = lvPointGroups;
         if (mainTabs.SelectedTab == projectTab)
-            LV = SourceList;
+            LV = lvBlockTableRecords;
         if (mainTabs.SelectedTab == objectSetTab)
-            LV = GroupList;
+            LV = lvObjectSets;
         if (LV != null)
             listViewItemText = GetSingleSelectedName(LV);
 

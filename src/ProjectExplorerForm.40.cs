@@ -15,7 +15,7 @@ internal sealed partial class ProjectExplorerForm : Form
   #region ListViewItem Selection
 
   /// <summary>
-  /// Rebuilds the detail list for the one object selected in GroupList and GridSurfaceList. It
+  /// Rebuilds the detail list for the one object selected in lvObjectSets and lvObjectSetContent. It
   /// clears the list first, so an empty list is left when no single object is chosen.
   /// </summary>
   private void RefreshDetailView(bool UpdateColumnWidth)
@@ -24,76 +24,76 @@ internal sealed partial class ProjectExplorerForm : Form
       AcadApplication.DocumentManager.MdiActiveDocument;
 
     ListView.ListViewItemCollection viewItems = 
-      SecondaryList.Items;
+      lvObjectSetDetail.Items;
 
     viewItems.Clear();
-    SecondaryList.Tag = null;
+    lvObjectSetDetail.Tag = null;
 
     // Every key and selection handler any branch below may attach is detached here first. Without
     // this, moving from one object type to another would stack handlers and fire several of them
     // per keystroke. Removing a handler that was never attached does nothing, so detaching all of
     // them is harmless.
-    SecondaryList.KeyDown -= 
+    lvObjectSetDetail.KeyDown -= 
       (ExpandSidebarItems);
 
-    SecondaryList.KeyDown -=
+    lvObjectSetDetail.KeyDown -=
       (ExpandPrimaryTree);
 
-    SecondaryList.KeyDown -=
+    lvObjectSetDetail.KeyDown -=
       (SelectListNode);
 
-    SecondaryList.KeyDown -=
+    lvObjectSetDetail.KeyDown -=
       (ApplySelectedPointsWithCtrl);
 
-    SecondaryList.KeyDown -=
+    lvObjectSetDetail.KeyDown -=
       (SelectKeyedPoints);
 
-    SecondaryList.KeyDown -=
+    lvObjectSetDetail.KeyDown -=
       (SelectTaggedItem);
 
-    SecondaryList.KeyDown -=
+    lvObjectSetDetail.KeyDown -=
       (PassKeyDownToPanel);
 
-    SecondaryList.KeyDown -=
+    lvObjectSetDetail.KeyDown -=
       (HandleDetailKeyDown);
 
-    SecondaryList.KeyDown -=
+    lvObjectSetDetail.KeyDown -=
       (PassKeyDownToToolbar);
 
-    SecondaryList.KeyDown -=
+    lvObjectSetDetail.KeyDown -=
       (CommitListSelectionOnKey);
 
-    SecondaryList.KeyUp -=
+    lvObjectSetDetail.KeyUp -=
       (DeselectKeyedPoints);
 
-    SecondaryList.KeyUp -=
+    lvObjectSetDetail.KeyUp -=
       (CollapseSidebarItems);
 
-    SecondaryList.KeyUp -=
+    lvObjectSetDetail.KeyUp -=
       (CollapsePrimaryTree);
 
-    SecondaryList.KeyUp -=
+    lvObjectSetDetail.KeyUp -=
       (DeselectListNode);
 
-    SecondaryList.KeyUp -=
+    lvObjectSetDetail.KeyUp -=
       (ApplySelectedPoints);
 
-    SecondaryList.KeyUp -=
+    lvObjectSetDetail.KeyUp -=
       (DeselectTaggedItem);
 
-    SecondaryList.KeyUp -=
+    lvObjectSetDetail.KeyUp -=
       (PassKeyUpToPanel);
 
-    SecondaryList.KeyUp -=
+    lvObjectSetDetail.KeyUp -=
       (HandleDetailKeyUp);
 
-    SecondaryList.KeyUp -=
+    lvObjectSetDetail.KeyUp -=
       (PassKeyUpToToolbar);
 
-    SecondaryList.KeyUp -=
+    lvObjectSetDetail.KeyUp -=
       (CommitListSelectionOnKeyAlt);
 
-    SecondaryList.SelectedIndexChanged -=
+    lvObjectSetDetail.SelectedIndexChanged -=
       (StartTimerForSurfaceLists);
 
     // Both buttons start disabled. Only the alignment branch and the corridor branch turn one back
@@ -104,17 +104,17 @@ internal sealed partial class ProjectExplorerForm : Form
 
     // The detail list is shown only when exactly one set and exactly one object are selected. With
     // none or several selected, the list stays cleared.
-    if (GroupList.SelectedItems.Count != 1 || GridSurfaceList.SelectedItems.Count != 1)
+    if (lvObjectSets.SelectedItems.Count != 1 || lvObjectSetContent.SelectedItems.Count != 1)
     {
       return;
     }
 
     ObjectId objectId;
     int selectedGroupIndex = 
-      GroupList.SelectedItems[0].Index;
+      lvObjectSets.SelectedItems[0].Index;
 
     int selectedItemIndex = 
-      GridSurfaceList.SelectedItems[0].Index;
+      lvObjectSetContent.SelectedItems[0].Index;
 
     // Key holds the object's ObjectId. Value holds a text payload that the alignment and corridor
     // branches parse.
@@ -231,8 +231,8 @@ internal sealed partial class ProjectExplorerForm : Form
       BuildProfileList
       (
         UpdateColumnWidth, 
-        GridSurfaceList, 
-        SecondaryList, 
+        lvObjectSetContent, 
+        lvObjectSetDetail, 
         alignmentObjectId,
         ref specifiedFormatValues, 
         ref specifiedFormatValuesKeys, 
@@ -246,10 +246,10 @@ internal sealed partial class ProjectExplorerForm : Form
         ref pointCodeStatus
       );
 
-      SecondaryList.KeyDown +=
+      lvObjectSetDetail.KeyDown +=
         ExpandSidebarItems;
 
-      SecondaryList.KeyUp +=
+      lvObjectSetDetail.KeyUp +=
         CollapseSidebarItems;
     }
     else if (assembly != null)
@@ -257,15 +257,15 @@ internal sealed partial class ProjectExplorerForm : Form
       BuildAssemblyTree
       (
         UpdateColumnWidth, 
-        GridSurfaceList, 
-        SecondaryList, 
+        lvObjectSetContent, 
+        lvObjectSetDetail, 
         "", 
         new int[displayOptions.Widths24.Length]
       );
-      SecondaryList.KeyDown +=
+      lvObjectSetDetail.KeyDown +=
         HandleDetailKeyDown;
 
-      SecondaryList.KeyUp +=
+      lvObjectSetDetail.KeyUp +=
         HandleDetailKeyUp;
     }
     else if (corridor != null)
@@ -287,8 +287,8 @@ internal sealed partial class ProjectExplorerForm : Form
       FillCorridorItems
       (
         UpdateColumnWidth,
-        GridSurfaceList,
-        SecondaryList,
+        lvObjectSetContent,
+        lvObjectSetDetail,
         entries,
         0,
         3,
@@ -300,10 +300,10 @@ internal sealed partial class ProjectExplorerForm : Form
         false
       );
 
-      SecondaryList.KeyDown +=
+      lvObjectSetDetail.KeyDown +=
         SelectTaggedItem;
 
-      SecondaryList.KeyUp +=
+      lvObjectSetDetail.KeyUp +=
         DeselectTaggedItem;
     }
     else if (pointGroup != null)
@@ -339,18 +339,18 @@ internal sealed partial class ProjectExplorerForm : Form
         UpdateColumnWidth, 
         displayOptions.Width5,
         0,
-        GridSurfaceList,
-        SecondaryList, 
+        lvObjectSetContent,
+        lvObjectSetDetail, 
         "", 
         pointRows, 
         pointKeys, 
         displayOptions.Widths9
       );
 
-      SecondaryList.KeyDown +=
+      lvObjectSetDetail.KeyDown +=
         SelectListNode;
 
-      SecondaryList.KeyUp +=
+      lvObjectSetDetail.KeyUp +=
         DeselectListNode;
 
     }
@@ -385,8 +385,8 @@ internal sealed partial class ProjectExplorerForm : Form
             UpdateColumnWidth, 
             displayOptions.Count5,
             0,
-            GridSurfaceList,
-            SecondaryList, 
+            lvObjectSetContent,
+            lvObjectSetDetail, 
             tinSurfaceDictionary, 
             valueIndexes
           );
@@ -408,8 +408,8 @@ internal sealed partial class ProjectExplorerForm : Form
             UpdateColumnWidth,
             displayOptions.Count5,
             0,
-            GridSurfaceList,
-            SecondaryList,
+            lvObjectSetContent,
+            lvObjectSetDetail,
             tinVolumeSurfaceDictionary,
             valueIndexes
           );
@@ -431,8 +431,8 @@ internal sealed partial class ProjectExplorerForm : Form
             UpdateColumnWidth,
             displayOptions.Count5,
             0,
-            GridSurfaceList,
-            SecondaryList,
+            lvObjectSetContent,
+            lvObjectSetDetail,
             gridSurfaceDictionary,
             valueIndexes
           );
@@ -454,8 +454,8 @@ internal sealed partial class ProjectExplorerForm : Form
             UpdateColumnWidth,
             displayOptions.Count5,
             0,
-            GridSurfaceList,
-            SecondaryList,
+            lvObjectSetContent,
+            lvObjectSetDetail,
             gridVolumeSurfaceDictionary,
             valueIndexes
           );
@@ -463,13 +463,13 @@ internal sealed partial class ProjectExplorerForm : Form
 
         // The surface handlers are attached after the rows are filled. This way, filling the list
         // does not fire StartTimerForSurfaceLists.
-        SecondaryList.SelectedIndexChanged +=
+        lvObjectSetDetail.SelectedIndexChanged +=
           StartTimerForSurfaceLists;
 
-        SecondaryList.KeyDown +=
+        lvObjectSetDetail.KeyDown +=
           SelectKeyedPoints;
 
-        SecondaryList.KeyUp +=
+        lvObjectSetDetail.KeyUp +=
           DeselectKeyedPoints;
       }
     }
@@ -478,15 +478,15 @@ internal sealed partial class ProjectExplorerForm : Form
       AddFeatureLinePoints
       (
         UpdateColumnWidth,
-        GridSurfaceList,
-        SecondaryList,
+        lvObjectSetContent,
+        lvObjectSetDetail,
         new int[displayOptions.Widths12.Length]
       );
 
-      SecondaryList.KeyDown += 
+      lvObjectSetDetail.KeyDown += 
         ApplySelectedPointsWithCtrl;
 
-      SecondaryList.KeyUp +=
+      lvObjectSetDetail.KeyUp +=
         ApplySelectedPoints;
     }
     else if (parcel != null)
@@ -494,12 +494,12 @@ internal sealed partial class ProjectExplorerForm : Form
       AddParcelPoints
       (
         UpdateColumnWidth, 
-        GridSurfaceList, 
-        SecondaryList
+        lvObjectSetContent, 
+        lvObjectSetDetail
       );
-      SecondaryList.KeyDown += 
+      lvObjectSetDetail.KeyDown += 
         (ApplySelectedPointsWithCtrl);
-      SecondaryList.KeyUp += 
+      lvObjectSetDetail.KeyUp += 
         (ApplySelectedPoints);
     }
     else if (blockTableRecord != null)
@@ -507,14 +507,14 @@ internal sealed partial class ProjectExplorerForm : Form
       PopulateEntityList
       (
         UpdateColumnWidth,
-        GridSurfaceList,
-        SecondaryList,
+        lvObjectSetContent,
+        lvObjectSetDetail,
         "",
         new int[displayOptions.Widths21.Length]
       );
-      SecondaryList.KeyDown +=
+      lvObjectSetDetail.KeyDown +=
         (CommitListSelectionOnKey);
-      SecondaryList.KeyUp += 
+      lvObjectSetDetail.KeyUp += 
         (CommitListSelectionOnKeyAlt);
     }
     else if (network != null)
@@ -522,14 +522,14 @@ internal sealed partial class ProjectExplorerForm : Form
       CollectStructureItems(
         ObjectId.Null,
         UpdateColumnWidth,
-        GridSurfaceList,
-        SecondaryList,
+        lvObjectSetContent,
+        lvObjectSetDetail,
         new int[displayOptions.Indexes16.Length],
         ""
       );
-      SecondaryList.KeyDown +=
+      lvObjectSetDetail.KeyDown +=
         (PassKeyDownToPanel);
-      SecondaryList.KeyUp += 
+      lvObjectSetDetail.KeyUp += 
         (PassKeyUpToPanel);
     }
     else
@@ -546,17 +546,17 @@ internal sealed partial class ProjectExplorerForm : Form
 
         LoadAlignmentSections(
           UpdateColumnWidth, 
-          GridSurfaceList, 
-          SecondaryList, 
+          lvObjectSetContent, 
+          lvObjectSetDetail, 
           false, 
           ref sectionPoints, 
           "", 
           new int[displayOptions.Indexes18.Length]
         );
-        SecondaryList.KeyDown += 
+        lvObjectSetDetail.KeyDown += 
           (PassKeyDownToToolbar);
 
-        SecondaryList.KeyUp += 
+        lvObjectSetDetail.KeyUp += 
           (PassKeyUpToToolbar);
       }
     }

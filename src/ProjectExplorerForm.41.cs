@@ -17,8 +17,8 @@ internal sealed partial class ProjectExplorerForm : Form
         if (ConfirmClearSet())
         {
             AssignItemImages();
-            RefreshSelectionDetails(false, GridSurfaceList, GroupList, "");
-            GroupList.Focus();
+            RefreshSelectionDetails(false, lvObjectSetContent, lvObjectSets, "");
+            lvObjectSets.Focus();
         }
         // Runs whether or not the set was cleared, so the toolbar state is refreshed even after a
         // declined prompt.
@@ -28,8 +28,8 @@ internal sealed partial class ProjectExplorerForm : Form
     bool ConfirmClearSet()
     {
         if (Application.DocumentManager.MdiActiveDocument == null || Application.DocumentManager.Count == 0) return false;
-        if (GroupList.SelectedItems.Count != 1 || GridSurfaceList.SelectedItems.Count != 1) return false;
-        int iListIndex = GroupList.SelectedItems[0].Index;
+        if (lvObjectSets.SelectedItems.Count != 1 || lvObjectSetContent.SelectedItems.Count != 1) return false;
+        int iListIndex = lvObjectSets.SelectedItems[0].Index;
         // An empty set is not cleared and no prompt is shown; the caller then skips the image and
         // detail refresh.
         if (objectSets[iListIndex].Count == 0) return false;
@@ -46,12 +46,12 @@ internal sealed partial class ProjectExplorerForm : Form
     {
         // Tag is reset first so a selection that is not a network or sample line group shows no
         // stale object list from the previous item.
-        GridSurfaceList.Tag = null;
+        lvObjectSetContent.Tag = null;
         Document doc = Application.DocumentManager.MdiActiveDocument;
         if (doc == null) return;
         using (Transaction trans = doc.Database.TransactionManager.StartTransaction())
         {
-            ObjectId objId = GetSingleSelectedObjectId(GridSurfaceList);
+            ObjectId objId = GetSingleSelectedObjectId(lvObjectSetContent);
             if (!objId.IsNull && !objId.IsErased)
             {
                 Network network = trans.GetObject(objId, OpenMode.ForRead) as Network;
@@ -64,7 +64,7 @@ internal sealed partial class ProjectExplorerForm : Form
                     // and then all structure ids.
                     oList.AddRange(dicPipes.Keys);
                     oList.AddRange(dicStructures.Keys);
-                    GridSurfaceList.Tag = oList;
+                    lvObjectSetContent.Tag = oList;
                 }
                 // Checked independently of the Network test; an object that is neither leaves Tag
                 // null, as set at the top.
@@ -82,7 +82,7 @@ internal sealed partial class ProjectExplorerForm : Form
                             oList.Add(oId);
                         }
                     }
-                    GridSurfaceList.Tag = oList;
+                    lvObjectSetContent.Tag = oList;
                 }
             }
         }
@@ -92,12 +92,12 @@ internal sealed partial class ProjectExplorerForm : Form
     void RefreshItemSelection(object sender, EventArgs e)
     {
         if (Application.DocumentManager.MdiActiveDocument == null || Application.DocumentManager.Count == 0) return;
-        // Detached while the entry moves so the reorder does not rebuild GridSurfaceList.Tag and
+        // Detached while the entry moves so the reorder does not rebuild lvObjectSetContent.Tag and
         // the detail view; it is reattached right after, so each call adds exactly one handler
         // back.
-        GridSurfaceList.SelectedIndexChanged -= new EventHandler(OnItemSelectionChanged);
-        MoveEntryUp(GridSurfaceList);
-        GridSurfaceList.SelectedIndexChanged += new EventHandler(OnItemSelectionChanged);
+        lvObjectSetContent.SelectedIndexChanged -= new EventHandler(OnItemSelectionChanged);
+        MoveEntryUp(lvObjectSetContent);
+        lvObjectSetContent.SelectedIndexChanged += new EventHandler(OnItemSelectionChanged);
     }
 
     void UpdateItemPanel(object sender, EventArgs e)
@@ -105,9 +105,9 @@ internal sealed partial class ProjectExplorerForm : Form
         if (Application.DocumentManager.MdiActiveDocument == null || Application.DocumentManager.Count == 0) return;
         // Same detach-and-reattach as the move-up handler; removal must come before the move or
         // the handler count would grow on every click.
-        GridSurfaceList.SelectedIndexChanged -= new EventHandler(OnItemSelectionChanged);
-        MoveEntryDown(GridSurfaceList);
-        GridSurfaceList.SelectedIndexChanged += new EventHandler(OnItemSelectionChanged);
+        lvObjectSetContent.SelectedIndexChanged -= new EventHandler(OnItemSelectionChanged);
+        MoveEntryDown(lvObjectSetContent);
+        lvObjectSetContent.SelectedIndexChanged += new EventHandler(OnItemSelectionChanged);
     }
 
     bool ValidateReportSet(KeyValuePair<int, string[]> kvScriptVariables)
@@ -234,26 +234,26 @@ internal sealed partial class ProjectExplorerForm : Form
     void GenerateSelectedReport(object sender, EventArgs e)
     {
         if (Application.DocumentManager.MdiActiveDocument == null || Application.DocumentManager.Count == 0) return;
-        if (GroupList.SelectedItems.Count != 1) return;
+        if (lvObjectSets.SelectedItems.Count != 1) return;
         AssignItemImages();
         // The selected row index is used directly as the index into SetNames and objectSets, so
         // rows must line up with both lists.
-        KeyValuePair<int, string[]> kvSetName = SetNames[GroupList.SelectedItems[0].Index];
+        KeyValuePair<int, string[]> kvSetName = SetNames[lvObjectSets.SelectedItems[0].Index];
         if (kvSetName.Key != 1) return;
         CheckTrialRestriction();
         // Validation runs before the empty check, so a bad options file or folder is reported even
         // for an empty set.
-        bool b1 = ValidateReportSet(SetNames[GroupList.SelectedItems[0].Index]);
+        bool b1 = ValidateReportSet(SetNames[lvObjectSets.SelectedItems[0].Index]);
         if (!b1) return;
-        if (!HasEntries(objectSets[GroupList.SelectedItems[0].Index]))
+        if (!HasEntries(objectSets[lvObjectSets.SelectedItems[0].Index]))
         {
             MessageBox.Show("The selected Object Set contains no content. ", "ProjectExplorer for AutoCAD Civil 3D", MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
         }
         else
         {
             int iSelection = ResolveSelection();
-            List<KeyValuePair<ObjectId, string>> listOut = objectSets[GroupList.SelectedItems[0].Index];
-            KeyValuePair<int, string[]> kvScriptVariables = SetNames[GroupList.SelectedItems[0].Index];
+            List<KeyValuePair<ObjectId, string>> listOut = objectSets[lvObjectSets.SelectedItems[0].Index];
+            KeyValuePair<int, string[]> kvScriptVariables = SetNames[lvObjectSets.SelectedItems[0].Index];
             string sName = kvScriptVariables.Value[0];
             string sOptionsFilePath = kvScriptVariables.Value[2];
             string sOutputPath = kvScriptVariables.Value[3];
@@ -276,22 +276,22 @@ internal sealed partial class ProjectExplorerForm : Form
     void OnItemContextAction(object sender, EventArgs e)
     {
         if (Application.DocumentManager.MdiActiveDocument == null || Application.DocumentManager.Count == 0) return;
-        if (GroupList.SelectedItems.Count != 1 || GridSurfaceList.SelectedItems.Count != 1) return;
-        int iListIndex = GroupList.SelectedItems[0].Index;
-        int iItemIndex = GridSurfaceList.SelectedItems[0].Index;
+        if (lvObjectSets.SelectedItems.Count != 1 || lvObjectSetContent.SelectedItems.Count != 1) return;
+        int iListIndex = lvObjectSets.SelectedItems[0].Index;
+        int iItemIndex = lvObjectSetContent.SelectedItems[0].Index;
         EditEntryField(iListIndex, iItemIndex);
         refreshMethod?.Invoke(toolStrip, null);
     }
 
     void UpdateSetDetails(object sender, EventArgs e)
     {
-        if (GroupList.SelectedItems.Count != 1) return;
+        if (lvObjectSets.SelectedItems.Count != 1) return;
         // -1 is kept when the selected row has no Tag; PromptEditObjectSet receives it unchanged.
         int row = -1;
         int i = row;
-        if (GroupList.SelectedItems[0].Tag != null)
-            i = (int)GroupList.SelectedItems[0].Tag;
+        if (lvObjectSets.SelectedItems[0].Tag != null)
+            i = (int)lvObjectSets.SelectedItems[0].Tag;
         if (PromptEditObjectSet(i))
-            this.PopulateGroupItems(false, GroupList, i.ToString());
+            this.PopulateGroupItems(false, lvObjectSets, i.ToString());
     }
 }

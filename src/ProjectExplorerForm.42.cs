@@ -17,12 +17,12 @@ internal sealed partial class ProjectExplorerForm : Form
             return;
         if (Application.DocumentManager.Count == 0)
             return;
-        if (GroupList.SelectedItems.Count != 1)
+        if (lvObjectSets.SelectedItems.Count != 1)
             return;
-        if (GridSurfaceList.SelectedItems.Count != 1)
+        if (lvObjectSetContent.SelectedItems.Count != 1)
             return;
-        int osItemIndex = GroupList.SelectedItems[0].Index;
-        var ocItemIndex = GridSurfaceList.SelectedItems[0].Index;
+        int osItemIndex = lvObjectSets.SelectedItems[0].Index;
+        var ocItemIndex = lvObjectSetContent.SelectedItems[0].Index;
         EditEntry(osItemIndex, ocItemIndex);
         refreshMethod?.Invoke(toolStrip, null);
     }
@@ -98,9 +98,9 @@ internal sealed partial class ProjectExplorerForm : Form
             return;
         if (Application.DocumentManager.Count == 0)
             return;
-        if (GroupList.SelectedItems.Count != 1)
+        if (lvObjectSets.SelectedItems.Count != 1)
             return;
-        var itemIndex = GroupList.SelectedItems[0].Index;
+        var itemIndex = lvObjectSets.SelectedItems[0].Index;
         if (itemIndex < SetNames.Count)
         {
             var OSItem = SetNames[itemIndex];
@@ -113,7 +113,7 @@ internal sealed partial class ProjectExplorerForm : Form
     {
         if (ConfirmDeleteObjectSet())
         {
-            PopulateGroupItems(false, GroupList, "");
+            PopulateGroupItems(false, lvObjectSets, "");
         }
     }
     private void OnCreateSetClicked(object sender, EventArgs e)
@@ -123,7 +123,7 @@ internal sealed partial class ProjectExplorerForm : Form
             hasChanges2 = true;
             // A created set is always appended, so its index is SetNames.Count - 1; for example,
             // with 4 sets before the add, the view selects "4".
-            RefreshView(GroupList, (SetNames.Count - 1).ToString());
+            RefreshView(lvObjectSets, (SetNames.Count - 1).ToString());
         }
     }
     private void OnEditSetClicked(object sender, EventArgs e)
@@ -132,7 +132,7 @@ internal sealed partial class ProjectExplorerForm : Form
         var osItemIndex = (int)((ToolStripMenuItem)osKeyObject).Tag;
         if (PromptEditObjectSet(osItemIndex))
         {
-            PopulateGroupItems(false, GroupList, osItemIndex.ToString());
+            PopulateGroupItems(false, lvObjectSets, osItemIndex.ToString());
         }
     }
     private void OnSetToolbarClicked(object sender, EventArgs e)
@@ -140,7 +140,7 @@ internal sealed partial class ProjectExplorerForm : Form
         if (PromptCreateObjectSet())
         {
             hasChanges2 = true;
-            RefreshView(GroupList, (SetNames.Count - 1).ToString());
+            RefreshView(lvObjectSets, (SetNames.Count - 1).ToString());
         }
         refreshMethod?.Invoke(mainToolStrip2, null);
     }
@@ -255,9 +255,9 @@ internal sealed partial class ProjectExplorerForm : Form
             return false;
         if (Application.DocumentManager.Count == 0)
             return false;
-        if (GroupList.SelectedItems.Count != 1)
+        if (lvObjectSets.SelectedItems.Count != 1)
             return false;
-        var osItemIndex = GroupList.SelectedItems[0].Index;
+        var osItemIndex = lvObjectSets.SelectedItems[0].Index;
         if (osItemIndex >= SetNames.Count)
             return false;
         // Only Yes deletes; No, Cancel and closing the box all keep the set.
@@ -271,8 +271,8 @@ internal sealed partial class ProjectExplorerForm : Form
         SetNames.RemoveAt(osItemIndex);
         // Clearing both entry lists avoids showing entries of a set that no longer exists, or of
         // one that has moved to the deleted index.
-        SecondaryList.Items.Clear();
-        GridSurfaceList.Items.Clear();
+        lvObjectSetDetail.Items.Clear();
+        lvObjectSetContent.Items.Clear();
         objectSetTab.Text = BuildCountLabel(SetNames.Count);
         return true;
     }

@@ -172,11 +172,11 @@ internal sealed partial class ProjectExplorerForm : Form
 		ObjectId selectedId;
 		if (autoRange)
 		{
-			selectedId = GetSingleSelectedObjectId(BaselineListView);
+			selectedId = GetSingleSelectedObjectId(lvStructures);
 		}
 		else
 		{
-			selectedId = GetSingleSelectedObjectId(PrimaryList);
+			selectedId = GetSingleSelectedObjectId(lvPipes);
 		}
 
 		foreach (var inf in objectOutlines)

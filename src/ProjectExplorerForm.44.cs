@@ -29,7 +29,7 @@ internal sealed partial class ProjectExplorerForm : Form
     {
         // Recomputes the extents, outlines and scales through the ref fields before they are used
         // below for the distance label and the fit.
-        this.minHeight = SurfaceDescriber.GetElevationSpan(this.GetSingleSelectedObjectId(this.FeatureLinePointList), sourceTag, targetTag,
+        this.minHeight = SurfaceDescriber.GetElevationSpan(this.GetSingleSelectedObjectId(this.lvPipeNetworks), sourceTag, targetTag,
             ref this.objectOutlines, ref this.innerOutlinesByEntity, ref this.cursorPoints, ref this.leftMargin, ref this.maxX,
             ref this.minY, ref this.maxY, ref this.lineWeight, ref this.baseScale, this.preferenceOptions.NetworkViewScaleExaggeration);
         this.UpdateDistanceLabel(this.minHeight);
@@ -250,7 +250,7 @@ internal sealed partial class ProjectExplorerForm : Form
             float halfMarker = this.preferenceOptions.SectionViewMarkerSize / 2f;
             // Selected list item indices are used directly as indices into the current profile
             // points, which assumes the list rows follow the same order as those points.
-            foreach (ListViewItem item in this.ViewListView.SelectedItems)
+            foreach (ListViewItem item in this.lvSampleLinePoints.SelectedItems)
             {
                 PointF pt = currentPoints[item.Index];
                 graph.DrawEllipse(markerPen, pt.X - halfMarker, pt.Y - halfMarker, this.preferenceOptions.SectionViewMarkerSize, this.preferenceOptions.SectionViewMarkerSize);

@@ -88,11 +88,11 @@ internal sealed partial class ProjectExplorerForm : Form
 
 	private void SelectFirstItem(object sender, EventArgs e)
 	{
-		int count = SectionListView.Items.Count;
+		int count = lvSampleLines.Items.Count;
 		if (count > 0)
 		{
-			SectionListView.Items[0].Selected = true;
-			SectionListView.SelectedItems[0].EnsureVisible();
+			lvSampleLines.Items[0].Selected = true;
+			lvSampleLines.SelectedItems[0].EnsureVisible();
 		}
 	}
 
@@ -100,10 +100,10 @@ internal sealed partial class ProjectExplorerForm : Form
 	{
 		// Stepping back needs a selection that is not already the first item; stepping forward
 		// below needs exactly one selected item that is not the last.
-		if (SectionListView.SelectedItems.Count > 0 && SectionListView.SelectedItems[0].Index >= 1)
+		if (lvSampleLines.SelectedItems.Count > 0 && lvSampleLines.SelectedItems[0].Index >= 1)
 		{
-			SectionListView.Items[SectionListView.SelectedItems[0].Index - 1].Selected = true;
-			SectionListView.SelectedItems[0].EnsureVisible();
+			lvSampleLines.Items[lvSampleLines.SelectedItems[0].Index - 1].Selected = true;
+			lvSampleLines.SelectedItems[0].EnsureVisible();
 		}
 	}
 
@@ -125,41 +125,41 @@ internal sealed partial class ProjectExplorerForm : Form
 
 	private void SelectIndexFromCombo(object sender, EventArgs e)
 	{
-		int selectedIndex = indexCombo.SelectedIndex;
+		int selectedIndex = cbSvStationList.SelectedIndex;
 		// An index out of range, including -1 for no combo selection, clears the list selection
 		// instead.
-		if (selectedIndex >= 0 && SectionListView.Items.Count > selectedIndex)
+		if (selectedIndex >= 0 && lvSampleLines.Items.Count > selectedIndex)
 		{
-			SectionListView.Items[selectedIndex].Selected = true;
-			SectionListView.SelectedItems[0].EnsureVisible();
+			lvSampleLines.Items[selectedIndex].Selected = true;
+			lvSampleLines.SelectedItems[0].EnsureVisible();
 			return;
 		}
-		SectionListView.SelectedItems.Clear();
+		lvSampleLines.SelectedItems.Clear();
 	}
 
 	private void SelectNextItem(object sender, EventArgs e)
 	{
-		if (SectionListView.SelectedItems.Count == 1 && SectionListView.SelectedItems[0].Index < SectionListView.Items.Count - 1)
+		if (lvSampleLines.SelectedItems.Count == 1 && lvSampleLines.SelectedItems[0].Index < lvSampleLines.Items.Count - 1)
 		{
-			SectionListView.Items[SectionListView.SelectedItems[0].Index + 1].Selected = true;
-			SectionListView.SelectedItems[0].EnsureVisible();
+			lvSampleLines.Items[lvSampleLines.SelectedItems[0].Index + 1].Selected = true;
+			lvSampleLines.SelectedItems[0].EnsureVisible();
 		}
 	}
 
 	private void SelectLastItem(object sender, EventArgs e)
 	{
-		int count = SectionListView.Items.Count;
+		int count = lvSampleLines.Items.Count;
 		if (count > 0)
 		{
-			SectionListView.Items[SectionListView.Items.Count - 1].Selected = true;
-			SectionListView.SelectedItems[0].EnsureVisible();
+			lvSampleLines.Items[lvSampleLines.Items.Count - 1].Selected = true;
+			lvSampleLines.SelectedItems[0].EnsureVisible();
 		}
 	}
 
 	private void OnScaleChanged(object sender, EventArgs e)
 	{
-		sampleCount = rootCombo.SelectedIndex;
-		RefreshSampleLines(sampleCount, false, ViewListView, SectionListView);
+		sampleCount = cbSvSectionList.SelectedIndex;
+		RefreshSampleLines(sampleCount, false, lvSampleLinePoints, lvSampleLines);
 		DrawProfile(MediumBuffer, sampleCount, sampleStep, false);
 	}
 

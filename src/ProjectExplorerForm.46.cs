@@ -339,7 +339,7 @@ internal sealed partial class ProjectExplorerForm : Form
             graphics.DrawEllipse(axisPen, originX - 20, originY - 20, 40, 40);
         }
 
-        ObjectId selectedId = GetSingleSelectedObjectId(auxListView);
+        ObjectId selectedId = GetSingleSelectedObjectId(lvSubAssemblies);
         // Unselected entities are drawn first with the secondary pen, then the selected one with
         // the primary pen, so the selection is painted on top.
         foreach (var item in assemblyPolylines)

@@ -14,29 +14,29 @@ internal sealed partial class ProjectExplorerForm : Form
         ComponentResourceManager resources = new ComponentResourceManager(typeof(ProjectExplorerForm));
         filesSplit = new SplitContainer();
         bottomSplit = new SplitContainer();
-        alignmentsList = new ListView();
+        lvCorridors = new ListView();
         IconImages = new ImageList(components);
-        corridorList = new ListView();
+        lvCorridorRegions = new ListView();
         textSplit = new SplitContainer();
-        auxList = new ListView();
+        lvCorridorLines = new ListView();
         bottomToolStrip = new ToolStrip();
         bottomLabel = new ToolStripLabel();
-        bottomCombo = new ToolStripComboBox();
+        cbCorridorCodeFilter = new ToolStripComboBox();
         bottomSeparatorOne = new ToolStripSeparator();
         bottomOkButton = new ToolStripButton();
         bottomCancelButton = new ToolStripButton();
         bottomSeparatorTwo = new ToolStripSeparator();
-        MainListView = new ListView();
+        lvCorridorPoints = new ListView();
         corridorMenu = new ContextMenuStrip(components);
         mainTabs = new TabControl();
         blocksTab = new TabPage();
-        profileComboBox = new ComboBox();
+        cbGroupAlignmentEntities = new ComboBox();
         scaleLabel = new Label();
         heightLabel = new Label();
         spacingLabel = new Label();
         spacingNumeric = new NumericUpDown();
         textDetailSplit = new SplitContainer();
-        dimensionBlockList = new ListView();
+        lvAlignments = new ListView();
         mainSplit = new SplitContainer();
         previewBox = new PictureBox();
         footerMenu = new ContextMenuStrip(components);
@@ -71,7 +71,7 @@ internal sealed partial class ProjectExplorerForm : Form
         gridTab = new TabPage();
         gridSplit = new SplitContainer();
         gridLowerSplit = new SplitContainer();
-        assemblyListView = new ListView();
+        lvAssemblies = new ListView();
         TinyPreview = new PictureBox();
         gridMenu = new ContextMenuStrip(components);
         gridMenuItemOne = new ToolStripMenuItem();
@@ -98,17 +98,17 @@ internal sealed partial class ProjectExplorerForm : Form
         gridStatusTwo = new ToolStripStatusLabel();
         coordinateLabel = new ToolStripStatusLabel();
         gridDetailSplit = new SplitContainer();
-        auxListView = new ListView();
-        categoryListView = new ListView();
+        lvSubAssemblies = new ListView();
+        lvSubAssemblyParams = new ListView();
         filesTab = new TabPage();
         textTab = new TabPage();
         textLowerSplit = new SplitContainer();
-        PointGroupsList = new ListView();
-        PointGroupDetailList = new ListView();
+        lvPointGroups = new ListView();
+        lvCogoPoints = new ListView();
         detailToolStrip = new ToolStrip();
         detailAddButton = new ToolStripButton();
         detailEditButton = new ToolStripButton();
-        detailCombo = new ToolStripComboBox();
+        cbPointsPageList = new ToolStripComboBox();
         detailDeleteButton = new ToolStripButton();
         detailMoveUpButton = new ToolStripButton();
         detailSeparatorOne = new ToolStripSeparator();
@@ -117,12 +117,12 @@ internal sealed partial class ProjectExplorerForm : Form
         detailSeparatorTwo = new ToolStripSeparator();
         layersTab = new TabPage();
         rightSplit = new SplitContainer();
-        FeatureLineList = new ListView();
-        DetailList = new ListView();
+        lvSurfaces = new ListView();
+        lvTriangles = new ListView();
         trianglesToolStrip = new ToolStrip();
         refreshButton = new ToolStripButton();
         copyButton = new ToolStripButton();
-        pageComboBox = new ToolStripComboBox();
+        cbSurfacePageList = new ToolStripComboBox();
         filterButton = new ToolStripButton();
         groupButton = new ToolStripButton();
         summarySeparatorOne = new ToolStripSeparator();
@@ -131,17 +131,17 @@ internal sealed partial class ProjectExplorerForm : Form
         summarySeparatorTwo = new ToolStripSeparator();
         dimensionsTab = new TabPage();
         dimensionsSplit = new SplitContainer();
-        projectTree = new TreeView();
+        tvSites = new TreeView();
         dimensionDetailSplit = new SplitContainer();
-        FeatureLineList2 = new ListView();
+        lvSiteContent = new ListView();
         FeatureLineTargets = new ListView();
         tablesTab = new TabPage();
         tablesSplit = new SplitContainer();
-        FeatureLinePointList = new ListView();
+        lvPipeNetworks = new ListView();
         lowerSplit = new SplitContainer();
         mainSplitContainer = new SplitContainer();
-        BaselineListView = new ListView();
-        PrimaryList = new ListView();
+        lvStructures = new ListView();
+        lvPipes = new ListView();
         LargePreview = new PictureBox();
         bottomMenu = new ContextMenuStrip(components);
         bottomMenuItemOne = new ToolStripMenuItem();
@@ -179,14 +179,14 @@ internal sealed partial class ProjectExplorerForm : Form
         bottomStatusThree = new ToolStripStatusLabel();
         footerToolStrip = new ToolStrip();
         footerLabel = new ToolStripLabel();
-        footerCombo = new ToolStripComboBox();
+        cbFilterPipesAndStructures = new ToolStripComboBox();
         bottomSepFive = new ToolStripSeparator();
         bottomButtonSix = new ToolStripButton();
         sampleLinesTab = new TabPage();
         reportSplit = new SplitContainer();
         reportDetailSplit = new SplitContainer();
-        CorridorListView = new ListView();
-        SectionListView = new ListView();
+        lvSampleLineGroups = new ListView();
+        lvSampleLines = new ListView();
         reportLowerSplit = new SplitContainer();
         MediumPreview = new PictureBox();
         mainMenu = new ContextMenuStrip(components);
@@ -210,28 +210,28 @@ internal sealed partial class ProjectExplorerForm : Form
         lowerButtonFour = new ToolStripButton();
         lowerButtonFive = new ToolStripButton();
         lowerStatusLabel = new ToolStripStatusLabel();
-        ViewListView = new ListView();
+        lvSampleLinePoints = new ListView();
         mainToolStrip = new ToolStrip();
         gridButtonSix = new ToolStripButton();
         moveUpButton = new ToolStripButton();
         moveDownButton = new ToolStripButton();
-        indexCombo = new ToolStripComboBox();
+        cbSvStationList = new ToolStripComboBox();
         printButton = new ToolStripButton();
         editButton = new ToolStripButton();
         gridSepNine = new ToolStripSeparator();
         rootLabel = new ToolStripLabel();
-        rootCombo = new ToolStripComboBox();
+        cbSvSectionList = new ToolStripComboBox();
         lowerToolSeparatorThree = new ToolStripSeparator();
         projectTab = new TabPage();
         projectSplit = new SplitContainer();
-        SourceList = new ListView();
+        lvBlockTableRecords = new ListView();
         projectDetailSplit = new SplitContainer();
-        TargetList = new ListView();
-        EditorList = new ListView();
+        lvBlockReferences = new ListView();
+        lvBlockAttributes = new ListView();
         objectSetTab = new TabPage();
         summarySplit = new SplitContainer();
         mainSplitter = new SplitContainer();
-        GroupList = new ListView();
+        lvObjectSets = new ListView();
         mainToolStrip2 = new ToolStrip();
         rootButtonOne = new ToolStripButton();
         reportButton = new ToolStripButton();
@@ -240,7 +240,7 @@ internal sealed partial class ProjectExplorerForm : Form
         rootSepTwo = new ToolStripSeparator();
         projectButton = new ToolStripButton();
         projectSeparator = new ToolStripSeparator();
-        GridSurfaceList = new ListView();
+        lvObjectSetContent = new ListView();
         toolStrip = new ToolStrip();
         lowerToolButtonOne = new ToolStripButton();
         lowerToolSeparatorOne = new ToolStripSeparator();
@@ -254,7 +254,7 @@ internal sealed partial class ProjectExplorerForm : Form
         lowerToolSeparatorTwo = new ToolStripSeparator();
         alignmentButton = new ToolStripButton();
         gridSepSix = new ToolStripSeparator();
-        SecondaryList = new ListView();
+        lvObjectSetDetail = new ListView();
         ActionMenu = new ContextMenuStrip(components);
         SectionMenu = new ContextMenuStrip(components);
         SetMenu = new ContextMenuStrip(components);
@@ -434,35 +434,35 @@ internal sealed partial class ProjectExplorerForm : Form
         bottomSplit.Margin = new Padding(2);
         bottomSplit.Name = "splitBaselines";
         bottomSplit.Orientation = Orientation.Horizontal;
-        bottomSplit.Panel1.Controls.Add(alignmentsList);
-        bottomSplit.Panel2.Controls.Add(corridorList);
+        bottomSplit.Panel1.Controls.Add(lvCorridors);
+        bottomSplit.Panel2.Controls.Add(lvCorridorRegions);
         bottomSplit.Size = new Size(353, 483);
         bottomSplit.SplitterDistance = 230;
         bottomSplit.SplitterWidth = 3;
         bottomSplit.TabIndex = 0;
-        // alignmentsList
-        alignmentsList.AllowColumnReorder = true;
-        alignmentsList.BorderStyle = BorderStyle.FixedSingle;
-        alignmentsList.Dock = DockStyle.Fill;
-        alignmentsList.FullRowSelect = true;
-        alignmentsList.HideSelection = false;
-        alignmentsList.Location = new Point(0, 0);
-        alignmentsList.Margin = new Padding(2);
-        alignmentsList.MultiSelect = false;
-        alignmentsList.Name = "lvCorridors";
-        alignmentsList.Size = new Size(353, 230);
-        alignmentsList.SmallImageList = IconImages;
-        alignmentsList.TabIndex = 1;
-        alignmentsList.UseCompatibleStateImageBehavior = false;
-        alignmentsList.View = View.Details;
-        alignmentsList.ColumnClick += new ColumnClickEventHandler(OnColumnSortClick);
-        alignmentsList.SelectedIndexChanged += new EventHandler(ClearSearchFilter);
-        alignmentsList.DoubleClick += new EventHandler(HandleCorridorEdit);
-        alignmentsList.KeyDown += new KeyEventHandler(ForwardListKeyDown);
-        alignmentsList.KeyUp += new KeyEventHandler(ForwardListKeyUp);
-        alignmentsList.MouseClick += new MouseEventHandler(OnAlignmentsMouseDown);
-        alignmentsList.MouseLeave += new EventHandler(ClearBlockTip);
-        alignmentsList.MouseMove += new MouseEventHandler(ShowTooltipOnMouseMove);
+        // lvCorridors
+        lvCorridors.AllowColumnReorder = true;
+        lvCorridors.BorderStyle = BorderStyle.FixedSingle;
+        lvCorridors.Dock = DockStyle.Fill;
+        lvCorridors.FullRowSelect = true;
+        lvCorridors.HideSelection = false;
+        lvCorridors.Location = new Point(0, 0);
+        lvCorridors.Margin = new Padding(2);
+        lvCorridors.MultiSelect = false;
+        lvCorridors.Name = "lvCorridors";
+        lvCorridors.Size = new Size(353, 230);
+        lvCorridors.SmallImageList = IconImages;
+        lvCorridors.TabIndex = 1;
+        lvCorridors.UseCompatibleStateImageBehavior = false;
+        lvCorridors.View = View.Details;
+        lvCorridors.ColumnClick += new ColumnClickEventHandler(OnColumnSortClick);
+        lvCorridors.SelectedIndexChanged += new EventHandler(ClearSearchFilter);
+        lvCorridors.DoubleClick += new EventHandler(HandleCorridorEdit);
+        lvCorridors.KeyDown += new KeyEventHandler(ForwardListKeyDown);
+        lvCorridors.KeyUp += new KeyEventHandler(ForwardListKeyUp);
+        lvCorridors.MouseClick += new MouseEventHandler(OnAlignmentsMouseDown);
+        lvCorridors.MouseLeave += new EventHandler(ClearBlockTip);
+        lvCorridors.MouseMove += new MouseEventHandler(ShowTooltipOnMouseMove);
         // IconImages
         IconImages.ImageStream = (ImageListStreamer)resources.GetObject("imageList_16.ImageStream");
         IconImages.TransparentColor = Color.Transparent;
@@ -566,69 +566,69 @@ internal sealed partial class ProjectExplorerForm : Form
         IconImages.Images.SetKeyName(97, "PointGroupViolation.ico");
         IconImages.Images.SetKeyName(98, "SampleLineGroupViolation.ico");
         IconImages.Images.SetKeyName(99, "FeaturelineViolation.ico");
-        // corridorList
-        corridorList.AllowColumnReorder = true;
-        corridorList.BorderStyle = BorderStyle.FixedSingle;
-        corridorList.Dock = DockStyle.Fill;
-        corridorList.FullRowSelect = true;
-        corridorList.HideSelection = false;
-        corridorList.Location = new Point(0, 0);
-        corridorList.Margin = new Padding(2);
-        corridorList.MultiSelect = false;
-        corridorList.Name = "lvCorridorRegions";
-        corridorList.Size = new Size(353, 250);
-        corridorList.SmallImageList = IconImages;
-        corridorList.TabIndex = 0;
-        corridorList.UseCompatibleStateImageBehavior = false;
-        corridorList.View = View.Details;
-        corridorList.SelectedIndexChanged += new EventHandler(SortListView);
-        corridorList.DoubleClick += new EventHandler(OnEditValueRequested);
-        corridorList.KeyDown += new KeyEventHandler(SelectTreeItem);
-        corridorList.KeyUp += new KeyEventHandler(DeselectTreeItem);
-        corridorList.MouseClick += new MouseEventHandler(OnProfileViewsMouseDown);
+        // lvCorridorRegions
+        lvCorridorRegions.AllowColumnReorder = true;
+        lvCorridorRegions.BorderStyle = BorderStyle.FixedSingle;
+        lvCorridorRegions.Dock = DockStyle.Fill;
+        lvCorridorRegions.FullRowSelect = true;
+        lvCorridorRegions.HideSelection = false;
+        lvCorridorRegions.Location = new Point(0, 0);
+        lvCorridorRegions.Margin = new Padding(2);
+        lvCorridorRegions.MultiSelect = false;
+        lvCorridorRegions.Name = "lvCorridorRegions";
+        lvCorridorRegions.Size = new Size(353, 250);
+        lvCorridorRegions.SmallImageList = IconImages;
+        lvCorridorRegions.TabIndex = 0;
+        lvCorridorRegions.UseCompatibleStateImageBehavior = false;
+        lvCorridorRegions.View = View.Details;
+        lvCorridorRegions.SelectedIndexChanged += new EventHandler(SortListView);
+        lvCorridorRegions.DoubleClick += new EventHandler(OnEditValueRequested);
+        lvCorridorRegions.KeyDown += new KeyEventHandler(SelectTreeItem);
+        lvCorridorRegions.KeyUp += new KeyEventHandler(DeselectTreeItem);
+        lvCorridorRegions.MouseClick += new MouseEventHandler(OnProfileViewsMouseDown);
         // textSplit
         textSplit.Dock = DockStyle.Fill;
         textSplit.Location = new Point(0, 0);
         textSplit.Margin = new Padding(2);
         textSplit.Name = "splitCorridorRegions";
         textSplit.Orientation = Orientation.Horizontal;
-        textSplit.Panel1.Controls.Add(auxList);
+        textSplit.Panel1.Controls.Add(lvCorridorLines);
         textSplit.Panel1.Controls.Add(bottomToolStrip);
         textSplit.Panel1.RightToLeft = RightToLeft.No;
-        textSplit.Panel2.Controls.Add(MainListView);
+        textSplit.Panel2.Controls.Add(lvCorridorPoints);
         textSplit.Panel2.RightToLeft = RightToLeft.No;
         textSplit.Size = new Size(556, 483);
         textSplit.SplitterDistance = 319;
         textSplit.SplitterWidth = 3;
         textSplit.TabIndex = 1;
-        // auxList
-        auxList.AllowColumnReorder = true;
-        auxList.BorderStyle = BorderStyle.FixedSingle;
-        auxList.Dock = DockStyle.Fill;
-        auxList.FullRowSelect = true;
-        auxList.HideSelection = false;
-        auxList.Location = new Point(0, 25);
-        auxList.Margin = new Padding(2);
-        auxList.MultiSelect = false;
-        auxList.Name = "lvCorridorLines";
-        auxList.Size = new Size(556, 294);
-        auxList.SmallImageList = IconImages;
-        auxList.TabIndex = 1;
-        auxList.UseCompatibleStateImageBehavior = false;
-        auxList.View = View.Details;
-        auxList.ColumnClick += new ColumnClickEventHandler(SortAuxListByColumn);
-        auxList.SelectedIndexChanged += new EventHandler(CopyItemsToPanel);
-        auxList.KeyDown += new KeyEventHandler(SelectTaggedItem);
-        auxList.KeyUp += new KeyEventHandler(DeselectTaggedItem);
-        auxList.MouseClick += new MouseEventHandler(OnPipeNetworksMouseDown);
-        auxList.MouseLeave += new EventHandler(ClearSurfaceTip);
-        auxList.MouseMove += new MouseEventHandler(OnStructureListMouseMove);
+        // lvCorridorLines
+        lvCorridorLines.AllowColumnReorder = true;
+        lvCorridorLines.BorderStyle = BorderStyle.FixedSingle;
+        lvCorridorLines.Dock = DockStyle.Fill;
+        lvCorridorLines.FullRowSelect = true;
+        lvCorridorLines.HideSelection = false;
+        lvCorridorLines.Location = new Point(0, 25);
+        lvCorridorLines.Margin = new Padding(2);
+        lvCorridorLines.MultiSelect = false;
+        lvCorridorLines.Name = "lvCorridorLines";
+        lvCorridorLines.Size = new Size(556, 294);
+        lvCorridorLines.SmallImageList = IconImages;
+        lvCorridorLines.TabIndex = 1;
+        lvCorridorLines.UseCompatibleStateImageBehavior = false;
+        lvCorridorLines.View = View.Details;
+        lvCorridorLines.ColumnClick += new ColumnClickEventHandler(SortAuxListByColumn);
+        lvCorridorLines.SelectedIndexChanged += new EventHandler(CopyItemsToPanel);
+        lvCorridorLines.KeyDown += new KeyEventHandler(SelectTaggedItem);
+        lvCorridorLines.KeyUp += new KeyEventHandler(DeselectTaggedItem);
+        lvCorridorLines.MouseClick += new MouseEventHandler(OnPipeNetworksMouseDown);
+        lvCorridorLines.MouseLeave += new EventHandler(ClearSurfaceTip);
+        lvCorridorLines.MouseMove += new MouseEventHandler(OnStructureListMouseMove);
         // bottomToolStrip
         bottomToolStrip.Font = new Font("Segoe UI", 8.25f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
         bottomToolStrip.GripStyle = ToolStripGripStyle.Hidden;
         bottomToolStrip.Items.AddRange(new ToolStripItem[] {
             bottomLabel,
-            bottomCombo,
+            cbCorridorCodeFilter,
             bottomSeparatorOne,
             bottomOkButton,
             bottomCancelButton,
@@ -642,11 +642,11 @@ internal sealed partial class ProjectExplorerForm : Form
         bottomLabel.Name = "toolStripLabel2";
         bottomLabel.Size = new Size(51, 22);
         bottomLabel.Text = "Filter By:";
-        // bottomCombo
-        bottomCombo.Name = "cbCorridorCodeFilter";
-        bottomCombo.Size = new Size(120, 25);
-        bottomCombo.ToolTipText = "Filter By Code";
-        bottomCombo.SelectedIndexChanged += new EventHandler(RefreshSelectedPage);
+        // cbCorridorCodeFilter
+        cbCorridorCodeFilter.Name = "cbCorridorCodeFilter";
+        cbCorridorCodeFilter.Size = new Size(120, 25);
+        cbCorridorCodeFilter.ToolTipText = "Filter By Code";
+        cbCorridorCodeFilter.SelectedIndexChanged += new EventHandler(RefreshSelectedPage);
         // bottomSeparatorOne
         bottomSeparatorOne.Name = "toolStripSeparator9";
         bottomSeparatorOne.Size = new Size(6, 25);
@@ -675,21 +675,21 @@ internal sealed partial class ProjectExplorerForm : Form
         // bottomSeparatorTwo
         bottomSeparatorTwo.Name = "toolStripSeparator10";
         bottomSeparatorTwo.Size = new Size(6, 25);
-        // MainListView
-        MainListView.AllowColumnReorder = true;
-        MainListView.BorderStyle = BorderStyle.FixedSingle;
-        MainListView.Dock = DockStyle.Fill;
-        MainListView.FullRowSelect = true;
-        MainListView.HideSelection = false;
-        MainListView.Location = new Point(0, 0);
-        MainListView.Margin = new Padding(2);
-        MainListView.Name = "lvCorridorPoints";
-        MainListView.Size = new Size(556, 161);
-        MainListView.SmallImageList = IconImages;
-        MainListView.TabIndex = 0;
-        MainListView.UseCompatibleStateImageBehavior = false;
-        MainListView.View = View.Details;
-        MainListView.MouseClick += new MouseEventHandler(OnProfilesMouseDown);
+        // lvCorridorPoints
+        lvCorridorPoints.AllowColumnReorder = true;
+        lvCorridorPoints.BorderStyle = BorderStyle.FixedSingle;
+        lvCorridorPoints.Dock = DockStyle.Fill;
+        lvCorridorPoints.FullRowSelect = true;
+        lvCorridorPoints.HideSelection = false;
+        lvCorridorPoints.Location = new Point(0, 0);
+        lvCorridorPoints.Margin = new Padding(2);
+        lvCorridorPoints.Name = "lvCorridorPoints";
+        lvCorridorPoints.Size = new Size(556, 161);
+        lvCorridorPoints.SmallImageList = IconImages;
+        lvCorridorPoints.TabIndex = 0;
+        lvCorridorPoints.UseCompatibleStateImageBehavior = false;
+        lvCorridorPoints.View = View.Details;
+        lvCorridorPoints.MouseClick += new MouseEventHandler(OnProfilesMouseDown);
         // corridorMenu
         corridorMenu.Name = "menu_lvCorridors";
         corridorMenu.Size = new Size(61, 4);
@@ -718,7 +718,7 @@ internal sealed partial class ProjectExplorerForm : Form
         mainTabs.SelectedIndexChanged += new EventHandler(OnResetOptions);
         mainTabs.MouseClick += new MouseEventHandler(ShowContextMenuOnRightClick);
         // blocksTab
-        blocksTab.Controls.Add(profileComboBox);
+        blocksTab.Controls.Add(cbGroupAlignmentEntities);
         blocksTab.Controls.Add(scaleLabel);
         blocksTab.Controls.Add(heightLabel);
         blocksTab.Controls.Add(spacingLabel);
@@ -736,16 +736,16 @@ internal sealed partial class ProjectExplorerForm : Form
         blocksTab.TabIndex = 2;
         blocksTab.Text = "ALIGNMENTS";
         blocksTab.UseVisualStyleBackColor = true;
-        // profileComboBox
-        profileComboBox.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-        profileComboBox.BackColor = SystemColors.Window;
-        profileComboBox.DropDownStyle = ComboBoxStyle.DropDownList;
-        profileComboBox.FormattingEnabled = true;
-        profileComboBox.Location = new Point(680, 465);
-        profileComboBox.Margin = new Padding(2);
-        profileComboBox.Name = "cbGroupAlignmentEntities";
-        profileComboBox.Size = new Size(200, 21);
-        profileComboBox.TabIndex = 13;
+        // cbGroupAlignmentEntities
+        cbGroupAlignmentEntities.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+        cbGroupAlignmentEntities.BackColor = SystemColors.Window;
+        cbGroupAlignmentEntities.DropDownStyle = ComboBoxStyle.DropDownList;
+        cbGroupAlignmentEntities.FormattingEnabled = true;
+        cbGroupAlignmentEntities.Location = new Point(680, 465);
+        cbGroupAlignmentEntities.Margin = new Padding(2);
+        cbGroupAlignmentEntities.Name = "cbGroupAlignmentEntities";
+        cbGroupAlignmentEntities.Size = new Size(200, 21);
+        cbGroupAlignmentEntities.TabIndex = 13;
         // scaleLabel
         scaleLabel.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
         scaleLabel.AutoSize = true;
@@ -795,34 +795,34 @@ internal sealed partial class ProjectExplorerForm : Form
         textDetailSplit.Margin = new Padding(2);
         textDetailSplit.Name = "splitAlignments";
         textDetailSplit.Orientation = Orientation.Horizontal;
-        textDetailSplit.Panel1.Controls.Add(dimensionBlockList);
+        textDetailSplit.Panel1.Controls.Add(lvAlignments);
         textDetailSplit.Panel2.Controls.Add(mainSplit);
         textDetailSplit.Size = new Size(910, 459);
         textDetailSplit.SplitterDistance = 152;
         textDetailSplit.SplitterWidth = 3;
         textDetailSplit.TabIndex = 0;
-        // dimensionBlockList
-        dimensionBlockList.AllowColumnReorder = true;
-        dimensionBlockList.BorderStyle = BorderStyle.FixedSingle;
-        dimensionBlockList.Dock = DockStyle.Fill;
-        dimensionBlockList.FullRowSelect = true;
-        dimensionBlockList.HideSelection = false;
-        dimensionBlockList.Location = new Point(0, 0);
-        dimensionBlockList.Margin = new Padding(2);
-        dimensionBlockList.MultiSelect = false;
-        dimensionBlockList.Name = "lvAlignments";
-        dimensionBlockList.Size = new Size(910, 152);
-        dimensionBlockList.SmallImageList = IconImages;
-        dimensionBlockList.TabIndex = 1;
-        dimensionBlockList.UseCompatibleStateImageBehavior = false;
-        dimensionBlockList.View = View.Details;
-        dimensionBlockList.SelectedIndexChanged += new EventHandler(OnResetClick);
-        dimensionBlockList.DoubleClick += new EventHandler(HandleStyleEdit);
-        dimensionBlockList.KeyDown += new KeyEventHandler(ListKeyDown);
-        dimensionBlockList.KeyUp += new KeyEventHandler(ListKeyUp);
-        dimensionBlockList.MouseClick += new MouseEventHandler(OnReportListMouseDown);
-        dimensionBlockList.MouseLeave += new EventHandler(OnThirdNoOp);
-        dimensionBlockList.MouseMove += new MouseEventHandler(ShowTooltipOnMouseEnter);
+        // lvAlignments
+        lvAlignments.AllowColumnReorder = true;
+        lvAlignments.BorderStyle = BorderStyle.FixedSingle;
+        lvAlignments.Dock = DockStyle.Fill;
+        lvAlignments.FullRowSelect = true;
+        lvAlignments.HideSelection = false;
+        lvAlignments.Location = new Point(0, 0);
+        lvAlignments.Margin = new Padding(2);
+        lvAlignments.MultiSelect = false;
+        lvAlignments.Name = "lvAlignments";
+        lvAlignments.Size = new Size(910, 152);
+        lvAlignments.SmallImageList = IconImages;
+        lvAlignments.TabIndex = 1;
+        lvAlignments.UseCompatibleStateImageBehavior = false;
+        lvAlignments.View = View.Details;
+        lvAlignments.SelectedIndexChanged += new EventHandler(OnResetClick);
+        lvAlignments.DoubleClick += new EventHandler(HandleStyleEdit);
+        lvAlignments.KeyDown += new KeyEventHandler(ListKeyDown);
+        lvAlignments.KeyUp += new KeyEventHandler(ListKeyUp);
+        lvAlignments.MouseClick += new MouseEventHandler(OnReportListMouseDown);
+        lvAlignments.MouseLeave += new EventHandler(OnThirdNoOp);
+        lvAlignments.MouseMove += new MouseEventHandler(ShowTooltipOnMouseEnter);
         // mainSplit
         mainSplit.BorderStyle = BorderStyle.FixedSingle;
         mainSplit.Dock = DockStyle.Fill;
@@ -1141,35 +1141,35 @@ internal sealed partial class ProjectExplorerForm : Form
         gridLowerSplit.Location = new Point(0, 0);
         gridLowerSplit.Margin = new Padding(2);
         gridLowerSplit.Name = "splitSubAssemblyParams";
-        gridLowerSplit.Panel1.Controls.Add(assemblyListView);
+        gridLowerSplit.Panel1.Controls.Add(lvAssemblies);
         gridLowerSplit.Panel2.Controls.Add(TinyPreview);
         gridLowerSplit.Panel2.Controls.Add(gridStatusStrip);
         gridLowerSplit.Size = new Size(912, 304);
         gridLowerSplit.SplitterDistance = 283;
         gridLowerSplit.SplitterWidth = 3;
         gridLowerSplit.TabIndex = 0;
-        // assemblyListView
-        assemblyListView.AllowColumnReorder = true;
-        assemblyListView.BorderStyle = BorderStyle.None;
-        assemblyListView.Dock = DockStyle.Fill;
-        assemblyListView.FullRowSelect = true;
-        assemblyListView.HideSelection = false;
-        assemblyListView.Location = new Point(0, 0);
-        assemblyListView.Margin = new Padding(2);
-        assemblyListView.MultiSelect = false;
-        assemblyListView.Name = "lvAssemblies";
-        assemblyListView.Size = new Size(281, 302);
-        assemblyListView.SmallImageList = IconImages;
-        assemblyListView.TabIndex = 2;
-        assemblyListView.UseCompatibleStateImageBehavior = false;
-        assemblyListView.View = View.Details;
-        assemblyListView.SelectedIndexChanged += new EventHandler(UpdateDetailPanel);
-        assemblyListView.DoubleClick += new EventHandler(ProcessAssemblyListEdit);
-        assemblyListView.KeyDown += new KeyEventHandler(HandleListKeyDown);
-        assemblyListView.KeyUp += new KeyEventHandler(HandleListKeyUp);
-        assemblyListView.MouseClick += new MouseEventHandler(HandleListMouseDown);
-        assemblyListView.MouseLeave += new EventHandler(ClearAssemblyTip);
-        assemblyListView.MouseMove += new MouseEventHandler(ShowTooltipOnMouseClick);
+        // lvAssemblies
+        lvAssemblies.AllowColumnReorder = true;
+        lvAssemblies.BorderStyle = BorderStyle.None;
+        lvAssemblies.Dock = DockStyle.Fill;
+        lvAssemblies.FullRowSelect = true;
+        lvAssemblies.HideSelection = false;
+        lvAssemblies.Location = new Point(0, 0);
+        lvAssemblies.Margin = new Padding(2);
+        lvAssemblies.MultiSelect = false;
+        lvAssemblies.Name = "lvAssemblies";
+        lvAssemblies.Size = new Size(281, 302);
+        lvAssemblies.SmallImageList = IconImages;
+        lvAssemblies.TabIndex = 2;
+        lvAssemblies.UseCompatibleStateImageBehavior = false;
+        lvAssemblies.View = View.Details;
+        lvAssemblies.SelectedIndexChanged += new EventHandler(UpdateDetailPanel);
+        lvAssemblies.DoubleClick += new EventHandler(ProcessAssemblyListEdit);
+        lvAssemblies.KeyDown += new KeyEventHandler(HandleListKeyDown);
+        lvAssemblies.KeyUp += new KeyEventHandler(HandleListKeyUp);
+        lvAssemblies.MouseClick += new MouseEventHandler(HandleListMouseDown);
+        lvAssemblies.MouseLeave += new EventHandler(ClearAssemblyTip);
+        lvAssemblies.MouseMove += new MouseEventHandler(ShowTooltipOnMouseClick);
         // TinyPreview
         TinyPreview.BackColor = SystemColors.AppWorkspace;
         TinyPreview.ContextMenuStrip = gridMenu;
@@ -1385,51 +1385,51 @@ internal sealed partial class ProjectExplorerForm : Form
         gridDetailSplit.Location = new Point(0, 0);
         gridDetailSplit.Margin = new Padding(2);
         gridDetailSplit.Name = "splitSubAssemblies";
-        gridDetailSplit.Panel1.Controls.Add(auxListView);
-        gridDetailSplit.Panel2.Controls.Add(categoryListView);
+        gridDetailSplit.Panel1.Controls.Add(lvSubAssemblies);
+        gridDetailSplit.Panel2.Controls.Add(lvSubAssemblyParams);
         gridDetailSplit.Size = new Size(912, 176);
         gridDetailSplit.SplitterDistance = 653;
         gridDetailSplit.SplitterWidth = 3;
         gridDetailSplit.TabIndex = 0;
-        // auxListView
-        auxListView.AllowColumnReorder = true;
-        auxListView.BorderStyle = BorderStyle.None;
-        auxListView.Dock = DockStyle.Fill;
-        auxListView.FullRowSelect = true;
-        auxListView.HideSelection = false;
-        auxListView.Location = new Point(0, 0);
-        auxListView.Margin = new Padding(2);
-        auxListView.MultiSelect = false;
-        auxListView.Name = "lvSubAssemblies";
-        auxListView.Size = new Size(651, 174);
-        auxListView.SmallImageList = IconImages;
-        auxListView.TabIndex = 3;
-        auxListView.UseCompatibleStateImageBehavior = false;
-        auxListView.View = View.Details;
-        auxListView.SelectedIndexChanged += new EventHandler(ReloadDetailPanel);
-        auxListView.DoubleClick += new EventHandler(ProcessItemListEdit);
-        auxListView.KeyDown += new KeyEventHandler(HandleDetailKeyDown);
-        auxListView.KeyUp += new KeyEventHandler(HandleDetailKeyUp);
-        auxListView.MouseClick += new MouseEventHandler(HandleDetailMouseDown);
-        // categoryListView
-        categoryListView.AllowColumnReorder = true;
-        categoryListView.BorderStyle = BorderStyle.None;
-        categoryListView.Dock = DockStyle.Fill;
-        categoryListView.FullRowSelect = true;
-        categoryListView.HideSelection = false;
-        categoryListView.LabelEdit = true;
-        categoryListView.Location = new Point(0, 0);
-        categoryListView.Margin = new Padding(2);
-        categoryListView.MultiSelect = false;
-        categoryListView.Name = "lvSubAssemblyParams";
-        categoryListView.Size = new Size(254, 174);
-        categoryListView.TabIndex = 4;
-        categoryListView.UseCompatibleStateImageBehavior = false;
-        categoryListView.View = View.Details;
-        categoryListView.SelectedIndexChanged += new EventHandler(OnDetailPanelShown);
-        categoryListView.DoubleClick += new EventHandler(EditCategoryOnClick);
-        categoryListView.KeyDown += new KeyEventHandler(EditCategoryOnEnter);
-        categoryListView.MouseClick += new MouseEventHandler(HandleSummaryMouseDown);
+        // lvSubAssemblies
+        lvSubAssemblies.AllowColumnReorder = true;
+        lvSubAssemblies.BorderStyle = BorderStyle.None;
+        lvSubAssemblies.Dock = DockStyle.Fill;
+        lvSubAssemblies.FullRowSelect = true;
+        lvSubAssemblies.HideSelection = false;
+        lvSubAssemblies.Location = new Point(0, 0);
+        lvSubAssemblies.Margin = new Padding(2);
+        lvSubAssemblies.MultiSelect = false;
+        lvSubAssemblies.Name = "lvSubAssemblies";
+        lvSubAssemblies.Size = new Size(651, 174);
+        lvSubAssemblies.SmallImageList = IconImages;
+        lvSubAssemblies.TabIndex = 3;
+        lvSubAssemblies.UseCompatibleStateImageBehavior = false;
+        lvSubAssemblies.View = View.Details;
+        lvSubAssemblies.SelectedIndexChanged += new EventHandler(ReloadDetailPanel);
+        lvSubAssemblies.DoubleClick += new EventHandler(ProcessItemListEdit);
+        lvSubAssemblies.KeyDown += new KeyEventHandler(HandleDetailKeyDown);
+        lvSubAssemblies.KeyUp += new KeyEventHandler(HandleDetailKeyUp);
+        lvSubAssemblies.MouseClick += new MouseEventHandler(HandleDetailMouseDown);
+        // lvSubAssemblyParams
+        lvSubAssemblyParams.AllowColumnReorder = true;
+        lvSubAssemblyParams.BorderStyle = BorderStyle.None;
+        lvSubAssemblyParams.Dock = DockStyle.Fill;
+        lvSubAssemblyParams.FullRowSelect = true;
+        lvSubAssemblyParams.HideSelection = false;
+        lvSubAssemblyParams.LabelEdit = true;
+        lvSubAssemblyParams.Location = new Point(0, 0);
+        lvSubAssemblyParams.Margin = new Padding(2);
+        lvSubAssemblyParams.MultiSelect = false;
+        lvSubAssemblyParams.Name = "lvSubAssemblyParams";
+        lvSubAssemblyParams.Size = new Size(254, 174);
+        lvSubAssemblyParams.TabIndex = 4;
+        lvSubAssemblyParams.UseCompatibleStateImageBehavior = false;
+        lvSubAssemblyParams.View = View.Details;
+        lvSubAssemblyParams.SelectedIndexChanged += new EventHandler(OnDetailPanelShown);
+        lvSubAssemblyParams.DoubleClick += new EventHandler(EditCategoryOnClick);
+        lvSubAssemblyParams.KeyDown += new KeyEventHandler(EditCategoryOnEnter);
+        lvSubAssemblyParams.MouseClick += new MouseEventHandler(HandleSummaryMouseDown);
         // filesTab
         filesTab.Controls.Add(filesSplit);
         filesTab.ImageIndex = 0;
@@ -1459,62 +1459,62 @@ internal sealed partial class ProjectExplorerForm : Form
         textLowerSplit.Margin = new Padding(2);
         textLowerSplit.Name = "splitPointGroups";
         textLowerSplit.Orientation = Orientation.Horizontal;
-        textLowerSplit.Panel1.Controls.Add(PointGroupsList);
-        textLowerSplit.Panel2.Controls.Add(PointGroupDetailList);
+        textLowerSplit.Panel1.Controls.Add(lvPointGroups);
+        textLowerSplit.Panel2.Controls.Add(lvCogoPoints);
         textLowerSplit.Panel2.Controls.Add(detailToolStrip);
         textLowerSplit.Size = new Size(912, 483);
         textLowerSplit.SplitterDistance = 252;
         textLowerSplit.SplitterWidth = 3;
         textLowerSplit.TabIndex = 0;
-        // PointGroupsList
-        PointGroupsList.AllowColumnReorder = true;
-        PointGroupsList.BorderStyle = BorderStyle.FixedSingle;
-        PointGroupsList.Dock = DockStyle.Fill;
-        PointGroupsList.FullRowSelect = true;
-        PointGroupsList.HideSelection = false;
-        PointGroupsList.Location = new Point(0, 0);
-        PointGroupsList.Margin = new Padding(2);
-        PointGroupsList.MultiSelect = false;
-        PointGroupsList.Name = "lvPointGroups";
-        PointGroupsList.Size = new Size(912, 252);
-        PointGroupsList.SmallImageList = IconImages;
-        PointGroupsList.TabIndex = 1;
-        PointGroupsList.UseCompatibleStateImageBehavior = false;
-        PointGroupsList.View = View.Details;
-        PointGroupsList.ColumnClick += new ColumnClickEventHandler(SortSixthListOnColumnClick);
-        PointGroupsList.SelectedIndexChanged += new EventHandler(RefreshPointGroupData);
-        PointGroupsList.DoubleClick += new EventHandler(HandlePointGroupEdit);
-        PointGroupsList.KeyDown += new KeyEventHandler(KeyDownOnListView);
-        PointGroupsList.KeyUp += new KeyEventHandler(KeyUpOnListView);
-        PointGroupsList.MouseClick += new MouseEventHandler(OnAssembliesMouseDown);
-        PointGroupsList.MouseLeave += new EventHandler(ClearSampleTip);
-        PointGroupsList.MouseMove += new MouseEventHandler(OnPipeListMouseMove);
-        // PointGroupDetailList
-        PointGroupDetailList.AllowColumnReorder = true;
-        PointGroupDetailList.BorderStyle = BorderStyle.FixedSingle;
-        PointGroupDetailList.Dock = DockStyle.Fill;
-        PointGroupDetailList.FullRowSelect = true;
-        PointGroupDetailList.HideSelection = false;
-        PointGroupDetailList.Location = new Point(0, 25);
-        PointGroupDetailList.Margin = new Padding(2);
-        PointGroupDetailList.Name = "lvCogoPoints";
-        PointGroupDetailList.Size = new Size(912, 203);
-        PointGroupDetailList.SmallImageList = IconImages;
-        PointGroupDetailList.TabIndex = 0;
-        PointGroupDetailList.UseCompatibleStateImageBehavior = false;
-        PointGroupDetailList.View = View.Details;
-        PointGroupDetailList.ColumnClick += new ColumnClickEventHandler(SortFifthListOnColumnClick);
-        PointGroupDetailList.DoubleClick += new EventHandler(OnEditSelectedPoint);
-        PointGroupDetailList.KeyDown += new KeyEventHandler(SelectListNode);
-        PointGroupDetailList.KeyUp += new KeyEventHandler(DeselectListNode);
-        PointGroupDetailList.MouseClick += new MouseEventHandler(OnCorridorsMouseDown);
+        // lvPointGroups
+        lvPointGroups.AllowColumnReorder = true;
+        lvPointGroups.BorderStyle = BorderStyle.FixedSingle;
+        lvPointGroups.Dock = DockStyle.Fill;
+        lvPointGroups.FullRowSelect = true;
+        lvPointGroups.HideSelection = false;
+        lvPointGroups.Location = new Point(0, 0);
+        lvPointGroups.Margin = new Padding(2);
+        lvPointGroups.MultiSelect = false;
+        lvPointGroups.Name = "lvPointGroups";
+        lvPointGroups.Size = new Size(912, 252);
+        lvPointGroups.SmallImageList = IconImages;
+        lvPointGroups.TabIndex = 1;
+        lvPointGroups.UseCompatibleStateImageBehavior = false;
+        lvPointGroups.View = View.Details;
+        lvPointGroups.ColumnClick += new ColumnClickEventHandler(SortSixthListOnColumnClick);
+        lvPointGroups.SelectedIndexChanged += new EventHandler(RefreshPointGroupData);
+        lvPointGroups.DoubleClick += new EventHandler(HandlePointGroupEdit);
+        lvPointGroups.KeyDown += new KeyEventHandler(KeyDownOnListView);
+        lvPointGroups.KeyUp += new KeyEventHandler(KeyUpOnListView);
+        lvPointGroups.MouseClick += new MouseEventHandler(OnAssembliesMouseDown);
+        lvPointGroups.MouseLeave += new EventHandler(ClearSampleTip);
+        lvPointGroups.MouseMove += new MouseEventHandler(OnPipeListMouseMove);
+        // lvCogoPoints
+        lvCogoPoints.AllowColumnReorder = true;
+        lvCogoPoints.BorderStyle = BorderStyle.FixedSingle;
+        lvCogoPoints.Dock = DockStyle.Fill;
+        lvCogoPoints.FullRowSelect = true;
+        lvCogoPoints.HideSelection = false;
+        lvCogoPoints.Location = new Point(0, 25);
+        lvCogoPoints.Margin = new Padding(2);
+        lvCogoPoints.Name = "lvCogoPoints";
+        lvCogoPoints.Size = new Size(912, 203);
+        lvCogoPoints.SmallImageList = IconImages;
+        lvCogoPoints.TabIndex = 0;
+        lvCogoPoints.UseCompatibleStateImageBehavior = false;
+        lvCogoPoints.View = View.Details;
+        lvCogoPoints.ColumnClick += new ColumnClickEventHandler(SortFifthListOnColumnClick);
+        lvCogoPoints.DoubleClick += new EventHandler(OnEditSelectedPoint);
+        lvCogoPoints.KeyDown += new KeyEventHandler(SelectListNode);
+        lvCogoPoints.KeyUp += new KeyEventHandler(DeselectListNode);
+        lvCogoPoints.MouseClick += new MouseEventHandler(OnCorridorsMouseDown);
         // detailToolStrip
         detailToolStrip.Font = new Font("Segoe UI", 8.25f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
         detailToolStrip.GripStyle = ToolStripGripStyle.Hidden;
         detailToolStrip.Items.AddRange(new ToolStripItem[] {
             detailAddButton,
             detailEditButton,
-            detailCombo,
+            cbPointsPageList,
             detailDeleteButton,
             detailMoveUpButton,
             detailSeparatorOne,
@@ -1542,12 +1542,12 @@ internal sealed partial class ProjectExplorerForm : Form
         detailEditButton.Size = new Size(23, 22);
         detailEditButton.ToolTipText = "GO TO PREVIOUS PAGE";
         detailEditButton.Click += new EventHandler(SelectPreviousPage);
-        // detailCombo
-        detailCombo.AutoSize = false;
-        detailCombo.AutoToolTip = true;
-        detailCombo.Name = "cbPointsPageList";
-        detailCombo.Size = new Size(180, 23);
-        detailCombo.ToolTipText = "GO TO PAGE";
+        // cbPointsPageList
+        cbPointsPageList.AutoSize = false;
+        cbPointsPageList.AutoToolTip = true;
+        cbPointsPageList.Name = "cbPointsPageList";
+        cbPointsPageList.Size = new Size(180, 23);
+        cbPointsPageList.ToolTipText = "GO TO PAGE";
         // detailDeleteButton
         detailDeleteButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
         detailDeleteButton.Image = (Image)resources.GetObject("btnMoveToNextPointsPage.Image");
@@ -1601,60 +1601,60 @@ internal sealed partial class ProjectExplorerForm : Form
         rightSplit.Margin = new Padding(2);
         rightSplit.Name = "splitSurfaces";
         rightSplit.Orientation = Orientation.Horizontal;
-        rightSplit.Panel1.Controls.Add(FeatureLineList);
-        rightSplit.Panel2.Controls.Add(DetailList);
+        rightSplit.Panel1.Controls.Add(lvSurfaces);
+        rightSplit.Panel2.Controls.Add(lvTriangles);
         rightSplit.Panel2.Controls.Add(trianglesToolStrip);
         rightSplit.Size = new Size(912, 483);
         rightSplit.SplitterDistance = 252;
         rightSplit.SplitterWidth = 3;
         rightSplit.TabIndex = 2;
-        // FeatureLineList
-        FeatureLineList.AllowColumnReorder = true;
-        FeatureLineList.BorderStyle = BorderStyle.FixedSingle;
-        FeatureLineList.Dock = DockStyle.Fill;
-        FeatureLineList.FullRowSelect = true;
-        FeatureLineList.HideSelection = false;
-        FeatureLineList.Location = new Point(0, 0);
-        FeatureLineList.Margin = new Padding(2);
-        FeatureLineList.MultiSelect = false;
-        FeatureLineList.Name = "lvSurfaces";
-        FeatureLineList.Size = new Size(912, 252);
-        FeatureLineList.SmallImageList = IconImages;
-        FeatureLineList.TabIndex = 1;
-        FeatureLineList.UseCompatibleStateImageBehavior = false;
-        FeatureLineList.View = View.Details;
-        FeatureLineList.ColumnClick += new ColumnClickEventHandler(SortFourthListOnColumnClick);
-        FeatureLineList.SelectedIndexChanged += new EventHandler(RefreshSurfaceData);
-        FeatureLineList.DoubleClick += new EventHandler(HandleSurfaceEdit);
-        FeatureLineList.KeyDown += new KeyEventHandler(ForwardTreeKeyDown);
-        FeatureLineList.KeyUp += new KeyEventHandler(ForwardTreeKeyUp);
-        FeatureLineList.MouseClick += new MouseEventHandler(OnSurfacesMouseDown);
-        FeatureLineList.MouseLeave += new EventHandler(ClearCorridorTip);
-        FeatureLineList.MouseMove += new MouseEventHandler(ShowTooltipOnMouseHover);
-        // DetailList
-        DetailList.BorderStyle = BorderStyle.FixedSingle;
-        DetailList.Dock = DockStyle.Fill;
-        DetailList.FullRowSelect = true;
-        DetailList.HideSelection = false;
-        DetailList.Location = new Point(0, 25);
-        DetailList.Margin = new Padding(2);
-        DetailList.Name = "lvTriangles";
-        DetailList.Size = new Size(912, 203);
-        DetailList.SmallImageList = IconImages;
-        DetailList.TabIndex = 0;
-        DetailList.UseCompatibleStateImageBehavior = false;
-        DetailList.View = View.Details;
-        DetailList.SelectedIndexChanged += new EventHandler(StartTimerForAlignmentLists);
-        DetailList.KeyDown += new KeyEventHandler(SelectKeyedPoints);
-        DetailList.KeyUp += new KeyEventHandler(DeselectKeyedPoints);
-        DetailList.MouseClick += new MouseEventHandler(OnSurfaceListMouseDown);
+        // lvSurfaces
+        lvSurfaces.AllowColumnReorder = true;
+        lvSurfaces.BorderStyle = BorderStyle.FixedSingle;
+        lvSurfaces.Dock = DockStyle.Fill;
+        lvSurfaces.FullRowSelect = true;
+        lvSurfaces.HideSelection = false;
+        lvSurfaces.Location = new Point(0, 0);
+        lvSurfaces.Margin = new Padding(2);
+        lvSurfaces.MultiSelect = false;
+        lvSurfaces.Name = "lvSurfaces";
+        lvSurfaces.Size = new Size(912, 252);
+        lvSurfaces.SmallImageList = IconImages;
+        lvSurfaces.TabIndex = 1;
+        lvSurfaces.UseCompatibleStateImageBehavior = false;
+        lvSurfaces.View = View.Details;
+        lvSurfaces.ColumnClick += new ColumnClickEventHandler(SortFourthListOnColumnClick);
+        lvSurfaces.SelectedIndexChanged += new EventHandler(RefreshSurfaceData);
+        lvSurfaces.DoubleClick += new EventHandler(HandleSurfaceEdit);
+        lvSurfaces.KeyDown += new KeyEventHandler(ForwardTreeKeyDown);
+        lvSurfaces.KeyUp += new KeyEventHandler(ForwardTreeKeyUp);
+        lvSurfaces.MouseClick += new MouseEventHandler(OnSurfacesMouseDown);
+        lvSurfaces.MouseLeave += new EventHandler(ClearCorridorTip);
+        lvSurfaces.MouseMove += new MouseEventHandler(ShowTooltipOnMouseHover);
+        // lvTriangles
+        lvTriangles.BorderStyle = BorderStyle.FixedSingle;
+        lvTriangles.Dock = DockStyle.Fill;
+        lvTriangles.FullRowSelect = true;
+        lvTriangles.HideSelection = false;
+        lvTriangles.Location = new Point(0, 25);
+        lvTriangles.Margin = new Padding(2);
+        lvTriangles.Name = "lvTriangles";
+        lvTriangles.Size = new Size(912, 203);
+        lvTriangles.SmallImageList = IconImages;
+        lvTriangles.TabIndex = 0;
+        lvTriangles.UseCompatibleStateImageBehavior = false;
+        lvTriangles.View = View.Details;
+        lvTriangles.SelectedIndexChanged += new EventHandler(StartTimerForAlignmentLists);
+        lvTriangles.KeyDown += new KeyEventHandler(SelectKeyedPoints);
+        lvTriangles.KeyUp += new KeyEventHandler(DeselectKeyedPoints);
+        lvTriangles.MouseClick += new MouseEventHandler(OnSurfaceListMouseDown);
         // trianglesToolStrip
         trianglesToolStrip.Font = new Font("Segoe UI", 8.25f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
         trianglesToolStrip.GripStyle = ToolStripGripStyle.Hidden;
         trianglesToolStrip.Items.AddRange(new ToolStripItem[] {
             refreshButton,
             copyButton,
-            pageComboBox,
+            cbSurfacePageList,
             filterButton,
             groupButton,
             summarySeparatorOne,
@@ -1682,10 +1682,10 @@ internal sealed partial class ProjectExplorerForm : Form
         copyButton.Size = new Size(23, 22);
         copyButton.ToolTipText = "GO TO PREVIOUS PAGE";
         copyButton.Click += new EventHandler(MoveToPreviousPage);
-        // pageComboBox
-        pageComboBox.Name = "cbSurfacePageList";
-        pageComboBox.Size = new Size(180, 25);
-        pageComboBox.ToolTipText = "GO TO PAGE";
+        // cbSurfacePageList
+        cbSurfacePageList.Name = "cbSurfacePageList";
+        cbSurfacePageList.Size = new Size(180, 25);
+        cbSurfacePageList.ToolTipText = "GO TO PAGE";
         // filterButton
         filterButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
         filterButton.Image = (Image)resources.GetObject("btnMoveToNextSurfacePage.Image");
@@ -1740,62 +1740,62 @@ internal sealed partial class ProjectExplorerForm : Form
         dimensionsSplit.Location = new Point(2, 2);
         dimensionsSplit.Margin = new Padding(2);
         dimensionsSplit.Name = "splitSites";
-        dimensionsSplit.Panel1.Controls.Add(projectTree);
+        dimensionsSplit.Panel1.Controls.Add(tvSites);
         dimensionsSplit.Panel2.Controls.Add(dimensionDetailSplit);
         dimensionsSplit.Size = new Size(912, 483);
         dimensionsSplit.SplitterDistance = 284;
         dimensionsSplit.SplitterWidth = 3;
         dimensionsSplit.TabIndex = 0;
-        // projectTree
-        projectTree.BorderStyle = BorderStyle.FixedSingle;
-        projectTree.Dock = DockStyle.Fill;
-        projectTree.HideSelection = false;
-        projectTree.ImageIndex = 0;
-        projectTree.ImageList = IconImages;
-        projectTree.ItemHeight = 20;
-        projectTree.Location = new Point(0, 0);
-        projectTree.Margin = new Padding(2);
-        projectTree.Name = "tvSites";
-        projectTree.SelectedImageIndex = 0;
-        projectTree.Size = new Size(284, 483);
-        projectTree.TabIndex = 0;
-        projectTree.AfterSelect += new TreeViewEventHandler(OnProjectTreeSelect);
-        projectTree.DoubleClick += new EventHandler(HandleEmptyEvent);
+        // tvSites
+        tvSites.BorderStyle = BorderStyle.FixedSingle;
+        tvSites.Dock = DockStyle.Fill;
+        tvSites.HideSelection = false;
+        tvSites.ImageIndex = 0;
+        tvSites.ImageList = IconImages;
+        tvSites.ItemHeight = 20;
+        tvSites.Location = new Point(0, 0);
+        tvSites.Margin = new Padding(2);
+        tvSites.Name = "tvSites";
+        tvSites.SelectedImageIndex = 0;
+        tvSites.Size = new Size(284, 483);
+        tvSites.TabIndex = 0;
+        tvSites.AfterSelect += new TreeViewEventHandler(OnProjectTreeSelect);
+        tvSites.DoubleClick += new EventHandler(HandleEmptyEvent);
         // dimensionDetailSplit
         dimensionDetailSplit.Dock = DockStyle.Fill;
         dimensionDetailSplit.Location = new Point(0, 0);
         dimensionDetailSplit.Margin = new Padding(2);
         dimensionDetailSplit.Name = "splitGrading";
         dimensionDetailSplit.Orientation = Orientation.Horizontal;
-        dimensionDetailSplit.Panel1.Controls.Add(FeatureLineList2);
+        dimensionDetailSplit.Panel1.Controls.Add(lvSiteContent);
         dimensionDetailSplit.Panel2.Controls.Add(FeatureLineTargets);
         dimensionDetailSplit.Size = new Size(625, 483);
         dimensionDetailSplit.SplitterDistance = 254;
         dimensionDetailSplit.SplitterWidth = 3;
         dimensionDetailSplit.TabIndex = 0;
-        // FeatureLineList2
-        FeatureLineList2.AllowColumnReorder = true;
-        FeatureLineList2.BorderStyle = BorderStyle.FixedSingle;
-        FeatureLineList2.Dock = DockStyle.Fill;
-        FeatureLineList2.FullRowSelect = true;
-        FeatureLineList2.HideSelection = false;
-        FeatureLineList2.Location = new Point(0, 0);
-        FeatureLineList2.Margin = new Padding(2);
-        FeatureLineList2.MultiSelect = false;
-        FeatureLineList2.Name = "lvSiteContent";
-        FeatureLineList2.Size = new Size(625, 254);
-        FeatureLineList2.SmallImageList = IconImages;
-        FeatureLineList2.TabIndex = 0;
-        FeatureLineList2.UseCompatibleStateImageBehavior = false;
-        FeatureLineList2.View = View.Details;
-        FeatureLineList2.ColumnClick += new ColumnClickEventHandler(SortObjectListByColumn);
-        FeatureLineList2.SelectedIndexChanged += new EventHandler(RefreshDetailList);
-        FeatureLineList2.DoubleClick += new EventHandler(EditPartParameter);
-        FeatureLineList2.KeyDown += new KeyEventHandler(ForwardGridKeyDown);
-        FeatureLineList2.KeyUp += new KeyEventHandler(ForwardGridKeyUp);
-        FeatureLineList2.MouseClick += new MouseEventHandler(OnTriangleListMouseDown);
-        FeatureLineList2.MouseLeave += new EventHandler(OnSecondNoOp);
-        FeatureLineList2.MouseMove += new MouseEventHandler(ShowTooltipOnMouseWheel);
+        // lvSiteContent
+        lvSiteContent.AllowColumnReorder = true;
+        lvSiteContent.BorderStyle = BorderStyle.FixedSingle;
+        lvSiteContent.Dock = DockStyle.Fill;
+        lvSiteContent.FullRowSelect = true;
+        lvSiteContent.HideSelection = false;
+        lvSiteContent.Location = new Point(0, 0);
+        lvSiteContent.Margin = new Padding(2);
+        lvSiteContent.MultiSelect = false;
+        lvSiteContent.Name = "lvSiteContent";
+        lvSiteContent.Size = new Size(625, 254);
+        lvSiteContent.SmallImageList = IconImages;
+        lvSiteContent.TabIndex = 0;
+        lvSiteContent.UseCompatibleStateImageBehavior = false;
+        lvSiteContent.View = View.Details;
+        lvSiteContent.ColumnClick += new ColumnClickEventHandler(SortObjectListByColumn);
+        lvSiteContent.SelectedIndexChanged += new EventHandler(RefreshDetailList);
+        lvSiteContent.DoubleClick += new EventHandler(EditPartParameter);
+        lvSiteContent.KeyDown += new KeyEventHandler(ForwardGridKeyDown);
+        lvSiteContent.KeyUp += new KeyEventHandler(ForwardGridKeyUp);
+        lvSiteContent.MouseClick += new MouseEventHandler(OnTriangleListMouseDown);
+        lvSiteContent.MouseLeave += new EventHandler(OnSecondNoOp);
+        lvSiteContent.MouseMove += new MouseEventHandler(ShowTooltipOnMouseWheel);
         // FeatureLineTargets
         FeatureLineTargets.BorderStyle = BorderStyle.FixedSingle;
         FeatureLineTargets.Dock = DockStyle.Fill;
@@ -1828,36 +1828,36 @@ internal sealed partial class ProjectExplorerForm : Form
         tablesSplit.Margin = new Padding(2);
         tablesSplit.Name = "splitPipeNetworks";
         tablesSplit.Orientation = Orientation.Horizontal;
-        tablesSplit.Panel1.Controls.Add(FeatureLinePointList);
+        tablesSplit.Panel1.Controls.Add(lvPipeNetworks);
         tablesSplit.Panel2.Controls.Add(lowerSplit);
         tablesSplit.Panel2.Controls.Add(footerToolStrip);
         tablesSplit.Size = new Size(912, 483);
         tablesSplit.SplitterDistance = 118;
         tablesSplit.SplitterWidth = 3;
         tablesSplit.TabIndex = 0;
-        // FeatureLinePointList
-        FeatureLinePointList.AllowColumnReorder = true;
-        FeatureLinePointList.BorderStyle = BorderStyle.FixedSingle;
-        FeatureLinePointList.Dock = DockStyle.Fill;
-        FeatureLinePointList.FullRowSelect = true;
-        FeatureLinePointList.HideSelection = false;
-        FeatureLinePointList.Location = new Point(0, 0);
-        FeatureLinePointList.Margin = new Padding(2);
-        FeatureLinePointList.MultiSelect = false;
-        FeatureLinePointList.Name = "lvPipeNetworks";
-        FeatureLinePointList.Size = new Size(912, 118);
-        FeatureLinePointList.SmallImageList = IconImages;
-        FeatureLinePointList.TabIndex = 0;
-        FeatureLinePointList.UseCompatibleStateImageBehavior = false;
-        FeatureLinePointList.View = View.Details;
-        FeatureLinePointList.ColumnClick += new ColumnClickEventHandler(SortThirdListOnColumnClick);
-        FeatureLinePointList.SelectedIndexChanged += new EventHandler(RebuildStructureIndex);
-        FeatureLinePointList.DoubleClick += new EventHandler(HandleNetworkEdit);
-        FeatureLinePointList.KeyDown += new KeyEventHandler(ForwardPointsKeyDown);
-        FeatureLinePointList.KeyUp += new KeyEventHandler(ForwardPointsKeyUp);
-        FeatureLinePointList.MouseClick += new MouseEventHandler(OnFeatureLinePointListMouseDown);
-        FeatureLinePointList.MouseLeave += new EventHandler(ClearStructureTip);
-        FeatureLinePointList.MouseMove += new MouseEventHandler(OnSampleListMouseMove);
+        // lvPipeNetworks
+        lvPipeNetworks.AllowColumnReorder = true;
+        lvPipeNetworks.BorderStyle = BorderStyle.FixedSingle;
+        lvPipeNetworks.Dock = DockStyle.Fill;
+        lvPipeNetworks.FullRowSelect = true;
+        lvPipeNetworks.HideSelection = false;
+        lvPipeNetworks.Location = new Point(0, 0);
+        lvPipeNetworks.Margin = new Padding(2);
+        lvPipeNetworks.MultiSelect = false;
+        lvPipeNetworks.Name = "lvPipeNetworks";
+        lvPipeNetworks.Size = new Size(912, 118);
+        lvPipeNetworks.SmallImageList = IconImages;
+        lvPipeNetworks.TabIndex = 0;
+        lvPipeNetworks.UseCompatibleStateImageBehavior = false;
+        lvPipeNetworks.View = View.Details;
+        lvPipeNetworks.ColumnClick += new ColumnClickEventHandler(SortThirdListOnColumnClick);
+        lvPipeNetworks.SelectedIndexChanged += new EventHandler(RebuildStructureIndex);
+        lvPipeNetworks.DoubleClick += new EventHandler(HandleNetworkEdit);
+        lvPipeNetworks.KeyDown += new KeyEventHandler(ForwardPointsKeyDown);
+        lvPipeNetworks.KeyUp += new KeyEventHandler(ForwardPointsKeyUp);
+        lvPipeNetworks.MouseClick += new MouseEventHandler(OnFeatureLinePointListMouseDown);
+        lvPipeNetworks.MouseLeave += new EventHandler(ClearStructureTip);
+        lvPipeNetworks.MouseMove += new MouseEventHandler(OnSampleListMouseMove);
         // lowerSplit
         lowerSplit.BorderStyle = BorderStyle.FixedSingle;
         lowerSplit.Dock = DockStyle.Fill;
@@ -1878,58 +1878,58 @@ internal sealed partial class ProjectExplorerForm : Form
         mainSplitContainer.Location = new Point(0, 0);
         mainSplitContainer.Margin = new Padding(2);
         mainSplitContainer.Name = "splitPipesStructures";
-        mainSplitContainer.Panel1.Controls.Add(BaselineListView);
-        mainSplitContainer.Panel2.Controls.Add(PrimaryList);
+        mainSplitContainer.Panel1.Controls.Add(lvStructures);
+        mainSplitContainer.Panel2.Controls.Add(lvPipes);
         mainSplitContainer.Size = new Size(912, 201);
         mainSplitContainer.SplitterDistance = 544;
         mainSplitContainer.SplitterWidth = 3;
         mainSplitContainer.TabIndex = 0;
-        // BaselineListView
-        BaselineListView.AllowColumnReorder = true;
-        BaselineListView.BorderStyle = BorderStyle.None;
-        BaselineListView.Dock = DockStyle.Fill;
-        BaselineListView.FullRowSelect = true;
-        BaselineListView.HideSelection = false;
-        BaselineListView.Location = new Point(0, 0);
-        BaselineListView.Margin = new Padding(2);
-        BaselineListView.MultiSelect = false;
-        BaselineListView.Name = "lvStructures";
-        BaselineListView.Size = new Size(542, 199);
-        BaselineListView.SmallImageList = IconImages;
-        BaselineListView.TabIndex = 0;
-        BaselineListView.UseCompatibleStateImageBehavior = false;
-        BaselineListView.View = View.Details;
-        BaselineListView.ColumnClick += new ColumnClickEventHandler(SortSecondListOnColumnClick);
-        BaselineListView.SelectedIndexChanged += new EventHandler(OnProfileItemSelected);
-        BaselineListView.DoubleClick += new EventHandler(HandleEditRequest);
-        BaselineListView.KeyDown += new KeyEventHandler(PassKeyDownToPanel);
-        BaselineListView.KeyUp += new KeyEventHandler(PassKeyUpToPanel);
-        BaselineListView.MouseClick += new MouseEventHandler(OnBaselineListMouseUp);
-        BaselineListView.MouseLeave += new EventHandler(ClearSampleLineTip);
-        BaselineListView.MouseMove += new MouseEventHandler(ShowTooltipOnMouseLeave);
-        // PrimaryList
-        PrimaryList.AllowColumnReorder = true;
-        PrimaryList.BorderStyle = BorderStyle.None;
-        PrimaryList.Dock = DockStyle.Fill;
-        PrimaryList.FullRowSelect = true;
-        PrimaryList.HideSelection = false;
-        PrimaryList.Location = new Point(0, 0);
-        PrimaryList.Margin = new Padding(2);
-        PrimaryList.MultiSelect = false;
-        PrimaryList.Name = "lvPipes";
-        PrimaryList.Size = new Size(363, 199);
-        PrimaryList.SmallImageList = IconImages;
-        PrimaryList.TabIndex = 0;
-        PrimaryList.UseCompatibleStateImageBehavior = false;
-        PrimaryList.View = View.Details;
-        PrimaryList.ColumnClick += new ColumnClickEventHandler(SortFirstListOnColumnClick);
-        PrimaryList.SelectedIndexChanged += new EventHandler(OnDetailItemSelected);
-        PrimaryList.DoubleClick += new EventHandler(OnPropertyEdit);
-        PrimaryList.KeyDown += new KeyEventHandler(PassKeyDownToSidebar);
-        PrimaryList.KeyUp += new KeyEventHandler(PassKeyUpToSidebar);
-        PrimaryList.MouseClick += new MouseEventHandler(OnSetListMouseUp);
-        PrimaryList.MouseLeave += new EventHandler(ClearNetworkTip);
-        PrimaryList.MouseMove += new MouseEventHandler(ShowTooltipOnMouseUp);
+        // lvStructures
+        lvStructures.AllowColumnReorder = true;
+        lvStructures.BorderStyle = BorderStyle.None;
+        lvStructures.Dock = DockStyle.Fill;
+        lvStructures.FullRowSelect = true;
+        lvStructures.HideSelection = false;
+        lvStructures.Location = new Point(0, 0);
+        lvStructures.Margin = new Padding(2);
+        lvStructures.MultiSelect = false;
+        lvStructures.Name = "lvStructures";
+        lvStructures.Size = new Size(542, 199);
+        lvStructures.SmallImageList = IconImages;
+        lvStructures.TabIndex = 0;
+        lvStructures.UseCompatibleStateImageBehavior = false;
+        lvStructures.View = View.Details;
+        lvStructures.ColumnClick += new ColumnClickEventHandler(SortSecondListOnColumnClick);
+        lvStructures.SelectedIndexChanged += new EventHandler(OnProfileItemSelected);
+        lvStructures.DoubleClick += new EventHandler(HandleEditRequest);
+        lvStructures.KeyDown += new KeyEventHandler(PassKeyDownToPanel);
+        lvStructures.KeyUp += new KeyEventHandler(PassKeyUpToPanel);
+        lvStructures.MouseClick += new MouseEventHandler(OnBaselineListMouseUp);
+        lvStructures.MouseLeave += new EventHandler(ClearSampleLineTip);
+        lvStructures.MouseMove += new MouseEventHandler(ShowTooltipOnMouseLeave);
+        // lvPipes
+        lvPipes.AllowColumnReorder = true;
+        lvPipes.BorderStyle = BorderStyle.None;
+        lvPipes.Dock = DockStyle.Fill;
+        lvPipes.FullRowSelect = true;
+        lvPipes.HideSelection = false;
+        lvPipes.Location = new Point(0, 0);
+        lvPipes.Margin = new Padding(2);
+        lvPipes.MultiSelect = false;
+        lvPipes.Name = "lvPipes";
+        lvPipes.Size = new Size(363, 199);
+        lvPipes.SmallImageList = IconImages;
+        lvPipes.TabIndex = 0;
+        lvPipes.UseCompatibleStateImageBehavior = false;
+        lvPipes.View = View.Details;
+        lvPipes.ColumnClick += new ColumnClickEventHandler(SortFirstListOnColumnClick);
+        lvPipes.SelectedIndexChanged += new EventHandler(OnDetailItemSelected);
+        lvPipes.DoubleClick += new EventHandler(OnPropertyEdit);
+        lvPipes.KeyDown += new KeyEventHandler(PassKeyDownToSidebar);
+        lvPipes.KeyUp += new KeyEventHandler(PassKeyUpToSidebar);
+        lvPipes.MouseClick += new MouseEventHandler(OnSetListMouseUp);
+        lvPipes.MouseLeave += new EventHandler(ClearNetworkTip);
+        lvPipes.MouseMove += new MouseEventHandler(ShowTooltipOnMouseUp);
         // LargePreview
         LargePreview.BackColor = SystemColors.AppWorkspace;
         LargePreview.ContextMenuStrip = bottomMenu;
@@ -2216,7 +2216,7 @@ internal sealed partial class ProjectExplorerForm : Form
         footerToolStrip.GripStyle = ToolStripGripStyle.Hidden;
         footerToolStrip.Items.AddRange(new ToolStripItem[] {
             footerLabel,
-            footerCombo,
+            cbFilterPipesAndStructures,
             bottomSepFive,
             bottomButtonSix});
         footerToolStrip.Location = new Point(0, 0);
@@ -2228,10 +2228,10 @@ internal sealed partial class ProjectExplorerForm : Form
         footerLabel.Name = "toolStripLabel3";
         footerLabel.Size = new Size(60, 22);
         footerLabel.Text = "FILTER BY: ";
-        // footerCombo
-        footerCombo.AutoSize = false;
-        footerCombo.Name = "cbFilterPipesAndStructures";
-        footerCombo.Size = new Size(240, 23);
+        // cbFilterPipesAndStructures
+        cbFilterPipesAndStructures.AutoSize = false;
+        cbFilterPipesAndStructures.Name = "cbFilterPipesAndStructures";
+        cbFilterPipesAndStructures.Size = new Size(240, 23);
         // bottomSepFive
         bottomSepFive.Name = "toolStripSeparator23";
         bottomSepFive.Size = new Size(6, 25);
@@ -2274,52 +2274,52 @@ internal sealed partial class ProjectExplorerForm : Form
         reportDetailSplit.Margin = new Padding(2);
         reportDetailSplit.Name = "splitSampleLines";
         reportDetailSplit.Orientation = Orientation.Horizontal;
-        reportDetailSplit.Panel1.Controls.Add(CorridorListView);
-        reportDetailSplit.Panel2.Controls.Add(SectionListView);
+        reportDetailSplit.Panel1.Controls.Add(lvSampleLineGroups);
+        reportDetailSplit.Panel2.Controls.Add(lvSampleLines);
         reportDetailSplit.Size = new Size(284, 483);
         reportDetailSplit.SplitterDistance = 145;
         reportDetailSplit.SplitterWidth = 3;
         reportDetailSplit.TabIndex = 0;
-        // CorridorListView
-        CorridorListView.BorderStyle = BorderStyle.FixedSingle;
-        CorridorListView.Dock = DockStyle.Fill;
-        CorridorListView.FullRowSelect = true;
-        CorridorListView.HideSelection = false;
-        CorridorListView.Location = new Point(0, 0);
-        CorridorListView.Margin = new Padding(2);
-        CorridorListView.MultiSelect = false;
-        CorridorListView.Name = "lvSampleLineGroups";
-        CorridorListView.Size = new Size(284, 145);
-        CorridorListView.SmallImageList = IconImages;
-        CorridorListView.TabIndex = 0;
-        CorridorListView.UseCompatibleStateImageBehavior = false;
-        CorridorListView.View = View.Details;
-        CorridorListView.SelectedIndexChanged += new EventHandler(RebuildPreview);
-        CorridorListView.DoubleClick += new EventHandler(OnEntryListEdit);
-        CorridorListView.KeyDown += new KeyEventHandler(ForwardPointsKeyDownAlt);
-        CorridorListView.KeyUp += new KeyEventHandler(ForwardPointsKeyUpAlt);
-        CorridorListView.MouseClick += new MouseEventHandler(OnCorridorListMouseUp);
-        CorridorListView.MouseLeave += new EventHandler(ClearProfileTip);
-        CorridorListView.MouseMove += new MouseEventHandler(OnProfileListMouseMove);
-        // SectionListView
-        SectionListView.BorderStyle = BorderStyle.FixedSingle;
-        SectionListView.Dock = DockStyle.Fill;
-        SectionListView.FullRowSelect = true;
-        SectionListView.HideSelection = false;
-        SectionListView.Location = new Point(0, 0);
-        SectionListView.Margin = new Padding(2);
-        SectionListView.MultiSelect = false;
-        SectionListView.Name = "lvSampleLines";
-        SectionListView.Size = new Size(284, 335);
-        SectionListView.SmallImageList = IconImages;
-        SectionListView.TabIndex = 0;
-        SectionListView.UseCompatibleStateImageBehavior = false;
-        SectionListView.View = View.Details;
-        SectionListView.SelectedIndexChanged += new EventHandler(UpdateSelectionState);
-        SectionListView.DoubleClick += new EventHandler(EditSampleLine);
-        SectionListView.KeyDown += new KeyEventHandler(PassKeyDownToToolbar);
-        SectionListView.KeyUp += new KeyEventHandler(PassKeyUpToToolbar);
-        SectionListView.MouseClick += new MouseEventHandler(OnSectionListMouseUp);
+        // lvSampleLineGroups
+        lvSampleLineGroups.BorderStyle = BorderStyle.FixedSingle;
+        lvSampleLineGroups.Dock = DockStyle.Fill;
+        lvSampleLineGroups.FullRowSelect = true;
+        lvSampleLineGroups.HideSelection = false;
+        lvSampleLineGroups.Location = new Point(0, 0);
+        lvSampleLineGroups.Margin = new Padding(2);
+        lvSampleLineGroups.MultiSelect = false;
+        lvSampleLineGroups.Name = "lvSampleLineGroups";
+        lvSampleLineGroups.Size = new Size(284, 145);
+        lvSampleLineGroups.SmallImageList = IconImages;
+        lvSampleLineGroups.TabIndex = 0;
+        lvSampleLineGroups.UseCompatibleStateImageBehavior = false;
+        lvSampleLineGroups.View = View.Details;
+        lvSampleLineGroups.SelectedIndexChanged += new EventHandler(RebuildPreview);
+        lvSampleLineGroups.DoubleClick += new EventHandler(OnEntryListEdit);
+        lvSampleLineGroups.KeyDown += new KeyEventHandler(ForwardPointsKeyDownAlt);
+        lvSampleLineGroups.KeyUp += new KeyEventHandler(ForwardPointsKeyUpAlt);
+        lvSampleLineGroups.MouseClick += new MouseEventHandler(OnCorridorListMouseUp);
+        lvSampleLineGroups.MouseLeave += new EventHandler(ClearProfileTip);
+        lvSampleLineGroups.MouseMove += new MouseEventHandler(OnProfileListMouseMove);
+        // lvSampleLines
+        lvSampleLines.BorderStyle = BorderStyle.FixedSingle;
+        lvSampleLines.Dock = DockStyle.Fill;
+        lvSampleLines.FullRowSelect = true;
+        lvSampleLines.HideSelection = false;
+        lvSampleLines.Location = new Point(0, 0);
+        lvSampleLines.Margin = new Padding(2);
+        lvSampleLines.MultiSelect = false;
+        lvSampleLines.Name = "lvSampleLines";
+        lvSampleLines.Size = new Size(284, 335);
+        lvSampleLines.SmallImageList = IconImages;
+        lvSampleLines.TabIndex = 0;
+        lvSampleLines.UseCompatibleStateImageBehavior = false;
+        lvSampleLines.View = View.Details;
+        lvSampleLines.SelectedIndexChanged += new EventHandler(UpdateSelectionState);
+        lvSampleLines.DoubleClick += new EventHandler(EditSampleLine);
+        lvSampleLines.KeyDown += new KeyEventHandler(PassKeyDownToToolbar);
+        lvSampleLines.KeyUp += new KeyEventHandler(PassKeyUpToToolbar);
+        lvSampleLines.MouseClick += new MouseEventHandler(OnSectionListMouseUp);
         // reportLowerSplit
         reportLowerSplit.BorderStyle = BorderStyle.FixedSingle;
         reportLowerSplit.Dock = DockStyle.Fill;
@@ -2329,7 +2329,7 @@ internal sealed partial class ProjectExplorerForm : Form
         reportLowerSplit.Orientation = Orientation.Horizontal;
         reportLowerSplit.Panel1.Controls.Add(MediumPreview);
         reportLowerSplit.Panel1.Controls.Add(lowerStatusStrip);
-        reportLowerSplit.Panel2.Controls.Add(ViewListView);
+        reportLowerSplit.Panel2.Controls.Add(lvSampleLinePoints);
         reportLowerSplit.Size = new Size(625, 458);
         reportLowerSplit.SplitterDistance = 294;
         reportLowerSplit.SplitterWidth = 3;
@@ -2520,21 +2520,21 @@ internal sealed partial class ProjectExplorerForm : Form
         lowerStatusLabel.Text = "0.000,0.000";
         lowerStatusLabel.TextAlign = ContentAlignment.MiddleRight;
         lowerStatusLabel.ToolTipText = "SECTION COORDINATES (OFFSET / ELEVATION)";
-        // ViewListView
-        ViewListView.BorderStyle = BorderStyle.None;
-        ViewListView.Dock = DockStyle.Fill;
-        ViewListView.FullRowSelect = true;
-        ViewListView.HideSelection = false;
-        ViewListView.Location = new Point(0, 0);
-        ViewListView.Margin = new Padding(2);
-        ViewListView.Name = "lvSampleLinePoints";
-        ViewListView.Size = new Size(623, 159);
-        ViewListView.SmallImageList = IconImages;
-        ViewListView.TabIndex = 0;
-        ViewListView.UseCompatibleStateImageBehavior = false;
-        ViewListView.View = View.Details;
-        ViewListView.SelectedIndexChanged += new EventHandler(StartTimer);
-        ViewListView.MouseClick += new MouseEventHandler(OnViewListMouseUp);
+        // lvSampleLinePoints
+        lvSampleLinePoints.BorderStyle = BorderStyle.None;
+        lvSampleLinePoints.Dock = DockStyle.Fill;
+        lvSampleLinePoints.FullRowSelect = true;
+        lvSampleLinePoints.HideSelection = false;
+        lvSampleLinePoints.Location = new Point(0, 0);
+        lvSampleLinePoints.Margin = new Padding(2);
+        lvSampleLinePoints.Name = "lvSampleLinePoints";
+        lvSampleLinePoints.Size = new Size(623, 159);
+        lvSampleLinePoints.SmallImageList = IconImages;
+        lvSampleLinePoints.TabIndex = 0;
+        lvSampleLinePoints.UseCompatibleStateImageBehavior = false;
+        lvSampleLinePoints.View = View.Details;
+        lvSampleLinePoints.SelectedIndexChanged += new EventHandler(StartTimer);
+        lvSampleLinePoints.MouseClick += new MouseEventHandler(OnViewListMouseUp);
         // mainToolStrip
         mainToolStrip.Font = new Font("Segoe UI", 8.25f);
         mainToolStrip.GripStyle = ToolStripGripStyle.Hidden;
@@ -2542,12 +2542,12 @@ internal sealed partial class ProjectExplorerForm : Form
             gridButtonSix,
             moveUpButton,
             moveDownButton,
-            indexCombo,
+            cbSvStationList,
             printButton,
             editButton,
             gridSepNine,
             rootLabel,
-            rootCombo,
+            cbSvSectionList,
             lowerToolSeparatorThree});
         mainToolStrip.LayoutStyle = ToolStripLayoutStyle.HorizontalStackWithOverflow;
         mainToolStrip.Location = new Point(0, 0);
@@ -2583,16 +2583,16 @@ internal sealed partial class ProjectExplorerForm : Form
         moveDownButton.Size = new Size(23, 22);
         moveDownButton.ToolTipText = "GO TO PREVIOUS STATION";
         moveDownButton.Click += new EventHandler(SelectPreviousItem);
-        // indexCombo
-        indexCombo.DropDownWidth = 60;
-        indexCombo.Name = "cbSvStationList";
-        indexCombo.Size = new Size(120, 25);
-        indexCombo.ToolTipText = "Go to Station";
-        indexCombo.DropDownClosed += new EventHandler(SelectIndexFromCombo);
-        indexCombo.TextUpdate += new EventHandler(OnBoxClicked);
-        indexCombo.Enter += new EventHandler(OnBoxLoaded);
-        indexCombo.KeyUp += new KeyEventHandler(OnPreviewKeyDown);
-        indexCombo.TextChanged += new EventHandler(OnBoxResized);
+        // cbSvStationList
+        cbSvStationList.DropDownWidth = 60;
+        cbSvStationList.Name = "cbSvStationList";
+        cbSvStationList.Size = new Size(120, 25);
+        cbSvStationList.ToolTipText = "Go to Station";
+        cbSvStationList.DropDownClosed += new EventHandler(SelectIndexFromCombo);
+        cbSvStationList.TextUpdate += new EventHandler(OnBoxClicked);
+        cbSvStationList.Enter += new EventHandler(OnBoxLoaded);
+        cbSvStationList.KeyUp += new KeyEventHandler(OnPreviewKeyDown);
+        cbSvStationList.TextChanged += new EventHandler(OnBoxResized);
         // printButton
         printButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
         printButton.Image = (Image)resources.GetObject("btnSvMoveToNextStation.Image");
@@ -2617,14 +2617,14 @@ internal sealed partial class ProjectExplorerForm : Form
         rootLabel.Name = "toolStripLabel1";
         rootLabel.Size = new Size(102, 22);
         rootLabel.Text = "PRIMARY SECTION:";
-        // rootCombo
-        rootCombo.DropDownWidth = 60;
-        rootCombo.Name = "cbSvSectionList";
-        rootCombo.Size = new Size(160, 25);
-        rootCombo.ToolTipText = "PRIMARY SECTION";
-        rootCombo.DropDownClosed += new EventHandler(OnScaleChanged);
-        rootCombo.Enter += new EventHandler(OnBoxEntered);
-        rootCombo.KeyUp += new KeyEventHandler(OnPreviewKeyUp);
+        // cbSvSectionList
+        cbSvSectionList.DropDownWidth = 60;
+        cbSvSectionList.Name = "cbSvSectionList";
+        cbSvSectionList.Size = new Size(160, 25);
+        cbSvSectionList.ToolTipText = "PRIMARY SECTION";
+        cbSvSectionList.DropDownClosed += new EventHandler(OnScaleChanged);
+        cbSvSectionList.Enter += new EventHandler(OnBoxEntered);
+        cbSvSectionList.KeyUp += new KeyEventHandler(OnPreviewKeyUp);
         // lowerToolSeparatorThree
         lowerToolSeparatorThree.Name = "toolStripSeparator18";
         lowerToolSeparatorThree.Overflow = ToolStripItemOverflow.Never;
@@ -2644,77 +2644,77 @@ internal sealed partial class ProjectExplorerForm : Form
         projectSplit.Dock = DockStyle.Fill;
         projectSplit.Location = new Point(2, 2);
         projectSplit.Name = "splitBlocks";
-        projectSplit.Panel1.Controls.Add(SourceList);
+        projectSplit.Panel1.Controls.Add(lvBlockTableRecords);
         projectSplit.Panel2.Controls.Add(projectDetailSplit);
         projectSplit.Size = new Size(912, 483);
         projectSplit.SplitterDistance = 284;
         projectSplit.TabIndex = 0;
-        // SourceList
-        SourceList.BorderStyle = BorderStyle.FixedSingle;
-        SourceList.Dock = DockStyle.Fill;
-        SourceList.FullRowSelect = true;
-        SourceList.HideSelection = false;
-        SourceList.Location = new Point(0, 0);
-        SourceList.Margin = new Padding(2);
-        SourceList.MultiSelect = false;
-        SourceList.Name = "lvBlockTableRecords";
-        SourceList.Size = new Size(284, 483);
-        SourceList.SmallImageList = IconImages;
-        SourceList.TabIndex = 1;
-        SourceList.UseCompatibleStateImageBehavior = false;
-        SourceList.View = View.Details;
-        SourceList.SelectedIndexChanged += new EventHandler(RebuildSelectedList);
-        SourceList.KeyDown += new KeyEventHandler(HandleKeyDownCommand);
-        SourceList.KeyUp += new KeyEventHandler(HandleKeyUpCommand);
-        SourceList.MouseClick += new MouseEventHandler(LeftListMouseDown);
-        SourceList.MouseLeave += new EventHandler(ClearPointTip);
-        SourceList.MouseMove += new MouseEventHandler(OnPointListMouseMove);
+        // lvBlockTableRecords
+        lvBlockTableRecords.BorderStyle = BorderStyle.FixedSingle;
+        lvBlockTableRecords.Dock = DockStyle.Fill;
+        lvBlockTableRecords.FullRowSelect = true;
+        lvBlockTableRecords.HideSelection = false;
+        lvBlockTableRecords.Location = new Point(0, 0);
+        lvBlockTableRecords.Margin = new Padding(2);
+        lvBlockTableRecords.MultiSelect = false;
+        lvBlockTableRecords.Name = "lvBlockTableRecords";
+        lvBlockTableRecords.Size = new Size(284, 483);
+        lvBlockTableRecords.SmallImageList = IconImages;
+        lvBlockTableRecords.TabIndex = 1;
+        lvBlockTableRecords.UseCompatibleStateImageBehavior = false;
+        lvBlockTableRecords.View = View.Details;
+        lvBlockTableRecords.SelectedIndexChanged += new EventHandler(RebuildSelectedList);
+        lvBlockTableRecords.KeyDown += new KeyEventHandler(HandleKeyDownCommand);
+        lvBlockTableRecords.KeyUp += new KeyEventHandler(HandleKeyUpCommand);
+        lvBlockTableRecords.MouseClick += new MouseEventHandler(LeftListMouseDown);
+        lvBlockTableRecords.MouseLeave += new EventHandler(ClearPointTip);
+        lvBlockTableRecords.MouseMove += new MouseEventHandler(OnPointListMouseMove);
         // projectDetailSplit
         projectDetailSplit.Dock = DockStyle.Fill;
         projectDetailSplit.Location = new Point(0, 0);
         projectDetailSplit.Name = "splitBlockRefs";
         projectDetailSplit.Orientation = Orientation.Horizontal;
-        projectDetailSplit.Panel1.Controls.Add(TargetList);
-        projectDetailSplit.Panel2.Controls.Add(EditorList);
+        projectDetailSplit.Panel1.Controls.Add(lvBlockReferences);
+        projectDetailSplit.Panel2.Controls.Add(lvBlockAttributes);
         projectDetailSplit.Size = new Size(624, 483);
         projectDetailSplit.SplitterDistance = 265;
         projectDetailSplit.TabIndex = 0;
-        // TargetList
-        TargetList.BorderStyle = BorderStyle.FixedSingle;
-        TargetList.Dock = DockStyle.Fill;
-        TargetList.FullRowSelect = true;
-        TargetList.HideSelection = false;
-        TargetList.Location = new Point(0, 0);
-        TargetList.Margin = new Padding(2);
-        TargetList.MultiSelect = false;
-        TargetList.Name = "lvBlockReferences";
-        TargetList.Size = new Size(624, 265);
-        TargetList.SmallImageList = IconImages;
-        TargetList.TabIndex = 1;
-        TargetList.UseCompatibleStateImageBehavior = false;
-        TargetList.View = View.Details;
-        TargetList.SelectedIndexChanged += new EventHandler(RefreshSelectedLists);
-        TargetList.DoubleClick += new EventHandler(OnPrimaryListEdit);
-        TargetList.KeyDown += new KeyEventHandler(CommitListSelectionOnKey);
-        TargetList.KeyUp += new KeyEventHandler(CommitListSelectionOnKeyAlt);
-        TargetList.MouseClick += new MouseEventHandler(MiddleListMouseDown);
-        // EditorList
-        EditorList.BorderStyle = BorderStyle.FixedSingle;
-        EditorList.Dock = DockStyle.Fill;
-        EditorList.FullRowSelect = true;
-        EditorList.HideSelection = false;
-        EditorList.Location = new Point(0, 0);
-        EditorList.Margin = new Padding(2);
-        EditorList.MultiSelect = false;
-        EditorList.Name = "lvBlockAttributes";
-        EditorList.Size = new Size(624, 214);
-        EditorList.SmallImageList = IconImages;
-        EditorList.TabIndex = 2;
-        EditorList.UseCompatibleStateImageBehavior = false;
-        EditorList.View = View.Details;
-        EditorList.DoubleClick += new EventHandler(EditValueOnClick);
-        EditorList.KeyDown += new KeyEventHandler(EditValueOnEnter);
-        EditorList.MouseClick += new MouseEventHandler(RightListMouseDown);
+        // lvBlockReferences
+        lvBlockReferences.BorderStyle = BorderStyle.FixedSingle;
+        lvBlockReferences.Dock = DockStyle.Fill;
+        lvBlockReferences.FullRowSelect = true;
+        lvBlockReferences.HideSelection = false;
+        lvBlockReferences.Location = new Point(0, 0);
+        lvBlockReferences.Margin = new Padding(2);
+        lvBlockReferences.MultiSelect = false;
+        lvBlockReferences.Name = "lvBlockReferences";
+        lvBlockReferences.Size = new Size(624, 265);
+        lvBlockReferences.SmallImageList = IconImages;
+        lvBlockReferences.TabIndex = 1;
+        lvBlockReferences.UseCompatibleStateImageBehavior = false;
+        lvBlockReferences.View = View.Details;
+        lvBlockReferences.SelectedIndexChanged += new EventHandler(RefreshSelectedLists);
+        lvBlockReferences.DoubleClick += new EventHandler(OnPrimaryListEdit);
+        lvBlockReferences.KeyDown += new KeyEventHandler(CommitListSelectionOnKey);
+        lvBlockReferences.KeyUp += new KeyEventHandler(CommitListSelectionOnKeyAlt);
+        lvBlockReferences.MouseClick += new MouseEventHandler(MiddleListMouseDown);
+        // lvBlockAttributes
+        lvBlockAttributes.BorderStyle = BorderStyle.FixedSingle;
+        lvBlockAttributes.Dock = DockStyle.Fill;
+        lvBlockAttributes.FullRowSelect = true;
+        lvBlockAttributes.HideSelection = false;
+        lvBlockAttributes.Location = new Point(0, 0);
+        lvBlockAttributes.Margin = new Padding(2);
+        lvBlockAttributes.MultiSelect = false;
+        lvBlockAttributes.Name = "lvBlockAttributes";
+        lvBlockAttributes.Size = new Size(624, 214);
+        lvBlockAttributes.SmallImageList = IconImages;
+        lvBlockAttributes.TabIndex = 2;
+        lvBlockAttributes.UseCompatibleStateImageBehavior = false;
+        lvBlockAttributes.View = View.Details;
+        lvBlockAttributes.DoubleClick += new EventHandler(EditValueOnClick);
+        lvBlockAttributes.KeyDown += new KeyEventHandler(EditValueOnEnter);
+        lvBlockAttributes.MouseClick += new MouseEventHandler(RightListMouseDown);
         // objectSetTab
         objectSetTab.Controls.Add(summarySplit);
         objectSetTab.ImageIndex = 59;
@@ -2734,7 +2734,7 @@ internal sealed partial class ProjectExplorerForm : Form
         summarySplit.Orientation = Orientation.Horizontal;
         summarySplit.Panel1.Controls.Add(mainSplitter);
         summarySplit.Panel1MinSize = 100;
-        summarySplit.Panel2.Controls.Add(SecondaryList);
+        summarySplit.Panel2.Controls.Add(lvObjectSetDetail);
         summarySplit.Size = new Size(912, 483);
         summarySplit.SplitterDistance = 300;
         summarySplit.SplitterWidth = 3;
@@ -2743,34 +2743,34 @@ internal sealed partial class ProjectExplorerForm : Form
         mainSplitter.Dock = DockStyle.Fill;
         mainSplitter.Location = new Point(0, 0);
         mainSplitter.Name = "splitObjectSets";
-        mainSplitter.Panel1.Controls.Add(GroupList);
+        mainSplitter.Panel1.Controls.Add(lvObjectSets);
         mainSplitter.Panel1.Controls.Add(mainToolStrip2);
-        mainSplitter.Panel2.Controls.Add(GridSurfaceList);
+        mainSplitter.Panel2.Controls.Add(lvObjectSetContent);
         mainSplitter.Panel2.Controls.Add(toolStrip);
         mainSplitter.Size = new Size(912, 300);
         mainSplitter.SplitterDistance = 325;
         mainSplitter.TabIndex = 1;
         mainSplitter.SplitterMoved += new SplitterEventHandler(OnMainSplitterMoved);
-        // GroupList
-        GroupList.BorderStyle = BorderStyle.FixedSingle;
-        GroupList.Dock = DockStyle.Fill;
-        GroupList.FullRowSelect = true;
-        GroupList.HideSelection = false;
-        GroupList.Location = new Point(0, 25);
-        GroupList.Margin = new Padding(2);
-        GroupList.MultiSelect = false;
-        GroupList.Name = "lvObjectSets";
-        GroupList.ShowItemToolTips = true;
-        GroupList.Size = new Size(325, 275);
-        GroupList.SmallImageList = IconImages;
-        GroupList.TabIndex = 2;
-        GroupList.UseCompatibleStateImageBehavior = false;
-        GroupList.View = View.Details;
-        GroupList.SelectedIndexChanged += new EventHandler(ResetListsOnClick);
-        GroupList.DoubleClick += new EventHandler(UpdateSetDetails);
-        GroupList.MouseClick += new MouseEventHandler(ForwardMouseToSelection);
-        GroupList.MouseLeave += new EventHandler(OnSelectionChangedNoOp);
-        GroupList.MouseMove += new MouseEventHandler(ShowTooltipOnMouseDown);
+        // lvObjectSets
+        lvObjectSets.BorderStyle = BorderStyle.FixedSingle;
+        lvObjectSets.Dock = DockStyle.Fill;
+        lvObjectSets.FullRowSelect = true;
+        lvObjectSets.HideSelection = false;
+        lvObjectSets.Location = new Point(0, 25);
+        lvObjectSets.Margin = new Padding(2);
+        lvObjectSets.MultiSelect = false;
+        lvObjectSets.Name = "lvObjectSets";
+        lvObjectSets.ShowItemToolTips = true;
+        lvObjectSets.Size = new Size(325, 275);
+        lvObjectSets.SmallImageList = IconImages;
+        lvObjectSets.TabIndex = 2;
+        lvObjectSets.UseCompatibleStateImageBehavior = false;
+        lvObjectSets.View = View.Details;
+        lvObjectSets.SelectedIndexChanged += new EventHandler(ResetListsOnClick);
+        lvObjectSets.DoubleClick += new EventHandler(UpdateSetDetails);
+        lvObjectSets.MouseClick += new MouseEventHandler(ForwardMouseToSelection);
+        lvObjectSets.MouseLeave += new EventHandler(OnSelectionChangedNoOp);
+        lvObjectSets.MouseMove += new MouseEventHandler(ShowTooltipOnMouseDown);
         // mainToolStrip2
         mainToolStrip2.Font = new Font("Segoe UI", 8.25f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
         mainToolStrip2.Items.AddRange(new ToolStripItem[] {
@@ -2828,25 +2828,25 @@ internal sealed partial class ProjectExplorerForm : Form
         // projectSeparator
         projectSeparator.Name = "toolStripSeparator37";
         projectSeparator.Size = new Size(6, 25);
-        // GridSurfaceList
-        GridSurfaceList.BorderStyle = BorderStyle.FixedSingle;
-        GridSurfaceList.Dock = DockStyle.Fill;
-        GridSurfaceList.FullRowSelect = true;
-        GridSurfaceList.HideSelection = false;
-        GridSurfaceList.Location = new Point(0, 25);
-        GridSurfaceList.Margin = new Padding(2);
-        GridSurfaceList.MultiSelect = false;
-        GridSurfaceList.Name = "lvObjectSetContent";
-        GridSurfaceList.Size = new Size(583, 275);
-        GridSurfaceList.SmallImageList = IconImages;
-        GridSurfaceList.TabIndex = 0;
-        GridSurfaceList.UseCompatibleStateImageBehavior = false;
-        GridSurfaceList.View = View.Details;
-        GridSurfaceList.SelectedIndexChanged += new EventHandler(OnItemSelectionChanged);
-        GridSurfaceList.DoubleClick += new EventHandler(OnItemActivated);
-        GridSurfaceList.MouseClick += new MouseEventHandler(OnItemListMouseDown);
-        GridSurfaceList.MouseLeave += new EventHandler(ClearPipeTip);
-        GridSurfaceList.MouseMove += new MouseEventHandler(OnAlignmentListMouseMove);
+        // lvObjectSetContent
+        lvObjectSetContent.BorderStyle = BorderStyle.FixedSingle;
+        lvObjectSetContent.Dock = DockStyle.Fill;
+        lvObjectSetContent.FullRowSelect = true;
+        lvObjectSetContent.HideSelection = false;
+        lvObjectSetContent.Location = new Point(0, 25);
+        lvObjectSetContent.Margin = new Padding(2);
+        lvObjectSetContent.MultiSelect = false;
+        lvObjectSetContent.Name = "lvObjectSetContent";
+        lvObjectSetContent.Size = new Size(583, 275);
+        lvObjectSetContent.SmallImageList = IconImages;
+        lvObjectSetContent.TabIndex = 0;
+        lvObjectSetContent.UseCompatibleStateImageBehavior = false;
+        lvObjectSetContent.View = View.Details;
+        lvObjectSetContent.SelectedIndexChanged += new EventHandler(OnItemSelectionChanged);
+        lvObjectSetContent.DoubleClick += new EventHandler(OnItemActivated);
+        lvObjectSetContent.MouseClick += new MouseEventHandler(OnItemListMouseDown);
+        lvObjectSetContent.MouseLeave += new EventHandler(ClearPipeTip);
+        lvObjectSetContent.MouseMove += new MouseEventHandler(OnAlignmentListMouseMove);
         // toolStrip
         toolStrip.Font = new Font("Segoe UI", 8.25f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
         toolStrip.Items.AddRange(new ToolStripItem[] {
@@ -2937,22 +2937,22 @@ internal sealed partial class ProjectExplorerForm : Form
         // gridSepSix
         gridSepSix.Name = "toolStripSeparator36";
         gridSepSix.Size = new Size(6, 25);
-        // SecondaryList
-        SecondaryList.BorderStyle = BorderStyle.FixedSingle;
-        SecondaryList.Dock = DockStyle.Fill;
-        SecondaryList.FullRowSelect = true;
-        SecondaryList.HideSelection = false;
-        SecondaryList.Location = new Point(0, 0);
-        SecondaryList.Margin = new Padding(2);
-        SecondaryList.Name = "lvObjectSetDetail";
-        SecondaryList.Size = new Size(912, 180);
-        SecondaryList.SmallImageList = IconImages;
-        SecondaryList.TabIndex = 0;
-        SecondaryList.UseCompatibleStateImageBehavior = false;
-        SecondaryList.View = View.Details;
-        SecondaryList.MouseClick += new MouseEventHandler(OnSecondaryListMouseDown);
-        SecondaryList.MouseLeave += new EventHandler(ClearAlignmentTip);
-        SecondaryList.MouseMove += new MouseEventHandler(OnSurfaceListMouseMove);
+        // lvObjectSetDetail
+        lvObjectSetDetail.BorderStyle = BorderStyle.FixedSingle;
+        lvObjectSetDetail.Dock = DockStyle.Fill;
+        lvObjectSetDetail.FullRowSelect = true;
+        lvObjectSetDetail.HideSelection = false;
+        lvObjectSetDetail.Location = new Point(0, 0);
+        lvObjectSetDetail.Margin = new Padding(2);
+        lvObjectSetDetail.Name = "lvObjectSetDetail";
+        lvObjectSetDetail.Size = new Size(912, 180);
+        lvObjectSetDetail.SmallImageList = IconImages;
+        lvObjectSetDetail.TabIndex = 0;
+        lvObjectSetDetail.UseCompatibleStateImageBehavior = false;
+        lvObjectSetDetail.View = View.Details;
+        lvObjectSetDetail.MouseClick += new MouseEventHandler(OnSecondaryListMouseDown);
+        lvObjectSetDetail.MouseLeave += new EventHandler(ClearAlignmentTip);
+        lvObjectSetDetail.MouseMove += new MouseEventHandler(OnSurfaceListMouseMove);
         // ActionMenu
         ActionMenu.Name = "menu_lvReportBuilderObjects";
         ActionMenu.Size = new Size(61, 4);

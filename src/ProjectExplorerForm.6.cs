@@ -89,9 +89,9 @@ internal sealed partial class ProjectExplorerForm : Form
             }
         }
         ListViewHelpers.PopulateListView(oListViewAlignment, list, false, 0, this.preferenceOptions.AutoResizeColumns, selectedKey, true, contextMenu);
-        // When nothing was listed and the target is dimensionBlockList, the preview is redrawn so
+        // When nothing was listed and the target is lvAlignments, the preview is redrawn so
         // it does not keep showing stale geometry.
-        if (dictionary.Count == 0 && oListViewAlignment == this.dimensionBlockList)
+        if (dictionary.Count == 0 && oListViewAlignment == this.lvAlignments)
         {
             this.DrawPlot(this.SmallBuffer, false);
         }

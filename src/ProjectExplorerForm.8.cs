@@ -223,12 +223,12 @@ internal sealed partial class ProjectExplorerForm : Form
                                    int[] widths)
     {
         // Reset the selection and the region filter
-        corridorList.SelectedItems.Clear();
+        lvCorridorRegions.SelectedItems.Clear();
 
         // The region filter is reset here because its contents belong to whichever baseline row
         // was last selected.
-        bottomCombo.SelectedIndex = -1;
-        bottomCombo.Items.Clear();
+        cbCorridorCodeFilter.SelectedIndex = -1;
+        cbCorridorCodeFilter.Items.Clear();
 
         pageNames = new string[] { };
         bottomOkButton.Checked = true;
@@ -358,15 +358,15 @@ internal sealed partial class ProjectExplorerForm : Form
     {
         // The selection is reset before the items are cleared, so no stale index points past the
         // new list.
-        bottomCombo.SelectedIndex = -1;
-        bottomCombo.Items.Clear();
+        cbCorridorCodeFilter.SelectedIndex = -1;
+        cbCorridorCodeFilter.Items.Clear();
 
         pageNames = new string[] { };
         bottomOkButton.Enabled = false;
         bottomCancelButton.Enabled = false;
 
-        auxList.SelectedItems.Clear();
-        auxList.Items.Clear();
+        lvCorridorLines.SelectedItems.Clear();
+        lvCorridorLines.Items.Clear();
 
         ObjectId corridorOid = GetTaggedObjectId(sourceView);
 
@@ -454,7 +454,7 @@ internal sealed partial class ProjectExplorerForm : Form
                     "  (" + pair.Value + ")";
             }
 
-            bottomCombo.Items.AddRange(baselineRegionsToolStrip);
+            cbCorridorCodeFilter.Items.AddRange(baselineRegionsToolStrip);
 
             pageNames = baselineRegionsItems;
 
@@ -464,7 +464,7 @@ internal sealed partial class ProjectExplorerForm : Form
 
             // Setting the index raises SelectedIndexChanged, so the "Show All" entry becomes the
             // active choice once the list is filled.
-            bottomCombo.SelectedIndex = 0;
+            cbCorridorCodeFilter.SelectedIndex = 0;
         }
     }
 }

@@ -32,9 +32,9 @@ internal sealed partial class ProjectExplorerForm : Form {
                 // The main list is cleared first when asked, so it never shows rows belonging to a
                 // previously selected corridor.
                 if (clearMainList) {
-		    this.MainListView.BeginUpdate();
-                    this.MainListView.Items.Clear();
-                    this.MainListView.EndUpdate();
+		    this.lvCorridorPoints.BeginUpdate();
+                    this.lvCorridorPoints.Items.Clear();
+                    this.lvCorridorPoints.EndUpdate();
                 }
 
                 // The list is configured before any early exit, so its columns are reset even when

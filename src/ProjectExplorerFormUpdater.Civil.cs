@@ -433,9 +433,9 @@ internal sealed partial class ProjectExplorerForm : Form {
 	void PopulateProjectTree() {
 		// Nodes are cleared inside BeginUpdate so the tree does not redraw while it is being
 		// rebuilt.
-		projectTree.BeginUpdate();
+		tvSites.BeginUpdate();
 
-		projectTree.Nodes.Clear();
+		tvSites.Nodes.Clear();
 
 		TreeNode treeNode_Sites = new TreeNode();
 		treeNode_Sites.Text = "Sites";
@@ -503,20 +503,20 @@ internal sealed partial class ProjectExplorerForm : Form {
 			}
 		}
 
-		projectTree.Nodes.Add(treeNode_Sites);
+		tvSites.Nodes.Add(treeNode_Sites);
 
 		// The node is chosen before Sort runs. Selection uses the TreeNode reference, not its
 		// position, so reordering does not change which node gets selected.
-		projectTree.Sort();
-		projectTree.ExpandAll();
+		tvSites.Sort();
+		tvSites.ExpandAll();
 		// EndUpdate runs before selection, so the tree has already redrawn when the selected node
 		// is set.
-		projectTree.EndUpdate();
+		tvSites.EndUpdate();
 
 		// The index stays -1 when no site has any feature lines, parcels or alignments. In that
 		// case nothing is selected.
 		if (index >= Convert.ToInt32(0)) {
-			projectTree.SelectedNode = ttr_sites;
+			tvSites.SelectedNode = ttr_sites;
 		}
 	}
 }

@@ -223,7 +223,7 @@ public class AlignmentSiteCorridorTests
             var corridors = C<ListView>(form, "lvCorridors");
             Select(corridors, "Corridor - (1)");
             // A side chosen while no code is: no lines, and no fault.
-            var lines = F<ListView>(form, "auxList");
+            var lines = F<ListView>(form, "lvCorridorLines");
             F<ToolStripButton>(form, "bottomOkButton").Checked = false;
             F<ToolStripButton>(form, "bottomOkButton").Checked = true;
             Assert.Empty(lines.Items);
@@ -233,7 +233,7 @@ public class AlignmentSiteCorridorTests
 
             // The code filter counts the lines by code; a code and a side narrow the lines.
             Select(regions, "RG - Road Assembly - (1)");
-            var filter = F<ToolStripComboBox>(form, "bottomCombo");
+            var filter = F<ToolStripComboBox>(form, "cbCorridorCodeFilter");
             Assert.Equal(new[] { "Show All  (2)", "Top  (1)", "ETW  (1)" }, filter.Items.Cast<string>());
             Assert.Equal(new[] { "Baseline (1)", "ETW", "Top" }, Col(lines, "Name").OrderBy(n => n));
             Assert.True(lines.Items.Cast<ListViewItem>().Single(i => i.Text == "Baseline (1)").SubItems[1].Font.Bold);
@@ -245,7 +245,7 @@ public class AlignmentSiteCorridorTests
 
             // The stations of the Top line.
             Select(lines, "Top");
-            var points = F<ListView>(form, "MainListView");
+            var points = F<ListView>(form, "lvCorridorPoints");
             Assert.Equal(new[] { "0.000", "50.000", "100.000" }, Col(points, "Station"));
             Assert.Equal(new[] { "3.5000", "3.5000", "3.5000" }, Col(points, "Offset from Baseline"));
             // The baseline heads east; its own stations lie on its profile.

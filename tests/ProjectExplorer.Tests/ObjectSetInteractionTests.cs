@@ -110,19 +110,19 @@ public class ObjectSetInteractionTests
             // Create a set from the toolbar; the dialog is answered with a name.
             Show(form, "tabObjectSets");
             Click(form, "rootButtonOne", f => f.Controls.Find("tbName", true).Single().Text = "Road Set");
-            var sets = F<ListView>(form, "GroupList");
+            var sets = F<ListView>(form, "lvObjectSets");
             Assert.Equal(new[] { "Road Set|None" }, sets.Items.Cast<ListViewItem>().Select(i => i.Text + "|" + i.SubItems[2].Text));
 
             // Add alignments from the alignments list, and the corridor's baselines from the corridors list.
             Show(form, "tabAlignments");
-            var alignments = F<ListView>(form, "dimensionBlockList");
+            var alignments = F<ListView>(form, "lvAlignments");
             foreach (var name in new[] { "Alignment - (1)", "Alignment - (3)" })
             {
                 Select(alignments, name);
                 Menu(alignments, "Add to Object Set", "Road Set").PerformClick();
             }
             Show(form, "tabCorridors");
-            var corridors = F<ListView>(form, "alignmentsList");
+            var corridors = F<ListView>(form, "lvCorridors");
             Select(corridors, "Corridor - (1)");
             Menu(corridors, "Add All Baselines to Object Set", "Road Set").PerformClick();
 
@@ -130,7 +130,7 @@ public class ObjectSetInteractionTests
             doc.Database.Objects.OfType<Alignment>().Single(a => a.Name == "Alignment - (3)").Erase();
             Show(form, "tabObjectSets");
             Select(sets, "Road Set");
-            var content = F<ListView>(form, "GridSurfaceList");
+            var content = F<ListView>(form, "lvObjectSetContent");
             Assert.Equal(new[] { "Alignment - (1)|", "{Invalid Object}|", "Baseline (1)|" }, Rows(content));
             Assert.Contains("This object no longer exists", content.Items[1].ToolTipText);
 
@@ -154,13 +154,13 @@ public class ObjectSetInteractionTests
             form.Close();
             form = Open(doc);
             Show(form, "tabObjectSets");
-            sets = F<ListView>(form, "GroupList");
-            content = F<ListView>(form, "GridSurfaceList");
+            sets = F<ListView>(form, "lvObjectSets");
+            content = F<ListView>(form, "lvObjectSetContent");
             Select(sets, "Road Set");
             Assert.Equal(new[] { "Alignment - (1)|Alignment - (2)", "Baseline (1)|" }, Rows(content));
 
             // Entry details: the baseline's feature line by code, the alignment's stations beside the compared one.
-            var details = F<ListView>(form, "SecondaryList");
+            var details = F<ListView>(form, "lvObjectSetDetail");
             Select(content, "2");
             Assert.Matches(@"^Top\|0\.0*\|100\.0*\|3\.50*\|3\.50*\|", Row(details.Items[0])); // code, stations, offsets
             Select(content, "1");
@@ -211,7 +211,7 @@ public class ObjectSetInteractionTests
         try
         {
             Show(form, "tabAlignments");
-            var list = F<ListView>(form, "dimensionBlockList");
+            var list = F<ListView>(form, "lvAlignments");
             var second = doc.Database.Objects.OfType<Alignment>().Single(a => a.Name == "Alignment - (2)");
             var third = doc.Database.Objects.OfType<Alignment>().Single(a => a.Name == "Alignment - (3)");
             var editor = doc.Editor;
@@ -267,7 +267,7 @@ public class ObjectSetInteractionTests
         {
             // Reset Layout brings back the default columns after they were changed.
             Show(form, "tabAlignments");
-            var alignments = F<ListView>(form, "dimensionBlockList");
+            var alignments = F<ListView>(form, "lvAlignments");
             var reset = F<Button>(form, "browseButton");
             reset.PerformClick();
             var defaults = Columns(alignments);
@@ -284,7 +284,7 @@ public class ObjectSetInteractionTests
 
             // A header click sorts the surfaces by type (Grid before TIN), a second click reverses.
             Show(form, "tabSurfaces");
-            var surfaces = F<ListView>(form, "FeatureLineList");
+            var surfaces = F<ListView>(form, "lvSurfaces");
             Call(surfaces, "OnColumnClick", new ColumnClickEventArgs(1));
             Assert.Equal(new[] { "DEM", "EG" }, Texts(surfaces));
             Call(surfaces, "OnColumnClick", new ColumnClickEventArgs(1));

@@ -172,7 +172,7 @@ public class PipeSampleLineTests
             // The pipe list is hidden while only structures show; a pipe erased meanwhile is gone when it comes back.
             Select(nets, "Storm");
             pipes.Items[0].Selected = true;
-            var mode = F<ToolStripComboBox>(form, "footerCombo");
+            var mode = F<ToolStripComboBox>(form, "cbFilterPipesAndStructures");
             mode.SelectedIndex = 3;
             pipe.Erase();
             mode.SelectedIndex = 4;

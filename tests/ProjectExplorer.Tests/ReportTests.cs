@@ -77,7 +77,7 @@ public class ReportTests
         var dir = Temp();
         try
         {
-            var list = F<ListView>(form, "dimensionBlockList");
+            var list = F<ListView>(form, "lvAlignments");
             foreach (ListViewItem item in list.Items) item.Selected = item.Text == "Alignment - (1)";
             var menu = (ContextMenuStrip)((Panel)list.Parent).Tag;
             menu.Tag = list;
@@ -146,7 +146,7 @@ public class ReportTests
             F<List<List<KeyValuePair<ObjectId, string>>>>(form, "objectSets").Add(new List<KeyValuePair<ObjectId, string>> { new KeyValuePair<ObjectId, string>(alignment, "") });
             F<TabControl>(form, "mainTabs").SelectedTab = (TabPage)form.Controls.Find("tabObjectSets", true).Single();
             form.GetType().GetMethod("RefreshView", Any).Invoke(form, new object[] { null, "" });
-            F<ListView>(form, "GroupList").Items[0].Selected = true;
+            F<ListView>(form, "lvObjectSets").Items[0].Selected = true;
 
             Click(form, "lowerToolButtonFive", DialogResult.No);
             string file = Path.Combine(output, "Roads - Action.csv");
