@@ -13,47 +13,47 @@ using ObreRel.C3D.ProjectExplorer;
         /// </summary>
         private void SaveDisplayOptions()
         {
-            this.displayOptions.TitleFontSize = (int) this.NumericUpDown05.Value;
-            this.displayOptions.HeaderRowCount = (int) this.NumericUpDown06.Value;
-            this.displayOptions.BodyFontSize = (int) this.NumericUpDown16.Value;
-            this.displayOptions.HeaderFontSize = (int) this.NumericUpDown21.Value;
-            this.displayOptions.FooterFontSize = (int) this.NumericUpDown13.Value;
-            this.displayOptions.ColumnGap = (int) this.NumericUpDown15.Value;
-            this.displayOptions.RowHeight = (int) this.NumericUpDown14.Value;
-            this.displayOptions.PageMarginRight = (double) this.NumericUpDown02.Value;
-            this.displayOptions.PageMarginLeft = (double) this.NumericUpDown03.Value;
-            this.displayOptions.PageMarginTop = (double) this.NumericUpDown01.Value;
-            this.displayOptions.PageMarginBottom = (double) this.NumericUpDown22.Value;
-            this.displayOptions.ShowLogo = CheckBox05.Checked;
-            this.displayOptions.ShowSummary = CheckBox12.Checked;
-            this.displayOptions.UseCompactLayout = CheckBox11.Checked;
-            this.displayOptions.RepeatHeaders = CheckBox13.Checked;
-            this.displayOptions.PrintInColor = CheckBox10.Checked;
-            this.displayOptions.ShowWatermark = CheckBox04.Checked;
-            this.displayOptions.ShowTimestamp = CheckBox08.Checked;
-            // If neither RadioButton07 nor RadioButton06 is checked, FooterRowCount keeps whatever
+            this.displayOptions.WorldDecimalPlaces = (int) this.NumericUpDown05.Value;
+            this.displayOptions.PercentDecimalPlaces = (int) this.NumericUpDown06.Value;
+            this.displayOptions.StationDecimalPlaces = (int) this.NumericUpDown16.Value;
+            this.displayOptions.BearingDecimalPlaces = (int) this.NumericUpDown21.Value;
+            this.displayOptions.ElevationDecimalPlaces = (int) this.NumericUpDown13.Value;
+            this.displayOptions.AreaDecimalPlaces = (int) this.NumericUpDown15.Value;
+            this.displayOptions.VolumeDecimalPlaces = (int) this.NumericUpDown14.Value;
+            this.displayOptions.AlignmentIntervalCurve = (double) this.NumericUpDown02.Value;
+            this.displayOptions.AlignmentIntervalTangent = (double) this.NumericUpDown03.Value;
+            this.displayOptions.AlignmentIntervalSpiral = (double) this.NumericUpDown01.Value;
+            this.displayOptions.ProfileIntervalCurve = (double) this.NumericUpDown22.Value;
+            this.displayOptions.ShowAlignmentTangentPoints = CheckBox05.Checked;
+            this.displayOptions.UseAlignmentLineInterval = CheckBox12.Checked;
+            this.displayOptions.UseAlignmentCurveInterval = CheckBox11.Checked;
+            this.displayOptions.UseProfileCurveInterval = CheckBox13.Checked;
+            this.displayOptions.UseAlignmentSpiralInterval = CheckBox10.Checked;
+            this.displayOptions.ShowProfileTangentPoints = CheckBox04.Checked;
+            this.displayOptions.ShowProfileHighLowPoints = CheckBox08.Checked;
+            // If neither RadioButton07 nor RadioButton06 is checked, AlignmentStationFormat keeps whatever
             // value it already had.
             if (this.RadioButton07.Checked)
             {
-                this.displayOptions.FooterRowCount = 0;
+                this.displayOptions.AlignmentStationFormat = 0;
             }
             else if (this.RadioButton06.Checked)
             {
-                this.displayOptions.FooterRowCount = 1;
+                this.displayOptions.AlignmentStationFormat = 1;
             }
-            // Unlike the footer choice, this is a two-way choice: PageNumberStart is 0 only when
+            // Unlike the footer choice, this is a two-way choice: BearingDisplayType is 0 only when
             // RadioButton09 is checked and 1 in every other case.
             if (this.RadioButton09.Checked)
             {
-                this.displayOptions.PageNumberStart = 0;
+                this.displayOptions.BearingDisplayType = 0;
             }
             else
             {
-                this.displayOptions.PageNumberStart = 1;
+                this.displayOptions.BearingDisplayType = 1;
             }
             // SelectedValue is unboxed straight to int, so the bound value must be a boxed int. A
             // null selection or any other boxed type throws here.
-            this.displayOptions.PageNumberPosition = (int) this.ComboBox19.SelectedValue;
+            this.displayOptions.AzimuthFormat = (int) this.ComboBox19.SelectedValue;
             // Each item's Tag is a boxed int naming the option slot for that column, independent
             // of where the row currently sits. Every array written below must be long enough for
             // the largest Tag. Two items with the same Tag overwrite each other, and the later row
@@ -109,8 +109,8 @@ using ObreRel.C3D.ProjectExplorer;
                 this.displayOptions.Indexes4[(int) item6.Tag] = item6.Index;
                 this.displayOptions.Alignment5[(int) item6.Tag] = (HorizontalAlignment) item6.SubItems[1].Tag;
             }
-            this.displayOptions.Count5 = (int) this.NumericUpDown11.Value;
-            this.displayOptions.Width5 = (int) this.NumericUpDown12.Value;
+            this.displayOptions.SurfaceTrianglesPerPage = (int) this.NumericUpDown11.Value;
+            this.displayOptions.PointGroupPointsPerPage = (int) this.NumericUpDown12.Value;
             foreach (ListViewItem item7 in this.ListView06.Items)
             {
                 this.displayOptions.Names5[(int) item7.Tag] = item7.Text;
@@ -251,76 +251,76 @@ using ObreRel.C3D.ProjectExplorer;
                 this.displayOptions.Indexes24[(int) item26.Tag] = item26.Index;
                 this.displayOptions.Alignment25[(int) item26.Tag] = (HorizontalAlignment) item26.SubItems[1].Tag;
             }
-            this.displayOptions.ReportTitle = this.ComboBox08.Text;
-            this.displayOptions.ReportSubtitle = this.PictureBox01.ImageLocation;
-            this.displayOptions.ShowReportDate = this.CheckBox06.Checked;
+            this.displayOptions.ReportFileName = this.ComboBox08.Text;
+            this.displayOptions.ReportLogoFilePath = this.PictureBox01.ImageLocation;
+            this.displayOptions.ReportShowLogo = this.CheckBox06.Checked;
             // SelectedItem is null when the stored font is not installed; the stored font is kept then.
             if (this.ComboBox01.SelectedItem != null)
-                this.displayOptions.ReportFooterText = this.ComboBox01.SelectedItem.ToString();
+                this.displayOptions.ReportPreferredFont = this.ComboBox01.SelectedItem.ToString();
             // These store the selected position, not the item itself. A nothing-selected combo
             // gives -1, and reordering a combo's items changes the meaning of stored numbers.
-            this.displayOptions.SortOrderIndex = this.ComboBox02.SelectedIndex;
-            this.displayOptions.IndentWidth = this.ComboBox03.SelectedIndex;
-            this.displayOptions.GroupLevelCount = this.ComboBox09.SelectedIndex;
+            this.displayOptions.ReportPageSize = this.ComboBox02.SelectedIndex;
+            this.displayOptions.ReportPageUnits = this.ComboBox03.SelectedIndex;
+            this.displayOptions.ReportPaperOrientation = this.ComboBox09.SelectedIndex;
             // As with ComboBox19, these unbox SelectedValue to int, so each combo must be bound to
             // int values and have a selection.
-            this.displayOptions.DateFormatIndex = (int) this.ComboBox12.SelectedValue;
-            this.displayOptions.TopOffset = (int) this.ComboBox04.SelectedValue;
-            this.displayOptions.BottomOffset = (int) this.ComboBox06.SelectedValue;
-            this.displayOptions.LeftOffset = (int) this.ComboBox10.SelectedValue;
-            this.displayOptions.RightOffset = (int) this.ComboBox11.SelectedValue;
+            this.displayOptions.ReportLogoAlignment = (int) this.ComboBox12.SelectedValue;
+            this.displayOptions.ReportPageHeaderAlignment = (int) this.ComboBox04.SelectedValue;
+            this.displayOptions.ReportPageFooterAlignment = (int) this.ComboBox06.SelectedValue;
+            this.displayOptions.ReportCellVerticalAlignment = (int) this.ComboBox10.SelectedValue;
+            this.displayOptions.ReportDocxTableDesign = (int) this.ComboBox11.SelectedValue;
             // Casting a decimal to int truncates toward zero. If the control allows decimal
             // places, 150.9 is stored as 150.
-            this.displayOptions.ZoomPercent = (int) this.NumericUpDown04.Value;
-            this.displayOptions.ShowBorders = this.CheckBox03.Checked;
-            this.displayOptions.ShowHeaders = this.CheckBox01.Checked;
-            this.displayOptions.ShowFooters = this.CheckBox02.Checked;
-            this.displayOptions.ShowRowNumbers = this.CheckBox09.Checked;
-            this.displayOptions.ShowPageBreaks = this.CheckBox07.Checked;
+            this.displayOptions.ReportFontSize = (int) this.NumericUpDown04.Value;
+            this.displayOptions.ReportShowReportHeader = this.CheckBox03.Checked;
+            this.displayOptions.ReportShowReportFooter = this.CheckBox01.Checked;
+            this.displayOptions.ReportShowPageHeader = this.CheckBox02.Checked;
+            this.displayOptions.ReportShowPageFooter = this.CheckBox09.Checked;
+            this.displayOptions.ReportShowColumnHeaders = this.CheckBox07.Checked;
             // These paddings keep the control's fractional value by converting decimal to double,
             // unlike the int settings above.
-            this.displayOptions.CellPaddingLeft = (double) this.NumericUpDown10.Value;
-            this.displayOptions.CellPaddingRight = (double) this.NumericUpDown09.Value;
-            this.displayOptions.CellPaddingTop = (double) this.NumericUpDown08.Value;
-            this.displayOptions.CellPaddingBottom = (double) this.NumericUpDown07.Value;
-            this.displayOptions.HeaderPaddingLeft = (double) this.NumericUpDown19.Value;
-            this.displayOptions.HeaderPaddingRight = (double) this.NumericUpDown20.Value;
-            this.displayOptions.FooterPaddingLeft = (double) this.NumericUpDown18.Value;
-            this.displayOptions.FooterPaddingRight = (double) this.NumericUpDown17.Value;
+            this.displayOptions.ReportPageMarginTop = (double) this.NumericUpDown10.Value;
+            this.displayOptions.ReportPageMarginBottom = (double) this.NumericUpDown09.Value;
+            this.displayOptions.ReportPageMarginLeft = (double) this.NumericUpDown08.Value;
+            this.displayOptions.ReportPageMarginRight = (double) this.NumericUpDown07.Value;
+            this.displayOptions.ReportCellMarginTop = (double) this.NumericUpDown19.Value;
+            this.displayOptions.ReportCellMarginBottom = (double) this.NumericUpDown20.Value;
+            this.displayOptions.ReportCellMarginLeft = (double) this.NumericUpDown18.Value;
+            this.displayOptions.ReportCellMarginRight = (double) this.NumericUpDown17.Value;
             // DataGridView02 feeds the header fields and DataGridView01 the footer fields. The
             // grids are paired with the opposite numbering, so keep that in mind when editing
             // either one.
             this.displayOptions.ReportHeaderFields = this.ReadFieldPairs(this.DataGridView02);
             this.displayOptions.ReportFooterFields = this.ReadFieldPairs(this.DataGridView01);
-            this.displayOptions.FileNamePattern = this.ComboBox05.Text;
-            this.displayOptions.SheetName = this.ComboBox07.Text;
-            this.displayOptions.WatermarkText = this.ComboBox14.Text;
-            this.displayOptions.TimestampFormat = this.ComboBox18.Text;
-            this.displayOptions.LogoPath = this.ComboBox15.Text;
-            this.displayOptions.EmptyRowText = this.ComboBox16.Text;
-            this.displayOptions.SummaryLabel = this.ComboBox13.Text;
-            this.displayOptions.NullDisplayText = this.ComboBox17.Text;
+            this.displayOptions.ReportPageHeaderText = this.ComboBox05.Text;
+            this.displayOptions.ReportPageFooterText = this.ComboBox07.Text;
+            this.displayOptions.AlignmentStartPointLabel = this.ComboBox14.Text;
+            this.displayOptions.AlignmentEndPointLabel = this.ComboBox18.Text;
+            this.displayOptions.AlignmentTangentPointLabel = this.ComboBox15.Text;
+            this.displayOptions.AlignmentInfinityRadiusLabel = this.ComboBox16.Text;
+            this.displayOptions.AlignmentCrestPointLabel = this.ComboBox13.Text;
+            this.displayOptions.AlignmentSagPointLabel = this.ComboBox17.Text;
             // The five totals positions are checked in order from RadioButton05 down to
-            // RadioButton01. If none is checked, TotalsRowIndex keeps its earlier value.
+            // RadioButton01. If none is checked, ReportFileType keeps its earlier value.
             if (this.RadioButton05.Checked)
             {
-                this.displayOptions.TotalsRowIndex = 0;
+                this.displayOptions.ReportFileType = 0;
             }
             else if (this.RadioButton04.Checked)
             {
-                this.displayOptions.TotalsRowIndex = 1;
+                this.displayOptions.ReportFileType = 1;
             }
             else if (this.RadioButton03.Checked)
             {
-                this.displayOptions.TotalsRowIndex = 2;
+                this.displayOptions.ReportFileType = 2;
             }
             else if (this.RadioButton02.Checked)
             {
-                this.displayOptions.TotalsRowIndex = 3;
+                this.displayOptions.ReportFileType = 3;
             }
             else if (this.RadioButton01.Checked)
             {
-                this.displayOptions.TotalsRowIndex = 4;
+                this.displayOptions.ReportFileType = 4;
             }
         }
 

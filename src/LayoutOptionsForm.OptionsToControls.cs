@@ -11,7 +11,7 @@ using ObreRel.C3D.ProjectExplorer;
         {
             ActionDescriptions.ApplyGridColors(this.DataGridView02, this.CheckBox03.Checked, this.borderColor);
             ActionDescriptions.ApplyGridColors(this.DataGridView01, this.CheckBox01.Checked, this.borderColor);
-            // After loading, TotalsRowIndex 3 or 4 checks RadioButton02 or RadioButton01, which enables this group.
+            // After loading, ReportFileType 3 or 4 checks RadioButton02 or RadioButton01, which enables this group.
             // Index 2 (RadioButton03) leaves flag false.
             bool flag = this.RadioButton01.Checked || this.RadioButton02.Checked;
             this.ComboBox11.Enabled = flag;
@@ -37,7 +37,7 @@ using ObreRel.C3D.ProjectExplorer;
             this.NumericUpDown10.Enabled = flag;
             this.Label10.Enabled = flag;
             this.ComboBox09.Enabled = flag;
-            // flag2 is false as soon as RadioButton05 or RadioButton04 is checked, which is TotalsRowIndex 0 or 1 on
+            // flag2 is false as soon as RadioButton05 or RadioButton04 is checked, which is ReportFileType 0 or 1 on
             // load. Index 2 gives flag2 true but flag false, and 3 or 4 make both true.
             bool flag2 = !this.RadioButton05.Checked && !this.RadioButton04.Checked;
             this.CheckBox06.Enabled = flag2;
@@ -89,64 +89,64 @@ using ObreRel.C3D.ProjectExplorer;
         /// </summary>
         private void LoadOptionsToControls()
         {
-            this.NumericUpDown02.Value = (decimal)this.displayOptions.PageMarginRight;
-            this.NumericUpDown03.Value = (decimal)this.displayOptions.PageMarginLeft;
-            this.NumericUpDown01.Value = (decimal)this.displayOptions.PageMarginTop;
-            this.NumericUpDown22.Value = (decimal)this.displayOptions.PageMarginBottom;
-            this.NumericUpDown05.Value = (decimal)this.displayOptions.TitleFontSize;
-            this.NumericUpDown06.Value = (decimal)this.displayOptions.HeaderRowCount;
-            this.NumericUpDown16.Value = (decimal)this.displayOptions.BodyFontSize;
-            this.NumericUpDown21.Value = (decimal)this.displayOptions.HeaderFontSize;
-            this.NumericUpDown13.Value = (decimal)this.displayOptions.FooterFontSize;
-            this.NumericUpDown15.Value = (decimal)this.displayOptions.ColumnGap;
-            this.NumericUpDown14.Value = (decimal)this.displayOptions.RowHeight;
-            this.CheckBox05.Checked = this.displayOptions.ShowLogo;
-            this.CheckBox04.Checked = this.displayOptions.ShowWatermark;
-            this.CheckBox08.Checked = this.displayOptions.ShowTimestamp;
-            this.CheckBox12.Checked = this.displayOptions.ShowSummary;
-            this.CheckBox11.Checked = this.displayOptions.UseCompactLayout;
-            this.CheckBox10.Checked = this.displayOptions.PrintInColor;
-            this.CheckBox13.Checked = this.displayOptions.RepeatHeaders;
-            this.NumericUpDown11.Value = (decimal)this.displayOptions.Count5;
-            this.NumericUpDown12.Value = (decimal)this.displayOptions.Width5;
-            // Only 0 and 1 are handled. Any other FooterRowCount leaves both radio buttons, and
+            this.NumericUpDown02.Value = (decimal)this.displayOptions.AlignmentIntervalCurve;
+            this.NumericUpDown03.Value = (decimal)this.displayOptions.AlignmentIntervalTangent;
+            this.NumericUpDown01.Value = (decimal)this.displayOptions.AlignmentIntervalSpiral;
+            this.NumericUpDown22.Value = (decimal)this.displayOptions.ProfileIntervalCurve;
+            this.NumericUpDown05.Value = (decimal)this.displayOptions.WorldDecimalPlaces;
+            this.NumericUpDown06.Value = (decimal)this.displayOptions.PercentDecimalPlaces;
+            this.NumericUpDown16.Value = (decimal)this.displayOptions.StationDecimalPlaces;
+            this.NumericUpDown21.Value = (decimal)this.displayOptions.BearingDecimalPlaces;
+            this.NumericUpDown13.Value = (decimal)this.displayOptions.ElevationDecimalPlaces;
+            this.NumericUpDown15.Value = (decimal)this.displayOptions.AreaDecimalPlaces;
+            this.NumericUpDown14.Value = (decimal)this.displayOptions.VolumeDecimalPlaces;
+            this.CheckBox05.Checked = this.displayOptions.ShowAlignmentTangentPoints;
+            this.CheckBox04.Checked = this.displayOptions.ShowProfileTangentPoints;
+            this.CheckBox08.Checked = this.displayOptions.ShowProfileHighLowPoints;
+            this.CheckBox12.Checked = this.displayOptions.UseAlignmentLineInterval;
+            this.CheckBox11.Checked = this.displayOptions.UseAlignmentCurveInterval;
+            this.CheckBox10.Checked = this.displayOptions.UseAlignmentSpiralInterval;
+            this.CheckBox13.Checked = this.displayOptions.UseProfileCurveInterval;
+            this.NumericUpDown11.Value = (decimal)this.displayOptions.SurfaceTrianglesPerPage;
+            this.NumericUpDown12.Value = (decimal)this.displayOptions.PointGroupPointsPerPage;
+            // Only 0 and 1 are handled. Any other AlignmentStationFormat leaves both radio buttons, and
             // the enabled state of NumericUpDown16 and Label24, as they already were.
-            if (this.displayOptions.FooterRowCount == 0)
+            if (this.displayOptions.AlignmentStationFormat == 0)
             {
                 this.RadioButton07.Checked = true;
-                // NumericUpDown16 was given BodyFontSize above. Disabling it keeps that value; it only stops
+                // NumericUpDown16 was given StationDecimalPlaces above. Disabling it keeps that value; it only stops
                 // editing.
                 this.NumericUpDown16.Enabled = false;
                 this.Label24.Enabled = false;
             }
-            else if (this.displayOptions.FooterRowCount == 1)
+            else if (this.displayOptions.AlignmentStationFormat == 1)
             {
                 this.RadioButton06.Checked = true;
                 this.NumericUpDown16.Enabled = true;
                 this.Label24.Enabled = true;
             }
-            // Only PageNumberStart values 0 and 1 select a radio button. Other values select none
+            // Only BearingDisplayType values 0 and 1 select a radio button. Other values select none
             // here.
-            if (this.displayOptions.PageNumberStart == 0)
+            if (this.displayOptions.BearingDisplayType == 0)
             {
                 this.RadioButton09.Checked = true;
             }
-            else if (this.displayOptions.PageNumberStart == 1)
+            else if (this.displayOptions.BearingDisplayType == 1)
             {
                 this.RadioButton08.Checked = true;
             }
-            this.ComboBox08.Text = this.displayOptions.ReportTitle;
+            this.ComboBox08.Text = this.displayOptions.ReportFileName;
             // These calls run before the SelectedIndex assignments below. SelectedIndex throws
             // ArgumentOutOfRangeException for an index below -1 or not less than the item count.
-            this.PopulateUnitCombo(this.displayOptions.IndentWidth, this.displayOptions.SortOrderIndex);
-            this.ShowPreview(this.displayOptions.ReportSubtitle);
-            this.SetFontSelection(this.displayOptions.ReportFooterText, this.displayOptions.ZoomPercent);
-            this.ComboBox02.SelectedIndex = this.displayOptions.SortOrderIndex;
-            this.ComboBox03.SelectedIndex = this.displayOptions.IndentWidth;
-            this.ComboBox09.SelectedIndex = this.displayOptions.GroupLevelCount;
-            // IndentWidth 0 means centimetres and any other value means inches. The same number is
+            this.PopulateUnitCombo(this.displayOptions.ReportPageUnits, this.displayOptions.ReportPageSize);
+            this.ShowPreview(this.displayOptions.ReportLogoFilePath);
+            this.SetFontSelection(this.displayOptions.ReportPreferredFont, this.displayOptions.ReportFontSize);
+            this.ComboBox02.SelectedIndex = this.displayOptions.ReportPageSize;
+            this.ComboBox03.SelectedIndex = this.displayOptions.ReportPageUnits;
+            this.ComboBox09.SelectedIndex = this.displayOptions.ReportPaperOrientation;
+            // ReportPageUnits 0 means centimetres and any other value means inches. The same number is
             // also used as ComboBox03's SelectedIndex.
-            if (this.displayOptions.IndentWidth == 0)
+            if (this.displayOptions.ReportPageUnits == 0)
             {
                 this.GroupBox34.Text = "Page Margins (cm)";
                 this.GroupBox41.Text = "Cell Margins (cm)";
@@ -156,56 +156,56 @@ using ObreRel.C3D.ProjectExplorer;
                 this.GroupBox34.Text = "Page Margins (inches)";
                 this.GroupBox41.Text = "Cell Margins (inches)";
             }
-            this.ComboBox12.SelectedValue = this.displayOptions.DateFormatIndex;
-            this.ComboBox04.SelectedValue = this.displayOptions.TopOffset;
-            this.ComboBox06.SelectedValue = this.displayOptions.BottomOffset;
-            this.ComboBox10.SelectedValue = this.displayOptions.LeftOffset;
-            this.ComboBox11.SelectedValue = this.displayOptions.RightOffset;
-            this.ComboBox19.SelectedValue = this.displayOptions.PageNumberPosition;
-            this.CheckBox06.Checked = this.displayOptions.ShowReportDate;
-            this.CheckBox03.Checked = this.displayOptions.ShowBorders;
-            this.CheckBox01.Checked = this.displayOptions.ShowHeaders;
-            this.CheckBox02.Checked = this.displayOptions.ShowFooters;
-            this.CheckBox09.Checked = this.displayOptions.ShowRowNumbers;
-            this.CheckBox07.Checked = this.displayOptions.ShowPageBreaks;
-            this.NumericUpDown10.Value = (decimal)this.displayOptions.CellPaddingLeft;
-            this.NumericUpDown09.Value = (decimal)this.displayOptions.CellPaddingRight;
-            this.NumericUpDown08.Value = (decimal)this.displayOptions.CellPaddingTop;
-            this.NumericUpDown07.Value = (decimal)this.displayOptions.CellPaddingBottom;
-            this.NumericUpDown19.Value = (decimal)this.displayOptions.HeaderPaddingLeft;
-            this.NumericUpDown20.Value = (decimal)this.displayOptions.HeaderPaddingRight;
-            this.NumericUpDown18.Value = (decimal)this.displayOptions.FooterPaddingLeft;
-            this.NumericUpDown17.Value = (decimal)this.displayOptions.FooterPaddingRight;
+            this.ComboBox12.SelectedValue = this.displayOptions.ReportLogoAlignment;
+            this.ComboBox04.SelectedValue = this.displayOptions.ReportPageHeaderAlignment;
+            this.ComboBox06.SelectedValue = this.displayOptions.ReportPageFooterAlignment;
+            this.ComboBox10.SelectedValue = this.displayOptions.ReportCellVerticalAlignment;
+            this.ComboBox11.SelectedValue = this.displayOptions.ReportDocxTableDesign;
+            this.ComboBox19.SelectedValue = this.displayOptions.AzimuthFormat;
+            this.CheckBox06.Checked = this.displayOptions.ReportShowLogo;
+            this.CheckBox03.Checked = this.displayOptions.ReportShowReportHeader;
+            this.CheckBox01.Checked = this.displayOptions.ReportShowReportFooter;
+            this.CheckBox02.Checked = this.displayOptions.ReportShowPageHeader;
+            this.CheckBox09.Checked = this.displayOptions.ReportShowPageFooter;
+            this.CheckBox07.Checked = this.displayOptions.ReportShowColumnHeaders;
+            this.NumericUpDown10.Value = (decimal)this.displayOptions.ReportPageMarginTop;
+            this.NumericUpDown09.Value = (decimal)this.displayOptions.ReportPageMarginBottom;
+            this.NumericUpDown08.Value = (decimal)this.displayOptions.ReportPageMarginLeft;
+            this.NumericUpDown07.Value = (decimal)this.displayOptions.ReportPageMarginRight;
+            this.NumericUpDown19.Value = (decimal)this.displayOptions.ReportCellMarginTop;
+            this.NumericUpDown20.Value = (decimal)this.displayOptions.ReportCellMarginBottom;
+            this.NumericUpDown18.Value = (decimal)this.displayOptions.ReportCellMarginLeft;
+            this.NumericUpDown17.Value = (decimal)this.displayOptions.ReportCellMarginRight;
             ActionDescriptions.FillRows(this.DataGridView02, this.displayOptions.ReportHeaderFields);
             ActionDescriptions.FillRows(this.DataGridView01, this.displayOptions.ReportFooterFields);
-            this.ComboBox05.Text = this.displayOptions.FileNamePattern;
-            this.ComboBox07.Text = this.displayOptions.SheetName;
-            this.ComboBox14.Text = this.displayOptions.WatermarkText;
-            this.ComboBox18.Text = this.displayOptions.TimestampFormat;
-            this.ComboBox15.Text = this.displayOptions.LogoPath;
-            this.ComboBox16.Text = this.displayOptions.EmptyRowText;
-            this.ComboBox13.Text = this.displayOptions.SummaryLabel;
-            this.ComboBox17.Text = this.displayOptions.NullDisplayText;
+            this.ComboBox05.Text = this.displayOptions.ReportPageHeaderText;
+            this.ComboBox07.Text = this.displayOptions.ReportPageFooterText;
+            this.ComboBox14.Text = this.displayOptions.AlignmentStartPointLabel;
+            this.ComboBox18.Text = this.displayOptions.AlignmentEndPointLabel;
+            this.ComboBox15.Text = this.displayOptions.AlignmentTangentPointLabel;
+            this.ComboBox16.Text = this.displayOptions.AlignmentInfinityRadiusLabel;
+            this.ComboBox13.Text = this.displayOptions.AlignmentCrestPointLabel;
+            this.ComboBox17.Text = this.displayOptions.AlignmentSagPointLabel;
             // Indexes 0 to 4 map to RadioButton05, RadioButton04, RadioButton03, RadioButton02 and RadioButton01 in that order. Any other value
             // checks none of them, which leaves flag false and flag2 as set by the current RadioButton05 and
             // RadioButton04 state.
-            if (this.displayOptions.TotalsRowIndex == 0)
+            if (this.displayOptions.ReportFileType == 0)
             {
                 this.RadioButton05.Checked = true;
             }
-            else if (this.displayOptions.TotalsRowIndex == 1)
+            else if (this.displayOptions.ReportFileType == 1)
             {
                 this.RadioButton04.Checked = true;
             }
-            else if (this.displayOptions.TotalsRowIndex == 2)
+            else if (this.displayOptions.ReportFileType == 2)
             {
                 this.RadioButton03.Checked = true;
             }
-            else if (this.displayOptions.TotalsRowIndex == 3)
+            else if (this.displayOptions.ReportFileType == 3)
             {
                 this.RadioButton02.Checked = true;
             }
-            else if (this.displayOptions.TotalsRowIndex == 4)
+            else if (this.displayOptions.ReportFileType == 4)
             {
                 this.RadioButton01.Checked = true;
             }

@@ -55,7 +55,7 @@ internal sealed partial class ProjectExplorerForm : Form
             }
             foreach (ObjectId alignmentId in alignmentIds)
             {
-                string[] alignmentValues = SurfaceDescriber.DescribeAlignment(current, alignmentId, this.NetworkStyleName, this.numberFormat, this.ContextName, this.styleName, this.unitSuffix, this.displayOptions.FooterRowCount);
+                string[] alignmentValues = SurfaceDescriber.DescribeAlignment(current, alignmentId, this.NetworkStyleName, this.numberFormat, this.ContextName, this.styleName, this.unitSuffix, this.displayOptions.AlignmentStationFormat);
                 // An alignment with no described values is skipped together with all of its
                 // profiles, so those profiles never appear in the list.
                 if (alignmentValues.Length == 0)
@@ -78,7 +78,7 @@ internal sealed partial class ProjectExplorerForm : Form
                 foreach (ObjectId profileId in alignment.GetProfileIds())
                 {
                     Profile profile;
-                    string[] profileValues = SurfaceDescriber.BuildProfileRow(current, alignment, profileId, this.NetworkStyleName, this.numberFormat, this.ContextName, this.styleName, this.unitSuffix, out profile, this.displayOptions.FooterRowCount);
+                    string[] profileValues = SurfaceDescriber.BuildProfileRow(current, alignment, profileId, this.NetworkStyleName, this.numberFormat, this.ContextName, this.styleName, this.unitSuffix, out profile, this.displayOptions.AlignmentStationFormat);
                     ListViewItem profileItem = ListViewHelpers.CreateListViewItem(1, GetProfileImageIndex(profile, true), GetProfileObjectId(profile), profileValues, this.displayOptions.ColumnWidths, this.displayOptions.ColumnVisibility, new int[0], this.preferenceOptions.ConstraintHighlightColor, columnFlags, this.preferenceOptions.EditableValueHighlightColor, DefaultFont);
                     profileItem.Name = GetProfileHandle(profile);
                     List<string> profileStatus = new List<string>();
@@ -131,7 +131,7 @@ internal sealed partial class ProjectExplorerForm : Form
                 // selected row is not a profile.
                 originalIndex = (int)areaObject.ProfileType;
             }
-            Dictionary<ColumnKind, string[]> dictionary = SurfaceDescriber.BuildProfileRows(current, alignment, areaObject, this.NetworkStyleName, this.numberFormat, this.ContextName, this.styleName, this.unitSuffix, this.displayOptions.ShowLogo, this.displayOptions.ShowWatermark, this.displayOptions.ShowTimestamp, this.displayOptions.PageMarginRight, this.displayOptions.PageMarginLeft, this.displayOptions.PageMarginTop, this.styleFilter, selectedObjectId, this.displayOptions.ShowSummary, this.displayOptions.UseCompactLayout, this.displayOptions.PrintInColor, this.displayOptions.FooterRowCount, this.displayOptions.WatermarkText, this.displayOptions.TimestampFormat, this.displayOptions.LogoPath, this.displayOptions.EmptyRowText, this.displayOptions.SummaryLabel, this.displayOptions.NullDisplayText, this.LabelStyleName, (AngleFormat)this.displayOptions.PageNumberPosition, (AngleDisplayMode)this.displayOptions.PageNumberStart, ref losstation, this.displayOptions.RepeatHeaders, this.displayOptions.PageMarginBottom);
+            Dictionary<ColumnKind, string[]> dictionary = SurfaceDescriber.BuildProfileRows(current, alignment, areaObject, this.NetworkStyleName, this.numberFormat, this.ContextName, this.styleName, this.unitSuffix, this.displayOptions.ShowAlignmentTangentPoints, this.displayOptions.ShowProfileTangentPoints, this.displayOptions.ShowProfileHighLowPoints, this.displayOptions.AlignmentIntervalCurve, this.displayOptions.AlignmentIntervalTangent, this.displayOptions.AlignmentIntervalSpiral, this.styleFilter, selectedObjectId, this.displayOptions.UseAlignmentLineInterval, this.displayOptions.UseAlignmentCurveInterval, this.displayOptions.UseAlignmentSpiralInterval, this.displayOptions.AlignmentStationFormat, this.displayOptions.AlignmentStartPointLabel, this.displayOptions.AlignmentEndPointLabel, this.displayOptions.AlignmentTangentPointLabel, this.displayOptions.AlignmentInfinityRadiusLabel, this.displayOptions.AlignmentCrestPointLabel, this.displayOptions.AlignmentSagPointLabel, this.LabelStyleName, (AngleFormat)this.displayOptions.AzimuthFormat, (AngleDisplayMode)this.displayOptions.BearingDisplayType, ref losstation, this.displayOptions.UseProfileCurveInterval, this.displayOptions.ProfileIntervalCurve);
             gpInfo = dictionary;
         }
         // When an object is selected, the last ten columns of ColumnFormats are passed in the slot

@@ -207,10 +207,10 @@ internal sealed partial class ProjectExplorerForm : Form
         }
         if (paramType != 2)
             return;
-        // PageNumberPosition is cast to AngleFormat and TitleFontSize is passed to the distance
+        // AzimuthFormat is cast to AngleFormat and WorldDecimalPlaces is passed to the distance
         // prompt as they stand.
-        double num = SurfaceDescriber.GetDoubleParamValue(key, paramId, (AngleFormat)displayOptions.PageNumberPosition);
-        if (PromptDistance(caption, displayOptions.TitleFontSize, ref num, true) == DialogResult.OK)
+        double num = SurfaceDescriber.GetDoubleParamValue(key, paramId, (AngleFormat)displayOptions.AzimuthFormat);
+        if (PromptDistance(caption, displayOptions.WorldDecimalPlaces, ref num, true) == DialogResult.OK)
         {
             UpdateSelectedItem(key, paramType, paramId, "", num, 0, false);
         }

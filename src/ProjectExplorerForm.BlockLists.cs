@@ -113,7 +113,7 @@ internal sealed partial class ProjectExplorerForm : Dw.Form
 		// strings after it is disposed.
 		using (Ads::Transaction transaction = Acadp.DocumentManager.MdiActiveDocument.Database.TransactionManager.StartTransaction())
 		{
-			rows = SurfaceDescriber.CollectBlockReferenceRows(transaction, blockId, IncludeChildren, IncludeHidden, numberFormat, ContextName, unitSuffix, (AngleFormat)displayOptions.PageNumberPosition, LabelStyleName, (AngleDisplayMode)displayOptions.PageNumberStart);
+			rows = SurfaceDescriber.CollectBlockReferenceRows(transaction, blockId, IncludeChildren, IncludeHidden, numberFormat, ContextName, unitSuffix, (AngleFormat)displayOptions.AzimuthFormat, LabelStyleName, (AngleDisplayMode)displayOptions.BearingDisplayType);
 		}
 		foreach (var entry in rows)
 		{

@@ -18,7 +18,7 @@ internal sealed partial class ProjectExplorerForm : Form
         ListView listView = lvCogoPoints;
         Document document = Autodesk.AutoCAD.ApplicationServices.Core.Application.DocumentManager.MdiActiveDocument;
         CivilDocument activeCivilDocument = CivilApplication.ActiveDocument;
-        AngleFormat angleFormat = (AngleFormat) displayOptions.PageNumberPosition;
+        AngleFormat angleFormat = (AngleFormat) displayOptions.AzimuthFormat;
 
         int num = ListViewHelpers.GetHitSubItemIndex(listView);
         if (num < 0) {
@@ -112,7 +112,7 @@ internal sealed partial class ProjectExplorerForm : Form
                     double value = cogoPoint.Easting;
                     // The last argument passes IsMovable to the prompt, so the point's own flag
                     // decides how the coordinate can be edited.
-                    result = PromptDistance("Edit Value", displayOptions.TitleFontSize, ref value, cogoPoint.IsMovable);
+                    result = PromptDistance("Edit Value", displayOptions.WorldDecimalPlaces, ref value, cogoPoint.IsMovable);
                     if (result != DialogResult.OK) {
                         return;
                     }
@@ -129,7 +129,7 @@ internal sealed partial class ProjectExplorerForm : Form
                         return;
                     }
                     double value = cogoPoint.Northing;
-                    result = PromptDistance("Edit Value", displayOptions.TitleFontSize, ref value, cogoPoint.IsMovable);
+                    result = PromptDistance("Edit Value", displayOptions.WorldDecimalPlaces, ref value, cogoPoint.IsMovable);
                     if (result != DialogResult.OK) {
                         return;
                     }
@@ -146,7 +146,7 @@ internal sealed partial class ProjectExplorerForm : Form
                         return;
                     }
                     double value = cogoPoint.Elevation;
-                    result = PromptDistance("Edit Value", displayOptions.FooterFontSize, ref value, cogoPoint.IsMovable);
+                    result = PromptDistance("Edit Value", displayOptions.ElevationDecimalPlaces, ref value, cogoPoint.IsMovable);
                     if (result != DialogResult.OK) {
                         return;
                     }
@@ -163,7 +163,7 @@ internal sealed partial class ProjectExplorerForm : Form
                         return;
                     }
                     double value = cogoPoint.ScaleXY;
-                    result = PromptDistance("Edit Value", displayOptions.FooterFontSize, ref value, cogoPoint.IsMovable);
+                    result = PromptDistance("Edit Value", displayOptions.ElevationDecimalPlaces, ref value, cogoPoint.IsMovable);
                     if (result != DialogResult.OK) {
                         return;
                     }
@@ -180,7 +180,7 @@ internal sealed partial class ProjectExplorerForm : Form
                         return;
                     }
                     double value = cogoPoint.ScaleZ;
-                    result = PromptDistance("Edit Value", displayOptions.FooterFontSize, ref value, cogoPoint.IsMovable);
+                    result = PromptDistance("Edit Value", displayOptions.ElevationDecimalPlaces, ref value, cogoPoint.IsMovable);
                     if (result != DialogResult.OK) {
                         return;
                     }
@@ -200,7 +200,7 @@ internal sealed partial class ProjectExplorerForm : Form
                     // storing. Both directions must use the same angleFormat, or the stored angle
                     // shifts by the unit ratio.
                     double value = UnitConverter.ConvertAngle(cogoPoint.MarkerRotation, angleFormat);
-                    result = PromptDistance("Edit Value", displayOptions.FooterFontSize, ref value, cogoPoint.IsMovable);
+                    result = PromptDistance("Edit Value", displayOptions.ElevationDecimalPlaces, ref value, cogoPoint.IsMovable);
                     if (result != DialogResult.OK) {
                         return;
                     }
@@ -219,7 +219,7 @@ internal sealed partial class ProjectExplorerForm : Form
                     // Same round trip as the marker rotation: shown in display units, stored back
                     // through FromDisplayAngle.
                     double value = UnitConverter.ConvertAngle(cogoPoint.LabelRotation, angleFormat);
-                    result = PromptDistance("Edit Value", displayOptions.FooterFontSize, ref value, cogoPoint.IsMovable);
+                    result = PromptDistance("Edit Value", displayOptions.ElevationDecimalPlaces, ref value, cogoPoint.IsMovable);
                     if (result != DialogResult.OK) {
                         return;
                     }
@@ -293,7 +293,7 @@ internal sealed partial class ProjectExplorerForm : Form
                 CogoPoint cogoPoint = pointId.GetObject(OpenMode.ForRead) as CogoPoint;
                 // The row is rebuilt with the same display settings that fill the list, so the
                 // refreshed row matches its neighbours.
-                string[] row = SurfaceDescriber.FormatPointFields(transaction, cogoPoint, numberFormat, ContextName, unitSuffix, displayOptions.ShowGridLines, (AngleFormat) displayOptions.PageNumberPosition, LabelStyleName, (AngleDisplayMode) displayOptions.PageNumberStart);
+                string[] row = SurfaceDescriber.FormatPointFields(transaction, cogoPoint, numberFormat, ContextName, unitSuffix, displayOptions.UseDwgAmbientDisplayUnits, (AngleFormat) displayOptions.AzimuthFormat, LabelStyleName, (AngleDisplayMode) displayOptions.BearingDisplayType);
                 // The cache is keyed by point number, so this replaces the existing entry for the
                 // point.
                 itemsById[pointNumber] = row;

@@ -80,7 +80,7 @@ internal sealed partial class ProjectExplorerForm : Form {
                         Alignment alignment;
                         Dictionary<int, KeyValuePair<string, string[]>> rows = SurfaceDescriber.CollectFeatureLineLabels(tr, corridorId, codes, codeIndex, regionIndex,
                             this.NetworkStyleName, this.numberFormat, this.unitSuffix,
-                            out baseline, out alignment, this.displayOptions.FooterRowCount, baselineIndex);
+                            out baseline, out alignment, this.displayOptions.AlignmentStationFormat, baselineIndex);
 
                         foreach (KeyValuePair<int, KeyValuePair<string, string[]>> row in rows) {
                             ListViewItem item = ListViewHelpers.CreateListViewItem(1, 16, row.Key, row.Value.Value,
@@ -155,7 +155,7 @@ internal sealed partial class ProjectExplorerForm : Form {
                     Dictionary<double, string[]> stationRows;
                     using (Transaction tr = AcAp.DocumentManager.MdiActiveDocument.Database.TransactionManager.StartTransaction())
                         stationRows = SurfaceDescriber.GetBaselineStationRows(tr, objectId, listIndex, NetworkStyleName, numberFormat, ContextName, unitSuffix, false,
-                            0d, 0d, this.displayOptions.FooterRowCount, (AngleFormat)this.displayOptions.PageNumberPosition, this.LabelStyleName, (AngleDisplayMode)this.displayOptions.PageNumberStart);
+                            0d, 0d, this.displayOptions.AlignmentStationFormat, (AngleFormat)this.displayOptions.AzimuthFormat, this.LabelStyleName, (AngleDisplayMode)this.displayOptions.BearingDisplayType);
 
                     foreach (KeyValuePair<double, string[]> row in stationRows)
                         items.Add(ListViewHelpers.CreateListViewItem(0, 3, row.Key, row.Value, this.displayOptions.Indexes4, this.displayOptions.Checked5, new int[0],
@@ -170,7 +170,7 @@ internal sealed partial class ProjectExplorerForm : Form {
                     Dictionary<int[], string[]> regionRows;
                     using (Transaction tr = AcAp.DocumentManager.MdiActiveDocument.Database.TransactionManager.StartTransaction())
                         regionRows = SurfaceDescriber.GetCorridorRegionRows(tr, objectId, listIndex, NetworkStyleName, numberFormat, ContextName, unitSuffix, regionTag, false,
-                            0d, 0d, this.displayOptions.FooterRowCount, (AngleFormat)this.displayOptions.PageNumberPosition, this.LabelStyleName, (AngleDisplayMode)this.displayOptions.PageNumberStart, regionIndex);
+                            0d, 0d, this.displayOptions.AlignmentStationFormat, (AngleFormat)this.displayOptions.AzimuthFormat, this.LabelStyleName, (AngleDisplayMode)this.displayOptions.BearingDisplayType, regionIndex);
 
                     // A new group opens whenever the group number in row.Key[1] rises above the
                     // last one seen. This relies on the rows arriving in ascending group order; a

@@ -61,14 +61,14 @@ internal sealed partial class ProjectExplorerForm : Form
             // Get input data
             InputData = SurfaceDescriber.BuildParameterEntries
                 (tr, roadOid, numberFormat, styleName, unitSuffix, 
-                ParamAccessType.Input, (AngleFormat)displayOptions.PageNumberPosition, 
-                LabelStyleName, (AngleDisplayMode)displayOptions.PageNumberStart);
+                ParamAccessType.Input, (AngleFormat)displayOptions.AzimuthFormat, 
+                LabelStyleName, (AngleDisplayMode)displayOptions.BearingDisplayType);
 
             // Get output data
             outputData = SurfaceDescriber.BuildParameterEntries
                 (tr, roadOid, numberFormat, styleName, unitSuffix, 
-                ParamAccessType.Output, (AngleFormat)displayOptions.PageNumberPosition, 
-                LabelStyleName, (AngleDisplayMode)displayOptions.PageNumberStart);
+                ParamAccessType.Output, (AngleFormat)displayOptions.AzimuthFormat, 
+                LabelStyleName, (AngleDisplayMode)displayOptions.BearingDisplayType);
         }
 
         // Reformat data and add to a ViewList item
@@ -269,7 +269,7 @@ internal sealed partial class ProjectExplorerForm : Form
 
                 string[] values = SurfaceDescriber.BaselineRow
                     (tr, corridor, baseline, NetworkStyleName, unitSuffix, 
-                    displayOptions.FooterRowCount);
+                    displayOptions.AlignmentStationFormat);
 
                 ListViewItem baselineItem = ListViewHelpers.CreateListViewItem
                     (0, 5, baselineId, values, 
@@ -294,7 +294,7 @@ internal sealed partial class ProjectExplorerForm : Form
                     string[] regionValues = SurfaceDescriber.
                         BaselineRegionRow(tr, corridor, 
                         baseline, region, NetworkStyleName, numberFormat, 
-                        unitSuffix, displayOptions.FooterRowCount);
+                        unitSuffix, displayOptions.AlignmentStationFormat);
 
                     ListViewItem regionItem = ListViewHelpers.
                         CreateListViewItem(1, 3, regionId, regionValues,
@@ -325,7 +325,7 @@ internal sealed partial class ProjectExplorerForm : Form
                         string[] offsetValues = SurfaceDescriber.
                             BuildBaselineRow(tr, corridor,
                             offsetBaseline, NetworkStyleName, unitSuffix,
-                            displayOptions.FooterRowCount);
+                            displayOptions.AlignmentStationFormat);
 
                         ListViewItem offsetItem = ListViewHelpers.
                             CreateListViewItem(2, 6, offsetIndex, offsetValues,

@@ -143,7 +143,7 @@ internal sealed partial class ProjectExplorerForm : Form
                                 {
                                     double propertyValue;
                                     propertyValue = findCorr.Baselines[alignmentIndx].StartStation;
-                                    dResult = PromptDistance("Edit Value", displayOptions.BodyFontSize, ref propertyValue, false);
+                                    dResult = PromptDistance("Edit Value", displayOptions.StationDecimalPlaces, ref propertyValue, false);
                                     return;
                                 }
 
@@ -175,7 +175,7 @@ internal sealed partial class ProjectExplorerForm : Form
                                     }
 
                                     propertyValue = selectedRegion.StartStation;
-                                    dResult = PromptDistance("Edit Value", displayOptions.BodyFontSize, ref propertyValue, true);
+                                    dResult = PromptDistance("Edit Value", displayOptions.StationDecimalPlaces, ref propertyValue, true);
                                     // Behaves as an if: any result other than OK leaves without
                                     // changing anything.
                                     while (dResult != DialogResult.OK)
@@ -188,7 +188,7 @@ internal sealed partial class ProjectExplorerForm : Form
                                     while (propertyValue < startBaseStation || propertyValue > endBaseStation)
                                     {
                                         MessageBox.Show("The specified value is out of range.", "ProjectExplorer for AutoCAD Civil 3D", MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
-                                        dResult = PromptDistance("Edit Value", displayOptions.BodyFontSize, ref propertyValue, true);
+                                        dResult = PromptDistance("Edit Value", displayOptions.StationDecimalPlaces, ref propertyValue, true);
                                         if (dResult != DialogResult.OK)
                                         {
                                             return;
@@ -215,7 +215,7 @@ internal sealed partial class ProjectExplorerForm : Form
                                     double propertyValue;
 
                                     propertyValue = selectedRegion.OffsetBaselines[corridorIndx].StartStation;
-                                    dResult = PromptDistance("Edit Value", displayOptions.BodyFontSize, ref propertyValue, true);
+                                    dResult = PromptDistance("Edit Value", displayOptions.StationDecimalPlaces, ref propertyValue, true);
                                     while (dResult != DialogResult.OK)
                                     {
                                         return;
@@ -223,7 +223,7 @@ internal sealed partial class ProjectExplorerForm : Form
                                     while (propertyValue < startBaseStation || propertyValue > endBaseStation)
                                     {
                                         MessageBox.Show("The specified value is out of range.", "ProjectExplorer for AutoCAD Civil 3D", MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
-                                        dResult = PromptDistance("Edit Value", displayOptions.BodyFontSize, ref propertyValue, true);
+                                        dResult = PromptDistance("Edit Value", displayOptions.StationDecimalPlaces, ref propertyValue, true);
                                         if (dResult != DialogResult.OK)
                                         {
                                             return;
@@ -255,7 +255,7 @@ internal sealed partial class ProjectExplorerForm : Form
                                 {
                                     double propertyValue;
                                     propertyValue = findCorr.Baselines[alignmentIndx].EndStation;
-                                    dResult = PromptDistance("Edit Value", displayOptions.BodyFontSize, ref propertyValue, false);
+                                    dResult = PromptDistance("Edit Value", displayOptions.StationDecimalPlaces, ref propertyValue, false);
                                     return;
                                 }
 
@@ -281,7 +281,7 @@ internal sealed partial class ProjectExplorerForm : Form
                                     }
 
                                     propertyValue = selectedRegion.EndStation;
-                                    dResult = PromptDistance("Edit Value", displayOptions.BodyFontSize, ref propertyValue, true);
+                                    dResult = PromptDistance("Edit Value", displayOptions.StationDecimalPlaces, ref propertyValue, true);
                                     while (dResult != DialogResult.OK)
                                     {
                                         return;
@@ -289,7 +289,7 @@ internal sealed partial class ProjectExplorerForm : Form
                                     while (propertyValue < startBaseStation || propertyValue > endBaseStation)
                                     {
                                         MessageBox.Show("The specified value is out of range.", "ProjectExplorer for AutoCAD Civil 3D", MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
-                                        dResult = PromptDistance("Edit Value", displayOptions.BodyFontSize, ref propertyValue, true);
+                                        dResult = PromptDistance("Edit Value", displayOptions.StationDecimalPlaces, ref propertyValue, true);
                                         if (dResult != DialogResult.OK)
                                         {
                                             return;
@@ -314,7 +314,7 @@ internal sealed partial class ProjectExplorerForm : Form
                                     double propertyValue;
 
                                     propertyValue = selectedRegion.OffsetBaselines[corridorIndx].EndStation;
-                                    dResult = PromptDistance("Edit Value", displayOptions.BodyFontSize, ref propertyValue, true);
+                                    dResult = PromptDistance("Edit Value", displayOptions.StationDecimalPlaces, ref propertyValue, true);
                                     while (dResult != DialogResult.OK)
                                     {
                                         return;
@@ -322,7 +322,7 @@ internal sealed partial class ProjectExplorerForm : Form
                                     while (propertyValue < startBaseStation || propertyValue > endBaseStation)
                                     {
                                         MessageBox.Show("The specified value is out of range.", "ProjectExplorer for AutoCAD Civil 3D", MessageBoxButtons.OK, MessageBoxIcon.Warning, MessageBoxDefaultButton.Button1);
-                                        dResult = PromptDistance("Edit Value", displayOptions.BodyFontSize, ref propertyValue, true);
+                                        dResult = PromptDistance("Edit Value", displayOptions.StationDecimalPlaces, ref propertyValue, true);
                                         if (dResult != DialogResult.OK)
                                         {
                                             return;

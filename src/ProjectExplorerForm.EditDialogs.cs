@@ -233,7 +233,7 @@ internal sealed partial class ProjectExplorerForm : Form
 
         // The parameter is written first and the corridors are rebuilt afterwards. Rebuilding
         // before the write would regenerate corridors from the old value.
-        SurfaceDescriber.SetSubassemblyParameter(objectId, valueType, parameterIndex, textValue, longValue, realValue, option, (AngleFormat)displayOptions.PageNumberPosition);
+        SurfaceDescriber.SetSubassemblyParameter(objectId, valueType, parameterIndex, textValue, longValue, realValue, option, (AngleFormat)displayOptions.AzimuthFormat);
 
         Document DocumentMdiActiveDocument = Application.DocumentManager.MdiActiveDocument;
 
@@ -334,10 +334,10 @@ internal sealed partial class ProjectExplorerForm : Form
 
         propertyIndex = System.UInt16.Parse(((System.Windows.Forms.ToolStripMenuItem)sender).Name);
 
-        realValue = SurfaceDescriber.GetDoubleParamValue(commonProperty, propertyIndex, (AngleFormat)displayOptions.PageNumberPosition);
+        realValue = SurfaceDescriber.GetDoubleParamValue(commonProperty, propertyIndex, (AngleFormat)displayOptions.AzimuthFormat);
 
-        // TitleFontSize is passed as the decimal precision of the numeric dialog.
-        dialogResult = PromptDistance(value, displayOptions.TitleFontSize, ref realValue, true);
+        // WorldDecimalPlaces is passed as the decimal precision of the numeric dialog.
+        dialogResult = PromptDistance(value, displayOptions.WorldDecimalPlaces, ref realValue, true);
 
         if (dialogResult == DialogResult.OK)
         {

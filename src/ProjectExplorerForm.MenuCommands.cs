@@ -70,7 +70,7 @@ internal sealed partial class ProjectExplorerForm : Form
       TinSurface tinSurface = surface as TinSurface;
       if (tinSurface != null)
       {
-       DialogResult result = PromptDistance("Raise or lower entire surface by:", displayOptions.TitleFontSize, ref delta, true);
+       DialogResult result = PromptDistance("Raise or lower entire surface by:", displayOptions.WorldDecimalPlaces, ref delta, true);
        if (result == DialogResult.OK)
        {
         try
@@ -90,7 +90,7 @@ internal sealed partial class ProjectExplorerForm : Form
       {
        // Surfaces that are not TIN surfaces still get the prompt, with false as the last argument,
        // and the result is ignored, so no change is ever made to them.
-       PromptDistance("Raise or lower entire surface by:", displayOptions.TitleFontSize, ref delta, false);
+       PromptDistance("Raise or lower entire surface by:", displayOptions.WorldDecimalPlaces, ref delta, false);
       }
      }
     }
@@ -108,7 +108,7 @@ internal sealed partial class ProjectExplorerForm : Form
    ObjectId id = GetSingleSelectedObjectId(list);
    double delta = 0d;
    // The prompt comes before the document is locked, so a cancel never opens a transaction.
-   DialogResult result = PromptDistance("Featureline Elevation Adjustment", displayOptions.TitleFontSize, ref delta, true);
+   DialogResult result = PromptDistance("Featureline Elevation Adjustment", displayOptions.WorldDecimalPlaces, ref delta, true);
    if (result != DialogResult.OK)
    {
     return;

@@ -44,7 +44,7 @@ internal sealed partial class ProjectExplorerForm : Form
 	{
 		autoFit = true;
 		hasChanges2 = true;
-		displayOptions.PageMarginLeft = (double)firstValueUpDown.Value;
+		displayOptions.AlignmentIntervalTangent = (double)firstValueUpDown.Value;
 		BuildProfileList(false, lvAlignments, itemsView, ObjectId.Null, ref columnsByKind, ref kinds, ref rangeEnd, ref gutter, ref bottomMargin, ref pageWidth, ref pageHeight, false, ref selectedId, ref hoverIndex);
 	}
 
@@ -52,7 +52,7 @@ internal sealed partial class ProjectExplorerForm : Form
 	{
 		autoFit = true;
 		hasChanges2 = true;
-		displayOptions.PageMarginRight = (double)heightNumeric.Value;
+		displayOptions.AlignmentIntervalCurve = (double)heightNumeric.Value;
 		BuildProfileList(false, lvAlignments, itemsView, ObjectId.Null, ref columnsByKind, ref kinds, ref rangeEnd, ref gutter, ref bottomMargin, ref pageWidth, ref pageHeight, false, ref selectedId, ref hoverIndex);
 	}
 
@@ -60,7 +60,7 @@ internal sealed partial class ProjectExplorerForm : Form
 	{
 		autoFit = true;
 		hasChanges2 = true;
-		displayOptions.PageMarginTop = (double)spacingNumeric.Value;
+		displayOptions.AlignmentIntervalSpiral = (double)spacingNumeric.Value;
 		BuildProfileList(false, lvAlignments, itemsView, ObjectId.Null, ref columnsByKind, ref kinds, ref rangeEnd, ref gutter, ref bottomMargin, ref pageWidth, ref pageHeight, false, ref selectedId, ref hoverIndex);
 	}
 

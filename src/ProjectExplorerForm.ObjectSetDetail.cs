@@ -296,7 +296,7 @@ internal sealed partial class ProjectExplorerForm : Form
         -1,
         -1,
         false,
-        displayOptions.FooterRowCount,
+        displayOptions.AlignmentStationFormat,
         false
       );
 
@@ -326,9 +326,9 @@ internal sealed partial class ProjectExplorerForm : Form
           ContextName, 
           unitSuffix, 
           IsLoading, 
-          (AngleFormat)displayOptions.PageNumberPosition, 
+          (AngleFormat)displayOptions.AzimuthFormat, 
           LabelStyleName, 
-          (AngleDisplayMode)displayOptions.PageNumberStart
+          (AngleDisplayMode)displayOptions.BearingDisplayType
         );
         pointKeys = new List<uint>(pointRows.Keys);
         pointKeys.Sort();
@@ -337,7 +337,7 @@ internal sealed partial class ProjectExplorerForm : Form
       FillSubEntries
       (
         UpdateColumnWidth, 
-        displayOptions.Width5,
+        displayOptions.PointGroupPointsPerPage,
         0,
         lvObjectSetContent,
         lvObjectSetDetail, 
@@ -383,7 +383,7 @@ internal sealed partial class ProjectExplorerForm : Form
           PopulateTinSurfaceSubListView
           (
             UpdateColumnWidth, 
-            displayOptions.Count5,
+            displayOptions.SurfaceTrianglesPerPage,
             0,
             lvObjectSetContent,
             lvObjectSetDetail, 
@@ -406,7 +406,7 @@ internal sealed partial class ProjectExplorerForm : Form
           PopulateGridSurfaceSubListView
           (
             UpdateColumnWidth,
-            displayOptions.Count5,
+            displayOptions.SurfaceTrianglesPerPage,
             0,
             lvObjectSetContent,
             lvObjectSetDetail,
@@ -429,7 +429,7 @@ internal sealed partial class ProjectExplorerForm : Form
           PopulateGridVolumeSurfaceSubListView
           (
             UpdateColumnWidth,
-            displayOptions.Count5,
+            displayOptions.SurfaceTrianglesPerPage,
             0,
             lvObjectSetContent,
             lvObjectSetDetail,
@@ -452,7 +452,7 @@ internal sealed partial class ProjectExplorerForm : Form
           PopulateTinVolumeSurfaceSubListView
           (
             UpdateColumnWidth,
-            displayOptions.Count5,
+            displayOptions.SurfaceTrianglesPerPage,
             0,
             lvObjectSetContent,
             lvObjectSetDetail,

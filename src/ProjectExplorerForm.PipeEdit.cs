@@ -145,7 +145,7 @@ sealed partial class ProjectExplorerForm : Form
 			|| property == PipeProperty.HydraulicGradeLineUp || property == PipeProperty.HydraulicGradeLineDown)
 		{
 			var value = SurfaceDescriber.GetPipeValue(objectId, property);
-			result = PromptDistance(title, displayOptions.TitleFontSize, ref value, true);
+			result = PromptDistance(title, displayOptions.WorldDecimalPlaces, ref value, true);
 
 			if (result == DialogResult.OK)
 				SurfaceDescriber.SetPipeValue(objectId, property, value);
@@ -184,7 +184,7 @@ sealed partial class ProjectExplorerForm : Form
 				system = CoordinateSystem.Invert;
 			}
 
-			result = EditCoordinates(displayOptions.FooterFontSize, displayOptions.HeaderRowCount, length2D, length3D, ref percent, ref start,
+			result = EditCoordinates(displayOptions.ElevationDecimalPlaces, displayOptions.PercentDecimalPlaces, length2D, length3D, ref percent, ref start,
 				ref end, system, property);
 
 			if (result == DialogResult.OK)
@@ -363,11 +363,11 @@ sealed partial class ProjectExplorerForm : Form
 		{
 			// The same angle format is used to read and write, so rotation round-trips in the
 			// units shown.
-			value = SurfaceDescriber.GetBlockProperty(objectId, property, (AngleFormat)displayOptions.PageNumberPosition);
-			result = PromptDistance(title, displayOptions.TitleFontSize, ref value, true);
+			value = SurfaceDescriber.GetBlockProperty(objectId, property, (AngleFormat)displayOptions.AzimuthFormat);
+			result = PromptDistance(title, displayOptions.WorldDecimalPlaces, ref value, true);
 
 			if (result == DialogResult.OK)
-				SurfaceDescriber.SetBlockProperty(objectId, property, value, (AngleFormat)displayOptions.PageNumberPosition);
+				SurfaceDescriber.SetBlockProperty(objectId, property, value, (AngleFormat)displayOptions.AzimuthFormat);
 		}
 
 		if (result == DialogResult.OK)

@@ -23,7 +23,7 @@ internal sealed partial class ProjectExplorerForm : Form
         ParseSelectedRange(out start, out previousStart, out selected);
         mlineArray = CollectNonEmptyEntries(cbCorridorCodeFilter.SelectedIndex, pageNames);
         FillCorridorItems(false, lvCorridors, lvCorridorLines, mlineArray, ReadCheckboxFlags(), 3, start, previousStart,
-            selected, true, displayOptions.FooterRowCount, true);
+            selected, true, displayOptions.AlignmentStationFormat, true);
     }
 
     private void RestoreSelectedPage(object sender, EventArgs e)
@@ -38,7 +38,7 @@ internal sealed partial class ProjectExplorerForm : Form
         ParseSelectedRange(out start, out previousStart, out selected);
         mlineArray = CollectNonEmptyEntries(cbCorridorCodeFilter.SelectedIndex, pageNames);
         FillCorridorItems(false, lvCorridors, lvCorridorLines, mlineArray, ReadCheckboxFlags(), 3, start, previousStart,
-            selected, true, displayOptions.FooterRowCount, true);
+            selected, true, displayOptions.AlignmentStationFormat, true);
     }
 
     private void ExportSelectedPage(object sender, EventArgs e)
@@ -53,7 +53,7 @@ internal sealed partial class ProjectExplorerForm : Form
         ParseSelectedRange(out start, out previousStart, out selected);
         mlineArray = CollectNonEmptyEntries(cbCorridorCodeFilter.SelectedIndex, pageNames);
         FillCorridorItems(false, lvCorridors, lvCorridorLines, mlineArray, ReadCheckboxFlags(), 3, start, previousStart,
-            selected, true, displayOptions.FooterRowCount, true);
+            selected, true, displayOptions.AlignmentStationFormat, true);
     }
 
     /// <summary>
@@ -184,7 +184,7 @@ internal sealed partial class ProjectExplorerForm : Form
             // is then passed to the edit dialog.
             SurfaceDescriber.ApplyPointGroupFilter(tr, pointGroup, (PlotSettings)detailSelectButton.Tag);
             itemsById = SurfaceDescriber.GetPointGroupPointRows(tr, pointGroupId, numberFormat, ContextName, unitSuffix, IsLoading,
-                (AngleFormat)displayOptions.PageNumberPosition, LabelStyleName, (AngleDisplayMode)displayOptions.PageNumberStart);
+                (AngleFormat)displayOptions.AzimuthFormat, LabelStyleName, (AngleDisplayMode)displayOptions.BearingDisplayType);
             // Keys are sorted ascending so pages run in point-number order.
             labelKeys = new List<uint>(itemsById.Keys);
             labelKeys.Sort();
@@ -306,7 +306,7 @@ internal sealed partial class ProjectExplorerForm : Form
         }
 
         PlotSettings filterSettings = (PlotSettings)detailSelectButton.Tag;
-        DialogResult result = ShowEntryDialog(pointGroupId, displayOptions.TitleFontSize, ref filterSettings);
+        DialogResult result = ShowEntryDialog(pointGroupId, displayOptions.WorldDecimalPlaces, ref filterSettings);
         if (result == DialogResult.OK)
         {
             // Accepting the dialog narrows the visible keys to those that pass the filter, while

@@ -24,11 +24,11 @@ internal sealed partial class ProjectExplorerForm : Form
       // The file name comes from the expanded report title, so the token values for this report
       // (name and index) decide where it is written. The extension is added after the name is
       // converted, so the conversion never sees it.
-      string baseName = AlignmentTypeNames.ToFileName(this.ExpandTokens(options.ReportTitle, "", reportName, reportIndex));
-      // TotalsRowIndex picks the output format: 1 is CSV, 2 is HTML, 3 is PDF and 4 is DOCX. Any
+      string baseName = AlignmentTypeNames.ToFileName(this.ExpandTokens(options.ReportFileName, "", reportName, reportIndex));
+      // ReportFileType picks the output format: 1 is CSV, 2 is HTML, 3 is PDF and 4 is DOCX. Any
       // other value writes plain text. The dialog switch below must use the same mapping so the
       // extension and the filter agree.
-      switch (options.TotalsRowIndex)
+      switch (options.ReportFileType)
       {
         case 1:
           baseName += ".csv";
@@ -56,7 +56,7 @@ internal sealed partial class ProjectExplorerForm : Form
         // file is already there.
         saveFileDialog.OverwritePrompt = true;
         saveFileDialog.InitialDirectory = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
-        switch (options.TotalsRowIndex)
+        switch (options.ReportFileType)
         {
           case 1:
             saveFileDialog.DefaultExt = "csv";
@@ -108,52 +108,52 @@ internal sealed partial class ProjectExplorerForm : Form
       // Each setting becomes a .NET numeric format string, for example 3 gives "F3" (12.3456
       // becomes "12.346") and a header row count of 1 gives "P1" (0.025 becomes "2.5 %"). The same
       // strings are handed to every describer below, so they control precision across all tables.
-      string titleFormat = "F" + options.TitleFontSize.ToString();
-      string percentFormat = "P" + options.HeaderRowCount.ToString();
-      string bodyFormat = "F" + options.BodyFontSize.ToString();
-      string headerFormat = "F" + options.HeaderFontSize.ToString();
-      string footerFormat = "F" + options.FooterFontSize.ToString();
-      string gapFormat = "F" + options.ColumnGap.ToString();
-      string rowFormat = "F" + options.RowHeight.ToString();
-      // The margin values are taken as centimetres unless IndentWidth is set. In that case they
+      string titleFormat = "F" + options.WorldDecimalPlaces.ToString();
+      string percentFormat = "P" + options.PercentDecimalPlaces.ToString();
+      string bodyFormat = "F" + options.StationDecimalPlaces.ToString();
+      string headerFormat = "F" + options.BearingDecimalPlaces.ToString();
+      string footerFormat = "F" + options.ElevationDecimalPlaces.ToString();
+      string gapFormat = "F" + options.AreaDecimalPlaces.ToString();
+      string rowFormat = "F" + options.VolumeDecimalPlaces.ToString();
+      // The margin values are taken as centimetres unless ReportPageUnits is set. In that case they
       // are treated as inches, and 2.54 converts them to centimetres first. The page-size table
       // is always in centimetres.
       float scale = 1f;
-      if (options.IndentWidth != 0)
+      if (options.ReportPageUnits != 0)
         scale = 2.54f;
       // A DocX is always built in memory, even for non-DOCX formats, because WriteTable takes it
       // for every format. It is only saved to disk when the format is 4.
       using (MemoryStream memoryStream = new MemoryStream())
       {
         Novacode.DocX docX = Novacode.DocX.Create(memoryStream);
-        if (options.TotalsRowIndex == 4)
+        if (options.ReportFileType == 4)
         {
           docX.PageLayout.Orientation = Novacode.Orientation.Portrait;
           // 37.795275590551185 is 96 / 2.54, the pixels per centimetre at 96 DPI. A 21 cm width
           // gives about 793.7 px. The table is in centimetres, so scale is not applied to it.
-          docX.PageWidth = (float) (this.entries[options.SortOrderIndex].Value[0] * 37.795275590551185);
-          docX.PageHeight = (float) (this.entries[options.SortOrderIndex].Value[1] * 37.795275590551185);
+          docX.PageWidth = (float) (this.entries[options.ReportPageSize].Value[0] * 37.795275590551185);
+          docX.PageHeight = (float) (this.entries[options.ReportPageSize].Value[1] * 37.795275590551185);
           // Orientation is set after width and height, so the landscape flag is applied to the
           // page size already given.
-          if (options.GroupLevelCount != 0)
+          if (options.ReportPaperOrientation != 0)
             docX.PageLayout.Orientation = Novacode.Orientation.Landscape;
           // The margins are read from the CellPadding settings in the order bottom, top, left and
           // right, as mapped here. Keep this pairing if the options change.
-          docX.MarginBottom = (float) (options.CellPaddingRight * 37.795275590551185 * scale);
-          docX.MarginTop = (float) (options.CellPaddingLeft * 37.795275590551185 * scale);
-          docX.MarginLeft = (float) (options.CellPaddingTop * 37.795275590551185 * scale);
-          docX.MarginRight = (float) (options.CellPaddingBottom * 37.795275590551185 * scale);
+          docX.MarginBottom = (float) (options.ReportPageMarginBottom * 37.795275590551185 * scale);
+          docX.MarginTop = (float) (options.ReportPageMarginTop * 37.795275590551185 * scale);
+          docX.MarginLeft = (float) (options.ReportPageMarginLeft * 37.795275590551185 * scale);
+          docX.MarginRight = (float) (options.ReportPageMarginRight * 37.795275590551185 * scale);
           // The logo is only added when it is switched on, a path is given and the file exists, so
           // a missing image is skipped quietly.
-          if (options.ShowReportDate && options.ReportSubtitle != "" && File.Exists(options.ReportSubtitle))
+          if (options.ReportShowLogo && options.ReportLogoFilePath != "" && File.Exists(options.ReportLogoFilePath))
           {
-            Novacode.Image image = docX.AddImage(options.ReportSubtitle);
+            Novacode.Image image = docX.AddImage(options.ReportLogoFilePath);
             Novacode.Picture picture = image.CreatePicture();
             Novacode.Paragraph paragraph = docX.InsertParagraph();
             paragraph.AppendPicture(picture);
             // 0 aligns left and 2 centres. Every other value, including 1, aligns right. The HTML
             // branch below uses the same mapping.
-            switch (options.DateFormatIndex)
+            switch (options.ReportLogoAlignment)
             {
               case 0:
                 paragraph.Alignment = Novacode.Alignment.left;
@@ -175,7 +175,7 @@ internal sealed partial class ProjectExplorerForm : Form
         {
           using (HtmlTextWriter htmlWriter = new HtmlTextWriter(streamWriter, "  "))
           {
-            if (options.TotalsRowIndex == 2)
+            if (options.ReportFileType == 2)
             {
               // Html and Head stay open until the two end tags after the footer table. Head is
               // closed here, but Body is only opened below, so the tags are balanced across the
@@ -188,14 +188,14 @@ internal sealed partial class ProjectExplorerForm : Form
               htmlWriter.RenderEndTag();
               // Style attributes queued before RenderBeginTag go on the next tag, so the font
               // family and size apply to the Body element.
-              htmlWriter.AddStyleAttribute(HtmlTextWriterStyle.FontFamily, options.ReportFooterText);
-              htmlWriter.AddStyleAttribute(HtmlTextWriterStyle.FontSize, options.ZoomPercent.ToString() + "pt");
+              htmlWriter.AddStyleAttribute(HtmlTextWriterStyle.FontFamily, options.ReportPreferredFont);
+              htmlWriter.AddStyleAttribute(HtmlTextWriterStyle.FontSize, options.ReportFontSize.ToString() + "pt");
               htmlWriter.RenderBeginTag(HtmlTextWriterTag.Body);
-              if (options.ShowReportDate && options.ReportSubtitle != "" && File.Exists(options.ReportSubtitle))
+              if (options.ReportShowLogo && options.ReportLogoFilePath != "" && File.Exists(options.ReportLogoFilePath))
               {
                 // The align attribute is queued before the Div is opened, so it applies to the Div
                 // that wraps the logo, not to the image.
-                switch (options.DateFormatIndex)
+                switch (options.ReportLogoAlignment)
                 {
                   case 0:
                     htmlWriter.AddAttribute(HtmlTextWriterAttribute.Align, "Left");
@@ -210,8 +210,8 @@ internal sealed partial class ProjectExplorerForm : Form
                 htmlWriter.RenderBeginTag(HtmlTextWriterTag.Div);
                 // The image source is the local path as typed, so the HTML shows the logo only
                 // while that path can be reached from where the file is opened.
-                htmlWriter.AddAttribute(HtmlTextWriterAttribute.Src, options.ReportSubtitle);
-                htmlWriter.AddAttribute(HtmlTextWriterAttribute.Alt, Path.GetFileName(options.ReportSubtitle));
+                htmlWriter.AddAttribute(HtmlTextWriterAttribute.Src, options.ReportLogoFilePath);
+                htmlWriter.AddAttribute(HtmlTextWriterAttribute.Alt, Path.GetFileName(options.ReportLogoFilePath));
                 htmlWriter.RenderBeginTag(HtmlTextWriterTag.Img);
                 htmlWriter.RenderEndTag();
                 htmlWriter.RenderEndTag();
@@ -219,7 +219,7 @@ internal sealed partial class ProjectExplorerForm : Form
             }
             // Each header field becomes a two-column row of label and expanded value. The empty
             // row added at the end leaves a gap before the object tables.
-            if (options.ShowBorders)
+            if (options.ReportShowReportHeader)
             {
               streamWriter.WriteLine("");
               List<List<string>> headerRows = new List<List<string>>();
@@ -232,7 +232,7 @@ internal sealed partial class ProjectExplorerForm : Form
               headerRows.Add(new List<string>(new string[0]));
               // This uses fixed left alignment, both columns visible and column indexes 0 and 1,
               // so the user's column layout for the object tables does not affect this table.
-              this.WriteTable(options, streamWriter, headerRows, options.TotalsRowIndex, new HorizontalAlignment[2]
+              this.WriteTable(options, streamWriter, headerRows, options.ReportFileType, new HorizontalAlignment[2]
               {
                 HorizontalAlignment.Left,
                 HorizontalAlignment.Left
@@ -244,12 +244,12 @@ internal sealed partial class ProjectExplorerForm : Form
             }
             // Word header and footer parts are only added for DOCX. For other formats they have no
             // meaning.
-            if (options.TotalsRowIndex == 4)
+            if (options.ReportFileType == 4)
             {
-              if (options.ShowFooters)
-                this.AppendHeaderFooter(options, fileName, docX, options.FileNamePattern, options.TopOffset, true, reportName, reportIndex);
-              if (options.ShowRowNumbers)
-                this.AppendHeaderFooter(options, fileName, docX, options.SheetName, options.BottomOffset, false, reportName, reportIndex);
+              if (options.ReportShowPageHeader)
+                this.AppendHeaderFooter(options, fileName, docX, options.ReportPageHeaderText, options.ReportPageHeaderAlignment, true, reportName, reportIndex);
+              if (options.ReportShowPageFooter)
+                this.AppendHeaderFooter(options, fileName, docX, options.ReportPageFooterText, options.ReportPageFooterAlignment, false, reportName, reportIndex);
             }
             // The drawing is locked and read in one transaction for the whole export. The lock is
             // needed because the form works outside the command context. Every object is opened
@@ -281,23 +281,23 @@ internal sealed partial class ProjectExplorerForm : Form
                   if (alignment != null)
                   {
                     string[] alignmentRow = profile == null
-                      ? SurfaceDescriber.DescribeAlignment(transaction, objectId, bodyFormat, titleFormat, footerFormat, percentFormat, this.unitSuffix, options.FooterRowCount)
-                      : SurfaceDescriber.BuildProfileRow(transaction, alignment, objectId, bodyFormat, titleFormat, footerFormat, percentFormat, this.unitSuffix, out profile, options.FooterRowCount);
+                      ? SurfaceDescriber.DescribeAlignment(transaction, objectId, bodyFormat, titleFormat, footerFormat, percentFormat, this.unitSuffix, options.AlignmentStationFormat)
+                      : SurfaceDescriber.BuildProfileRow(transaction, alignment, objectId, bodyFormat, titleFormat, footerFormat, percentFormat, this.unitSuffix, out profile, options.AlignmentStationFormat);
                     List<List<string>> alignmentRows = this.ExpandRows(options.ColumnHeaders, new List<string[]>()
                     {
                       alignmentRow
                     });
-                    this.WriteTable(options, streamWriter, alignmentRows, options.TotalsRowIndex, options.ColumnAlignments, options.ColumnVisibility, options.ColumnWidths, options.ShowPageBreaks, htmlWriter, true, docX, true, scale);
+                    this.WriteTable(options, streamWriter, alignmentRows, options.ReportFileType, options.ColumnAlignments, options.ColumnVisibility, options.ColumnWidths, options.ReportShowColumnHeaders, htmlWriter, true, docX, true, scale);
                     ObjectId linkedId = SurfaceDescriber.GetObjectIdFromHandle(transaction, item.Value);
                     List<ColumnKind> columnKinds = new List<ColumnKind>();
                     // The profile tables follow the alignment row. item.Value is read as a handle
                     // here to find a linked object for the profile rows.
-                    Dictionary<ColumnKind, string[]> profileRows = SurfaceDescriber.BuildProfileRows(transaction, alignment, profile, bodyFormat, titleFormat, footerFormat, percentFormat, this.unitSuffix, options.ShowLogo, options.ShowWatermark, options.ShowTimestamp, options.PageMarginRight, options.PageMarginLeft, options.PageMarginTop, this.styleFilter, linkedId, options.ShowSummary, options.UseCompactLayout, options.PrintInColor, options.FooterRowCount, options.WatermarkText, options.TimestampFormat, options.LogoPath, options.EmptyRowText, options.SummaryLabel, options.NullDisplayText, headerFormat, (AngleFormat) options.PageNumberPosition, (AngleDisplayMode) options.PageNumberStart, ref columnKinds, options.RepeatHeaders, options.PageMarginBottom);
+                    Dictionary<ColumnKind, string[]> profileRows = SurfaceDescriber.BuildProfileRows(transaction, alignment, profile, bodyFormat, titleFormat, footerFormat, percentFormat, this.unitSuffix, options.ShowAlignmentTangentPoints, options.ShowProfileTangentPoints, options.ShowProfileHighLowPoints, options.AlignmentIntervalCurve, options.AlignmentIntervalTangent, options.AlignmentIntervalSpiral, this.styleFilter, linkedId, options.UseAlignmentLineInterval, options.UseAlignmentCurveInterval, options.UseAlignmentSpiralInterval, options.AlignmentStationFormat, options.AlignmentStartPointLabel, options.AlignmentEndPointLabel, options.AlignmentTangentPointLabel, options.AlignmentInfinityRadiusLabel, options.AlignmentCrestPointLabel, options.AlignmentSagPointLabel, headerFormat, (AngleFormat) options.AzimuthFormat, (AngleDisplayMode) options.BearingDisplayType, ref columnKinds, options.UseProfileCurveInterval, options.ProfileIntervalCurve);
                     List<string[]> profileRowList = new List<string[]>();
                     foreach (KeyValuePair<ColumnKind, string[]> profileRow in profileRows)
                       profileRowList.Add(profileRow.Value);
                     List<List<string>> profileTable = this.ExpandRows(options.ColumnFormats, profileRowList);
-                    this.WriteTable(options, streamWriter, profileTable, options.TotalsRowIndex, options.Alignment1, options.Checked1, options.ColumnSpans, options.ShowPageBreaks, htmlWriter, true, docX, true, scale);
+                    this.WriteTable(options, streamWriter, profileTable, options.ReportFileType, options.Alignment1, options.Checked1, options.ColumnSpans, options.ReportShowColumnHeaders, htmlWriter, true, docX, true, scale);
                     continue;
                   }
                   Corridor corridor = dbObject as Corridor;
@@ -313,13 +313,13 @@ internal sealed partial class ProjectExplorerForm : Form
                     int regionIndex = -1;
                     Baseline baseline;
                     Alignment baselineAlignment;
-                    Dictionary<int, KeyValuePair<string, string[]>> regions = SurfaceDescriber.CollectFeatureLineLabels(transaction, objectId, fields, 0, baselineIndex, bodyFormat, titleFormat, this.unitSuffix, out baseline, out baselineAlignment, options.FooterRowCount, regionIndex);
-                    string[] baselineRow = SurfaceDescriber.BaselineRow(transaction, corridor, baseline, bodyFormat, this.unitSuffix, options.FooterRowCount);
+                    Dictionary<int, KeyValuePair<string, string[]>> regions = SurfaceDescriber.CollectFeatureLineLabels(transaction, objectId, fields, 0, baselineIndex, bodyFormat, titleFormat, this.unitSuffix, out baseline, out baselineAlignment, options.AlignmentStationFormat, regionIndex);
+                    string[] baselineRow = SurfaceDescriber.BaselineRow(transaction, corridor, baseline, bodyFormat, this.unitSuffix, options.AlignmentStationFormat);
                     List<List<string>> baselineTable = this.ExpandRows(options.Names2, new List<string[]>()
                     {
                       baselineRow
                     });
-                    this.WriteTable(options, streamWriter, baselineTable, options.TotalsRowIndex, options.Alignment3, options.Checked3, options.Indexes2, options.ShowPageBreaks, htmlWriter, true, docX, true, scale);
+                    this.WriteTable(options, streamWriter, baselineTable, options.ReportFileType, options.Alignment3, options.Checked3, options.Indexes2, options.ReportShowColumnHeaders, htmlWriter, true, docX, true, scale);
                     // The order is one baseline table, then for each region its summary table
                     // followed by its station table.
                     foreach (KeyValuePair<int, KeyValuePair<string, string[]>> region in regions)
@@ -328,10 +328,10 @@ internal sealed partial class ProjectExplorerForm : Form
                       {
                         region.Value.Value
                       });
-                      this.WriteTable(options, streamWriter, regionTable, options.TotalsRowIndex, options.Alignment4, options.Checked4, options.Indexes3, options.ShowPageBreaks, htmlWriter, true, docX, true, scale);
-                      Dictionary<int[], string[]> stationRows = SurfaceDescriber.GetCorridorRegionRows(transaction, objectId, baselineIndex, bodyFormat, titleFormat, footerFormat, this.unitSuffix, region.Key, false, 0.0, 0.0, options.FooterRowCount, (AngleFormat) options.PageNumberPosition, headerFormat, (AngleDisplayMode) options.PageNumberStart, regionIndex);
+                      this.WriteTable(options, streamWriter, regionTable, options.ReportFileType, options.Alignment4, options.Checked4, options.Indexes3, options.ReportShowColumnHeaders, htmlWriter, true, docX, true, scale);
+                      Dictionary<int[], string[]> stationRows = SurfaceDescriber.GetCorridorRegionRows(transaction, objectId, baselineIndex, bodyFormat, titleFormat, footerFormat, this.unitSuffix, region.Key, false, 0.0, 0.0, options.AlignmentStationFormat, (AngleFormat) options.AzimuthFormat, headerFormat, (AngleDisplayMode) options.BearingDisplayType, regionIndex);
                       List<List<string>> stationTable = this.ExpandRows(options.Names4, new List<string[]>(stationRows.Values));
-                      this.WriteTable(options, streamWriter, stationTable, options.TotalsRowIndex, options.Alignment5, options.Checked5, options.Indexes4, options.ShowPageBreaks, htmlWriter, true, docX, true, scale);
+                      this.WriteTable(options, streamWriter, stationTable, options.ReportFileType, options.Alignment5, options.Checked5, options.Indexes4, options.ReportShowColumnHeaders, htmlWriter, true, docX, true, scale);
                     }
                     continue;
                   }
@@ -344,13 +344,13 @@ internal sealed partial class ProjectExplorerForm : Form
                     List<string[]> featureLineRows = new List<string[]>();
                     featureLineRows.Add(featureLineRow);
                     List<List<string>> featureLineTable = this.ExpandRows(options.Names10, featureLineRows);
-                    this.WriteTable(options, streamWriter, featureLineTable, options.TotalsRowIndex, options.Alignment11, options.Checked11, options.Indexes10, options.ShowPageBreaks, htmlWriter, true, docX, true, scale);
+                    this.WriteTable(options, streamWriter, featureLineTable, options.ReportFileType, options.Alignment11, options.Checked11, options.Indexes10, options.ReportShowColumnHeaders, htmlWriter, true, docX, true, scale);
                     Dictionary<int, string[]> pointRows = SurfaceDescriber.FormatFeatureLinePoints(transaction, objectId, bodyFormat, titleFormat, footerFormat, percentFormat, this.unitSuffix);
                     List<string[]> pointRowList = new List<string[]>();
                     foreach (KeyValuePair<int, string[]> pointRow in pointRows)
                       pointRowList.Add(pointRow.Value);
                     List<List<string>> pointTable = this.ExpandRows(options.Names12, pointRowList);
-                    this.WriteTable(options, streamWriter, pointTable, options.TotalsRowIndex, options.Alignment13, options.Checked13, options.Indexes12, options.ShowPageBreaks, htmlWriter, true, docX, true, scale);
+                    this.WriteTable(options, streamWriter, pointTable, options.ReportFileType, options.Alignment13, options.Checked13, options.Indexes12, options.ReportShowColumnHeaders, htmlWriter, true, docX, true, scale);
                     continue;
                   }
                   Parcel parcel = dbObject as Parcel;
@@ -360,13 +360,13 @@ internal sealed partial class ProjectExplorerForm : Form
                     List<string[]> parcelRows = new List<string[]>();
                     parcelRows.Add(parcelRow);
                     List<List<string>> parcelTable = this.ExpandRows(options.Names11, parcelRows);
-                    this.WriteTable(options, streamWriter, parcelTable, options.TotalsRowIndex, options.Alignment12, options.Checked12, options.Indexes11, options.ShowPageBreaks, htmlWriter, true, docX, true, scale);
+                    this.WriteTable(options, streamWriter, parcelTable, options.ReportFileType, options.Alignment12, options.Checked12, options.Indexes11, options.ReportShowColumnHeaders, htmlWriter, true, docX, true, scale);
                     Dictionary<int[], string[]> segmentRows = SurfaceDescriber.BuildParcelTable(transaction, objectId, titleFormat, footerFormat, percentFormat, this.unitSuffix);
                     List<string[]> segmentRowList = new List<string[]>();
                     foreach (KeyValuePair<int[], string[]> segmentRow in segmentRows)
                       segmentRowList.Add(segmentRow.Value);
                     List<List<string>> segmentTable = this.ExpandRows(options.Names13, segmentRowList);
-                    this.WriteTable(options, streamWriter, segmentTable, options.TotalsRowIndex, options.Alignment14, options.Checked14, options.Indexes13, options.ShowPageBreaks, htmlWriter, true, docX, true, scale);
+                    this.WriteTable(options, streamWriter, segmentTable, options.ReportFileType, options.Alignment14, options.Checked14, options.Indexes13, options.ReportShowColumnHeaders, htmlWriter, true, docX, true, scale);
                     continue;
                   }
                   PointGroup pointGroup = dbObject as PointGroup;
@@ -376,24 +376,24 @@ internal sealed partial class ProjectExplorerForm : Form
                     List<string[]> pointGroupRows = new List<string[]>();
                     pointGroupRows.Add(pointGroupRow);
                     List<List<string>> pointGroupTable = this.ExpandRows(options.Names8, pointGroupRows);
-                    this.WriteTable(options, streamWriter, pointGroupTable, options.TotalsRowIndex, options.Alignment9, options.Checked9, options.Indexes8, options.ShowPageBreaks, htmlWriter, true, docX, true, scale);
-                    Dictionary<uint, string[]> pointRows = SurfaceDescriber.GetPointGroupPointRows(transaction, objectId, titleFormat, footerFormat, this.unitSuffix, IsLoading, (AngleFormat) options.PageNumberPosition, headerFormat, (AngleDisplayMode) options.PageNumberStart);
+                    this.WriteTable(options, streamWriter, pointGroupTable, options.ReportFileType, options.Alignment9, options.Checked9, options.Indexes8, options.ReportShowColumnHeaders, htmlWriter, true, docX, true, scale);
+                    Dictionary<uint, string[]> pointRows = SurfaceDescriber.GetPointGroupPointRows(transaction, objectId, titleFormat, footerFormat, this.unitSuffix, IsLoading, (AngleFormat) options.AzimuthFormat, headerFormat, (AngleDisplayMode) options.BearingDisplayType);
                     // Point numbers are sorted so the pages list points in ascending order
                     // whatever order the dictionary gives.
                     List<uint> pointNumbers = new List<uint>(pointRows.Keys);
                     pointNumbers.Sort();
-                    // Rows are paged by Width5 per table. For example 250 points at 100 per page
+                    // Rows are paged by PointGroupPointsPerPage per table. For example 250 points at 100 per page
                     // give (249 / 100) + 1 = 3 tables. With no points, (-1 / 100) is 0 in integer
                     // division, so one table is still written.
-                    int pageCount = (pointNumbers.Count - 1) / options.Width5 + 1;
+                    int pageCount = (pointNumbers.Count - 1) / options.PointGroupPointsPerPage + 1;
                     for (int page = 0; page < pageCount; ++page)
                     {
-                      Dictionary<uint, string[]> pageRows = SurfaceDescriber.BuildRowMap(options.Width5, page, pointRows, pointNumbers, titleFormat, percentFormat, this.unitSuffix);
+                      Dictionary<uint, string[]> pageRows = SurfaceDescriber.BuildRowMap(options.PointGroupPointsPerPage, page, pointRows, pointNumbers, titleFormat, percentFormat, this.unitSuffix);
                       List<string[]> pageRowList = new List<string[]>();
                       foreach (KeyValuePair<uint, string[]> pageRow in pageRows)
                         pageRowList.Add(pageRow.Value);
                       List<List<string>> pageTable = this.ExpandRows(options.Names9, pageRowList);
-                      this.WriteTable(options, streamWriter, pageTable, options.TotalsRowIndex, options.Alignment10, options.Checked10, options.Indexes9, options.ShowPageBreaks, htmlWriter, true, docX, true, scale);
+                      this.WriteTable(options, streamWriter, pageTable, options.ReportFileType, options.Alignment10, options.Checked10, options.Indexes9, options.ReportShowColumnHeaders, htmlWriter, true, docX, true, scale);
                     }
                     continue;
                   }
@@ -418,7 +418,7 @@ internal sealed partial class ProjectExplorerForm : Form
                     List<string[]> surfaceRows = new List<string[]>();
                     surfaceRows.Add(surfaceInfo.Value);
                     List<List<string>> surfaceTable = this.ExpandRows(options.Names5, surfaceRows);
-                    this.WriteTable(options, streamWriter, surfaceTable, options.TotalsRowIndex, options.Alignment6, options.Checked6, options.Indexes5, options.ShowPageBreaks, htmlWriter, true, docX, true, scale);
+                    this.WriteTable(options, streamWriter, surfaceTable, options.ReportFileType, options.Alignment6, options.Checked6, options.Indexes5, options.ReportShowColumnHeaders, htmlWriter, true, docX, true, scale);
                     Dictionary<uint, double[]> metrics = new Dictionary<uint, double[]>();
                     if (tinSurface != null)
                       metrics = SurfaceDescriber.CollectTriangleMetrics(transaction, surface, false);
@@ -429,20 +429,20 @@ internal sealed partial class ProjectExplorerForm : Form
                     else if (gridVolumeSurface != null)
                       metrics = SurfaceDescriber.CollectVolumeSurfaceData(transaction, surface, false);
                     List<uint> metricKeys = new List<uint>(metrics.Keys);
-                    // Paging works as it does for point groups, with Count5 rows per table. The
+                    // Paging works as it does for point groups, with SurfaceTrianglesPerPage rows per table. The
                     // keys keep dictionary order and are not sorted here.
-                    int pageCount = (metricKeys.Count - 1) / options.Count5 + 1;
+                    int pageCount = (metricKeys.Count - 1) / options.SurfaceTrianglesPerPage + 1;
                     for (int page = 0; page < pageCount; ++page)
                     {
                       Dictionary<uint, string[]> pageRows = new Dictionary<uint, string[]>();
                       if (tinSurface != null)
-                        pageRows = SurfaceDescriber.BuildSequencedRowMap(options.Count5, page, metrics, metricKeys, titleFormat, percentFormat, this.unitSuffix);
+                        pageRows = SurfaceDescriber.BuildSequencedRowMap(options.SurfaceTrianglesPerPage, page, metrics, metricKeys, titleFormat, percentFormat, this.unitSuffix);
                       else if (tinVolumeSurface != null)
-                        pageRows = SurfaceDescriber.BuildPaddedRowMap(options.Count5, page, metrics, metricKeys, titleFormat, percentFormat, this.unitSuffix);
+                        pageRows = SurfaceDescriber.BuildPaddedRowMap(options.SurfaceTrianglesPerPage, page, metrics, metricKeys, titleFormat, percentFormat, this.unitSuffix);
                       else if (gridSurface != null)
-                        pageRows = SurfaceDescriber.BuildRowMap(options.Count5, page, metrics, metricKeys, titleFormat, percentFormat, this.unitSuffix);
+                        pageRows = SurfaceDescriber.BuildRowMap(options.SurfaceTrianglesPerPage, page, metrics, metricKeys, titleFormat, percentFormat, this.unitSuffix);
                       else if (gridVolumeSurface != null)
-                        pageRows = SurfaceDescriber.BuildIndexedRowMap(options.Count5, page, metrics, metricKeys, titleFormat, percentFormat, this.unitSuffix);
+                        pageRows = SurfaceDescriber.BuildIndexedRowMap(options.SurfaceTrianglesPerPage, page, metrics, metricKeys, titleFormat, percentFormat, this.unitSuffix);
                       List<string[]> pageRowList = new List<string[]>();
                       foreach (KeyValuePair<uint, string[]> pageRow in pageRows)
                         pageRowList.Add(pageRow.Value);
@@ -451,12 +451,12 @@ internal sealed partial class ProjectExplorerForm : Form
                       if (tinSurface != null || tinVolumeSurface != null)
                       {
                         List<List<string>> tinTable = this.ExpandRows(options.Names6, pageRowList);
-                        this.WriteTable(options, streamWriter, tinTable, options.TotalsRowIndex, options.Alignment7, options.Checked7, options.Indexes6, options.ShowPageBreaks, htmlWriter, true, docX, true, scale);
+                        this.WriteTable(options, streamWriter, tinTable, options.ReportFileType, options.Alignment7, options.Checked7, options.Indexes6, options.ReportShowColumnHeaders, htmlWriter, true, docX, true, scale);
                       }
                       if (gridSurface != null || gridVolumeSurface != null)
                       {
                         List<List<string>> gridTable = this.ExpandRows(options.Names7, pageRowList);
-                        this.WriteTable(options, streamWriter, gridTable, options.TotalsRowIndex, options.Alignment8, options.Checked8, options.Indexes7, options.ShowPageBreaks, htmlWriter, true, docX, true, scale);
+                        this.WriteTable(options, streamWriter, gridTable, options.ReportFileType, options.Alignment8, options.Checked8, options.Indexes7, options.ReportShowColumnHeaders, htmlWriter, true, docX, true, scale);
                       }
                     }
                     continue;
@@ -468,39 +468,39 @@ internal sealed partial class ProjectExplorerForm : Form
                     List<string[]> networkRows = new List<string[]>();
                     networkRows.Add(networkInfo.Value);
                     List<List<string>> networkTable = this.ExpandRows(options.Names14, networkRows);
-                    this.WriteTable(options, streamWriter, networkTable, options.TotalsRowIndex, options.Alignment15, options.Checked15, options.Indexes14, options.ShowPageBreaks, htmlWriter, true, docX, true, scale);
+                    this.WriteTable(options, streamWriter, networkTable, options.ReportFileType, options.Alignment15, options.Checked15, options.Indexes14, options.ReportShowColumnHeaders, htmlWriter, true, docX, true, scale);
                     // Only the Key half of each structure entry (and of each pipe entry below) is
                     // written. Structures come before pipes, each in its own table.
-                    Dictionary<Autodesk.Civil.DatabaseServices.Structure, KeyValuePair<string[], string[]>> structures = SurfaceDescriber.TraverseStructures(transaction, objectId, ObjectId.Null, bodyFormat, titleFormat, footerFormat, this.unitSuffix, options.Names16.Length, options.FooterRowCount, (AngleFormat) options.PageNumberPosition, headerFormat, (AngleDisplayMode) options.PageNumberStart, options.FooterFontSize);
+                    Dictionary<Autodesk.Civil.DatabaseServices.Structure, KeyValuePair<string[], string[]>> structures = SurfaceDescriber.TraverseStructures(transaction, objectId, ObjectId.Null, bodyFormat, titleFormat, footerFormat, this.unitSuffix, options.Names16.Length, options.AlignmentStationFormat, (AngleFormat) options.AzimuthFormat, headerFormat, (AngleDisplayMode) options.BearingDisplayType, options.ElevationDecimalPlaces);
                     List<string[]> structureRows = new List<string[]>();
                     foreach (KeyValuePair<Autodesk.Civil.DatabaseServices.Structure, KeyValuePair<string[], string[]>> structure in structures)
                       structureRows.Add(structure.Value.Key);
                     List<List<string>> structureTable = this.ExpandRows(options.Names16, structureRows);
-                    this.WriteTable(options, streamWriter, structureTable, options.TotalsRowIndex, options.Alignment17, options.Checked17, options.Indexes16, options.ShowPageBreaks, htmlWriter, true, docX, true, scale);
-                    Dictionary<Autodesk.Civil.DatabaseServices.Pipe, KeyValuePair<string[], string[]>> pipes = SurfaceDescriber.BuildNetworkPipeRecords(transaction, objectId, ObjectId.Null, bodyFormat, titleFormat, footerFormat, percentFormat, this.unitSuffix, options.Names15.Length, options.FooterRowCount, (AngleFormat) options.PageNumberPosition, headerFormat, (AngleDisplayMode) options.PageNumberStart);
+                    this.WriteTable(options, streamWriter, structureTable, options.ReportFileType, options.Alignment17, options.Checked17, options.Indexes16, options.ReportShowColumnHeaders, htmlWriter, true, docX, true, scale);
+                    Dictionary<Autodesk.Civil.DatabaseServices.Pipe, KeyValuePair<string[], string[]>> pipes = SurfaceDescriber.BuildNetworkPipeRecords(transaction, objectId, ObjectId.Null, bodyFormat, titleFormat, footerFormat, percentFormat, this.unitSuffix, options.Names15.Length, options.AlignmentStationFormat, (AngleFormat) options.AzimuthFormat, headerFormat, (AngleDisplayMode) options.BearingDisplayType);
                     List<string[]> pipeRows = new List<string[]>();
                     foreach (KeyValuePair<Autodesk.Civil.DatabaseServices.Pipe, KeyValuePair<string[], string[]>> pipe in pipes)
                       pipeRows.Add(pipe.Value.Key);
                     List<List<string>> pipeTable = this.ExpandRows(options.Names15, pipeRows);
-                    this.WriteTable(options, streamWriter, pipeTable, options.TotalsRowIndex, options.Alignment16, options.Checked16, options.Indexes15, options.ShowPageBreaks, htmlWriter, true, docX, true, scale);
+                    this.WriteTable(options, streamWriter, pipeTable, options.ReportFileType, options.Alignment16, options.Checked16, options.Indexes15, options.ReportShowColumnHeaders, htmlWriter, true, docX, true, scale);
                     continue;
                   }
                   SampleLineGroup sampleLineGroup = dbObject as SampleLineGroup;
                   if (sampleLineGroup != null)
                   {
                     // No alignment is passed, so the group row is built from the group alone.
-                    KeyValuePair<SampleLineGroup, string[]> groupInfo = SurfaceDescriber.BuildSampleLineGroupRow(transaction, (Alignment) null, objectId, bodyFormat, titleFormat, this.unitSuffix, options.FooterRowCount);
+                    KeyValuePair<SampleLineGroup, string[]> groupInfo = SurfaceDescriber.BuildSampleLineGroupRow(transaction, (Alignment) null, objectId, bodyFormat, titleFormat, this.unitSuffix, options.AlignmentStationFormat);
                     List<string[]> groupRows = new List<string[]>();
                     groupRows.Add(groupInfo.Value);
                     List<List<string>> groupTable = this.ExpandRows(options.Names17, groupRows);
-                    this.WriteTable(options, streamWriter, groupTable, options.TotalsRowIndex, options.Alignment18, options.Checked18, options.Indexes17, options.ShowPageBreaks, htmlWriter, true, docX, true, scale);
+                    this.WriteTable(options, streamWriter, groupTable, options.ReportFileType, options.Alignment18, options.Checked18, options.Indexes17, options.ReportShowColumnHeaders, htmlWriter, true, docX, true, scale);
                     Dictionary<SampleLine, string[]> sampleLines = SurfaceDescriber.CollectSampleLines(transaction, objectId, bodyFormat, this.unitSuffix);
                     foreach (KeyValuePair<SampleLine, string[]> sampleLineEntry in sampleLines)
                     {
                       List<string[]> sampleLineRows = new List<string[]>();
                       sampleLineRows.Add(sampleLineEntry.Value);
                       List<List<string>> sampleLineTable = this.ExpandRows(options.Names18, sampleLineRows);
-                      this.WriteTable(options, streamWriter, sampleLineTable, options.TotalsRowIndex, options.Alignment19, options.Checked19, options.Indexes18, options.ShowPageBreaks, htmlWriter, true, docX, true, scale);
+                      this.WriteTable(options, streamWriter, sampleLineTable, options.ReportFileType, options.Alignment19, options.Checked19, options.Indexes18, options.ReportShowColumnHeaders, htmlWriter, true, docX, true, scale);
                       SampleLine sampleLine = sampleLineEntry.Key;
                       ObjectIdCollection sectionIds = sampleLine.GetSectionIds();
                       List<KeyValuePair<KeyValuePair<ObjectId, int>, Point2dCollection[]>> sectionPoints = SurfaceDescriber.GetSectionPointGroups(transaction, sampleLine.ObjectId);
@@ -515,7 +515,7 @@ internal sealed partial class ProjectExplorerForm : Form
                           foreach (KeyValuePair<int, string[]> sectionRow in sectionRows)
                             sectionRowList.Add(sectionRow.Value);
                           List<List<string>> sectionTable = this.ExpandRows(options.Names19, sectionRowList);
-                          this.WriteTable(options, streamWriter, sectionTable, options.TotalsRowIndex, options.Alignment20, options.Checked20, options.Indexes19, options.ShowPageBreaks, htmlWriter, true, docX, true, scale);
+                          this.WriteTable(options, streamWriter, sectionTable, options.ReportFileType, options.Alignment20, options.Checked20, options.Indexes19, options.ReportShowColumnHeaders, htmlWriter, true, docX, true, scale);
                         }
                       }
                     }
@@ -531,7 +531,7 @@ internal sealed partial class ProjectExplorerForm : Form
                     List<string[]> assemblyRows = new List<string[]>();
                     assemblyRows.Add(assemblyRow);
                     List<List<string>> assemblyTable = this.ExpandRows(options.Names23, assemblyRows);
-                    this.WriteTable(options, streamWriter, assemblyTable, options.TotalsRowIndex, options.Alignment24, options.Checked24, options.Indexes23, options.ShowPageBreaks, htmlWriter, true, docX, true, scale);
+                    this.WriteTable(options, streamWriter, assemblyTable, options.ReportFileType, options.Alignment24, options.Checked24, options.Indexes23, options.ReportShowColumnHeaders, htmlWriter, true, docX, true, scale);
                     foreach (AssemblyGroup group in assembly.Groups)
                     {
                       foreach (ObjectId subassemblyId in group.GetSubassemblyIds())
@@ -544,9 +544,9 @@ internal sealed partial class ProjectExplorerForm : Form
                           List<string[]> subassemblyRows = new List<string[]>();
                           subassemblyRows.Add(subassemblyInfo.Value);
                           List<List<string>> subassemblyTable = this.ExpandRows(options.Names24, subassemblyRows);
-                          this.WriteTable(options, streamWriter, subassemblyTable, options.TotalsRowIndex, options.Alignment25, options.Checked25, options.Indexes24, options.ShowPageBreaks, htmlWriter, true, docX, true, scale);
-                          Dictionary<ushort, KeyValuePair<ushort[], string[]>> inputParameters = SurfaceDescriber.BuildParameterEntries(transaction, subassemblyId, titleFormat, percentFormat, this.unitSuffix, Autodesk.Civil.Runtime.ParamAccessType.Input, (AngleFormat) options.PageNumberPosition, headerFormat, (AngleDisplayMode) options.PageNumberStart);
-                          Dictionary<ushort, KeyValuePair<ushort[], string[]>> outputParameters = SurfaceDescriber.BuildParameterEntries(transaction, subassemblyId, titleFormat, percentFormat, this.unitSuffix, Autodesk.Civil.Runtime.ParamAccessType.Output, (AngleFormat) options.PageNumberPosition, headerFormat, (AngleDisplayMode) options.PageNumberStart);
+                          this.WriteTable(options, streamWriter, subassemblyTable, options.ReportFileType, options.Alignment25, options.Checked25, options.Indexes24, options.ReportShowColumnHeaders, htmlWriter, true, docX, true, scale);
+                          Dictionary<ushort, KeyValuePair<ushort[], string[]>> inputParameters = SurfaceDescriber.BuildParameterEntries(transaction, subassemblyId, titleFormat, percentFormat, this.unitSuffix, Autodesk.Civil.Runtime.ParamAccessType.Input, (AngleFormat) options.AzimuthFormat, headerFormat, (AngleDisplayMode) options.BearingDisplayType);
+                          Dictionary<ushort, KeyValuePair<ushort[], string[]>> outputParameters = SurfaceDescriber.BuildParameterEntries(transaction, subassemblyId, titleFormat, percentFormat, this.unitSuffix, Autodesk.Civil.Runtime.ParamAccessType.Output, (AngleFormat) options.AzimuthFormat, headerFormat, (AngleDisplayMode) options.BearingDisplayType);
                           List<string[]> parameterRows = new List<string[]>();
                           // The key selectors are made once and cached in fields, then reused for
                           // every subassembly. Input parameters are listed before output
@@ -560,7 +560,7 @@ internal sealed partial class ProjectExplorerForm : Form
                           foreach (KeyValuePair<ushort, KeyValuePair<ushort[], string[]>> parameter in outputParameters.OrderBy(columnKeySelector))
                             parameterRows.Add(parameter.Value.Value);
                           List<List<string>> parameterTable = this.ExpandRows(options.Names25, parameterRows);
-                          this.WriteTable(options, streamWriter, parameterTable, options.TotalsRowIndex, options.Alignment26, options.Checked26, options.Indexes25, options.ShowPageBreaks, htmlWriter, true, docX, true, scale);
+                          this.WriteTable(options, streamWriter, parameterTable, options.ReportFileType, options.Alignment26, options.Checked26, options.Indexes25, options.ReportShowColumnHeaders, htmlWriter, true, docX, true, scale);
                         }
                       }
                     }
@@ -573,34 +573,34 @@ internal sealed partial class ProjectExplorerForm : Form
                     List<string[]> blockRows = new List<string[]>();
                     blockRows.Add(blockInfo.Value);
                     List<List<string>> blockTable = this.ExpandRows(options.Names20, blockRows);
-                    this.WriteTable(options, streamWriter, blockTable, options.TotalsRowIndex, options.Alignment21, options.Checked21, options.Indexes20, options.ShowPageBreaks, htmlWriter, true, docX, true, scale);
+                    this.WriteTable(options, streamWriter, blockTable, options.ReportFileType, options.Alignment21, options.Checked21, options.Indexes20, options.ReportShowColumnHeaders, htmlWriter, true, docX, true, scale);
                     // Blocks without attribute definitions list all references in one table.
                     // Blocks with attribute definitions write each reference on its own, followed
                     // by that reference's attribute table.
                     if (!blockTableRecord.HasAttributeDefinitions)
                     {
-                      Dictionary<ObjectId, KeyValuePair<string, string[]>> references = SurfaceDescriber.CollectBlockReferenceRows(transaction, objectId, IncludeChildren, IncludeHidden, titleFormat, footerFormat, this.unitSuffix, (AngleFormat) options.PageNumberPosition, headerFormat, (AngleDisplayMode) options.PageNumberStart);
+                      Dictionary<ObjectId, KeyValuePair<string, string[]>> references = SurfaceDescriber.CollectBlockReferenceRows(transaction, objectId, IncludeChildren, IncludeHidden, titleFormat, footerFormat, this.unitSuffix, (AngleFormat) options.AzimuthFormat, headerFormat, (AngleDisplayMode) options.BearingDisplayType);
                       List<string[]> referenceRows = new List<string[]>();
                       foreach (KeyValuePair<ObjectId, KeyValuePair<string, string[]>> reference in references)
                         referenceRows.Add(reference.Value.Value);
                       List<List<string>> referenceTable = this.ExpandRows(options.Names21, referenceRows);
-                      this.WriteTable(options, streamWriter, referenceTable, options.TotalsRowIndex, options.Alignment22, options.Checked22, options.Indexes21, options.ShowPageBreaks, htmlWriter, true, docX, true, scale);
+                      this.WriteTable(options, streamWriter, referenceTable, options.ReportFileType, options.Alignment22, options.Checked22, options.Indexes21, options.ReportShowColumnHeaders, htmlWriter, true, docX, true, scale);
                     }
                     else
                     {
-                      Dictionary<ObjectId, KeyValuePair<string, string[]>> references = SurfaceDescriber.CollectBlockReferenceRows(transaction, objectId, IncludeChildren, IncludeHidden, titleFormat, footerFormat, this.unitSuffix, (AngleFormat) options.PageNumberPosition, headerFormat, (AngleDisplayMode) options.PageNumberStart);
+                      Dictionary<ObjectId, KeyValuePair<string, string[]>> references = SurfaceDescriber.CollectBlockReferenceRows(transaction, objectId, IncludeChildren, IncludeHidden, titleFormat, footerFormat, this.unitSuffix, (AngleFormat) options.AzimuthFormat, headerFormat, (AngleDisplayMode) options.BearingDisplayType);
                       foreach (KeyValuePair<ObjectId, KeyValuePair<string, string[]>> reference in references)
                       {
                         List<string[]> referenceRows = new List<string[]>();
                         referenceRows.Add(reference.Value.Value);
                         List<List<string>> referenceTable = this.ExpandRows(options.Names21, referenceRows);
-                        this.WriteTable(options, streamWriter, referenceTable, options.TotalsRowIndex, options.Alignment22, options.Checked22, options.Indexes21, options.ShowPageBreaks, htmlWriter, true, docX, true, scale);
+                        this.WriteTable(options, streamWriter, referenceTable, options.ReportFileType, options.Alignment22, options.Checked22, options.Indexes21, options.ReportShowColumnHeaders, htmlWriter, true, docX, true, scale);
                         Dictionary<ObjectId, KeyValuePair<string, string[]>> attributes = SurfaceDescriber.CollectAttributeReports(reference.Key);
                         List<string[]> attributeRows = new List<string[]>();
                         foreach (KeyValuePair<ObjectId, KeyValuePair<string, string[]>> attribute in attributes)
                           attributeRows.Add(attribute.Value.Value);
                         List<List<string>> attributeTable = this.ExpandRows(options.Names22, attributeRows);
-                        this.WriteTable(options, streamWriter, attributeTable, options.TotalsRowIndex, options.Alignment23, options.Checked23, options.Indexes22, options.ShowPageBreaks, htmlWriter, true, docX, true, scale);
+                        this.WriteTable(options, streamWriter, attributeTable, options.ReportFileType, options.Alignment23, options.Checked23, options.Indexes22, options.ReportShowColumnHeaders, htmlWriter, true, docX, true, scale);
                       }
                     }
                   }
@@ -609,7 +609,7 @@ internal sealed partial class ProjectExplorerForm : Form
             }
             // The footer fields use the same two-column layout as the header. They are written
             // after the lock and transaction are released.
-            if (options.ShowHeaders)
+            if (options.ReportShowReportFooter)
             {
               streamWriter.WriteLine("");
               List<List<string>> footerRows = new List<List<string>>();
@@ -620,7 +620,7 @@ internal sealed partial class ProjectExplorerForm : Form
                   this.ExpandTokens(reportFooterField.Value, fileName, reportName, reportIndex)
                 }));
               footerRows.Add(new List<string>(new string[0]));
-              this.WriteTable(options, streamWriter, footerRows, options.TotalsRowIndex, new HorizontalAlignment[2]
+              this.WriteTable(options, streamWriter, footerRows, options.ReportFileType, new HorizontalAlignment[2]
               {
                 HorizontalAlignment.Left,
                 HorizontalAlignment.Left
@@ -631,7 +631,7 @@ internal sealed partial class ProjectExplorerForm : Form
               }, true, htmlWriter, false, docX, false, scale);
             }
             // These two end tags close Body and then Html, which were left open at the start.
-            if (options.TotalsRowIndex == 2)
+            if (options.ReportFileType == 2)
             {
               htmlWriter.RenderEndTag();
               htmlWriter.RenderEndTag();
@@ -641,7 +641,7 @@ internal sealed partial class ProjectExplorerForm : Form
         // The DOCX is saved only after the text writer is disposed. If it were saved earlier, the
         // file would still be held open by that writer. FileMode.Create replaces whatever the
         // writer left in the file.
-        if (options.TotalsRowIndex == 4)
+        if (options.ReportFileType == 4)
         {
           try
           {

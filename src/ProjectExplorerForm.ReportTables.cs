@@ -26,10 +26,10 @@ internal sealed partial class ProjectExplorerForm : Form
     private void AppendHeaderFooter(DisplayOptions displayOptions, string title, DocX docFinal, string text, int alignment, bool isHeader, string source, int index)
     {
         Formatting formatting = new Formatting();
-        // ReportFooterText is used as the font family name, and ZoomPercent as the point size here
+        // ReportPreferredFont is used as the font family name, and ReportFontSize as the point size here
         // and as the paragraph spacing below.
-        formatting.FontFamily = new System.Drawing.FontFamily(displayOptions.ReportFooterText);
-        formatting.Size = displayOptions.ZoomPercent;
+        formatting.FontFamily = new System.Drawing.FontFamily(displayOptions.ReportPreferredFont);
+        formatting.Size = displayOptions.ReportFontSize;
         // Language is cleared so the runs carry no language setting.
         formatting.Language = null;
 
@@ -91,12 +91,12 @@ internal sealed partial class ProjectExplorerForm : Form
         {
             // The spacing goes below a header and above a footer, so the gap sits between it and
             // the body text.
-            paragraph.SpacingAfter(displayOptions.ZoomPercent);
+            paragraph.SpacingAfter(displayOptions.ReportFontSize);
             paragraph.SetLineSpacing(LineSpacingType.After, 1f);
         }
         else
         {
-            paragraph.SpacingBefore(displayOptions.ZoomPercent);
+            paragraph.SpacingBefore(displayOptions.ReportFontSize);
             paragraph.SetLineSpacing(LineSpacingType.Before, 1f);
         }
     }
@@ -316,7 +316,7 @@ internal sealed partial class ProjectExplorerForm : Form
             //Formatting of the row elements in the docx document.
             Formatting item11 = new Formatting();
 
-            item11.FontFamily = new System.Drawing.FontFamily(displayOptions.ReportFooterText);
+            item11.FontFamily = new System.Drawing.FontFamily(displayOptions.ReportPreferredFont);
 
             // The Word table gets item6.Count - 1 rows and as many columns as the first row has.
             // The last list in item6 gets no table row, which works only while it is empty, as the
@@ -325,12 +325,12 @@ internal sealed partial class ProjectExplorerForm : Form
             int item13 = item6[0].Count;
             int item14 = -1;
 
-            item11.Size = displayOptions.ZoomPercent;
+            item11.Size = displayOptions.ReportFontSize;
             item11.Language = null;
 
-            // RightOffset is passed as the table design and LeftOffset as the cell vertical
+            // ReportDocxTableDesign is passed as the table design and ReportCellVerticalAlignment as the cell vertical
             // alignment. Both are cast straight to the DocX enums.
-            item10 = BuildWordTable(docFinal, displayOptions.RightOffset, displayOptions.LeftOffset, item6, displayOptions.ZoomPercent, item12, item13);
+            item10 = BuildWordTable(docFinal, displayOptions.ReportDocxTableDesign, displayOptions.ReportCellVerticalAlignment, item6, displayOptions.ReportFontSize, item12, item13);
 
             foreach (List<string> list in item6)
             {
@@ -348,12 +348,12 @@ internal sealed partial class ProjectExplorerForm : Form
                     // holds only the inserted value.
                     tmpList3.First().Remove(false);
 
-                    cellAtInnerIndex.MarginBottom = (float)(displayOptions.HeaderPaddingRight * 37.795275590551185 * scaleFactor);
-                    cellAtInnerIndex.MarginLeft = (float)(displayOptions.FooterPaddingLeft * 37.795275590551185 * scaleFactor);
+                    cellAtInnerIndex.MarginBottom = (float)(displayOptions.ReportCellMarginBottom * 37.795275590551185 * scaleFactor);
+                    cellAtInnerIndex.MarginLeft = (float)(displayOptions.ReportCellMarginLeft * 37.795275590551185 * scaleFactor);
 
                     Paragraph paragraphObject = cellAtInnerIndex.InsertParagraph(list[num4], false, item11);
-                    cellAtInnerIndex.MarginTop = (float)(displayOptions.HeaderPaddingLeft * 37.795275590551185 * scaleFactor);
-                    cellAtInnerIndex.MarginRight = (float)(displayOptions.FooterPaddingRight * 37.795275590551185 * scaleFactor);
+                    cellAtInnerIndex.MarginTop = (float)(displayOptions.ReportCellMarginTop * 37.795275590551185 * scaleFactor);
+                    cellAtInnerIndex.MarginRight = (float)(displayOptions.ReportCellMarginRight * 37.795275590551185 * scaleFactor);
 
                     // Alignment is looked up by output position, so alignments must be in the
                     // reordered column order.
@@ -403,8 +403,8 @@ internal sealed partial class ProjectExplorerForm : Form
         }
 
         writer.AddAttribute(HtmlTextWriterAttribute.Width, "100%");
-        writer.AddStyleAttribute(HtmlTextWriterStyle.FontFamily, displayOptions.ReportFooterText);
-        writer.AddStyleAttribute(HtmlTextWriterStyle.FontSize, "" + displayOptions.ZoomPercent + "pt");
+        writer.AddStyleAttribute(HtmlTextWriterStyle.FontFamily, displayOptions.ReportPreferredFont);
+        writer.AddStyleAttribute(HtmlTextWriterStyle.FontSize, "" + displayOptions.ReportFontSize + "pt");
         writer.RenderBeginTag(HtmlTextWriterTag.Table);
 
         //Write out the columns in the rows list of lists as table rows.
@@ -443,8 +443,8 @@ internal sealed partial class ProjectExplorerForm : Form
 
                     String valignAttrib = "";
 
-                    // LeftOffset 0 gives top, 2 gives bottom, and any other value gives center.
-                    switch (displayOptions.LeftOffset)
+                    // ReportCellVerticalAlignment 0 gives top, 2 gives bottom, and any other value gives center.
+                    switch (displayOptions.ReportCellVerticalAlignment)
                     {
                         case 0:
                             valignAttrib = "Top";
@@ -459,13 +459,13 @@ internal sealed partial class ProjectExplorerForm : Form
 
                     writer.AddAttribute(HtmlTextWriterAttribute.Valign, valignAttrib);
 
-                    double padding = displayOptions.FooterPaddingLeft * scaleFactor;
+                    double padding = displayOptions.ReportCellMarginLeft * scaleFactor;
                     writer.AddStyleAttribute("padding-left", padding + "cm");
-                    padding = displayOptions.FooterPaddingRight * scaleFactor;
+                    padding = displayOptions.ReportCellMarginRight * scaleFactor;
                     writer.AddStyleAttribute("padding-right", padding + "cm");
-                    padding = displayOptions.HeaderPaddingLeft * scaleFactor;
+                    padding = displayOptions.ReportCellMarginTop * scaleFactor;
                     writer.AddStyleAttribute("padding-top", padding + "cm");
-                    padding = displayOptions.HeaderPaddingRight * scaleFactor;
+                    padding = displayOptions.ReportCellMarginBottom * scaleFactor;
                     writer.AddStyleAttribute("padding-bottom", padding + "cm");
 
                     writer.RenderBeginTag(HtmlTextWriterTag.Td);

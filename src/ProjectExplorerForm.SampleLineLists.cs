@@ -53,8 +53,8 @@ internal sealed partial class ProjectExplorerForm : Form
             foreach (KeyValuePair<CivilDB.Pipe, KeyValuePair<string[], string[]>> mainKVP in
                 SurfaceDescriber.BuildNetworkPipeRecords(tActiveTransaction, idNetwork, cObjectId,
                 NetworkStyleName, numberFormat, ContextName, styleName, unitSuffix,
-                displayOptions.Names15.Length, displayOptions.FooterRowCount, (AngleFormat)displayOptions.PageNumberPosition,
-                LabelStyleName, (AngleDisplayMode)displayOptions.PageNumberStart))
+                displayOptions.Names15.Length, displayOptions.AlignmentStationFormat, (AngleFormat)displayOptions.AzimuthFormat,
+                LabelStyleName, (AngleDisplayMode)displayOptions.BearingDisplayType))
             {
                 // grab the pipe's data and create its row
                 CivilDB.Pipe pipe = mainKVP.Key;
@@ -125,7 +125,7 @@ internal sealed partial class ProjectExplorerForm : Form
                     continue;
 
                 dicSampleLineGroup = SurfaceDescriber.CollectSampleLineGroups(tActiveTransaction, oidAlignments,
-                    NetworkStyleName, numberFormat, unitSuffix, displayOptions.FooterRowCount);
+                    NetworkStyleName, numberFormat, unitSuffix, displayOptions.AlignmentStationFormat);
 
                 foreach (KeyValuePair<CivilDB.SampleLineGroup, string[]> kvp in dicSampleLineGroup)
                 {

@@ -242,7 +242,7 @@ internal sealed partial class ProjectExplorerForm : Form
         Dictionary<Structure, KeyValuePair<string[], string[]>> structures;
         using (Transaction transaction = Application.DocumentManager.MdiActiveDocument.Database.TransactionManager.StartTransaction())
         {
-            structures = SurfaceDescriber.TraverseStructures(transaction, objectId1, referenceId, this.NetworkStyleName, this.numberFormat, this.ContextName, this.unitSuffix, this.displayOptions.Names16.Length, this.displayOptions.FooterRowCount, (AngleFormat)this.displayOptions.PageNumberPosition, this.LabelStyleName, (AngleDisplayMode)this.displayOptions.PageNumberStart, this.displayOptions.FooterFontSize);
+            structures = SurfaceDescriber.TraverseStructures(transaction, objectId1, referenceId, this.NetworkStyleName, this.numberFormat, this.ContextName, this.unitSuffix, this.displayOptions.Names16.Length, this.displayOptions.AlignmentStationFormat, (AngleFormat)this.displayOptions.AzimuthFormat, this.LabelStyleName, (AngleDisplayMode)this.displayOptions.BearingDisplayType, this.displayOptions.ElevationDecimalPlaces);
             foreach (KeyValuePair<Structure, KeyValuePair<string[], string[]>> dictionary in structures)
             {
                 Structure structure = dictionary.Key;

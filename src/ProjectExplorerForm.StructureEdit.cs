@@ -192,12 +192,12 @@ internal sealed partial class ProjectExplorerForm : Form
         else if (kind == EditKind.Easting || kind == EditKind.Northing || kind == EditKind.SurfaceAdjustment || kind == EditKind.SumpDepth || kind == EditKind.RimElevation || kind == EditKind.Rotation || kind == EditKind.RimToSumpHeight || kind == EditKind.SumpElevation)
         {
             bool editable = true;
-            double value = SurfaceDescriber.GetStructureValue(objectId, kind, ref editable, (AngleFormat)displayOptions.PageNumberPosition);
+            double value = SurfaceDescriber.GetStructureValue(objectId, kind, ref editable, (AngleFormat)displayOptions.AzimuthFormat);
 
-            result = PromptDistance(columnTitle, displayOptions.TitleFontSize, ref value, editable);
+            result = PromptDistance(columnTitle, displayOptions.WorldDecimalPlaces, ref value, editable);
             if (result == DialogResult.OK)
             {
-                SurfaceDescriber.SetStructureValue(objectId, kind, value, (AngleFormat)displayOptions.PageNumberPosition);
+                SurfaceDescriber.SetStructureValue(objectId, kind, value, (AngleFormat)displayOptions.AzimuthFormat);
             }
         }
         else if (kind == EditKind.InnerDiameter)

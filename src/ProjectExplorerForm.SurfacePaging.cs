@@ -412,7 +412,7 @@ internal sealed partial class ProjectExplorerForm : Form
             // once.
             if (surface is TinSurface || surface is TinVolumeSurface)
             {
-                DialogResult result = this.ShowEntryDialog(surfaceId, displayOptions.TitleFontSize, ref settings);
+                DialogResult result = this.ShowEntryDialog(surfaceId, displayOptions.WorldDecimalPlaces, ref settings);
                 if (result == DialogResult.OK)
                 {
                     // Filtering only narrows pageKeys. pageValues keeps the whole collection, so
@@ -425,7 +425,7 @@ internal sealed partial class ProjectExplorerForm : Form
             }
             if (surface is GridSurface || surface is GridVolumeSurface)
             {
-                DialogResult result = this.ShowEntryDialog(surfaceId, displayOptions.TitleFontSize, ref settings);
+                DialogResult result = this.ShowEntryDialog(surfaceId, displayOptions.WorldDecimalPlaces, ref settings);
                 if (result == DialogResult.OK)
                 {
                     pageKeys = SurfaceDescriber.SelectIdsCrossingBounds(pageValues, false, settings);

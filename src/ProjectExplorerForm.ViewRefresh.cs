@@ -172,41 +172,41 @@ internal sealed partial class ProjectExplorerForm : Form
         // control's Minimum..Maximum throws ArgumentOutOfRangeException, so a stored setting must
         // fall inside the designer range.
         this.heightNumeric.ValueChanged -= this.OnSecondValueChanged;
-        this.heightNumeric.Value = (decimal)this.displayOptions.PageMarginRight;
+        this.heightNumeric.Value = (decimal)this.displayOptions.AlignmentIntervalCurve;
         this.heightNumeric.ValueChanged += this.OnSecondValueChanged;
         this.firstValueUpDown.ValueChanged -= this.OnFirstValueChanged;
-        this.firstValueUpDown.Value = (decimal)this.displayOptions.PageMarginLeft;
+        this.firstValueUpDown.Value = (decimal)this.displayOptions.AlignmentIntervalTangent;
         this.firstValueUpDown.ValueChanged += this.OnFirstValueChanged;
         this.spacingNumeric.ValueChanged -= this.OnThirdValueChanged;
-        this.spacingNumeric.Value = (decimal)this.displayOptions.PageMarginTop;
+        this.spacingNumeric.Value = (decimal)this.displayOptions.AlignmentIntervalSpiral;
         this.spacingNumeric.ValueChanged += this.OnThirdValueChanged;
         // Each input and its label share one enabled flag, so they are always enabled or disabled
         // together.
         NumericUpDown numericUpDown = this.firstValueUpDown;
         System.Windows.Forms.Label label = this.scaleLabel;
-        bool flag = this.displayOptions.ShowSummary;
+        bool flag = this.displayOptions.UseAlignmentLineInterval;
         numericUpDown.Enabled = flag;
         label.Enabled = flag;
         NumericUpDown numericUpDown2 = this.heightNumeric;
         System.Windows.Forms.Label label2 = this.heightLabel;
-        bool flag2 = this.displayOptions.UseCompactLayout;
+        bool flag2 = this.displayOptions.UseAlignmentCurveInterval;
         numericUpDown2.Enabled = flag2;
         label2.Enabled = flag2;
         NumericUpDown numericUpDown3 = this.spacingNumeric;
         System.Windows.Forms.Label label3 = this.spacingLabel;
-        bool flag3 = this.displayOptions.PrintInColor;
+        bool flag3 = this.displayOptions.UseAlignmentSpiralInterval;
         numericUpDown3.Enabled = flag3;
         label3.Enabled = flag3;
         // These fields are standard .NET numeric format strings. With DecimalPlaces = 3,
         // numberFormat is "F3" and 12.3456 shows as "12.346". The "P" format multiplies by 100, so
         // "P2" shows 0.125 as 12.50 with a percent sign.
-        this.numberFormat = "F" + this.displayOptions.TitleFontSize.ToString();
-        this.styleName = "P" + this.displayOptions.HeaderRowCount.ToString();
-        this.NetworkStyleName = "F" + this.displayOptions.BodyFontSize.ToString();
-        this.LabelStyleName = "F" + this.displayOptions.HeaderFontSize.ToString();
-        this.ContextName = "F" + this.displayOptions.FooterFontSize.ToString();
-        this.ParcelStyleName = "F" + this.displayOptions.ColumnGap.ToString();
-        this.countFormat = "F" + this.displayOptions.RowHeight.ToString();
+        this.numberFormat = "F" + this.displayOptions.WorldDecimalPlaces.ToString();
+        this.styleName = "P" + this.displayOptions.PercentDecimalPlaces.ToString();
+        this.NetworkStyleName = "F" + this.displayOptions.StationDecimalPlaces.ToString();
+        this.LabelStyleName = "F" + this.displayOptions.BearingDecimalPlaces.ToString();
+        this.ContextName = "F" + this.displayOptions.ElevationDecimalPlaces.ToString();
+        this.ParcelStyleName = "F" + this.displayOptions.AreaDecimalPlaces.ToString();
+        this.countFormat = "F" + this.displayOptions.VolumeDecimalPlaces.ToString();
     }
 
     /// <summary>

@@ -103,7 +103,7 @@ public class AlignmentSiteCorridorTests
             Assert.Equal(37, entities.Items.Count);
             Assert.Equal("75.000", Cell(entities, "75.000", "Station"));
             var options = F<object>(form, "displayOptions");
-            Assert.Equal(25.0, options.GetType().GetProperty("PageMarginLeft", Any).GetValue(options));
+            Assert.Equal(25.0, options.GetType().GetProperty("AlignmentIntervalTangent", Any).GetValue(options));
 
             // Grouped by entity: the line's rows and the arc's rows.
             C<ComboBox>(form, "cbGroupAlignmentEntities").SelectedIndex = 1;

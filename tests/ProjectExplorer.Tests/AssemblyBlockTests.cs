@@ -209,7 +209,7 @@ public class AssemblyBlockTests
             Select(Find<ListView>(form, "lvBlockTableRecords"), "MANHOLE_TAG");
             var references = Find<ListView>(form, "lvBlockReferences");
             var reference = doc.Database.Objects.OfType<BlockReference>().Single(r => r.Name == "MANHOLE_TAG");
-            ((dynamic)Field(form, "displayOptions")).PageNumberPosition = 4; // angles in plain degrees
+            ((dynamic)Field(form, "displayOptions")).AzimuthFormat = 4; // angles in plain degrees
             decimal next = 0;
             Answer(f => Find<NumericUpDown>(f, "nmValue").Value = next);
             foreach (var edit in new[] { (1, 25m), (4, 2m), (7, 90m) })

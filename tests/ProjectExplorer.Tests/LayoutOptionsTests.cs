@@ -17,7 +17,7 @@ public class LayoutOptionsTests
     static DisplayOptions Options()
     {
         var options = new DisplayOptions();
-        options.ReportFooterText = FontFamily.Families[0].Name;
+        options.ReportPreferredFont = FontFamily.Families[0].Name;
         return options;
     }
 
@@ -35,8 +35,8 @@ public class LayoutOptionsTests
     {
         DisplayOptions options = Options();
         options.ColumnHeaders[0] = "Name of Alignment";
-        options.TotalsRowIndex = 4;
-        options.Count5 = 123;
+        options.ReportFileType = 4;
+        options.SurfaceTrianglesPerPage = 123;
         using (LayoutOptionsForm form = Open(options, "tabSurfaces"))
         {
             Assert.Equal("tabSurfaces", F<TabControl>(form, "MainTabs").SelectedTab.Name);
@@ -59,7 +59,7 @@ public class LayoutOptionsTests
             F<Button>(form, "Button53").PerformClick(); // Clear All under the alignment columns
             F<Button>(form, "Button01").PerformClick(); // OK
             Assert.All(form.displayOptions.DeepCopy().ColumnVisibility, Assert.False);
-            Assert.Equal("Times New Roman", form.displayOptions.ReportFooterText);
+            Assert.Equal("Times New Roman", form.displayOptions.ReportPreferredFont);
         }
         Assert.Contains(true, options.ColumnVisibility);
 

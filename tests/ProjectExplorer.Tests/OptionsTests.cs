@@ -46,7 +46,7 @@ public class OptionsTests
             saved.SaveDisplayOptions(key);
             var loaded = new DisplayOptions();
             loaded.LoadSettings(key);
-            Assert.Equal(2, loaded.GroupLevelCount);
+            Assert.Equal(2, loaded.ReportPaperOrientation);
             Assert.Equal(Dump(saved), Dump(loaded));
         }
         finally { Registry.CurrentUser.DeleteSubKeyTree(key, false); }
@@ -101,8 +101,8 @@ public class OptionsTests
     {
         var d = Edited(new DisplayOptions());
         d.ResetOptions();
-        Assert.Equal(10d, d.PageMarginLeft);
-        Assert.Equal(1, d.GroupLevelCount);
+        Assert.Equal(10d, d.AlignmentIntervalTangent);
+        Assert.Equal(1, d.ReportPaperOrientation);
         Assert.Equal("Surface Name", d.Names5[0]);
         Assert.Equal(5, d.ReportHeaderFields.Count);
         Assert.Single(d.ReportFooterFields);

@@ -29,7 +29,7 @@ public class ReportTests
         doc.Editor.RaiseEnteringQuiescentState();
         // Default layout options (not those other runs left in the registry), with a report font
         // this machine has in place of Times New Roman.
-        form.GetType().GetField("displayOptions", Any).SetValue(form, new DisplayOptions { ReportFooterText = "DejaVu Sans" });
+        form.GetType().GetField("displayOptions", Any).SetValue(form, new DisplayOptions { ReportPreferredFont = "DejaVu Sans" });
         return form;
     }
 
@@ -86,9 +86,9 @@ public class ReportTests
             LicenseManager.EvaluationAccepted = true;
             foreach (var (type, ext) in new[] { (0, "txt"), (1, "csv"), (2, "htm"), (4, "docx") })
             {
-                options.TotalsRowIndex = type;
+                options.ReportFileType = type;
                 // Page units in inches: the margins are inches, the page-size table stays in centimetres.
-                options.IndentWidth = type == 4 ? 1 : 0;
+                options.ReportPageUnits = type == 4 ? 1 : 0;
                 typeof(ToolStripDropDown).GetMethod("OnOpening", Any).Invoke(menu, new object[] { new CancelEventArgs() });
                 var quick = menu.Items.OfType<ToolStripMenuItem>().First(i => i.Text == "Quick Report...");
                 // The flags dialog: no reuse of the last options, no Layout Options dialog.
@@ -138,7 +138,7 @@ public class ReportTests
             // A set of the alignment whose action writes csv into a folder named without a trailing separator.
             string layout = Path.Combine(dir, "layout.ini"), output = Path.Combine(dir, "out");
             Directory.CreateDirectory(output);
-            new DisplayOptions { TotalsRowIndex = 1, ReportFooterText = "DejaVu Sans" }.SaveDisplayOptions2(layout);
+            new DisplayOptions { ReportFileType = 1, ReportPreferredFont = "DejaVu Sans" }.SaveDisplayOptions2(layout);
             var alignment = doc.Database.Objects.OfType<Autodesk.Civil.DatabaseServices.Alignment>().Single().ObjectId;
             // A name with a comma is quoted in the csv, so the row keeps its columns.
             ((Autodesk.Civil.DatabaseServices.Alignment)doc.Database.GetObject(alignment)).Name = "Main, North";

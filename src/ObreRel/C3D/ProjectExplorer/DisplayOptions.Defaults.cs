@@ -13,64 +13,64 @@ namespace ObreRel.C3D.ProjectExplorer
         /// </summary>
         private void InitializeDefaults()
         {
-            PageMarginLeft = 10d;
-            PageMarginRight = 5d;
-            PageMarginTop = 5d;
-            PageMarginBottom = 10d;
-            LineSpacing = 0d;
-            TitleFontSize = 4;
-            BodyFontSize = 3;
-            HeaderFontSize = 3;
-            FooterFontSize = 3;
-            ColumnGap = 1;
-            RowHeight = 1;
-            HeaderRowCount = 2;
-            FooterRowCount = 0;
-            PageNumberStart = 0;
-            PageNumberPosition = 0;
-            ShowLogo = true;
-            ShowWatermark = true;
-            ShowTimestamp = true;
-            ShowSummary = true;
-            UseCompactLayout = true;
-            PrintInColor = true;
-            RepeatHeaders = false;
-            ShowGridLines = false;
-            LogoPath = "Tangent Point";
-            WatermarkText = "Start Point";
-            TimestampFormat = "End Point";
-            SummaryLabel = "Crest Point";
-            NullDisplayText = "Sag Point";
-            EmptyRowText = "Infinity";
-            ReportSubtitle = "";
+            AlignmentIntervalTangent = 10d;
+            AlignmentIntervalCurve = 5d;
+            AlignmentIntervalSpiral = 5d;
+            ProfileIntervalCurve = 10d;
+            DefaultElevation = 0d;
+            WorldDecimalPlaces = 4;
+            StationDecimalPlaces = 3;
+            BearingDecimalPlaces = 3;
+            ElevationDecimalPlaces = 3;
+            AreaDecimalPlaces = 1;
+            VolumeDecimalPlaces = 1;
+            PercentDecimalPlaces = 2;
+            AlignmentStationFormat = 0;
+            BearingDisplayType = 0;
+            AzimuthFormat = 0;
+            ShowAlignmentTangentPoints = true;
+            ShowProfileTangentPoints = true;
+            ShowProfileHighLowPoints = true;
+            UseAlignmentLineInterval = true;
+            UseAlignmentCurveInterval = true;
+            UseAlignmentSpiralInterval = true;
+            UseProfileCurveInterval = false;
+            UseDwgAmbientDisplayUnits = false;
+            AlignmentTangentPointLabel = "Tangent Point";
+            AlignmentStartPointLabel = "Start Point";
+            AlignmentEndPointLabel = "End Point";
+            AlignmentCrestPointLabel = "Crest Point";
+            AlignmentSagPointLabel = "Sag Point";
+            AlignmentInfinityRadiusLabel = "Infinity";
+            ReportLogoFilePath = "";
             // The braced names are placeholders used in the other templates as well, such as the
             // header fields below.
-            ReportTitle = "{ObjectSet_Name} - {Drawing_Name}";
-            ReportFooterText = "Times New Roman";
-            ShowReportDate = false;
-            DateFormatIndex = 1;
-            TopOffset = 2;
-            BottomOffset = 2;
-            LeftOffset = 1;
-            RightOffset = 10;
-            TotalsRowIndex = 0;
-            GroupLevelCount = 1;
-            ZoomPercent = 10;
-            SortOrderIndex = 11;
-            IndentWidth = 0;
-            ShowBorders = true;
-            ShowHeaders = true;
-            ShowFooters = true;
-            ShowRowNumbers = true;
-            ShowPageBreaks = true;
-            CellPaddingLeft = 1d;
-            CellPaddingRight = 1d;
-            CellPaddingTop = 1d;
-            CellPaddingBottom = 1d;
-            HeaderPaddingLeft = 0.1;
-            HeaderPaddingRight = 0.1;
-            FooterPaddingLeft = 0.2;
-            FooterPaddingRight = 0.2;
+            ReportFileName = "{ObjectSet_Name} - {Drawing_Name}";
+            ReportPreferredFont = "Times New Roman";
+            ReportShowLogo = false;
+            ReportLogoAlignment = 1;
+            ReportPageHeaderAlignment = 2;
+            ReportPageFooterAlignment = 2;
+            ReportCellVerticalAlignment = 1;
+            ReportDocxTableDesign = 10;
+            ReportFileType = 0;
+            ReportPaperOrientation = 1;
+            ReportFontSize = 10;
+            ReportPageSize = 11;
+            ReportPageUnits = 0;
+            ReportShowReportHeader = true;
+            ReportShowReportFooter = true;
+            ReportShowPageHeader = true;
+            ReportShowPageFooter = true;
+            ReportShowColumnHeaders = true;
+            ReportPageMarginTop = 1d;
+            ReportPageMarginBottom = 1d;
+            ReportPageMarginLeft = 1d;
+            ReportPageMarginRight = 1d;
+            ReportCellMarginTop = 0.1;
+            ReportCellMarginBottom = 0.1;
+            ReportCellMarginLeft = 0.2;
+            ReportCellMarginRight = 0.2;
 
             // The header is rebuilt as a new list on every call, so running this method again
             // discards any fields added earlier. Pairs keep their insertion order, and each key is
@@ -81,8 +81,8 @@ namespace ObreRel.C3D.ProjectExplorer
             ReportHeaderFields.Add(new KeyValuePair<string, string>("Report Date:", "{Report_Date}"));
             ReportHeaderFields.Add(new KeyValuePair<string, string>("Reported By:", "{User_Name}"));
             ReportHeaderFields.Add(new KeyValuePair<string, string>("Report Version:", "{Report_Version} ({Report_Revision})"));
-            FileNamePattern = "{Drawing_Name}.dwg";
-            SheetName = "{Page_Number} of {Page_Count}";
+            ReportPageHeaderText = "{Drawing_Name}.dwg";
+            ReportPageFooterText = "{Page_Number} of {Page_Count}";
             // The footer holds a single pair whose value is empty.
             ReportFooterFields = new List<KeyValuePair<string, string>>();
             ReportFooterFields.Add(new KeyValuePair<string, string>("END OF REPORT", ""));
@@ -171,8 +171,8 @@ namespace ObreRel.C3D.ProjectExplorer
             Alignment1[13] = HorizontalAlignment.Center;
             Alignment1[15] = HorizontalAlignment.Left;
             // Both values are 250.
-            Count5 = 250;
-            Width5 = 250;
+            SurfaceTrianglesPerPage = 250;
+            PointGroupPointsPerPage = 250;
 
             // Names5 sets the length of Indexes5, Widths5, Checked6 and Alignment6. Note that the
             // number in each array name is one higher than the list it follows.

@@ -51,66 +51,66 @@ namespace ObreRel.C3D.ProjectExplorer
                 // double.Parse and int.Parse use the current thread culture. The file must be
                 // written with that culture's decimal and group separators, so "2.5" parses under
                 // a culture that uses a point but fails under one that uses a comma.
-                PageMarginLeft = (double.Parse(iniFile.ReadValueInSection("DisplayOptions", "AlignmentIntervalTangent")));
-                PageMarginRight = (double.Parse(iniFile.ReadValueInSection("DisplayOptions", "AlignmentIntervalCurve")));
-                PageMarginTop = (double.Parse(iniFile.ReadValueInSection("DisplayOptions", "AlignmentIntervalSpiral")));
-                PageMarginBottom = (double.Parse(iniFile.ReadValueInSection("DisplayOptions", "ProfileIntervalCurve")));
-                LineSpacing = (double.Parse(iniFile.ReadValueInSection("DisplayOptions", "DefaultElevation")));
+                AlignmentIntervalTangent = (double.Parse(iniFile.ReadValueInSection("DisplayOptions", "AlignmentIntervalTangent")));
+                AlignmentIntervalCurve = (double.Parse(iniFile.ReadValueInSection("DisplayOptions", "AlignmentIntervalCurve")));
+                AlignmentIntervalSpiral = (double.Parse(iniFile.ReadValueInSection("DisplayOptions", "AlignmentIntervalSpiral")));
+                ProfileIntervalCurve = (double.Parse(iniFile.ReadValueInSection("DisplayOptions", "ProfileIntervalCurve")));
+                DefaultElevation = (double.Parse(iniFile.ReadValueInSection("DisplayOptions", "DefaultElevation")));
 
                 // int.Parse rejects a value with a fractional part, so "2.0" fails here even
                 // though it would parse as a double.
-                TitleFontSize = (int.Parse(iniFile.ReadValueInSection("DisplayOptions", "WorldDecimalPlaces")));
-                BodyFontSize = (int.Parse(iniFile.ReadValueInSection("DisplayOptions", "StationDecimalPlaces")));
-                HeaderFontSize = (int.Parse(iniFile.ReadValueInSection("DisplayOptions", "BearingDecimalPlaces")));
-                FooterFontSize = (int.Parse(iniFile.ReadValueInSection("DisplayOptions", "ElevationDecimalPlaces")));
-                ColumnGap = (int.Parse(iniFile.ReadValueInSection("DisplayOptions", "AreaDecimalPlaces")));
-                RowHeight = (int.Parse(iniFile.ReadValueInSection("DisplayOptions", "VolumeDecimalPlaces")));
-                HeaderRowCount = (int.Parse(iniFile.ReadValueInSection("DisplayOptions", "PercentDecimalPlaces")));
-                FooterRowCount = (int.Parse(iniFile.ReadValueInSection("DisplayOptions", "AlignmentStationFormat")));
+                WorldDecimalPlaces = (int.Parse(iniFile.ReadValueInSection("DisplayOptions", "WorldDecimalPlaces")));
+                StationDecimalPlaces = (int.Parse(iniFile.ReadValueInSection("DisplayOptions", "StationDecimalPlaces")));
+                BearingDecimalPlaces = (int.Parse(iniFile.ReadValueInSection("DisplayOptions", "BearingDecimalPlaces")));
+                ElevationDecimalPlaces = (int.Parse(iniFile.ReadValueInSection("DisplayOptions", "ElevationDecimalPlaces")));
+                AreaDecimalPlaces = (int.Parse(iniFile.ReadValueInSection("DisplayOptions", "AreaDecimalPlaces")));
+                VolumeDecimalPlaces = (int.Parse(iniFile.ReadValueInSection("DisplayOptions", "VolumeDecimalPlaces")));
+                PercentDecimalPlaces = (int.Parse(iniFile.ReadValueInSection("DisplayOptions", "PercentDecimalPlaces")));
+                AlignmentStationFormat = (int.Parse(iniFile.ReadValueInSection("DisplayOptions", "AlignmentStationFormat")));
 
-                PageNumberStart = (int.Parse(iniFile.ReadValueInSection("DisplayOptions", "BearingDisplayType")));
-                PageNumberPosition = (int.Parse(iniFile.ReadValueInSection("DisplayOptions", "AzimuthFormat")));
+                BearingDisplayType = (int.Parse(iniFile.ReadValueInSection("DisplayOptions", "BearingDisplayType")));
+                AzimuthFormat = (int.Parse(iniFile.ReadValueInSection("DisplayOptions", "AzimuthFormat")));
                 // bool.Parse accepts only "True" or "False", ignoring case and surrounding white
                 // space. "1", "0", "yes" and an empty value all fail and end the load.
-                ShowGridLines = (bool.Parse(iniFile.ReadValueInSection("DisplayOptions", "UseDwgAmbientDisplayUnits")));
+                UseDwgAmbientDisplayUnits = (bool.Parse(iniFile.ReadValueInSection("DisplayOptions", "UseDwgAmbientDisplayUnits")));
 
                 // report generation
-                ReportTitle = iniFile.ReadValueInSection("DisplayOptions", "ReportFileName");
-                ReportSubtitle = iniFile.ReadValueInSection("DisplayOptions", "ReportLogoFilePath");
-                ReportFooterText = iniFile.ReadValueInSection("DisplayOptions", "ReportPreferredFont");
+                ReportFileName = iniFile.ReadValueInSection("DisplayOptions", "ReportFileName");
+                ReportLogoFilePath = iniFile.ReadValueInSection("DisplayOptions", "ReportLogoFilePath");
+                ReportPreferredFont = iniFile.ReadValueInSection("DisplayOptions", "ReportPreferredFont");
 
                 // Same bool.Parse rule: only "True" or "False" are accepted.
-                ShowReportDate = bool.Parse(iniFile.ReadValueInSection("DisplayOptions", "ReportShowLogo"));
-                DateFormatIndex = (int.Parse(iniFile.ReadValueInSection("DisplayOptions", "ReportLogoAlignment")));
-                TotalsRowIndex = (int.Parse(iniFile.ReadValueInSection("DisplayOptions", "ReportFileType")));
+                ReportShowLogo = bool.Parse(iniFile.ReadValueInSection("DisplayOptions", "ReportShowLogo"));
+                ReportLogoAlignment = (int.Parse(iniFile.ReadValueInSection("DisplayOptions", "ReportLogoAlignment")));
+                ReportFileType = (int.Parse(iniFile.ReadValueInSection("DisplayOptions", "ReportFileType")));
 
-                GroupLevelCount = (int.Parse(iniFile.ReadValueInSection("DisplayOptions", "ReportPaperOrientation")));
-                TopOffset = (int.Parse(iniFile.ReadValueInSection("DisplayOptions", "ReportPageHeaderAlignment")));
-                BottomOffset = (int.Parse(iniFile.ReadValueInSection("DisplayOptions", "ReportPageFooterAlignment")));
+                ReportPaperOrientation = (int.Parse(iniFile.ReadValueInSection("DisplayOptions", "ReportPaperOrientation")));
+                ReportPageHeaderAlignment = (int.Parse(iniFile.ReadValueInSection("DisplayOptions", "ReportPageHeaderAlignment")));
+                ReportPageFooterAlignment = (int.Parse(iniFile.ReadValueInSection("DisplayOptions", "ReportPageFooterAlignment")));
 
-                LeftOffset = (int.Parse(iniFile.ReadValueInSection("DisplayOptions", "ReportCellVerticalAlignment")));
-                RightOffset = (int.Parse(iniFile.ReadValueInSection("DisplayOptions", "ReportDocxTableDesign")));
-                SortOrderIndex = (int.Parse(iniFile.ReadValueInSection("DisplayOptions", "ReportPageSize")));
+                ReportCellVerticalAlignment = (int.Parse(iniFile.ReadValueInSection("DisplayOptions", "ReportCellVerticalAlignment")));
+                ReportDocxTableDesign = (int.Parse(iniFile.ReadValueInSection("DisplayOptions", "ReportDocxTableDesign")));
+                ReportPageSize = (int.Parse(iniFile.ReadValueInSection("DisplayOptions", "ReportPageSize")));
 
-                IndentWidth = (int.Parse(iniFile.ReadValueInSection("DisplayOptions", "ReportPageUnits")));
-                ZoomPercent = (int.Parse(iniFile.ReadValueInSection("DisplayOptions", "ReportFontSize")));
-                ShowBorders = bool.Parse(iniFile.ReadValueInSection("DisplayOptions", "ReportShowReportHeader"));
+                ReportPageUnits = (int.Parse(iniFile.ReadValueInSection("DisplayOptions", "ReportPageUnits")));
+                ReportFontSize = (int.Parse(iniFile.ReadValueInSection("DisplayOptions", "ReportFontSize")));
+                ReportShowReportHeader = bool.Parse(iniFile.ReadValueInSection("DisplayOptions", "ReportShowReportHeader"));
 
-                ShowHeaders = bool.Parse(iniFile.ReadValueInSection("DisplayOptions", "ReportShowReportFooter"));
-                ShowFooters = bool.Parse(iniFile.ReadValueInSection("DisplayOptions", "ReportShowPageHeader"));
-                ShowRowNumbers = bool.Parse(iniFile.ReadValueInSection("DisplayOptions", "ReportShowPageFooter"));
+                ReportShowReportFooter = bool.Parse(iniFile.ReadValueInSection("DisplayOptions", "ReportShowReportFooter"));
+                ReportShowPageHeader = bool.Parse(iniFile.ReadValueInSection("DisplayOptions", "ReportShowPageHeader"));
+                ReportShowPageFooter = bool.Parse(iniFile.ReadValueInSection("DisplayOptions", "ReportShowPageFooter"));
 
-                ShowPageBreaks = bool.Parse(iniFile.ReadValueInSection("DisplayOptions", "ReportShowColumnHeaders"));
+                ReportShowColumnHeaders = bool.Parse(iniFile.ReadValueInSection("DisplayOptions", "ReportShowColumnHeaders"));
                 // These margins use double.Parse and follow the same culture rule as the intervals
                 // above.
-                CellPaddingLeft = (double.Parse(iniFile.ReadValueInSection("DisplayOptions", "ReportPageMarginTop")));
-                CellPaddingRight = (double.Parse(iniFile.ReadValueInSection("DisplayOptions", "ReportPageMarginBottom")));
-                CellPaddingTop = (double.Parse(iniFile.ReadValueInSection("DisplayOptions", "ReportPageMarginLeft")));
-                CellPaddingBottom = (double.Parse(iniFile.ReadValueInSection("DisplayOptions", "ReportPageMarginRight")));
-                HeaderPaddingLeft = (double.Parse(iniFile.ReadValueInSection("DisplayOptions", "ReportCellMarginTop")));
-                HeaderPaddingRight = (double.Parse(iniFile.ReadValueInSection("DisplayOptions", "ReportCellMarginBottom")));
-                FooterPaddingLeft = (double.Parse(iniFile.ReadValueInSection("DisplayOptions", "ReportCellMarginLeft")));
-                FooterPaddingRight = (double.Parse(iniFile.ReadValueInSection("DisplayOptions", "ReportCellMarginRight")));
+                ReportPageMarginTop = (double.Parse(iniFile.ReadValueInSection("DisplayOptions", "ReportPageMarginTop")));
+                ReportPageMarginBottom = (double.Parse(iniFile.ReadValueInSection("DisplayOptions", "ReportPageMarginBottom")));
+                ReportPageMarginLeft = (double.Parse(iniFile.ReadValueInSection("DisplayOptions", "ReportPageMarginLeft")));
+                ReportPageMarginRight = (double.Parse(iniFile.ReadValueInSection("DisplayOptions", "ReportPageMarginRight")));
+                ReportCellMarginTop = (double.Parse(iniFile.ReadValueInSection("DisplayOptions", "ReportCellMarginTop")));
+                ReportCellMarginBottom = (double.Parse(iniFile.ReadValueInSection("DisplayOptions", "ReportCellMarginBottom")));
+                ReportCellMarginLeft = (double.Parse(iniFile.ReadValueInSection("DisplayOptions", "ReportCellMarginLeft")));
+                ReportCellMarginRight = (double.Parse(iniFile.ReadValueInSection("DisplayOptions", "ReportCellMarginRight")));
 
                 // Count decides how many Key/Value pairs are read, not how many exist in the
                 // section. With Count=2 only Key1/Value1 and Key2/Value2 are read, and any Key3 is
@@ -150,29 +150,29 @@ namespace ObreRel.C3D.ProjectExplorer
 
                 // Read after the header and footer sections, but it does not depend on them. The
                 // order matters only for which values are already set when a later read throws.
-                FileNamePattern = iniFile.ReadValueInSection("DisplayOptions", "ReportPageHeaderText");
-                SheetName = iniFile.ReadValueInSection("DisplayOptions", "ReportPageFooterText");
+                ReportPageHeaderText = iniFile.ReadValueInSection("DisplayOptions", "ReportPageHeaderText");
+                ReportPageFooterText = iniFile.ReadValueInSection("DisplayOptions", "ReportPageFooterText");
                 #endregion
 
                 #region Display Groups
 
                 // Label texts are stored as read, and an empty value is kept as it is.
-                LogoPath = iniFile.ReadValueInSection("DisplayOptions", "AlignmentTangentPointLabel");
-                WatermarkText = iniFile.ReadValueInSection("DisplayOptions", "AlignmentStartPointLabel");
-                TimestampFormat = iniFile.ReadValueInSection("DisplayOptions", "AlignmentEndPointLabel");
-                SummaryLabel = iniFile.ReadValueInSection("DisplayOptions", "AlignmentCrestPointLabel");
-                NullDisplayText = iniFile.ReadValueInSection("DisplayOptions", "AlignmentSagPointLabel");
-                EmptyRowText = iniFile.ReadValueInSection("DisplayOptions", "AlignmentInfinityRadiusLabel");
+                AlignmentTangentPointLabel = iniFile.ReadValueInSection("DisplayOptions", "AlignmentTangentPointLabel");
+                AlignmentStartPointLabel = iniFile.ReadValueInSection("DisplayOptions", "AlignmentStartPointLabel");
+                AlignmentEndPointLabel = iniFile.ReadValueInSection("DisplayOptions", "AlignmentEndPointLabel");
+                AlignmentCrestPointLabel = iniFile.ReadValueInSection("DisplayOptions", "AlignmentCrestPointLabel");
+                AlignmentSagPointLabel = iniFile.ReadValueInSection("DisplayOptions", "AlignmentSagPointLabel");
+                AlignmentInfinityRadiusLabel = iniFile.ReadValueInSection("DisplayOptions", "AlignmentInfinityRadiusLabel");
 
                 // Each flag must be "True" or "False" in any case, otherwise the load stops at
                 // this key.
-                ShowLogo = bool.Parse(iniFile.ReadValueInSection("DisplayOptions", "ShowAlignmentTangentPoints"));
-                ShowWatermark = bool.Parse(iniFile.ReadValueInSection("DisplayOptions", "ShowProfileTangentPoints"));
-                ShowTimestamp = bool.Parse(iniFile.ReadValueInSection("DisplayOptions", "ShowProfileHighLowPoints"));
-                ShowSummary = bool.Parse(iniFile.ReadValueInSection("DisplayOptions", "UseAlignmentLineInterval"));
-                UseCompactLayout = bool.Parse(iniFile.ReadValueInSection("DisplayOptions", "UseAlignmentCurveInterval"));
-                PrintInColor = bool.Parse(iniFile.ReadValueInSection("DisplayOptions", "UseAlignmentSpiralInterval"));
-                RepeatHeaders = bool.Parse(iniFile.ReadValueInSection("DisplayOptions", "UseProfileCurveInterval"));
+                ShowAlignmentTangentPoints = bool.Parse(iniFile.ReadValueInSection("DisplayOptions", "ShowAlignmentTangentPoints"));
+                ShowProfileTangentPoints = bool.Parse(iniFile.ReadValueInSection("DisplayOptions", "ShowProfileTangentPoints"));
+                ShowProfileHighLowPoints = bool.Parse(iniFile.ReadValueInSection("DisplayOptions", "ShowProfileHighLowPoints"));
+                UseAlignmentLineInterval = bool.Parse(iniFile.ReadValueInSection("DisplayOptions", "UseAlignmentLineInterval"));
+                UseAlignmentCurveInterval = bool.Parse(iniFile.ReadValueInSection("DisplayOptions", "UseAlignmentCurveInterval"));
+                UseAlignmentSpiralInterval = bool.Parse(iniFile.ReadValueInSection("DisplayOptions", "UseAlignmentSpiralInterval"));
+                UseProfileCurveInterval = bool.Parse(iniFile.ReadValueInSection("DisplayOptions", "UseProfileCurveInterval"));
                 #endregion
 
                 #region Grid Options
@@ -222,8 +222,8 @@ namespace ObreRel.C3D.ProjectExplorer
                 }
 
                 // Surface options
-                Count5 = int.Parse(iniFile.ReadValueInSection("DisplayOptions", "SurfaceTrianglesPerPage"));
-                Width5 = int.Parse(iniFile.ReadValueInSection("DisplayOptions", "PointGroupPointsPerPage"));
+                SurfaceTrianglesPerPage = int.Parse(iniFile.ReadValueInSection("DisplayOptions", "SurfaceTrianglesPerPage"));
+                PointGroupPointsPerPage = int.Parse(iniFile.ReadValueInSection("DisplayOptions", "PointGroupPointsPerPage"));
                 for (columnCount = 0; columnCount < Names5.Length; columnCount++)
                 {
                     // Same 1-based key pattern for the surface grid. The array length decides how

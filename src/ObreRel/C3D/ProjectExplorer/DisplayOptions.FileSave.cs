@@ -14,50 +14,50 @@ namespace ObreRel.C3D.ProjectExplorer {
             // Every scalar is stored as its ToString text under the DisplayOptions section.
             // Numbers therefore follow the current culture's format, for example 2.5 may become
             // "2,5". A reader has to parse with the same culture.
-            f.WriteValue("DisplayOptions", "AlignmentIntervalTangent", PageMarginLeft.ToString());
-            f.WriteValue("DisplayOptions", "AlignmentIntervalCurve", PageMarginRight.ToString());
-            f.WriteValue("DisplayOptions", "AlignmentIntervalSpiral", PageMarginTop.ToString());
-            f.WriteValue("DisplayOptions", "ProfileIntervalCurve", PageMarginBottom.ToString());
-            f.WriteValue("DisplayOptions", "DefaultElevation", LineSpacing.ToString());
-            f.WriteValue("DisplayOptions", "WorldDecimalPlaces", TitleFontSize.ToString());
-            f.WriteValue("DisplayOptions", "BearingDecimalPlaces", HeaderFontSize.ToString());
-            f.WriteValue("DisplayOptions", "StationDecimalPlaces", BodyFontSize.ToString());
-            f.WriteValue("DisplayOptions", "ElevationDecimalPlaces", FooterFontSize.ToString());
-            f.WriteValue("DisplayOptions", "PercentDecimalPlaces", HeaderRowCount.ToString());
-            f.WriteValue("DisplayOptions", "AreaDecimalPlaces", ColumnGap.ToString());
-            f.WriteValue("DisplayOptions", "VolumeDecimalPlaces", RowHeight.ToString());
-            f.WriteValue("DisplayOptions", "AlignmentStationFormat", FooterRowCount.ToString());
-            f.WriteValue("DisplayOptions", "BearingDisplayType", PageNumberStart.ToString());
-            f.WriteValue("DisplayOptions", "AzimuthFormat", PageNumberPosition.ToString());
+            f.WriteValue("DisplayOptions", "AlignmentIntervalTangent", AlignmentIntervalTangent.ToString());
+            f.WriteValue("DisplayOptions", "AlignmentIntervalCurve", AlignmentIntervalCurve.ToString());
+            f.WriteValue("DisplayOptions", "AlignmentIntervalSpiral", AlignmentIntervalSpiral.ToString());
+            f.WriteValue("DisplayOptions", "ProfileIntervalCurve", ProfileIntervalCurve.ToString());
+            f.WriteValue("DisplayOptions", "DefaultElevation", DefaultElevation.ToString());
+            f.WriteValue("DisplayOptions", "WorldDecimalPlaces", WorldDecimalPlaces.ToString());
+            f.WriteValue("DisplayOptions", "BearingDecimalPlaces", BearingDecimalPlaces.ToString());
+            f.WriteValue("DisplayOptions", "StationDecimalPlaces", StationDecimalPlaces.ToString());
+            f.WriteValue("DisplayOptions", "ElevationDecimalPlaces", ElevationDecimalPlaces.ToString());
+            f.WriteValue("DisplayOptions", "PercentDecimalPlaces", PercentDecimalPlaces.ToString());
+            f.WriteValue("DisplayOptions", "AreaDecimalPlaces", AreaDecimalPlaces.ToString());
+            f.WriteValue("DisplayOptions", "VolumeDecimalPlaces", VolumeDecimalPlaces.ToString());
+            f.WriteValue("DisplayOptions", "AlignmentStationFormat", AlignmentStationFormat.ToString());
+            f.WriteValue("DisplayOptions", "BearingDisplayType", BearingDisplayType.ToString());
+            f.WriteValue("DisplayOptions", "AzimuthFormat", AzimuthFormat.ToString());
             // bool values are stored as "True" or "False", which bool.Parse reads back.
-            f.WriteValue("DisplayOptions", "UseDwgAmbientDisplayUnits", ShowGridLines.ToString());
-            f.WriteValue("DisplayOptions", "ReportFileName", ReportTitle.ToString());
-            f.WriteValue("DisplayOptions", "ReportLogoFilePath", ReportSubtitle.ToString());
-            f.WriteValue("DisplayOptions", "ReportPreferredFont", ReportFooterText.ToString());
-            f.WriteValue("DisplayOptions", "ReportShowLogo", ShowReportDate.ToString());
-            f.WriteValue("DisplayOptions", "ReportLogoAlignment", DateFormatIndex.ToString());
-            f.WriteValue("DisplayOptions", "ReportFileType", TotalsRowIndex.ToString());
-            f.WriteValue("DisplayOptions", "ReportPaperOrientation", GroupLevelCount.ToString());
-            f.WriteValue("DisplayOptions", "ReportPageSize", SortOrderIndex.ToString());
-            f.WriteValue("DisplayOptions", "ReportPageUnits", IndentWidth.ToString());
-            f.WriteValue("DisplayOptions", "ReportPageHeaderAlignment", TopOffset.ToString());
-            f.WriteValue("DisplayOptions", "ReportPageFooterAlignment", BottomOffset.ToString());
-            f.WriteValue("DisplayOptions", "ReportCellVerticalAlignment", LeftOffset.ToString());
-            f.WriteValue("DisplayOptions", "ReportDocxTableDesign", RightOffset.ToString());
-            f.WriteValue("DisplayOptions", "ReportFontSize", ZoomPercent.ToString());
-            f.WriteValue("DisplayOptions", "ReportShowReportHeader", ShowBorders.ToString());
-            f.WriteValue("DisplayOptions", "ReportShowReportFooter", ShowHeaders.ToString());
-            f.WriteValue("DisplayOptions", "ReportShowPageHeader", ShowFooters.ToString());
-            f.WriteValue("DisplayOptions", "ReportShowPageFooter", ShowRowNumbers.ToString());
-            f.WriteValue("DisplayOptions", "ReportShowColumnHeaders", ShowPageBreaks.ToString());
-            f.WriteValue("DisplayOptions", "ReportPageMarginTop", CellPaddingLeft.ToString());
-            f.WriteValue("DisplayOptions", "ReportPageMarginBottom", CellPaddingRight.ToString());
-            f.WriteValue("DisplayOptions", "ReportPageMarginLeft", CellPaddingTop.ToString());
-            f.WriteValue("DisplayOptions", "ReportPageMarginRight", CellPaddingBottom.ToString());
-            f.WriteValue("DisplayOptions", "ReportCellMarginTop", HeaderPaddingLeft.ToString());
-            f.WriteValue("DisplayOptions", "ReportCellMarginBottom", HeaderPaddingRight.ToString());
-            f.WriteValue("DisplayOptions", "ReportCellMarginLeft", FooterPaddingLeft.ToString());
-            f.WriteValue("DisplayOptions", "ReportCellMarginRight", FooterPaddingRight.ToString());
+            f.WriteValue("DisplayOptions", "UseDwgAmbientDisplayUnits", UseDwgAmbientDisplayUnits.ToString());
+            f.WriteValue("DisplayOptions", "ReportFileName", ReportFileName.ToString());
+            f.WriteValue("DisplayOptions", "ReportLogoFilePath", ReportLogoFilePath.ToString());
+            f.WriteValue("DisplayOptions", "ReportPreferredFont", ReportPreferredFont.ToString());
+            f.WriteValue("DisplayOptions", "ReportShowLogo", ReportShowLogo.ToString());
+            f.WriteValue("DisplayOptions", "ReportLogoAlignment", ReportLogoAlignment.ToString());
+            f.WriteValue("DisplayOptions", "ReportFileType", ReportFileType.ToString());
+            f.WriteValue("DisplayOptions", "ReportPaperOrientation", ReportPaperOrientation.ToString());
+            f.WriteValue("DisplayOptions", "ReportPageSize", ReportPageSize.ToString());
+            f.WriteValue("DisplayOptions", "ReportPageUnits", ReportPageUnits.ToString());
+            f.WriteValue("DisplayOptions", "ReportPageHeaderAlignment", ReportPageHeaderAlignment.ToString());
+            f.WriteValue("DisplayOptions", "ReportPageFooterAlignment", ReportPageFooterAlignment.ToString());
+            f.WriteValue("DisplayOptions", "ReportCellVerticalAlignment", ReportCellVerticalAlignment.ToString());
+            f.WriteValue("DisplayOptions", "ReportDocxTableDesign", ReportDocxTableDesign.ToString());
+            f.WriteValue("DisplayOptions", "ReportFontSize", ReportFontSize.ToString());
+            f.WriteValue("DisplayOptions", "ReportShowReportHeader", ReportShowReportHeader.ToString());
+            f.WriteValue("DisplayOptions", "ReportShowReportFooter", ReportShowReportFooter.ToString());
+            f.WriteValue("DisplayOptions", "ReportShowPageHeader", ReportShowPageHeader.ToString());
+            f.WriteValue("DisplayOptions", "ReportShowPageFooter", ReportShowPageFooter.ToString());
+            f.WriteValue("DisplayOptions", "ReportShowColumnHeaders", ReportShowColumnHeaders.ToString());
+            f.WriteValue("DisplayOptions", "ReportPageMarginTop", ReportPageMarginTop.ToString());
+            f.WriteValue("DisplayOptions", "ReportPageMarginBottom", ReportPageMarginBottom.ToString());
+            f.WriteValue("DisplayOptions", "ReportPageMarginLeft", ReportPageMarginLeft.ToString());
+            f.WriteValue("DisplayOptions", "ReportPageMarginRight", ReportPageMarginRight.ToString());
+            f.WriteValue("DisplayOptions", "ReportCellMarginTop", ReportCellMarginTop.ToString());
+            f.WriteValue("DisplayOptions", "ReportCellMarginBottom", ReportCellMarginBottom.ToString());
+            f.WriteValue("DisplayOptions", "ReportCellMarginLeft", ReportCellMarginLeft.ToString());
+            f.WriteValue("DisplayOptions", "ReportCellMarginRight", ReportCellMarginRight.ToString());
 
             // The header list is stored as a Count key plus numbered Key/Value pairs. A reader can
             // then rebuild a list of any length. An empty list writes only Count = 0.
@@ -76,8 +76,8 @@ namespace ObreRel.C3D.ProjectExplorer {
             // These two DisplayOptions keys sit between the header and footer field sections. The
             // key/value layout does not rely on this position, so moving them only changes the
             // order of the writes.
-            f.WriteValue("DisplayOptions", "ReportPageHeaderText", FileNamePattern.ToString());
-            f.WriteValue("DisplayOptions", "ReportPageFooterText", SheetName.ToString());
+            f.WriteValue("DisplayOptions", "ReportPageHeaderText", ReportPageHeaderText.ToString());
+            f.WriteValue("DisplayOptions", "ReportPageFooterText", ReportPageFooterText.ToString());
 
             // The footer fields follow the same Count plus 1-based Key/Value layout as the header
             // fields, in their own section.
@@ -90,19 +90,19 @@ namespace ObreRel.C3D.ProjectExplorer {
 
             // Each key name on the left is the stored name in the file. Loading code has to read
             // the same key names to get these properties back.
-            f.WriteValue("DisplayOptions", "AlignmentTangentPointLabel", LogoPath.ToString());
-            f.WriteValue("DisplayOptions", "AlignmentStartPointLabel", WatermarkText.ToString());
-            f.WriteValue("DisplayOptions", "AlignmentEndPointLabel", TimestampFormat.ToString());
-            f.WriteValue("DisplayOptions", "AlignmentCrestPointLabel", SummaryLabel.ToString());
-            f.WriteValue("DisplayOptions", "AlignmentSagPointLabel", NullDisplayText.ToString());
-            f.WriteValue("DisplayOptions", "AlignmentInfinityRadiusLabel", EmptyRowText.ToString());
-            f.WriteValue("DisplayOptions", "ShowAlignmentTangentPoints", ShowLogo.ToString());
-            f.WriteValue("DisplayOptions", "ShowProfileTangentPoints", ShowWatermark.ToString());
-            f.WriteValue("DisplayOptions", "ShowProfileHighLowPoints", ShowTimestamp.ToString());
-            f.WriteValue("DisplayOptions", "UseAlignmentLineInterval", ShowSummary.ToString());
-            f.WriteValue("DisplayOptions", "UseAlignmentCurveInterval", UseCompactLayout.ToString());
-            f.WriteValue("DisplayOptions", "UseAlignmentSpiralInterval", PrintInColor.ToString());
-            f.WriteValue("DisplayOptions", "UseProfileCurveInterval", RepeatHeaders.ToString());
+            f.WriteValue("DisplayOptions", "AlignmentTangentPointLabel", AlignmentTangentPointLabel.ToString());
+            f.WriteValue("DisplayOptions", "AlignmentStartPointLabel", AlignmentStartPointLabel.ToString());
+            f.WriteValue("DisplayOptions", "AlignmentEndPointLabel", AlignmentEndPointLabel.ToString());
+            f.WriteValue("DisplayOptions", "AlignmentCrestPointLabel", AlignmentCrestPointLabel.ToString());
+            f.WriteValue("DisplayOptions", "AlignmentSagPointLabel", AlignmentSagPointLabel.ToString());
+            f.WriteValue("DisplayOptions", "AlignmentInfinityRadiusLabel", AlignmentInfinityRadiusLabel.ToString());
+            f.WriteValue("DisplayOptions", "ShowAlignmentTangentPoints", ShowAlignmentTangentPoints.ToString());
+            f.WriteValue("DisplayOptions", "ShowProfileTangentPoints", ShowProfileTangentPoints.ToString());
+            f.WriteValue("DisplayOptions", "ShowProfileHighLowPoints", ShowProfileHighLowPoints.ToString());
+            f.WriteValue("DisplayOptions", "UseAlignmentLineInterval", UseAlignmentLineInterval.ToString());
+            f.WriteValue("DisplayOptions", "UseAlignmentCurveInterval", UseAlignmentCurveInterval.ToString());
+            f.WriteValue("DisplayOptions", "UseAlignmentSpiralInterval", UseAlignmentSpiralInterval.ToString());
+            f.WriteValue("DisplayOptions", "UseProfileCurveInterval", UseProfileCurveInterval.ToString());
 
             // Each object table is saved as four sections: Names, Indexes, Checked and Alignment.
             // Each section uses 1-based numeric keys, so an array of length 3 writes keys "1", "2"
@@ -135,8 +135,8 @@ namespace ObreRel.C3D.ProjectExplorer {
 
             // These two per-page values sit between the alignment-entity table and the surface
             // table. The section layout is the same wherever they are placed.
-            f.WriteValue("DisplayOptions", "SurfaceTrianglesPerPage", Count5.ToString());
-            f.WriteValue("DisplayOptions", "PointGroupPointsPerPage", Width5.ToString());
+            f.WriteValue("DisplayOptions", "SurfaceTrianglesPerPage", SurfaceTrianglesPerPage.ToString());
+            f.WriteValue("DisplayOptions", "PointGroupPointsPerPage", PointGroupPointsPerPage.ToString());
 
             // From here on, each table repeats the pattern of Names, Indexes, Checked and
             // Alignment sections with 1-based keys. Every section name carries the table's own

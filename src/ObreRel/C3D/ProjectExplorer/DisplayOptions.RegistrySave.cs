@@ -27,54 +27,54 @@ namespace ObreRel.C3D.ProjectExplorer {
 				// Each value name is fixed text that whatever reads these settings must match
 				// exactly. Changing a name here leaves the old value behind and makes the new one
 				// look missing.
-				key.SetValue(@"AlignmentIntervalTangent", PageMarginLeft.ToString());
-				key.SetValue(@"AlignmentIntervalCurve", PageMarginRight.ToString());
-				key.SetValue(@"AlignmentIntervalSpiral", PageMarginTop.ToString());
-				key.SetValue(@"ProfileIntervalCurve", PageMarginBottom.ToString());
-				key.SetValue(@"DefaultElevation", LineSpacing.ToString());
-				key.SetValue(@"WorldDecimalPlaces", TitleFontSize.ToString());
-				key.SetValue(@"BearingDecimalPlaces", HeaderFontSize.ToString());
-				key.SetValue(@"StationDecimalPlaces", BodyFontSize.ToString());
-				key.SetValue(@"ElevationDecimalPlaces", FooterFontSize.ToString());
-				key.SetValue(@"PercentDecimalPlaces", HeaderRowCount.ToString());
-				key.SetValue(@"AreaDecimalPlaces", ColumnGap.ToString());
-				key.SetValue(@"VolumeDecimalPlaces", RowHeight.ToString());
-				key.SetValue(@"AlignmentStationFormat", FooterRowCount.ToString());
-				key.SetValue(@"BearingDisplayType", PageNumberStart.ToString());
-				key.SetValue(@"AzimuthFormat", PageNumberPosition.ToString());
+				key.SetValue(@"AlignmentIntervalTangent", AlignmentIntervalTangent.ToString());
+				key.SetValue(@"AlignmentIntervalCurve", AlignmentIntervalCurve.ToString());
+				key.SetValue(@"AlignmentIntervalSpiral", AlignmentIntervalSpiral.ToString());
+				key.SetValue(@"ProfileIntervalCurve", ProfileIntervalCurve.ToString());
+				key.SetValue(@"DefaultElevation", DefaultElevation.ToString());
+				key.SetValue(@"WorldDecimalPlaces", WorldDecimalPlaces.ToString());
+				key.SetValue(@"BearingDecimalPlaces", BearingDecimalPlaces.ToString());
+				key.SetValue(@"StationDecimalPlaces", StationDecimalPlaces.ToString());
+				key.SetValue(@"ElevationDecimalPlaces", ElevationDecimalPlaces.ToString());
+				key.SetValue(@"PercentDecimalPlaces", PercentDecimalPlaces.ToString());
+				key.SetValue(@"AreaDecimalPlaces", AreaDecimalPlaces.ToString());
+				key.SetValue(@"VolumeDecimalPlaces", VolumeDecimalPlaces.ToString());
+				key.SetValue(@"AlignmentStationFormat", AlignmentStationFormat.ToString());
+				key.SetValue(@"BearingDisplayType", BearingDisplayType.ToString());
+				key.SetValue(@"AzimuthFormat", AzimuthFormat.ToString());
 				// Booleans are written as "1" or "0", not "True" or "False", so whatever reads
 				// them must compare against those two strings.
-				key.SetValue(@"UseDwgAmbientDisplayUnits", ShowGridLines ? "1" : "0");
-				key.SetValue(@"ReportFileName", ReportTitle.ToString());
-				key.SetValue(@"ReportLogoFilePath", ReportSubtitle.ToString());
-				key.SetValue(@"ReportPreferredFont", ReportFooterText.ToString());
-				key.SetValue(@"ReportShowLogo", ShowReportDate ? "1" : "0");
+				key.SetValue(@"UseDwgAmbientDisplayUnits", UseDwgAmbientDisplayUnits ? "1" : "0");
+				key.SetValue(@"ReportFileName", ReportFileName.ToString());
+				key.SetValue(@"ReportLogoFilePath", ReportLogoFilePath.ToString());
+				key.SetValue(@"ReportPreferredFont", ReportPreferredFont.ToString());
+				key.SetValue(@"ReportShowLogo", ReportShowLogo ? "1" : "0");
 
-				key.SetValue(@"ReportLogoAlignment", DateFormatIndex.ToString());
-				key.SetValue(@"ReportFileType", TotalsRowIndex.ToString());
-				key.SetValue(@"ReportPaperOrientation", GroupLevelCount.ToString());
-				key.SetValue(@"ReportPageSize", SortOrderIndex.ToString());
-				key.SetValue(@"ReportPageUnits", IndentWidth.ToString());
-				key.SetValue(@"ReportPageHeaderAlignment", TopOffset.ToString());
-				key.SetValue(@"ReportPageFooterAlignment", BottomOffset.ToString());
-				key.SetValue(@"ReportCellVerticalAlignment", LeftOffset.ToString());
-				key.SetValue(@"ReportDocxTableDesign", RightOffset.ToString());
-				key.SetValue(@"ReportFontSize", ZoomPercent.ToString());
+				key.SetValue(@"ReportLogoAlignment", ReportLogoAlignment.ToString());
+				key.SetValue(@"ReportFileType", ReportFileType.ToString());
+				key.SetValue(@"ReportPaperOrientation", ReportPaperOrientation.ToString());
+				key.SetValue(@"ReportPageSize", ReportPageSize.ToString());
+				key.SetValue(@"ReportPageUnits", ReportPageUnits.ToString());
+				key.SetValue(@"ReportPageHeaderAlignment", ReportPageHeaderAlignment.ToString());
+				key.SetValue(@"ReportPageFooterAlignment", ReportPageFooterAlignment.ToString());
+				key.SetValue(@"ReportCellVerticalAlignment", ReportCellVerticalAlignment.ToString());
+				key.SetValue(@"ReportDocxTableDesign", ReportDocxTableDesign.ToString());
+				key.SetValue(@"ReportFontSize", ReportFontSize.ToString());
 
-				key.SetValue(@"ReportShowReportHeader", ShowBorders ? "1" : "0");
-				key.SetValue(@"ReportShowReportFooter", ShowHeaders ? "1" : "0");
-				key.SetValue(@"ReportShowPageHeader", ShowFooters ? "1" : "0");
-				key.SetValue(@"ReportShowPageFooter", ShowRowNumbers ? "1" : "0");
-				key.SetValue(@"ReportShowColumnHeaders", ShowPageBreaks ? "1" : "0");
+				key.SetValue(@"ReportShowReportHeader", ReportShowReportHeader ? "1" : "0");
+				key.SetValue(@"ReportShowReportFooter", ReportShowReportFooter ? "1" : "0");
+				key.SetValue(@"ReportShowPageHeader", ReportShowPageHeader ? "1" : "0");
+				key.SetValue(@"ReportShowPageFooter", ReportShowPageFooter ? "1" : "0");
+				key.SetValue(@"ReportShowColumnHeaders", ReportShowColumnHeaders ? "1" : "0");
 
-				key.SetValue(@"ReportPageMarginTop", CellPaddingLeft.ToString());
-				key.SetValue(@"ReportPageMarginBottom", CellPaddingRight.ToString());
-				key.SetValue(@"ReportPageMarginLeft", CellPaddingTop.ToString());
-				key.SetValue(@"ReportPageMarginRight", CellPaddingBottom.ToString());
-				key.SetValue(@"ReportCellMarginTop", HeaderPaddingLeft.ToString());
-				key.SetValue(@"ReportCellMarginBottom", HeaderPaddingRight.ToString());
-				key.SetValue(@"ReportCellMarginLeft", FooterPaddingLeft.ToString());
-				key.SetValue(@"ReportCellMarginRight", FooterPaddingRight.ToString());
+				key.SetValue(@"ReportPageMarginTop", ReportPageMarginTop.ToString());
+				key.SetValue(@"ReportPageMarginBottom", ReportPageMarginBottom.ToString());
+				key.SetValue(@"ReportPageMarginLeft", ReportPageMarginLeft.ToString());
+				key.SetValue(@"ReportPageMarginRight", ReportPageMarginRight.ToString());
+				key.SetValue(@"ReportCellMarginTop", ReportCellMarginTop.ToString());
+				key.SetValue(@"ReportCellMarginBottom", ReportCellMarginBottom.ToString());
+				key.SetValue(@"ReportCellMarginLeft", ReportCellMarginLeft.ToString());
+				key.SetValue(@"ReportCellMarginRight", ReportCellMarginRight.ToString());
 				// The count is written before the numbered pairs so that a reader knows how many
 				// pairs to fetch. Because nothing deletes values, pairs numbered above the count
 				// can remain from an earlier, longer list. The count, not the highest number
@@ -103,21 +103,21 @@ namespace ObreRel.C3D.ProjectExplorer {
 					  ReportFooterFields[i].Value.ToString());
 				}
 
-				key.SetValue(@"ReportPageHeaderText", FileNamePattern.ToString());
-				key.SetValue(@"ReportPageFooterText", SheetName.ToString());
-				key.SetValue(@"AlignmentTangentPointLabel", LogoPath.ToString());
-				key.SetValue(@"AlignmentStartPointLabel", WatermarkText.ToString());
-				key.SetValue(@"AlignmentEndPointLabel", TimestampFormat.ToString());
-				key.SetValue(@"AlignmentCrestPointLabel", SummaryLabel.ToString());
-				key.SetValue(@"AlignmentSagPointLabel", NullDisplayText.ToString());
-				key.SetValue(@"AlignmentInfinityRadiusLabel", EmptyRowText.ToString());
-				key.SetValue(@"ShowAlignmentTangentPoints", ShowLogo ? "1" : "0");
-				key.SetValue(@"ShowProfileTangentPoints", ShowWatermark ? "1" : "0");
-				key.SetValue(@"ShowProfileHighLowPoints", ShowTimestamp ? "1" : "0");
-				key.SetValue(@"UseAlignmentLineInterval", ShowSummary ? "1" : "0");
-				key.SetValue(@"UseAlignmentCurveInterval", UseCompactLayout ? "1" : "0");
-				key.SetValue(@"UseAlignmentSpiralInterval", PrintInColor ? "1" : "0");
-				key.SetValue(@"UseProfileCurveInterval", RepeatHeaders ? "1" : "0");
+				key.SetValue(@"ReportPageHeaderText", ReportPageHeaderText.ToString());
+				key.SetValue(@"ReportPageFooterText", ReportPageFooterText.ToString());
+				key.SetValue(@"AlignmentTangentPointLabel", AlignmentTangentPointLabel.ToString());
+				key.SetValue(@"AlignmentStartPointLabel", AlignmentStartPointLabel.ToString());
+				key.SetValue(@"AlignmentEndPointLabel", AlignmentEndPointLabel.ToString());
+				key.SetValue(@"AlignmentCrestPointLabel", AlignmentCrestPointLabel.ToString());
+				key.SetValue(@"AlignmentSagPointLabel", AlignmentSagPointLabel.ToString());
+				key.SetValue(@"AlignmentInfinityRadiusLabel", AlignmentInfinityRadiusLabel.ToString());
+				key.SetValue(@"ShowAlignmentTangentPoints", ShowAlignmentTangentPoints ? "1" : "0");
+				key.SetValue(@"ShowProfileTangentPoints", ShowProfileTangentPoints ? "1" : "0");
+				key.SetValue(@"ShowProfileHighLowPoints", ShowProfileHighLowPoints ? "1" : "0");
+				key.SetValue(@"UseAlignmentLineInterval", UseAlignmentLineInterval ? "1" : "0");
+				key.SetValue(@"UseAlignmentCurveInterval", UseAlignmentCurveInterval ? "1" : "0");
+				key.SetValue(@"UseAlignmentSpiralInterval", UseAlignmentSpiralInterval ? "1" : "0");
+				key.SetValue(@"UseProfileCurveInterval", UseProfileCurveInterval ? "1" : "0");
 
 				// Each column table is saved as four parallel groups of numbered values: names,
 				// indexes, checked flags and alignment. Each value name is the table prefix plus
@@ -167,8 +167,8 @@ namespace ObreRel.C3D.ProjectExplorer {
 
 				// These two page-size values are single entries rather than numbered groups. They
 				// are written between the table groups and carry no position suffix.
-				key.SetValue(@"SurfaceTrianglesPerPage", Count5.ToString());
-				key.SetValue(@"PointGroupPointsPerPage", Width5.ToString());
+				key.SetValue(@"SurfaceTrianglesPerPage", SurfaceTrianglesPerPage.ToString());
+				key.SetValue(@"PointGroupPointsPerPage", PointGroupPointsPerPage.ToString());
 
 				// From here on, each object table repeats the same names, indexes, checked and
 				// alignment pattern, each with its own prefix. The prefix is the only thing that

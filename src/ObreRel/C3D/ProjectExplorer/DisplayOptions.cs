@@ -54,8 +54,8 @@ namespace ObreRel.C3D.ProjectExplorer
 		/// <summary>
 		/// Group 5 is the only group with scalar Count and Width values next to its arrays.
 		/// </summary>
-		internal int Count5 { get { return count5; } set { count5 = value; } }
-		internal int Width5 { get { return scalarInt2; } set { scalarInt2 = value; } }
+		internal int SurfaceTrianglesPerPage { get { return count5; } set { count5 = value; } }
+		internal int PointGroupPointsPerPage { get { return scalarInt2; } set { scalarInt2 = value; } }
 		internal int[] Indexes5 { get { return indexes5; } set { indexes5 = value; } }
 		internal int[] Widths5 { get { return intList8; } set { intList8 = value; } }
 		internal string[] Names5 { get { return names5; } set { names5 = value; } }
@@ -214,68 +214,68 @@ namespace ObreRel.C3D.ProjectExplorer
 
 		// The names below are misleading: the registry/INI key each one is loaded from and saved
 		// under (see LoadSettings and SaveDisplayOptions) gives its real meaning.
-		internal double PageMarginLeft { get; set; }   // AlignmentIntervalTangent
-		internal double PageMarginRight { get; set; }  // AlignmentIntervalCurve
-		internal double PageMarginTop { get; set; }    // AlignmentIntervalSpiral
-		internal double PageMarginBottom { get; set; } // ProfileIntervalCurve
-		internal double LineSpacing { get; set; }      // DefaultElevation
-		internal int TitleFontSize { get; set; }       // WorldDecimalPlaces
-		internal int BodyFontSize { get; set; }        // StationDecimalPlaces
-		internal int HeaderFontSize { get; set; }      // BearingDecimalPlaces
-		internal int FooterFontSize { get; set; }      // ElevationDecimalPlaces
-		internal int ColumnGap { get; set; }           // AreaDecimalPlaces
-		internal int RowHeight { get; set; }           // VolumeDecimalPlaces
-		internal int HeaderRowCount { get; set; }      // PercentDecimalPlaces
-		internal int FooterRowCount { get; set; }      // AlignmentStationFormat
-		internal int PageNumberStart { get; set; }     // BearingDisplayType
-		internal int PageNumberPosition { get; set; }  // AzimuthFormat
-		internal bool ShowGridLines { get; set; }      // UseDwgAmbientDisplayUnits
+		internal double AlignmentIntervalTangent { get; set; }
+		internal double AlignmentIntervalCurve { get; set; }
+		internal double AlignmentIntervalSpiral { get; set; }
+		internal double ProfileIntervalCurve { get; set; }
+		internal double DefaultElevation { get; set; }
+		internal int WorldDecimalPlaces { get; set; }
+		internal int StationDecimalPlaces { get; set; }
+		internal int BearingDecimalPlaces { get; set; }
+		internal int ElevationDecimalPlaces { get; set; }
+		internal int AreaDecimalPlaces { get; set; }
+		internal int VolumeDecimalPlaces { get; set; }
+		internal int PercentDecimalPlaces { get; set; }
+		internal int AlignmentStationFormat { get; set; }
+		internal int BearingDisplayType { get; set; }
+		internal int AzimuthFormat { get; set; }
+		internal bool UseDwgAmbientDisplayUnits { get; set; }
 
-		internal string ReportTitle { get; set; }      // ReportFileName
-		internal string ReportSubtitle { get; set; }   // ReportLogoFilePath
-		internal string ReportFooterText { get; set; } // ReportPreferredFont
-		internal bool ShowReportDate { get; set; }     // ReportShowLogo
-		internal int DateFormatIndex { get; set; }     // ReportLogoAlignment
-		internal int TotalsRowIndex { get; set; }      // ReportFileType
-		internal int GroupLevelCount { get; set; }     // ReportPaperOrientation
-		internal int SortOrderIndex { get; set; }      // ReportPageSize
-		internal int IndentWidth { get; set; }         // ReportPageUnits
-		internal int TopOffset { get; set; }           // ReportPageHeaderAlignment
-		internal int BottomOffset { get; set; }        // ReportPageFooterAlignment
-		internal int LeftOffset { get; set; }          // ReportCellVerticalAlignment
-		internal int RightOffset { get; set; }         // ReportDocxTableDesign
-		internal int ZoomPercent { get; set; }         // ReportFontSize
-		internal bool ShowBorders { get; set; }        // ReportShowReportHeader
-		internal bool ShowHeaders { get; set; }        // ReportShowReportFooter
-		internal bool ShowFooters { get; set; }        // ReportShowPageHeader
-		internal bool ShowRowNumbers { get; set; }     // ReportShowPageFooter
-		internal bool ShowPageBreaks { get; set; }     // ReportShowColumnHeaders
-		internal double CellPaddingLeft { get; set; }  // ReportPageMarginTop
-		internal double CellPaddingRight { get; set; } // ReportPageMarginBottom
-		internal double CellPaddingTop { get; set; }   // ReportPageMarginLeft
-		internal double CellPaddingBottom { get; set; } // ReportPageMarginRight
-		internal double HeaderPaddingLeft { get; set; } // ReportCellMarginTop
-		internal double HeaderPaddingRight { get; set; } // ReportCellMarginBottom
-		internal double FooterPaddingLeft { get; set; } // ReportCellMarginLeft
-		internal double FooterPaddingRight { get; set; } // ReportCellMarginRight
+		internal string ReportFileName { get; set; }
+		internal string ReportLogoFilePath { get; set; }
+		internal string ReportPreferredFont { get; set; }
+		internal bool ReportShowLogo { get; set; }
+		internal int ReportLogoAlignment { get; set; }
+		internal int ReportFileType { get; set; }
+		internal int ReportPaperOrientation { get; set; }
+		internal int ReportPageSize { get; set; }
+		internal int ReportPageUnits { get; set; }
+		internal int ReportPageHeaderAlignment { get; set; }
+		internal int ReportPageFooterAlignment { get; set; }
+		internal int ReportCellVerticalAlignment { get; set; }
+		internal int ReportDocxTableDesign { get; set; }
+		internal int ReportFontSize { get; set; }
+		internal bool ReportShowReportHeader { get; set; }
+		internal bool ReportShowReportFooter { get; set; }
+		internal bool ReportShowPageHeader { get; set; }
+		internal bool ReportShowPageFooter { get; set; }
+		internal bool ReportShowColumnHeaders { get; set; }
+		internal double ReportPageMarginTop { get; set; }
+		internal double ReportPageMarginBottom { get; set; }
+		internal double ReportPageMarginLeft { get; set; }
+		internal double ReportPageMarginRight { get; set; }
+		internal double ReportCellMarginTop { get; set; }
+		internal double ReportCellMarginBottom { get; set; }
+		internal double ReportCellMarginLeft { get; set; }
+		internal double ReportCellMarginRight { get; set; }
 		internal List<KeyValuePair<string, string>> ReportHeaderFields { get; set; }
 		internal List<KeyValuePair<string, string>> ReportFooterFields { get; set; }
-		internal string FileNamePattern { get; set; }  // ReportPageHeaderText
-		internal string SheetName { get; set; }        // ReportPageFooterText
+		internal string ReportPageHeaderText { get; set; }
+		internal string ReportPageFooterText { get; set; }
 
-		internal string LogoPath { get; set; }         // AlignmentTangentPointLabel
-		internal string WatermarkText { get; set; }    // AlignmentStartPointLabel
-		internal string TimestampFormat { get; set; }  // AlignmentEndPointLabel
-		internal string SummaryLabel { get; set; }     // AlignmentCrestPointLabel
-		internal string NullDisplayText { get; set; }  // AlignmentSagPointLabel
-		internal string EmptyRowText { get; set; }     // AlignmentInfinityRadiusLabel
-		internal bool ShowLogo { get; set; }           // ShowAlignmentTangentPoints
-		internal bool ShowWatermark { get; set; }      // ShowProfileTangentPoints
-		internal bool ShowTimestamp { get; set; }      // ShowProfileHighLowPoints
-		internal bool ShowSummary { get; set; }        // UseAlignmentLineInterval
-		internal bool UseCompactLayout { get; set; }   // UseAlignmentCurveInterval
-		internal bool PrintInColor { get; set; }       // UseAlignmentSpiralInterval
-		internal bool RepeatHeaders { get; set; }      // UseProfileCurveInterval
+		internal string AlignmentTangentPointLabel { get; set; }
+		internal string AlignmentStartPointLabel { get; set; }
+		internal string AlignmentEndPointLabel { get; set; }
+		internal string AlignmentCrestPointLabel { get; set; }
+		internal string AlignmentSagPointLabel { get; set; }
+		internal string AlignmentInfinityRadiusLabel { get; set; }
+		internal bool ShowAlignmentTangentPoints { get; set; }
+		internal bool ShowProfileTangentPoints { get; set; }
+		internal bool ShowProfileHighLowPoints { get; set; }
+		internal bool UseAlignmentLineInterval { get; set; }
+		internal bool UseAlignmentCurveInterval { get; set; }
+		internal bool UseAlignmentSpiralInterval { get; set; }
+		internal bool UseProfileCurveInterval { get; set; }
 
 		// Alignment list columns (Alignments*): ColumnWidths holds the column indexes.
 		internal string[] ColumnHeaders { get; set; }
