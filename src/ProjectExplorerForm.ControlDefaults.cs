@@ -354,9 +354,9 @@ internal sealed partial class ProjectExplorerForm : System.Windows.Forms.Form
         // this is harmless for the other three. Whoever fills the combo again must attach exactly
         // one of them.
         cbSurfacePageList.SelectedIndexChanged -= new EventHandler(ShowTinPage);
-        cbSurfacePageList.SelectedIndexChanged -= new EventHandler(ShowGridPage);
         cbSurfacePageList.SelectedIndexChanged -= new EventHandler(ShowTinVolumePage);
         cbSurfacePageList.SelectedIndexChanged -= new EventHandler(ShowGridVolumePage);
+        cbSurfacePageList.SelectedIndexChanged -= new EventHandler(ShowGridPage);
         // This runs after the handlers are gone, so clearing the selection does not rebuild a page
         // from empty data.
         cbSurfacePageList.SelectedIndex = -1;

@@ -403,7 +403,7 @@ internal sealed partial class ProjectExplorerForm : Form
 
           List<uint> valueIndexes =
             new List<uint>(tinVolumeSurfaceDictionary.Keys);
-          PopulateGridSurfaceSubListView
+          PopulateTinVolumeSurfaceSubListView
           (
             UpdateColumnWidth,
             displayOptions.SurfaceTrianglesPerPage,
@@ -426,7 +426,7 @@ internal sealed partial class ProjectExplorerForm : Form
 
           List<uint> valueIndexes =
             new List<uint>(gridSurfaceDictionary.Keys);
-          PopulateGridVolumeSurfaceSubListView
+          PopulateGridSurfaceSubListView
           (
             UpdateColumnWidth,
             displayOptions.SurfaceTrianglesPerPage,
@@ -449,7 +449,7 @@ internal sealed partial class ProjectExplorerForm : Form
 
           List<uint> valueIndexes =
             new List<uint>(gridVolumeSurfaceDictionary.Keys);
-          PopulateTinVolumeSurfaceSubListView
+          PopulateGridVolumeSurfaceSubListView
           (
             UpdateColumnWidth,
             displayOptions.SurfaceTrianglesPerPage,

@@ -221,10 +221,10 @@ internal sealed partial class ProjectExplorerForm : Form
             // All four page handlers are detached before one is attached. Without this, handlers
             // from an earlier surface would pile up and each page change would fill the list more
             // than once.
-            cbSurfacePageList.SelectedIndexChanged -= new EventHandler(this.ShowGridVolumePage);
-            cbSurfacePageList.SelectedIndexChanged -= new EventHandler(this.ShowTinPage);
             cbSurfacePageList.SelectedIndexChanged -= new EventHandler(this.ShowGridPage);
+            cbSurfacePageList.SelectedIndexChanged -= new EventHandler(this.ShowTinPage);
             cbSurfacePageList.SelectedIndexChanged -= new EventHandler(this.ShowTinVolumePage);
+            cbSurfacePageList.SelectedIndexChanged -= new EventHandler(this.ShowGridVolumePage);
 
             if (surface is TinSurface && !(surface is TinVolumeSurface))
             {
@@ -242,7 +242,7 @@ internal sealed partial class ProjectExplorerForm : Form
                 pageValues = SurfaceDescriber.CollectGridSurfaceData(acTrans, surface, false);
                 pageKeys = new List<uint>(pageValues.Keys);
 
-                cbSurfacePageList.SelectedIndexChanged += new EventHandler(this.ShowGridVolumePage);
+                cbSurfacePageList.SelectedIndexChanged += new EventHandler(this.ShowGridPage);
                 clearButton.Enabled = true;
                 UpdatePageRangeItems(pageKeys.Count, preferenceOptions.SurfaceTrianglesPerPage, pageValues.Count);
             }
@@ -251,7 +251,7 @@ internal sealed partial class ProjectExplorerForm : Form
                 pageValues = SurfaceDescriber.CollectVolumeFaceMetrics(acTrans, surface, false);
                 pageKeys = new List<uint>(pageValues.Keys);
 
-                cbSurfacePageList.SelectedIndexChanged += new EventHandler(this.ShowGridPage);
+                cbSurfacePageList.SelectedIndexChanged += new EventHandler(this.ShowTinVolumePage);
                 clearButton.Enabled = true;
                 UpdatePageRangeItems(pageKeys.Count, preferenceOptions.SurfaceTrianglesPerPage, pageValues.Count);
             }
@@ -260,7 +260,7 @@ internal sealed partial class ProjectExplorerForm : Form
                 pageValues = SurfaceDescriber.CollectVolumeSurfaceData(acTrans, surface, false);
                 pageKeys = new List<uint>(pageValues.Keys);
 
-                cbSurfacePageList.SelectedIndexChanged += new EventHandler(this.ShowTinVolumePage);
+                cbSurfacePageList.SelectedIndexChanged += new EventHandler(this.ShowGridVolumePage);
                 clearButton.Enabled = true;
                 UpdatePageRangeItems(pageKeys.Count, preferenceOptions.SurfaceTrianglesPerPage, pageValues.Count);
             }
@@ -310,10 +310,6 @@ internal sealed partial class ProjectExplorerForm : Form
     {
         this.PopulateTinSurfaceSubListView(true, preferenceOptions.SurfaceTrianglesPerPage, cbSurfacePageList.SelectedIndex, lvSurfaces, lvTriangles, pageValues, pageKeys);
     }
-    private void ShowGridPage(object sender, EventArgs e)
-    {
-        this.PopulateGridSurfaceSubListView(true, preferenceOptions.SurfaceTrianglesPerPage, cbSurfacePageList.SelectedIndex, lvSurfaces, lvTriangles, pageValues, pageKeys);
-    }
     private void ShowTinVolumePage(object sender, EventArgs e)
     {
         this.PopulateTinVolumeSurfaceSubListView(true, preferenceOptions.SurfaceTrianglesPerPage, cbSurfacePageList.SelectedIndex, lvSurfaces, lvTriangles, pageValues, pageKeys);
@@ -321,6 +317,10 @@ internal sealed partial class ProjectExplorerForm : Form
     private void ShowGridVolumePage(object sender, EventArgs e)
     {
         this.PopulateGridVolumeSurfaceSubListView(true, preferenceOptions.SurfaceTrianglesPerPage, cbSurfacePageList.SelectedIndex, lvSurfaces, lvTriangles, pageValues, pageKeys);
+    }
+    private void ShowGridPage(object sender, EventArgs e)
+    {
+        this.PopulateGridSurfaceSubListView(true, preferenceOptions.SurfaceTrianglesPerPage, cbSurfacePageList.SelectedIndex, lvSurfaces, lvTriangles, pageValues, pageKeys);
     }
 
     private void MoveToFirstPage(object sender, EventArgs e)

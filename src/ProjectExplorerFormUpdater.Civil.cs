@@ -277,7 +277,7 @@ internal sealed partial class ProjectExplorerForm : Form {
             "", true, contextMenu3);
     }
 
-    void PopulateGridSurfaceSubListView(bool m, int numOfCols, int index,
+    void PopulateTinVolumeSurfaceSubListView(bool m, int numOfCols, int index,
         ListView parent_li_treeView,
         ListView lvwBase,
         Dictionary<uint, double[]> dict_data,
@@ -328,7 +328,7 @@ internal sealed partial class ProjectExplorerForm : Form {
     }
 
 
-    void PopulateGridVolumeSurfaceSubListView(bool m, int numOfCols, int index,
+    void PopulateGridSurfaceSubListView(bool m, int numOfCols, int index,
         ListView parent_li_treeView,
         ListView lvwBase,
         Dictionary<uint, double[]> dict_data,
@@ -342,7 +342,7 @@ internal sealed partial class ProjectExplorerForm : Form {
             preferenceOptions.ShowGridLines,
             new int[displayOptions.Indexes7.Length]);
 
-        // Volume surfaces use the wider Names7/Indexes7 column set, not the TIN and grid set.
+        // Grid cells use the four-corner Names7/Indexes7 column set, not the triangle set.
         if (index == -1) return;
 
         ObjectId oid = GetSingleSelectedObjectId(parent_li_treeView);
@@ -371,7 +371,7 @@ internal sealed partial class ProjectExplorerForm : Form {
             lst_items.Add(lvi);
         }
 
-        // Volume rows get no context menu, unlike TIN and grid rows, which use contextMenu3.
+        // Grid cell rows get no context menu, unlike triangle rows, which use contextMenu3.
         ListViewHelpers.PopulateListView(lvwBase,
             lst_items, true, 0,
             preferenceOptions.AutoResizeColumns,
@@ -379,7 +379,7 @@ internal sealed partial class ProjectExplorerForm : Form {
         null); //no context menu
     }
 
-    void PopulateTinVolumeSurfaceSubListView(bool m, int numOfCols, int index,
+    void PopulateGridVolumeSurfaceSubListView(bool m, int numOfCols, int index,
         ListView parent_li_treeView,
         ListView lvwBase,
         Dictionary<uint, double[]> dict_data,
@@ -422,7 +422,7 @@ internal sealed partial class ProjectExplorerForm : Form {
                 DefaultFont);
             lst_items.Add(lvi);
         }
-        // Volume rows get no context menu, unlike TIN and grid rows, which use contextMenu3.
+        // Grid cell rows get no context menu, unlike triangle rows, which use contextMenu3.
         ListViewHelpers.PopulateListView(lvwBase,
             lst_items, true, 0,
             preferenceOptions.AutoResizeColumns,
