@@ -376,11 +376,10 @@ internal sealed partial class ProjectExplorerForm : Form
                     {
                         minOffset = lPoint2d.X;
                         maxOffset = lPoint2d.X;
-                        // extentX holds the minimum Y and extentY the maximum Y, so they are the
-                        // vertical extent despite their names. Example: points (-3, 1) and (5, -2)
-                        // give minOffset -3, maxOffset 5, extentX -2 and extentY 1.
-                        extentX = lPoint2d.Y;
-                        extentY = lPoint2d.Y;
+                        // The elevations are the points' Y values. Example: points (-3, 1) and (5, -2)
+                        // give minOffset -3, maxOffset 5, minAssemblyElevation -2 and maxAssemblyElevation 1.
+                        minAssemblyElevation = lPoint2d.Y;
+                        maxAssemblyElevation = lPoint2d.Y;
                     }
                     else
                     {
@@ -392,13 +391,13 @@ internal sealed partial class ProjectExplorerForm : Form
                         {
                             maxOffset = lPoint2d.X;
                         }
-                        if (lPoint2d.Y < extentX)
+                        if (lPoint2d.Y < minAssemblyElevation)
                         {
-                            extentX = lPoint2d.Y;
+                            minAssemblyElevation = lPoint2d.Y;
                         }
-                        if (lPoint2d.Y > extentY)
+                        if (lPoint2d.Y > maxAssemblyElevation)
                         {
-                            extentY = lPoint2d.Y;
+                            maxAssemblyElevation = lPoint2d.Y;
                         }
                     }
 
@@ -413,7 +412,7 @@ internal sealed partial class ProjectExplorerForm : Form
             preferenceOptions.AssemblyViewScaleExaggeration,
             maxOffset - minOffset,
             100,
-            extentX, extentY,
+            minAssemblyElevation, maxAssemblyElevation,
             ref offsetX2,
             ref depthFactor,
             false);

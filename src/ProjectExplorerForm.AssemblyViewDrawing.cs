@@ -292,7 +292,7 @@ internal sealed partial class ProjectExplorerForm : Form
         double spacingX = preferenceOptions.AssemblyViewGridSpacingHorizAxis;
         double spacingY = preferenceOptions.AssemblyViewGridSpacingVertAxis;
         double[] offsets = new double[] { Math.Abs(minOffset), Math.Abs(maxOffset) };
-        double[] extents = new double[] { Math.Abs(extentX), Math.Abs(extentY) };
+        double[] extents = new double[] { Math.Abs(minAssemblyElevation), Math.Abs(maxAssemblyElevation) };
         // The limits round the largest absolute offset and extent up to whole grid spacings and
         // mirror them around zero, so the grid stays symmetric about the origin. For example, a
         // maximum of 7.3 with spacing 2 gives limits of ±8.

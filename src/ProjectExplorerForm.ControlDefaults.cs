@@ -283,10 +283,10 @@ internal sealed partial class ProjectExplorerForm : System.Windows.Forms.Form
         entityOutlines = new List<KeyValuePair<ObjectId, Point2dCollection>>();
         minOffset = -10.0;
         maxOffset = 10.0;
-        // extentX is -1 and extentY is 1, giving a span of 2 around the origin. This is a fallback
-        // extent, not a min/max pair from data.
-        extentX = -1.0;
-        extentY = 1.0;
+        // The elevations -1 and 1 give a span of 2 around the origin. This is a fallback extent,
+        // not a min/max pair from data.
+        minAssemblyElevation = -1.0;
+        maxAssemblyElevation = 1.0;
         objectOutlines = new Dictionary<ObjectId, List<Point2d[]>>();
         innerOutlinesByEntity = new Dictionary<ObjectId, List<Point2d[]>>();
         cursorPoints = new List<Point2d>();

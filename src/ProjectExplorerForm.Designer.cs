@@ -170,7 +170,7 @@ internal sealed partial class ProjectExplorerForm : Form
 
 	private void ImageBoxResize(object c, EventArgs e)
 	{
-		ComputeScale(TinyPreview, preferenceOptions.AssemblyViewScaleExaggeration, maxOffset - minOffset, 100, extentX, extentY, ref offsetX2, ref depthFactor, false);
+		ComputeScale(TinyPreview, preferenceOptions.AssemblyViewScaleExaggeration, maxOffset - minOffset, 100, minAssemblyElevation, maxAssemblyElevation, ref offsetX2, ref depthFactor, false);
 		TinyBuffer = CreateOriginPoint(TinyPreview.Width, TinyPreview.Height);
 		fitScale = PaintPreview(TinyBuffer, activeItemIndex, false);
 	}

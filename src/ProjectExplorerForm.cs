@@ -558,8 +558,8 @@ internal sealed partial class ProjectExplorerForm : Form
     /// </summary>
     private double minOffset = -10d;
     private double maxOffset = 10d;
-    private double extentX = -1d;
-    private double extentY = 1d;
+    private double minAssemblyElevation = -1d;
+    private double maxAssemblyElevation = 1d;
     /// <summary>
     /// -1 is the starting value before any active item has been set. Check it before indexing any
     /// collection.

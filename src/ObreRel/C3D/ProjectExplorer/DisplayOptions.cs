@@ -212,8 +212,8 @@ namespace ObreRel.C3D.ProjectExplorer
 		private int[] intList2, intList4, intList8, intList12, intList14, intList16, intList18, intList20, intList23, intList25, intList27, intList29, intList31, intList34, intList36, intList40, intList42, dir, div;
 		private int count5, scalarInt2;
 
-		// The names below are misleading: the registry/INI key each one is loaded from and saved
-		// under (see LoadSettings and SaveDisplayOptions) gives its real meaning.
+		// Each is named after the registry/INI key it is loaded from and saved under (see
+		// LoadSettings and SaveDisplayOptions).
 		internal double AlignmentIntervalTangent { get; set; }
 		internal double AlignmentIntervalCurve { get; set; }
 		internal double AlignmentIntervalSpiral { get; set; }
