@@ -76,7 +76,7 @@ internal sealed partial class ProjectExplorerForm : Form
         return dialogResult;
     }
 
-    private DialogResult EditObjectName(ObjectId objectId, ref string codes)
+    private DialogResult PickPointCodes(ObjectId objectId, ref string codes)
     {
         DialogResult dialogResult;
 
@@ -96,7 +96,7 @@ internal sealed partial class ProjectExplorerForm : Form
         return dialogResult;
     }
 
-    private DialogResult EditObjectAttribute(ObjectId objectId, ref string codes)
+    private DialogResult PickShapeCodes(ObjectId objectId, ref string codes)
     {
         DialogResult dialogResult;
 
@@ -116,7 +116,7 @@ internal sealed partial class ProjectExplorerForm : Form
         return dialogResult;
     }
 
-    private DialogResult EditObjectLabel(ObjectId objectId, ref string codes)
+    private DialogResult PickLinkCodes(ObjectId objectId, ref string codes)
     {
         DialogResult dialogResult;
 
@@ -379,7 +379,7 @@ internal sealed partial class ProjectExplorerForm : Form
     /// The three code-set handlers differ only in which CodeSetStyleForm flag is set: label, name
     /// or attribute. Each writes the delimited code string back as text parameter 0.
     /// </summary>
-    private void HandleEditObjectClick(object sender, EventArgs e)
+    private void HandleSelectLinkCodesClick(object sender, EventArgs e)
     {
         string value;
 
@@ -397,7 +397,7 @@ internal sealed partial class ProjectExplorerForm : Form
 
         value = SurfaceDescriber.GetStringParamValue(commonProperty, propertyIndex);
 
-        dialogResult = EditObjectLabel(objectId, ref value);
+        dialogResult = PickLinkCodes(objectId, ref value);
 
         if (dialogResult == DialogResult.OK)
         {
@@ -405,10 +405,7 @@ internal sealed partial class ProjectExplorerForm : Form
         }
     }
 
-    /// <summary>
-    /// This handler opens the name editor, EditObjectName, despite the Label in its own name.
-    /// </summary>
-    private void HandleEditLabelClick(object sender, EventArgs e)
+    private void HandleSelectPointCodesClick(object sender, EventArgs e)
     {
         string value;
 
@@ -426,7 +423,7 @@ internal sealed partial class ProjectExplorerForm : Form
 
         value = SurfaceDescriber.GetStringParamValue(commonProperty, propertyIndex);
 
-        dialogResult = EditObjectName(objectId, ref value);
+        dialogResult = PickPointCodes(objectId, ref value);
 
         if (dialogResult == DialogResult.OK)
         {
@@ -434,7 +431,7 @@ internal sealed partial class ProjectExplorerForm : Form
         }
     }
 
-    private void HandleEditAttributeClick(object sender, EventArgs e)
+    private void HandleSelectShapeCodesClick(object sender, EventArgs e)
     {
         string value;
 
@@ -452,7 +449,7 @@ internal sealed partial class ProjectExplorerForm : Form
 
         value = SurfaceDescriber.GetStringParamValue(commonProperty, propertyIndex);
 
-        dialogResult = EditObjectAttribute(objectId, ref value);
+        dialogResult = PickShapeCodes(objectId, ref value);
 
         if (dialogResult == DialogResult.OK)
         {

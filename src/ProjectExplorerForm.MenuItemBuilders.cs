@@ -24,7 +24,7 @@ internal sealed partial class ProjectExplorerForm : Form
     {
         ToolStripMenuItem tsmi = new ToolStripMenuItem();
         tsmi.Text = "Select Link Codes from Code Set Style...";
-        tsmi.Click += HandleEditObjectClick;
+        tsmi.Click += HandleSelectLinkCodesClick;
         tsmi.Tag = oId;
         tsmi.Name = id.ToString();
         return tsmi;
@@ -33,7 +33,7 @@ internal sealed partial class ProjectExplorerForm : Form
     {
         ToolStripMenuItem tsmi = new ToolStripMenuItem();
         tsmi.Text = "Select Point Codes from Code Set Style...";
-        tsmi.Click += HandleEditLabelClick;
+        tsmi.Click += HandleSelectPointCodesClick;
         tsmi.Tag = oId;
         tsmi.Name = id.ToString();
         return tsmi;
@@ -42,7 +42,7 @@ internal sealed partial class ProjectExplorerForm : Form
     {
         ToolStripMenuItem tsmi = new ToolStripMenuItem();
         tsmi.Text = "Select Shape Codes from Code Set Style...";
-        tsmi.Click += HandleEditAttributeClick;
+        tsmi.Click += HandleSelectShapeCodesClick;
         tsmi.Tag = oId;
         tsmi.Name = id.ToString();
         return tsmi;
