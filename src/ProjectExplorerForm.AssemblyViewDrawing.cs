@@ -151,37 +151,37 @@ internal sealed partial class ProjectExplorerForm : Form
 
     private void OnShowAxesChanged(object sender, EventArgs e)
     {
-        preferenceOptions.ProfileViewShowGrid = footerButtonTwo.Checked;
+        preferenceOptions.ProfileViewShowGrid = btnPvShowGrid.Checked;
         DrawPlot(SmallBuffer, false);
     }
 
     private void OnShowGridChanged(object sender, EventArgs e)
     {
-        preferenceOptions.ProfileViewShowAxis = footerButtonOne.Checked;
+        preferenceOptions.ProfileViewShowAxis = btnPvShowAxis.Checked;
         DrawPlot(SmallBuffer, false);
     }
 
     private void OnShowGuidesChanged(object sender, EventArgs e)
     {
-        preferenceOptions.ProfileViewShowText = footerButtonThree.Checked;
+        preferenceOptions.ProfileViewShowText = btnPvShowText.Checked;
         DrawPlot(SmallBuffer, false);
     }
 
     private void OnShowLabelsChanged(object sender, EventArgs e)
     {
-        preferenceOptions.ProfileViewShowProfileOrdinates = footerButtonFour.Checked;
+        preferenceOptions.ProfileViewShowProfileOrdinates = btnPvShowProfileOrds.Checked;
         DrawPlot(SmallBuffer, false);
     }
 
     private void OnShowMarkersChanged(object sender, EventArgs e)
     {
-        preferenceOptions.ProfileViewShowAlignmentOrdinates = projectButtonTwo.Checked;
+        preferenceOptions.ProfileViewShowAlignmentOrdinates = btnPvShowAlignmentOrds.Checked;
         DrawPlot(SmallBuffer, false);
     }
 
     private void OnShowOutlineChanged(object sender, EventArgs e)
     {
-        preferenceOptions.ProfileViewShowTicks = footerButtonFive.Checked;
+        preferenceOptions.ProfileViewShowTicks = btnPvShowTicks.Checked;
         DrawPlot(SmallBuffer, false);
     }
 

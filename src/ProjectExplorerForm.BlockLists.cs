@@ -306,25 +306,25 @@ internal sealed partial class ProjectExplorerForm : Dw.Form
 			// one entry per row in the same order.
 			cbSvStationList.SelectedIndex = lvSampleLines.SelectedItems[0].Index;
 			cbSvStationList.Enabled = true;
-			editButton.Enabled = true;
-			printButton.Enabled = true;
-			moveDownButton.Enabled = true;
+			btnSvMoveToEndStation.Enabled = true;
+			btnSvMoveToNextStation.Enabled = true;
+			btnSvMoveToPreviousStation.Enabled = true;
 			// SelectSection runs before DrawProfile so the redraw uses the updated sampleCount.
 			sampleCount = this.SelectSection(sampleCount, (Ads.ObjectId)lvSampleLines.SelectedItems[0].Tag);
 			this.DrawProfile(MediumBuffer, sampleCount, sampleStep, false);
 			cbSvSectionList.Enabled = true;
-			moveUpButton.Enabled = true;
+			btnSvMoveToStartStation.Enabled = true;
 		}
 		else
 		{
 			cbSvStationList.SelectedIndex = -1;
 			cbSvStationList.Enabled = false;
-			editButton.Enabled = false;
-			printButton.Enabled = false;
-			moveUpButton.Enabled = false;
+			btnSvMoveToEndStation.Enabled = false;
+			btnSvMoveToNextStation.Enabled = false;
+			btnSvMoveToStartStation.Enabled = false;
 			cbSvSectionList.Enabled = false;
 			cbSvSectionList.SelectedIndex = -1;
-			moveDownButton.Enabled = false;
+			btnSvMoveToPreviousStation.Enabled = false;
 			// -1 is passed for the draw and sampleCount keeps its value, which then goes to
 			// RefreshSampleLines below.
 			this.DrawProfile(MediumBuffer, -1, sampleStep, false);

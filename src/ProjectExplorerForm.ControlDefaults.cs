@@ -31,8 +31,8 @@ internal sealed partial class ProjectExplorerForm : System.Windows.Forms.Form
         // separately in ResetViewState.
         bottomLabel.Text = "Filter By:";
         cbCorridorCodeFilter.ToolTipText = "Filter By Code";
-        bottomOkButton.ToolTipText = "Include Lines Left of Baseline";
-        bottomCancelButton.ToolTipText = "Include Lines Right of Baseline";
+        btnCorridorCodesLeft.ToolTipText = "Include Lines Left of Baseline";
+        btnCorridorCodesRight.ToolTipText = "Include Lines Right of Baseline";
         scaleLabel.Text = "Line Interval :";
         heightLabel.Text = "Curve Interval :";
         spacingLabel.Text = "Spiral Interval :";
@@ -48,18 +48,18 @@ internal sealed partial class ProjectExplorerForm : System.Windows.Forms.Form
         footerSubItemTwo.Text = "Zoom Mode: All";
         footerSubItemThree.Text = "Zoom Mode: Station Only";
         footerSubItemOne.Text = "Zoom Mode: Elevation Only";
-        footerButtonTwo.Text = "Grid";
-        footerButtonTwo.ToolTipText = "Show/Hide Grid";
-        footerButtonOne.Text = "Axis";
-        footerButtonOne.ToolTipText = "Show/Hide Axis";
-        footerButtonThree.Text = "Text";
-        footerButtonThree.ToolTipText = "Show/Hide Text";
-        projectButtonTwo.Text = "HTPS";
-        projectButtonTwo.ToolTipText = "Show/Hide Alignment Tangent Point Ordinates";
-        footerButtonFour.Text = "VTPS";
-        footerButtonFour.ToolTipText = "Show/Hide Layout Profile Ordinates";
-        footerButtonFive.Text = "Ticks";
-        footerButtonFive.ToolTipText = "Show/Hide Layout Profile Ticks";
+        btnPvShowGrid.Text = "Grid";
+        btnPvShowGrid.ToolTipText = "Show/Hide Grid";
+        btnPvShowAxis.Text = "Axis";
+        btnPvShowAxis.ToolTipText = "Show/Hide Axis";
+        btnPvShowText.Text = "Text";
+        btnPvShowText.ToolTipText = "Show/Hide Text";
+        btnPvShowAlignmentOrds.Text = "HTPS";
+        btnPvShowAlignmentOrds.ToolTipText = "Show/Hide Alignment Tangent Point Ordinates";
+        btnPvShowProfileOrds.Text = "VTPS";
+        btnPvShowProfileOrds.ToolTipText = "Show/Hide Layout Profile Ordinates";
+        btnPvShowTicks.Text = "Ticks";
+        btnPvShowTicks.ToolTipText = "Show/Hide Layout Profile Ticks";
         // The coordinate readout starts at zero until the cursor moves over the profile view.
         statusLabel.Text = "0.000,0.000";
         statusLabel.ToolTipText = "Profile Coordinates (Station, Elevation)";
@@ -75,36 +75,36 @@ internal sealed partial class ProjectExplorerForm : System.Windows.Forms.Form
         autoFitItem.Text = "Zoom Mode: All";
         gridItemTwo.Text = "Zoom Mode: Offset Only";
         gridItemThree.Text = "Zoom Mode: Elevation Only";
-        gridButtonOne.Text = "Grid";
-        gridButtonOne.ToolTipText = "Show/Hide Grid";
-        gridButton.Text = "Axis";
-        gridButton.ToolTipText = "Show/Hide Axis";
-        edgeButton.Text = "Text";
-        edgeButton.ToolTipText = "Show/Hide Text";
-        fillButton.Text = "Icon";
-        fillButton.ToolTipText = "Show/Hide VTPS";
-        gridButtonFive.Text = "Points";
-        gridButtonFive.ToolTipText = "Show/Hide Ticks";
+        btnAvShowGrid.Text = "Grid";
+        btnAvShowGrid.ToolTipText = "Show/Hide Grid";
+        btnAvShowAxis.Text = "Axis";
+        btnAvShowAxis.ToolTipText = "Show/Hide Axis";
+        btnAvShowText.Text = "Text";
+        btnAvShowText.ToolTipText = "Show/Hide Text";
+        btnAvShowOrds.Text = "Icon";
+        btnAvShowOrds.ToolTipText = "Show/Hide VTPS";
+        btnAvShowTicks.Text = "Points";
+        btnAvShowTicks.ToolTipText = "Show/Hide Ticks";
         coordinateLabel.Text = "0.000,0.000";
         coordinateLabel.ToolTipText = "Assembly Coordinates (Offset, Elevation)";
 
         // Page navigation
-        detailAddButton.ToolTipText = "Go to First Page";
-        detailEditButton.ToolTipText = "Go to Previous Page";
+        btnMoveToFirstPointsPage.ToolTipText = "Go to First Page";
+        btnMoveToPreviousPointsPage.ToolTipText = "Go to Previous Page";
         cbPointsPageList.ToolTipText = "Go to Page";
-        detailDeleteButton.ToolTipText = "Go to Next Page";
-        detailMoveUpButton.ToolTipText = "Go to Last Page";
-        detailSelectButton.Text = "Add/Edit Filter...";
-        applyButton.Text = "Remove Filter";
+        btnMoveToNextPointsPage.ToolTipText = "Go to Next Page";
+        btnMoveToLastPointsPage.ToolTipText = "Go to Last Page";
+        btnApplyPointFilter.Text = "Add/Edit Filter...";
+        btnRemovePointFilter.Text = "Remove Filter";
         // This second navigation strip has the same page tooltips as the first. Each strip serves
         // its own list.
-        refreshButton.ToolTipText = "Go to First Page";
-        copyButton.ToolTipText = "Go to Previous Page";
+        btnMoveToFirstSurfacePage.ToolTipText = "Go to First Page";
+        btnMoveToPreviousSurfacePage.ToolTipText = "Go to Previous Page";
         cbSurfacePageList.ToolTipText = "Go to Page";
-        filterButton.ToolTipText = "Go to Next Page";
-        groupButton.ToolTipText = "Go to Last Page";
-        clearButton.Text = "Add/Edit Filter...";
-        exportButton2.Text = "Remove Filter";
+        btnMoveToNextSurfacePage.ToolTipText = "Go to Next Page";
+        btnMoveToLastSurfacePage.ToolTipText = "Go to Last Page";
+        btnApplyTriangleFilter.Text = "Add/Edit Filter...";
+        btnRemoveTriangleFilter.Text = "Remove Filter";
 
         // Pipe network view
         bottomMenuItemOne.Text = "Copy";
@@ -118,31 +118,31 @@ internal sealed partial class ProjectExplorerForm : System.Windows.Forms.Form
         bottomItemOne.Text = "Zoom Mode: All";
         bottomItemTwo.Text = "Zoom Mode: Distance Only";
         bottomItemThree.Text = "Zoom Mode: Elevation Only";
-        bottomButtonOne.Text = "Grid";
-        bottomButtonOne.ToolTipText = "Show/Hide Grid";
-        bottomButtonTwo.Text = "Axis";
-        bottomButtonTwo.ToolTipText = "Show/Hide Axis";
-        bottomButtonThree.Text = "Text";
-        bottomButtonThree.ToolTipText = "Show/Hide Text";
-        bottomButtonFour.Text = "VTPS";
-        bottomButtonFour.ToolTipText = "Show/Hide VTPS";
-        bottomButtonFive.Text = "Ticks";
-        bottomButtonFive.ToolTipText = "Show/Hide Ticks";
+        btnNvShowGrid.Text = "Grid";
+        btnNvShowGrid.ToolTipText = "Show/Hide Grid";
+        btnNvShowAxis.Text = "Axis";
+        btnNvShowAxis.ToolTipText = "Show/Hide Axis";
+        btnNvShowText.Text = "Text";
+        btnNvShowText.ToolTipText = "Show/Hide Text";
+        btnNvShowOrds.Text = "VTPS";
+        btnNvShowOrds.ToolTipText = "Show/Hide VTPS";
+        btnNvShowTicks.Text = "Ticks";
+        btnNvShowTicks.ToolTipText = "Show/Hide Ticks";
         // The structure dropdowns take their start captions from resources. ResetViewState sets
         // them again, so both places must stay in step.
         FirstDropDown.Text = ResourceStrings.GetString("EUI_StartStructure");
         FirstDropDown.ToolTipText = "Start Structure for Pipe Network Viewer";
         SecondDropDown.Text = ResourceStrings.GetString("EUI_EndStructure");
         SecondDropDown.ToolTipText = "End Structure for Pipe Network Viewer";
-        dryRunButton.ToolTipText = "Lock Pipe Network View to Selected Pipe";
+        cbLockSelection.ToolTipText = "Lock Pipe Network View to Selected Pipe";
         // The distance stays at zero until both a start structure and an end structure are chosen.
         distanceLabel.Text = "Distance: 0.0";
         distanceLabel.ToolTipText = "Shortest distance between selected structures";
         bottomStatusThree.Text = "0.000,0.000";
         bottomStatusThree.ToolTipText = "Route Coordinates (Distance, Elevation)";
         footerLabel.Text = "Filter By: ";
-        bottomButtonSix.Text = "Profile View";
-        bottomButtonSix.ToolTipText = "Show/Hide Pipe Network Profile View";
+        cbShowNetworkView.Text = "Profile View";
+        cbShowNetworkView.ToolTipText = "Show/Hide Pipe Network Profile View";
 
         // Section view
         viewMenuItem.Text = "Copy";
@@ -151,56 +151,56 @@ internal sealed partial class ProjectExplorerForm : System.Windows.Forms.Form
         helpMenuItem.Text = "Preferences...";
         lowerDropDown.Text = "1:1";
         lowerDropDown.ToolTipText = "Scale Factor (Station : Elevation) ";
-        displayModeButton.ToolTipText = "Zoom Mode: All";
+        ddbtnSvZoomMode.ToolTipText = "Zoom Mode: All";
         lowerItemOne.Text = "Zoom Mode: All";
         lowerItemTwo.Text = "Zoom Mode: Offset Only";
         copyModeItem.Text = "Zoom Mode: Elevation Only";
-        lowerButtonOne.Text = "Grid";
-        lowerButtonOne.ToolTipText = "Show/Hide Grid";
-        lowerButtonTwo.Text = "Axis";
-        lowerButtonTwo.ToolTipText = "Show/Hide Axis";
-        lowerButtonThree.Text = "Ords";
-        lowerButtonThree.ToolTipText = "Show/Hide Ordinates";
-        lowerButtonFour.Text = "Ticks";
-        lowerButtonFour.ToolTipText = "Show/Hide Ticks";
-        lowerButtonFive.Text = "Text";
-        lowerButtonFive.ToolTipText = "Show/Hide Text";
+        btnSvShowGrid.Text = "Grid";
+        btnSvShowGrid.ToolTipText = "Show/Hide Grid";
+        btnSvShowAxis.Text = "Axis";
+        btnSvShowAxis.ToolTipText = "Show/Hide Axis";
+        btnSvShowOrds.Text = "Ords";
+        btnSvShowOrds.ToolTipText = "Show/Hide Ordinates";
+        btnSvShowTicks.Text = "Ticks";
+        btnSvShowTicks.ToolTipText = "Show/Hide Ticks";
+        btnSvShowText.Text = "Text";
+        btnSvShowText.ToolTipText = "Show/Hide Text";
         lowerStatusLabel.Text = "0.000,0.000";
         lowerStatusLabel.ToolTipText = "Section Coordinates (Offset / Elevation)";
-        gridButtonSix.Text = "Section View";
-        gridButtonSix.ToolTipText = "Show/Hide Section View";
+        cbShowSectionView.Text = "Section View";
+        cbShowSectionView.ToolTipText = "Show/Hide Section View";
 
         // Station navigation
-        moveUpButton.ToolTipText = "Go to Start Station";
-        moveDownButton.ToolTipText = "Go to Previous Station";
+        btnSvMoveToStartStation.ToolTipText = "Go to Start Station";
+        btnSvMoveToPreviousStation.ToolTipText = "Go to Previous Station";
         cbSvStationList.ToolTipText = "Go to Station";
-        printButton.ToolTipText = "Go to Next Station";
-        editButton.ToolTipText = "Go to End Station";
+        btnSvMoveToNextStation.ToolTipText = "Go to Next Station";
+        btnSvMoveToEndStation.ToolTipText = "Go to End Station";
         rootLabel.Text = "Primary Section:";
         cbSvSectionList.ToolTipText = "Primary Section";
 
         // Object Set
-        rootButtonOne.ToolTipText = "Create Object Set...";
-        reportButton.ToolTipText = "Delete Object Set";
-        deleteToolButton.Text = "Run All Actions";
-        deleteToolButton.ToolTipText = "Run All Object Set Actions";
-        projectButton.Text = "View History";
-        projectButton.ToolTipText = "View Output Generation History";
-        lowerToolButtonOne.ToolTipText = "Clear Content from Object Set";
-        lowerToolButtonTwo.ToolTipText = "Move Up";
-        lowerToolButtonThree.ToolTipText = "Move Down";
-        lowerToolButtonFour.ToolTipText = "Remove Selected Item from Object Set";
-        lowerToolButtonFive.Text = "Run Action";
-        addToolButton.Text = "Add Filter...";
-        alignmentButton.Text = "Compare to...";
+        btnAddObjectSet.ToolTipText = "Create Object Set...";
+        btnRemObjectSet.ToolTipText = "Delete Object Set";
+        btnRunActions.Text = "Run All Actions";
+        btnRunActions.ToolTipText = "Run All Object Set Actions";
+        btnReportHistory.Text = "View History";
+        btnReportHistory.ToolTipText = "View Output Generation History";
+        btnClearSelectionSet.ToolTipText = "Clear Content from Object Set";
+        btnReportMoveUp.ToolTipText = "Move Up";
+        btnReportMoveDown.ToolTipText = "Move Down";
+        btnReportRemoveItem.ToolTipText = "Remove Selected Item from Object Set";
+        btnRunThisAction.Text = "Run Action";
+        btnObjectSetFilter.Text = "Add Filter...";
+        btnObjectSetCompareTo.Text = "Compare to...";
 
         // Preferences, Layout Options, About Window
-        addFileButton.Text = "Help";
-        removeFileButton.Text = "Close";
-        moveFileButton.Text = "About...";
-        exportButton.Text = "Layout Options...";
-        closeButton.Text = "Preferences...";
-        browseButton.Text = "Reset Layout";
+        btnHelp.Text = "Help";
+        btnClose.Text = "Close";
+        btnAbout.Text = "About...";
+        btnOptions.Text = "Layout Options...";
+        btnPreferences.Text = "Preferences...";
+        btnResetLayout.Text = "Reset Layout";
 
         // Items are appended, not replaced. SetControlTexts must therefore run once per form
         // instance, or each call adds the four grouping choices again. The order of the strings is
@@ -364,10 +364,10 @@ internal sealed partial class ProjectExplorerForm : System.Windows.Forms.Form
         cbSurfacePageList.ToolTipText = "";
 
         // Station navigation
-        moveUpButton.Enabled = false;
-        moveDownButton.Enabled = false;
-        printButton.Enabled = false;
-        editButton.Enabled = false;
+        btnSvMoveToStartStation.Enabled = false;
+        btnSvMoveToPreviousStation.Enabled = false;
+        btnSvMoveToNextStation.Enabled = false;
+        btnSvMoveToEndStation.Enabled = false;
         // The selection is cleared before the items. Items are cleared before the combo is
         // disabled, so a later fill starts from an empty list with no selection.
         cbSvStationList.SelectedIndex = -1;
@@ -400,27 +400,27 @@ internal sealed partial class ProjectExplorerForm : System.Windows.Forms.Form
         hasChanges2 = true;
 
         // Filters and Object Set
-        detailSelectButton.Enabled = false;
-        applyButton.Enabled = false;
-        clearButton.Enabled = false;
-        exportButton2.Enabled = false;
-        deleteToolButton.Enabled = false;
-        projectButton.Enabled = false;
-        addToolButton.Enabled = false;
-        alignmentButton.Enabled = false;
-        lowerToolButtonTwo.Enabled = false;
-        lowerToolButtonThree.Enabled = false;
-        lowerToolButtonFour.Enabled = false;
-        lowerToolButtonFive.Enabled = false;
-        lowerToolButtonOne.Enabled = false;
-        rootButtonOne.Enabled = false;
-        reportButton.Enabled = false;
-        bottomOkButton.Enabled = false;
-        bottomCancelButton.Enabled = false;
+        btnApplyPointFilter.Enabled = false;
+        btnRemovePointFilter.Enabled = false;
+        btnApplyTriangleFilter.Enabled = false;
+        btnRemoveTriangleFilter.Enabled = false;
+        btnRunActions.Enabled = false;
+        btnReportHistory.Enabled = false;
+        btnObjectSetFilter.Enabled = false;
+        btnObjectSetCompareTo.Enabled = false;
+        btnReportMoveUp.Enabled = false;
+        btnReportMoveDown.Enabled = false;
+        btnReportRemoveItem.Enabled = false;
+        btnRunThisAction.Enabled = false;
+        btnClearSelectionSet.Enabled = false;
+        btnAddObjectSet.Enabled = false;
+        btnRemObjectSet.Enabled = false;
+        btnCorridorCodesLeft.Enabled = false;
+        btnCorridorCodesRight.Enabled = false;
 
         // Both left and right baseline lines start included, so the default filter hides nothing.
-        bottomOkButton.Checked = true;
-        bottomCancelButton.Checked = true;
+        btnCorridorCodesLeft.Checked = true;
+        btnCorridorCodesRight.Checked = true;
         // The filter-by-code list is emptied. It must be filled again from the loaded data before
         // it can be used.
         cbCorridorCodeFilter.SelectedIndex = -1;

@@ -231,8 +231,8 @@ internal sealed partial class ProjectExplorerForm : Form
         cbCorridorCodeFilter.Items.Clear();
 
         pageNames = new string[] { };
-        bottomOkButton.Checked = true;
-        bottomCancelButton.Checked = true;
+        btnCorridorCodesLeft.Checked = true;
+        btnCorridorCodesRight.Checked = true;
 
         ListViewHelpers.ConfigureListView(targetView, isDetailed,
             displayOptions.Names2, displayOptions.Indexes2,
@@ -362,8 +362,8 @@ internal sealed partial class ProjectExplorerForm : Form
         cbCorridorCodeFilter.Items.Clear();
 
         pageNames = new string[] { };
-        bottomOkButton.Enabled = false;
-        bottomCancelButton.Enabled = false;
+        btnCorridorCodesLeft.Enabled = false;
+        btnCorridorCodesRight.Enabled = false;
 
         lvCorridorLines.SelectedItems.Clear();
         lvCorridorLines.Items.Clear();
@@ -458,9 +458,9 @@ internal sealed partial class ProjectExplorerForm : Form
 
             pageNames = baselineRegionsItems;
 
-            bottomOkButton.Enabled = true;
+            btnCorridorCodesLeft.Enabled = true;
 
-            bottomCancelButton.Enabled = true;
+            btnCorridorCodesRight.Enabled = true;
 
             // Setting the index raises SelectedIndexChanged, so the "Show All" entry becomes the
             // active choice once the list is filled.

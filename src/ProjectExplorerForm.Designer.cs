@@ -96,31 +96,31 @@ internal sealed partial class ProjectExplorerForm : Form
 
 	private void SmoothingChanged(object c, EventArgs e)
 	{
-		preferenceOptions.AssemblyViewShowGrid = gridButtonOne.Checked;
+		preferenceOptions.AssemblyViewShowGrid = btnAvShowGrid.Checked;
 		fitScale = PaintPreview(TinyBuffer, activeItemIndex, false);
 	}
 
 	private void GridChanged(object c, EventArgs e)
 	{
-		preferenceOptions.AssemblyViewShowAxis = gridButton.Checked;
+		preferenceOptions.AssemblyViewShowAxis = btnAvShowAxis.Checked;
 		fitScale = PaintPreview(TinyBuffer, activeItemIndex, false);
 	}
 
 	private void EdgeChanged(object c, EventArgs e)
 	{
-		preferenceOptions.AssemblyViewShowText = edgeButton.Checked;
+		preferenceOptions.AssemblyViewShowText = btnAvShowText.Checked;
 		fitScale = PaintPreview(TinyBuffer, activeItemIndex, false);
 	}
 
 	private void FillChanged(object c, EventArgs e)
 	{
-		preferenceOptions.AssemblyViewShowOrdinates = fillButton.Checked;
+		preferenceOptions.AssemblyViewShowOrdinates = btnAvShowOrds.Checked;
 		fitScale = PaintPreview(TinyBuffer, activeItemIndex, false);
 	}
 
 	private void GuideChanged(object c, EventArgs e)
 	{
-		preferenceOptions.AssemblyViewShowTicks = gridButtonFive.Checked;
+		preferenceOptions.AssemblyViewShowTicks = btnAvShowTicks.Checked;
 		fitScale = PaintPreview(TinyBuffer, activeItemIndex, false);
 	}
 

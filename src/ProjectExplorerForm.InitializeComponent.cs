@@ -23,8 +23,8 @@ internal sealed partial class ProjectExplorerForm : Form
         bottomLabel = new ToolStripLabel();
         cbCorridorCodeFilter = new ToolStripComboBox();
         bottomSeparatorOne = new ToolStripSeparator();
-        bottomOkButton = new ToolStripButton();
-        bottomCancelButton = new ToolStripButton();
+        btnCorridorCodesLeft = new ToolStripButton();
+        btnCorridorCodesRight = new ToolStripButton();
         bottomSeparatorTwo = new ToolStripSeparator();
         lvCorridorPoints = new ListView();
         corridorMenu = new ContextMenuStrip(components);
@@ -54,12 +54,12 @@ internal sealed partial class ProjectExplorerForm : Form
         footerSubItemThree = new ToolStripMenuItem();
         footerSubItemOne = new ToolStripMenuItem();
         footerSeparatorFour = new ToolStripSeparator();
-        footerButtonTwo = new ToolStripButton();
-        footerButtonOne = new ToolStripButton();
-        footerButtonThree = new ToolStripButton();
-        projectButtonTwo = new ToolStripButton();
-        footerButtonFour = new ToolStripButton();
-        footerButtonFive = new ToolStripButton();
+        btnPvShowGrid = new ToolStripButton();
+        btnPvShowAxis = new ToolStripButton();
+        btnPvShowText = new ToolStripButton();
+        btnPvShowAlignmentOrds = new ToolStripButton();
+        btnPvShowProfileOrds = new ToolStripButton();
+        btnPvShowTicks = new ToolStripButton();
         footerSeparatorFive = new ToolStripSeparator();
         footerStatusTwo = new ToolStripStatusLabel();
         footerStatusOne = new ToolStripStatusLabel();
@@ -88,11 +88,11 @@ internal sealed partial class ProjectExplorerForm : Form
         gridItemTwo = new ToolStripMenuItem();
         gridItemThree = new ToolStripMenuItem();
         gridSepTwo = new ToolStripSeparator();
-        gridButtonOne = new ToolStripButton();
-        gridButton = new ToolStripButton();
-        edgeButton = new ToolStripButton();
-        fillButton = new ToolStripButton();
-        gridButtonFive = new ToolStripButton();
+        btnAvShowGrid = new ToolStripButton();
+        btnAvShowAxis = new ToolStripButton();
+        btnAvShowText = new ToolStripButton();
+        btnAvShowOrds = new ToolStripButton();
+        btnAvShowTicks = new ToolStripButton();
         gridSepThree = new ToolStripSeparator();
         gridStatusOne = new ToolStripStatusLabel();
         gridStatusTwo = new ToolStripStatusLabel();
@@ -106,28 +106,28 @@ internal sealed partial class ProjectExplorerForm : Form
         lvPointGroups = new ListView();
         lvCogoPoints = new ListView();
         detailToolStrip = new ToolStrip();
-        detailAddButton = new ToolStripButton();
-        detailEditButton = new ToolStripButton();
+        btnMoveToFirstPointsPage = new ToolStripButton();
+        btnMoveToPreviousPointsPage = new ToolStripButton();
         cbPointsPageList = new ToolStripComboBox();
-        detailDeleteButton = new ToolStripButton();
-        detailMoveUpButton = new ToolStripButton();
+        btnMoveToNextPointsPage = new ToolStripButton();
+        btnMoveToLastPointsPage = new ToolStripButton();
         detailSeparatorOne = new ToolStripSeparator();
-        detailSelectButton = new ToolStripButton();
-        applyButton = new ToolStripButton();
+        btnApplyPointFilter = new ToolStripButton();
+        btnRemovePointFilter = new ToolStripButton();
         detailSeparatorTwo = new ToolStripSeparator();
         layersTab = new TabPage();
         rightSplit = new SplitContainer();
         lvSurfaces = new ListView();
         lvTriangles = new ListView();
         trianglesToolStrip = new ToolStrip();
-        refreshButton = new ToolStripButton();
-        copyButton = new ToolStripButton();
+        btnMoveToFirstSurfacePage = new ToolStripButton();
+        btnMoveToPreviousSurfacePage = new ToolStripButton();
         cbSurfacePageList = new ToolStripComboBox();
-        filterButton = new ToolStripButton();
-        groupButton = new ToolStripButton();
+        btnMoveToNextSurfacePage = new ToolStripButton();
+        btnMoveToLastSurfacePage = new ToolStripButton();
         summarySeparatorOne = new ToolStripSeparator();
-        clearButton = new ToolStripButton();
-        exportButton2 = new ToolStripButton();
+        btnApplyTriangleFilter = new ToolStripButton();
+        btnRemoveTriangleFilter = new ToolStripButton();
         summarySeparatorTwo = new ToolStripSeparator();
         dimensionsTab = new TabPage();
         dimensionsSplit = new SplitContainer();
@@ -160,17 +160,17 @@ internal sealed partial class ProjectExplorerForm : Form
         bottomItemTwo = new ToolStripMenuItem();
         bottomItemThree = new ToolStripMenuItem();
         bottomSepThree = new ToolStripSeparator();
-        bottomButtonOne = new ToolStripButton();
-        bottomButtonTwo = new ToolStripButton();
-        bottomButtonThree = new ToolStripButton();
-        bottomButtonFour = new ToolStripButton();
-        bottomButtonFive = new ToolStripButton();
+        btnNvShowGrid = new ToolStripButton();
+        btnNvShowAxis = new ToolStripButton();
+        btnNvShowText = new ToolStripButton();
+        btnNvShowOrds = new ToolStripButton();
+        btnNvShowTicks = new ToolStripButton();
         bottomSepFour = new ToolStripSeparator();
         FirstDropDown = new ToolStripDropDownButton();
         bottomMenuSepThree = new ToolStripSeparator();
         SecondDropDown = new ToolStripDropDownButton();
         rootSepThree = new ToolStripSeparator();
-        dryRunButton = new ToolStripButton();
+        cbLockSelection = new ToolStripButton();
         bottomMenuSepFour = new ToolStripSeparator();
         distanceLabel = new ToolStripStatusLabel();
         gridSepFour = new ToolStripSeparator();
@@ -181,7 +181,7 @@ internal sealed partial class ProjectExplorerForm : Form
         footerLabel = new ToolStripLabel();
         cbFilterPipesAndStructures = new ToolStripComboBox();
         bottomSepFive = new ToolStripSeparator();
-        bottomButtonSix = new ToolStripButton();
+        cbShowNetworkView = new ToolStripButton();
         sampleLinesTab = new TabPage();
         reportSplit = new SplitContainer();
         reportDetailSplit = new SplitContainer();
@@ -199,25 +199,25 @@ internal sealed partial class ProjectExplorerForm : Form
         lowerStatusStrip = new StatusStrip();
         lowerDropDown = new ToolStripDropDownButton();
         lowerSeparatorOne = new ToolStripSeparator();
-        displayModeButton = new ToolStripDropDownButton();
+        ddbtnSvZoomMode = new ToolStripDropDownButton();
         lowerItemOne = new ToolStripMenuItem();
         lowerItemTwo = new ToolStripMenuItem();
         copyModeItem = new ToolStripMenuItem();
         lowerSeparatorTwo = new ToolStripSeparator();
-        lowerButtonOne = new ToolStripButton();
-        lowerButtonTwo = new ToolStripButton();
-        lowerButtonThree = new ToolStripButton();
-        lowerButtonFour = new ToolStripButton();
-        lowerButtonFive = new ToolStripButton();
+        btnSvShowGrid = new ToolStripButton();
+        btnSvShowAxis = new ToolStripButton();
+        btnSvShowOrds = new ToolStripButton();
+        btnSvShowTicks = new ToolStripButton();
+        btnSvShowText = new ToolStripButton();
         lowerStatusLabel = new ToolStripStatusLabel();
         lvSampleLinePoints = new ListView();
         mainToolStrip = new ToolStrip();
-        gridButtonSix = new ToolStripButton();
-        moveUpButton = new ToolStripButton();
-        moveDownButton = new ToolStripButton();
+        cbShowSectionView = new ToolStripButton();
+        btnSvMoveToStartStation = new ToolStripButton();
+        btnSvMoveToPreviousStation = new ToolStripButton();
         cbSvStationList = new ToolStripComboBox();
-        printButton = new ToolStripButton();
-        editButton = new ToolStripButton();
+        btnSvMoveToNextStation = new ToolStripButton();
+        btnSvMoveToEndStation = new ToolStripButton();
         gridSepNine = new ToolStripSeparator();
         rootLabel = new ToolStripLabel();
         cbSvSectionList = new ToolStripComboBox();
@@ -233,26 +233,26 @@ internal sealed partial class ProjectExplorerForm : Form
         mainSplitter = new SplitContainer();
         lvObjectSets = new ListView();
         mainToolStrip2 = new ToolStrip();
-        rootButtonOne = new ToolStripButton();
-        reportButton = new ToolStripButton();
+        btnAddObjectSet = new ToolStripButton();
+        btnRemObjectSet = new ToolStripButton();
         rootSepOne = new ToolStripSeparator();
-        deleteToolButton = new ToolStripButton();
+        btnRunActions = new ToolStripButton();
         rootSepTwo = new ToolStripSeparator();
-        projectButton = new ToolStripButton();
+        btnReportHistory = new ToolStripButton();
         projectSeparator = new ToolStripSeparator();
         lvObjectSetContent = new ListView();
         toolStrip = new ToolStrip();
-        lowerToolButtonOne = new ToolStripButton();
+        btnClearSelectionSet = new ToolStripButton();
         lowerToolSeparatorOne = new ToolStripSeparator();
-        lowerToolButtonTwo = new ToolStripButton();
-        lowerToolButtonThree = new ToolStripButton();
-        lowerToolButtonFour = new ToolStripButton();
+        btnReportMoveUp = new ToolStripButton();
+        btnReportMoveDown = new ToolStripButton();
+        btnReportRemoveItem = new ToolStripButton();
         gridSepSeven = new ToolStripSeparator();
-        lowerToolButtonFive = new ToolStripButton();
+        btnRunThisAction = new ToolStripButton();
         gridSepEight = new ToolStripSeparator();
-        addToolButton = new ToolStripButton();
+        btnObjectSetFilter = new ToolStripButton();
         lowerToolSeparatorTwo = new ToolStripSeparator();
-        alignmentButton = new ToolStripButton();
+        btnObjectSetCompareTo = new ToolStripButton();
         gridSepSix = new ToolStripSeparator();
         lvObjectSetDetail = new ListView();
         ActionMenu = new ContextMenuStrip(components);
@@ -267,10 +267,10 @@ internal sealed partial class ProjectExplorerForm : Form
         contextMenu2 = new ContextMenuStrip(components);
         contextMenu = new ContextMenuStrip(components);
         LargeIconImages = new ImageList(components);
-        addFileButton = new Button();
-        removeFileButton = new Button();
-        moveFileButton = new Button();
-        exportButton = new Button();
+        btnHelp = new Button();
+        btnClose = new Button();
+        btnAbout = new Button();
+        btnOptions = new Button();
         contextMenu3 = new ContextMenuStrip(components);
         StructureMenu = new ContextMenuStrip(components);
         listMenu = new ContextMenuStrip(components);
@@ -285,13 +285,13 @@ internal sealed partial class ProjectExplorerForm : Form
         autoSaveTimer = new Timer(components);
         rootMenu = new ContextMenuStrip(components);
         ItemToolTip = new ToolTip(components);
-        closeButton = new Button();
+        btnPreferences = new Button();
         groupMenu = new ContextMenuStrip(components);
         folderMenu = new ContextMenuStrip(components);
         drawingMenu = new ContextMenuStrip(components);
         ParcelPointMenu = new ContextMenuStrip(components);
         FeatureLinePointMenu = new ContextMenuStrip(components);
-        browseButton = new Button();
+        btnResetLayout = new Button();
         projectTimer = new Timer(components);
         ((ISupportInitialize)filesSplit).BeginInit();
         filesSplit.Panel1.SuspendLayout();
@@ -630,8 +630,8 @@ internal sealed partial class ProjectExplorerForm : Form
             bottomLabel,
             cbCorridorCodeFilter,
             bottomSeparatorOne,
-            bottomOkButton,
-            bottomCancelButton,
+            btnCorridorCodesLeft,
+            btnCorridorCodesRight,
             bottomSeparatorTwo});
         bottomToolStrip.Location = new Point(0, 0);
         bottomToolStrip.Name = "tsCorridorContent";
@@ -650,28 +650,28 @@ internal sealed partial class ProjectExplorerForm : Form
         // bottomSeparatorOne
         bottomSeparatorOne.Name = "toolStripSeparator9";
         bottomSeparatorOne.Size = new Size(6, 25);
-        // bottomOkButton
-        bottomOkButton.Checked = true;
-        bottomOkButton.CheckOnClick = true;
-        bottomOkButton.CheckState = CheckState.Checked;
-        bottomOkButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
-        bottomOkButton.Image = (Image)resources.GetObject("btnCorridorCodesLeft.Image");
-        bottomOkButton.ImageTransparentColor = Color.Magenta;
-        bottomOkButton.Name = "btnCorridorCodesLeft";
-        bottomOkButton.Size = new Size(23, 22);
-        bottomOkButton.ToolTipText = "INCLUDE LINES LEFT OF BASELINE";
-        bottomOkButton.CheckedChanged += new EventHandler(RestoreSelectedPage);
-        // bottomCancelButton
-        bottomCancelButton.Checked = true;
-        bottomCancelButton.CheckOnClick = true;
-        bottomCancelButton.CheckState = CheckState.Checked;
-        bottomCancelButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
-        bottomCancelButton.Image = (Image)resources.GetObject("btnCorridorCodesRight.Image");
-        bottomCancelButton.ImageTransparentColor = Color.Magenta;
-        bottomCancelButton.Name = "btnCorridorCodesRight";
-        bottomCancelButton.Size = new Size(23, 22);
-        bottomCancelButton.ToolTipText = "INCLUDE LINES RIGHT OF BASELINE";
-        bottomCancelButton.CheckedChanged += new EventHandler(ExportSelectedPage);
+        // btnCorridorCodesLeft
+        btnCorridorCodesLeft.Checked = true;
+        btnCorridorCodesLeft.CheckOnClick = true;
+        btnCorridorCodesLeft.CheckState = CheckState.Checked;
+        btnCorridorCodesLeft.DisplayStyle = ToolStripItemDisplayStyle.Image;
+        btnCorridorCodesLeft.Image = (Image)resources.GetObject("btnCorridorCodesLeft.Image");
+        btnCorridorCodesLeft.ImageTransparentColor = Color.Magenta;
+        btnCorridorCodesLeft.Name = "btnCorridorCodesLeft";
+        btnCorridorCodesLeft.Size = new Size(23, 22);
+        btnCorridorCodesLeft.ToolTipText = "INCLUDE LINES LEFT OF BASELINE";
+        btnCorridorCodesLeft.CheckedChanged += new EventHandler(RestoreSelectedPage);
+        // btnCorridorCodesRight
+        btnCorridorCodesRight.Checked = true;
+        btnCorridorCodesRight.CheckOnClick = true;
+        btnCorridorCodesRight.CheckState = CheckState.Checked;
+        btnCorridorCodesRight.DisplayStyle = ToolStripItemDisplayStyle.Image;
+        btnCorridorCodesRight.Image = (Image)resources.GetObject("btnCorridorCodesRight.Image");
+        btnCorridorCodesRight.ImageTransparentColor = Color.Magenta;
+        btnCorridorCodesRight.Name = "btnCorridorCodesRight";
+        btnCorridorCodesRight.Size = new Size(23, 22);
+        btnCorridorCodesRight.ToolTipText = "INCLUDE LINES RIGHT OF BASELINE";
+        btnCorridorCodesRight.CheckedChanged += new EventHandler(ExportSelectedPage);
         // bottomSeparatorTwo
         bottomSeparatorTwo.Name = "toolStripSeparator10";
         bottomSeparatorTwo.Size = new Size(6, 25);
@@ -896,12 +896,12 @@ internal sealed partial class ProjectExplorerForm : Form
             footerSeparatorOne,
             footerDropDownTwo,
             footerSeparatorFour,
-            footerButtonTwo,
-            footerButtonOne,
-            footerButtonThree,
-            projectButtonTwo,
-            footerButtonFour,
-            footerButtonFive,
+            btnPvShowGrid,
+            btnPvShowAxis,
+            btnPvShowText,
+            btnPvShowAlignmentOrds,
+            btnPvShowProfileOrds,
+            btnPvShowTicks,
             footerSeparatorFive,
             footerStatusTwo,
             footerStatusOne,
@@ -963,72 +963,72 @@ internal sealed partial class ProjectExplorerForm : Form
         footerSeparatorFour.Name = "toolStripSeparator12";
         footerSeparatorFour.Overflow = ToolStripItemOverflow.Never;
         footerSeparatorFour.Size = new Size(6, 25);
-        // footerButtonTwo
-        footerButtonTwo.Checked = true;
-        footerButtonTwo.CheckOnClick = true;
-        footerButtonTwo.CheckState = CheckState.Checked;
-        footerButtonTwo.DisplayStyle = ToolStripItemDisplayStyle.Text;
-        footerButtonTwo.ImageTransparentColor = Color.Magenta;
-        footerButtonTwo.Name = "btnPvShowGrid";
-        footerButtonTwo.Size = new Size(37, 23);
-        footerButtonTwo.Text = "GRID";
-        footerButtonTwo.ToolTipText = "SHOW/HIDE GRID";
-        footerButtonTwo.CheckedChanged += new EventHandler(OnShowAxesChanged);
-        // footerButtonOne
-        footerButtonOne.Checked = true;
-        footerButtonOne.CheckOnClick = true;
-        footerButtonOne.CheckState = CheckState.Checked;
-        footerButtonOne.DisplayStyle = ToolStripItemDisplayStyle.Text;
-        footerButtonOne.ImageTransparentColor = Color.Magenta;
-        footerButtonOne.Name = "btnPvShowAxis";
-        footerButtonOne.Size = new Size(33, 23);
-        footerButtonOne.Text = "AXIS";
-        footerButtonOne.ToolTipText = "SHOW/HIDE AXIS";
-        footerButtonOne.CheckedChanged += new EventHandler(OnShowGridChanged);
-        // footerButtonThree
-        footerButtonThree.Checked = true;
-        footerButtonThree.CheckOnClick = true;
-        footerButtonThree.CheckState = CheckState.Checked;
-        footerButtonThree.DisplayStyle = ToolStripItemDisplayStyle.Text;
-        footerButtonThree.ImageTransparentColor = Color.Magenta;
-        footerButtonThree.Name = "btnPvShowText";
-        footerButtonThree.Size = new Size(33, 23);
-        footerButtonThree.Text = "TEXT";
-        footerButtonThree.ToolTipText = "SHOW/HIDE TEXT";
-        footerButtonThree.CheckedChanged += new EventHandler(OnShowGuidesChanged);
-        // projectButtonTwo
-        projectButtonTwo.Checked = true;
-        projectButtonTwo.CheckOnClick = true;
-        projectButtonTwo.CheckState = CheckState.Checked;
-        projectButtonTwo.DisplayStyle = ToolStripItemDisplayStyle.Text;
-        projectButtonTwo.ImageTransparentColor = Color.Magenta;
-        projectButtonTwo.Name = "btnPvShowAlignmentOrds";
-        projectButtonTwo.Size = new Size(36, 23);
-        projectButtonTwo.Text = "HTPS";
-        projectButtonTwo.ToolTipText = "SHOW/HIDE ALIGNMENT TANGENT POINT ORDINATES";
-        projectButtonTwo.CheckedChanged += new EventHandler(OnShowMarkersChanged);
-        // footerButtonFour
-        footerButtonFour.Checked = true;
-        footerButtonFour.CheckOnClick = true;
-        footerButtonFour.CheckState = CheckState.Checked;
-        footerButtonFour.DisplayStyle = ToolStripItemDisplayStyle.Text;
-        footerButtonFour.ImageTransparentColor = Color.Magenta;
-        footerButtonFour.Name = "btnPvShowProfileOrds";
-        footerButtonFour.Size = new Size(35, 23);
-        footerButtonFour.Text = "VTPS";
-        footerButtonFour.ToolTipText = "SHOW/HIDE LAYOUT PROFILE ORDINATES";
-        footerButtonFour.CheckedChanged += new EventHandler(OnShowLabelsChanged);
-        // footerButtonFive
-        footerButtonFive.Checked = true;
-        footerButtonFive.CheckOnClick = true;
-        footerButtonFive.CheckState = CheckState.Checked;
-        footerButtonFive.DisplayStyle = ToolStripItemDisplayStyle.Text;
-        footerButtonFive.ImageTransparentColor = Color.Magenta;
-        footerButtonFive.Name = "btnPvShowTicks";
-        footerButtonFive.Size = new Size(38, 23);
-        footerButtonFive.Text = "TICKS";
-        footerButtonFive.ToolTipText = "SHOW/HIDE TICKS";
-        footerButtonFive.CheckedChanged += new EventHandler(OnShowOutlineChanged);
+        // btnPvShowGrid
+        btnPvShowGrid.Checked = true;
+        btnPvShowGrid.CheckOnClick = true;
+        btnPvShowGrid.CheckState = CheckState.Checked;
+        btnPvShowGrid.DisplayStyle = ToolStripItemDisplayStyle.Text;
+        btnPvShowGrid.ImageTransparentColor = Color.Magenta;
+        btnPvShowGrid.Name = "btnPvShowGrid";
+        btnPvShowGrid.Size = new Size(37, 23);
+        btnPvShowGrid.Text = "GRID";
+        btnPvShowGrid.ToolTipText = "SHOW/HIDE GRID";
+        btnPvShowGrid.CheckedChanged += new EventHandler(OnShowAxesChanged);
+        // btnPvShowAxis
+        btnPvShowAxis.Checked = true;
+        btnPvShowAxis.CheckOnClick = true;
+        btnPvShowAxis.CheckState = CheckState.Checked;
+        btnPvShowAxis.DisplayStyle = ToolStripItemDisplayStyle.Text;
+        btnPvShowAxis.ImageTransparentColor = Color.Magenta;
+        btnPvShowAxis.Name = "btnPvShowAxis";
+        btnPvShowAxis.Size = new Size(33, 23);
+        btnPvShowAxis.Text = "AXIS";
+        btnPvShowAxis.ToolTipText = "SHOW/HIDE AXIS";
+        btnPvShowAxis.CheckedChanged += new EventHandler(OnShowGridChanged);
+        // btnPvShowText
+        btnPvShowText.Checked = true;
+        btnPvShowText.CheckOnClick = true;
+        btnPvShowText.CheckState = CheckState.Checked;
+        btnPvShowText.DisplayStyle = ToolStripItemDisplayStyle.Text;
+        btnPvShowText.ImageTransparentColor = Color.Magenta;
+        btnPvShowText.Name = "btnPvShowText";
+        btnPvShowText.Size = new Size(33, 23);
+        btnPvShowText.Text = "TEXT";
+        btnPvShowText.ToolTipText = "SHOW/HIDE TEXT";
+        btnPvShowText.CheckedChanged += new EventHandler(OnShowGuidesChanged);
+        // btnPvShowAlignmentOrds
+        btnPvShowAlignmentOrds.Checked = true;
+        btnPvShowAlignmentOrds.CheckOnClick = true;
+        btnPvShowAlignmentOrds.CheckState = CheckState.Checked;
+        btnPvShowAlignmentOrds.DisplayStyle = ToolStripItemDisplayStyle.Text;
+        btnPvShowAlignmentOrds.ImageTransparentColor = Color.Magenta;
+        btnPvShowAlignmentOrds.Name = "btnPvShowAlignmentOrds";
+        btnPvShowAlignmentOrds.Size = new Size(36, 23);
+        btnPvShowAlignmentOrds.Text = "HTPS";
+        btnPvShowAlignmentOrds.ToolTipText = "SHOW/HIDE ALIGNMENT TANGENT POINT ORDINATES";
+        btnPvShowAlignmentOrds.CheckedChanged += new EventHandler(OnShowMarkersChanged);
+        // btnPvShowProfileOrds
+        btnPvShowProfileOrds.Checked = true;
+        btnPvShowProfileOrds.CheckOnClick = true;
+        btnPvShowProfileOrds.CheckState = CheckState.Checked;
+        btnPvShowProfileOrds.DisplayStyle = ToolStripItemDisplayStyle.Text;
+        btnPvShowProfileOrds.ImageTransparentColor = Color.Magenta;
+        btnPvShowProfileOrds.Name = "btnPvShowProfileOrds";
+        btnPvShowProfileOrds.Size = new Size(35, 23);
+        btnPvShowProfileOrds.Text = "VTPS";
+        btnPvShowProfileOrds.ToolTipText = "SHOW/HIDE LAYOUT PROFILE ORDINATES";
+        btnPvShowProfileOrds.CheckedChanged += new EventHandler(OnShowLabelsChanged);
+        // btnPvShowTicks
+        btnPvShowTicks.Checked = true;
+        btnPvShowTicks.CheckOnClick = true;
+        btnPvShowTicks.CheckState = CheckState.Checked;
+        btnPvShowTicks.DisplayStyle = ToolStripItemDisplayStyle.Text;
+        btnPvShowTicks.ImageTransparentColor = Color.Magenta;
+        btnPvShowTicks.Name = "btnPvShowTicks";
+        btnPvShowTicks.Size = new Size(38, 23);
+        btnPvShowTicks.Text = "TICKS";
+        btnPvShowTicks.ToolTipText = "SHOW/HIDE TICKS";
+        btnPvShowTicks.CheckedChanged += new EventHandler(OnShowOutlineChanged);
         // footerSeparatorFive
         footerSeparatorFive.Name = "toolStripSeparator15";
         footerSeparatorFive.Overflow = ToolStripItemOverflow.Never;
@@ -1229,11 +1229,11 @@ internal sealed partial class ProjectExplorerForm : Form
             gridSepOne,
             gridDropDownTwo,
             gridSepTwo,
-            gridButtonOne,
-            gridButton,
-            edgeButton,
-            fillButton,
-            gridButtonFive,
+            btnAvShowGrid,
+            btnAvShowAxis,
+            btnAvShowText,
+            btnAvShowOrds,
+            btnAvShowTicks,
             gridSepThree,
             gridStatusOne,
             gridStatusTwo,
@@ -1295,61 +1295,61 @@ internal sealed partial class ProjectExplorerForm : Form
         gridSepTwo.Name = "toolStripSeparator29";
         gridSepTwo.Overflow = ToolStripItemOverflow.Never;
         gridSepTwo.Size = new Size(6, 25);
-        // gridButtonOne
-        gridButtonOne.Checked = true;
-        gridButtonOne.CheckOnClick = true;
-        gridButtonOne.CheckState = CheckState.Checked;
-        gridButtonOne.DisplayStyle = ToolStripItemDisplayStyle.Text;
-        gridButtonOne.ImageTransparentColor = Color.Magenta;
-        gridButtonOne.Name = "btnAvShowGrid";
-        gridButtonOne.Size = new Size(37, 23);
-        gridButtonOne.Text = "GRID";
-        gridButtonOne.ToolTipText = "SHOW/HIDE GRID";
-        gridButtonOne.CheckedChanged += new EventHandler(SmoothingChanged);
-        // gridButton
-        gridButton.Checked = true;
-        gridButton.CheckOnClick = true;
-        gridButton.CheckState = CheckState.Checked;
-        gridButton.DisplayStyle = ToolStripItemDisplayStyle.Text;
-        gridButton.ImageTransparentColor = Color.Magenta;
-        gridButton.Name = "btnAvShowAxis";
-        gridButton.Size = new Size(33, 23);
-        gridButton.Text = "AXIS";
-        gridButton.ToolTipText = "SHOW/HIDE AXIS";
-        gridButton.CheckedChanged += new EventHandler(GridChanged);
-        // edgeButton
-        edgeButton.Checked = true;
-        edgeButton.CheckOnClick = true;
-        edgeButton.CheckState = CheckState.Checked;
-        edgeButton.DisplayStyle = ToolStripItemDisplayStyle.Text;
-        edgeButton.ImageTransparentColor = Color.Magenta;
-        edgeButton.Name = "btnAvShowText";
-        edgeButton.Size = new Size(33, 23);
-        edgeButton.Text = "TEXT";
-        edgeButton.ToolTipText = "SHOW/HIDE TEXT";
-        edgeButton.CheckedChanged += new EventHandler(EdgeChanged);
-        // fillButton
-        fillButton.Checked = true;
-        fillButton.CheckOnClick = true;
-        fillButton.CheckState = CheckState.Checked;
-        fillButton.DisplayStyle = ToolStripItemDisplayStyle.Text;
-        fillButton.ImageTransparentColor = Color.Magenta;
-        fillButton.Name = "btnAvShowOrds";
-        fillButton.Size = new Size(38, 23);
-        fillButton.Text = "ICON";
-        fillButton.ToolTipText = "SHOW/HIDE VTPS";
-        fillButton.CheckedChanged += new EventHandler(FillChanged);
-        // gridButtonFive
-        gridButtonFive.Checked = true;
-        gridButtonFive.CheckOnClick = true;
-        gridButtonFive.CheckState = CheckState.Checked;
-        gridButtonFive.DisplayStyle = ToolStripItemDisplayStyle.Text;
-        gridButtonFive.ImageTransparentColor = Color.Magenta;
-        gridButtonFive.Name = "btnAvShowTicks";
-        gridButtonFive.Size = new Size(48, 23);
-        gridButtonFive.Text = "POINTS";
-        gridButtonFive.ToolTipText = "SHOW/HIDE TICKS";
-        gridButtonFive.CheckedChanged += new EventHandler(GuideChanged);
+        // btnAvShowGrid
+        btnAvShowGrid.Checked = true;
+        btnAvShowGrid.CheckOnClick = true;
+        btnAvShowGrid.CheckState = CheckState.Checked;
+        btnAvShowGrid.DisplayStyle = ToolStripItemDisplayStyle.Text;
+        btnAvShowGrid.ImageTransparentColor = Color.Magenta;
+        btnAvShowGrid.Name = "btnAvShowGrid";
+        btnAvShowGrid.Size = new Size(37, 23);
+        btnAvShowGrid.Text = "GRID";
+        btnAvShowGrid.ToolTipText = "SHOW/HIDE GRID";
+        btnAvShowGrid.CheckedChanged += new EventHandler(SmoothingChanged);
+        // btnAvShowAxis
+        btnAvShowAxis.Checked = true;
+        btnAvShowAxis.CheckOnClick = true;
+        btnAvShowAxis.CheckState = CheckState.Checked;
+        btnAvShowAxis.DisplayStyle = ToolStripItemDisplayStyle.Text;
+        btnAvShowAxis.ImageTransparentColor = Color.Magenta;
+        btnAvShowAxis.Name = "btnAvShowAxis";
+        btnAvShowAxis.Size = new Size(33, 23);
+        btnAvShowAxis.Text = "AXIS";
+        btnAvShowAxis.ToolTipText = "SHOW/HIDE AXIS";
+        btnAvShowAxis.CheckedChanged += new EventHandler(GridChanged);
+        // btnAvShowText
+        btnAvShowText.Checked = true;
+        btnAvShowText.CheckOnClick = true;
+        btnAvShowText.CheckState = CheckState.Checked;
+        btnAvShowText.DisplayStyle = ToolStripItemDisplayStyle.Text;
+        btnAvShowText.ImageTransparentColor = Color.Magenta;
+        btnAvShowText.Name = "btnAvShowText";
+        btnAvShowText.Size = new Size(33, 23);
+        btnAvShowText.Text = "TEXT";
+        btnAvShowText.ToolTipText = "SHOW/HIDE TEXT";
+        btnAvShowText.CheckedChanged += new EventHandler(EdgeChanged);
+        // btnAvShowOrds
+        btnAvShowOrds.Checked = true;
+        btnAvShowOrds.CheckOnClick = true;
+        btnAvShowOrds.CheckState = CheckState.Checked;
+        btnAvShowOrds.DisplayStyle = ToolStripItemDisplayStyle.Text;
+        btnAvShowOrds.ImageTransparentColor = Color.Magenta;
+        btnAvShowOrds.Name = "btnAvShowOrds";
+        btnAvShowOrds.Size = new Size(38, 23);
+        btnAvShowOrds.Text = "ICON";
+        btnAvShowOrds.ToolTipText = "SHOW/HIDE VTPS";
+        btnAvShowOrds.CheckedChanged += new EventHandler(FillChanged);
+        // btnAvShowTicks
+        btnAvShowTicks.Checked = true;
+        btnAvShowTicks.CheckOnClick = true;
+        btnAvShowTicks.CheckState = CheckState.Checked;
+        btnAvShowTicks.DisplayStyle = ToolStripItemDisplayStyle.Text;
+        btnAvShowTicks.ImageTransparentColor = Color.Magenta;
+        btnAvShowTicks.Name = "btnAvShowTicks";
+        btnAvShowTicks.Size = new Size(48, 23);
+        btnAvShowTicks.Text = "POINTS";
+        btnAvShowTicks.ToolTipText = "SHOW/HIDE TICKS";
+        btnAvShowTicks.CheckedChanged += new EventHandler(GuideChanged);
         // gridSepThree
         gridSepThree.Name = "toolStripSeparator30";
         gridSepThree.Overflow = ToolStripItemOverflow.Never;
@@ -1512,75 +1512,75 @@ internal sealed partial class ProjectExplorerForm : Form
         detailToolStrip.Font = new Font("Segoe UI", 8.25f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
         detailToolStrip.GripStyle = ToolStripGripStyle.Hidden;
         detailToolStrip.Items.AddRange(new ToolStripItem[] {
-            detailAddButton,
-            detailEditButton,
+            btnMoveToFirstPointsPage,
+            btnMoveToPreviousPointsPage,
             cbPointsPageList,
-            detailDeleteButton,
-            detailMoveUpButton,
+            btnMoveToNextPointsPage,
+            btnMoveToLastPointsPage,
             detailSeparatorOne,
-            detailSelectButton,
-            applyButton,
+            btnApplyPointFilter,
+            btnRemovePointFilter,
             detailSeparatorTwo});
         detailToolStrip.Location = new Point(0, 0);
         detailToolStrip.Name = "tsPoints";
         detailToolStrip.Size = new Size(912, 25);
         detailToolStrip.TabIndex = 2;
         detailToolStrip.Text = "toolStrip4";
-        // detailAddButton
-        detailAddButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
-        detailAddButton.Image = (Image)resources.GetObject("btnMoveToFirstPointsPage.Image");
-        detailAddButton.ImageTransparentColor = Color.Magenta;
-        detailAddButton.Name = "btnMoveToFirstPointsPage";
-        detailAddButton.Size = new Size(23, 22);
-        detailAddButton.ToolTipText = "GO TO FIRST PAGE";
-        detailAddButton.Click += new EventHandler(SelectFirstPage);
-        // detailEditButton
-        detailEditButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
-        detailEditButton.Image = (Image)resources.GetObject("btnMoveToPreviousPointsPage.Image");
-        detailEditButton.ImageTransparentColor = Color.Magenta;
-        detailEditButton.Name = "btnMoveToPreviousPointsPage";
-        detailEditButton.Size = new Size(23, 22);
-        detailEditButton.ToolTipText = "GO TO PREVIOUS PAGE";
-        detailEditButton.Click += new EventHandler(SelectPreviousPage);
+        // btnMoveToFirstPointsPage
+        btnMoveToFirstPointsPage.DisplayStyle = ToolStripItemDisplayStyle.Image;
+        btnMoveToFirstPointsPage.Image = (Image)resources.GetObject("btnMoveToFirstPointsPage.Image");
+        btnMoveToFirstPointsPage.ImageTransparentColor = Color.Magenta;
+        btnMoveToFirstPointsPage.Name = "btnMoveToFirstPointsPage";
+        btnMoveToFirstPointsPage.Size = new Size(23, 22);
+        btnMoveToFirstPointsPage.ToolTipText = "GO TO FIRST PAGE";
+        btnMoveToFirstPointsPage.Click += new EventHandler(SelectFirstPage);
+        // btnMoveToPreviousPointsPage
+        btnMoveToPreviousPointsPage.DisplayStyle = ToolStripItemDisplayStyle.Image;
+        btnMoveToPreviousPointsPage.Image = (Image)resources.GetObject("btnMoveToPreviousPointsPage.Image");
+        btnMoveToPreviousPointsPage.ImageTransparentColor = Color.Magenta;
+        btnMoveToPreviousPointsPage.Name = "btnMoveToPreviousPointsPage";
+        btnMoveToPreviousPointsPage.Size = new Size(23, 22);
+        btnMoveToPreviousPointsPage.ToolTipText = "GO TO PREVIOUS PAGE";
+        btnMoveToPreviousPointsPage.Click += new EventHandler(SelectPreviousPage);
         // cbPointsPageList
         cbPointsPageList.AutoSize = false;
         cbPointsPageList.AutoToolTip = true;
         cbPointsPageList.Name = "cbPointsPageList";
         cbPointsPageList.Size = new Size(180, 23);
         cbPointsPageList.ToolTipText = "GO TO PAGE";
-        // detailDeleteButton
-        detailDeleteButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
-        detailDeleteButton.Image = (Image)resources.GetObject("btnMoveToNextPointsPage.Image");
-        detailDeleteButton.ImageTransparentColor = Color.Magenta;
-        detailDeleteButton.Name = "btnMoveToNextPointsPage";
-        detailDeleteButton.Size = new Size(23, 22);
-        detailDeleteButton.ToolTipText = "GO TO NEXT PAGE";
-        detailDeleteButton.Click += new EventHandler(SelectNextPage);
-        // detailMoveUpButton
-        detailMoveUpButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
-        detailMoveUpButton.Image = (Image)resources.GetObject("btnMoveToLastPointsPage.Image");
-        detailMoveUpButton.ImageTransparentColor = Color.Magenta;
-        detailMoveUpButton.Name = "btnMoveToLastPointsPage";
-        detailMoveUpButton.Size = new Size(23, 22);
-        detailMoveUpButton.ToolTipText = "GO TO LAST PAGE";
-        detailMoveUpButton.Click += new EventHandler(SelectLastPage);
+        // btnMoveToNextPointsPage
+        btnMoveToNextPointsPage.DisplayStyle = ToolStripItemDisplayStyle.Image;
+        btnMoveToNextPointsPage.Image = (Image)resources.GetObject("btnMoveToNextPointsPage.Image");
+        btnMoveToNextPointsPage.ImageTransparentColor = Color.Magenta;
+        btnMoveToNextPointsPage.Name = "btnMoveToNextPointsPage";
+        btnMoveToNextPointsPage.Size = new Size(23, 22);
+        btnMoveToNextPointsPage.ToolTipText = "GO TO NEXT PAGE";
+        btnMoveToNextPointsPage.Click += new EventHandler(SelectNextPage);
+        // btnMoveToLastPointsPage
+        btnMoveToLastPointsPage.DisplayStyle = ToolStripItemDisplayStyle.Image;
+        btnMoveToLastPointsPage.Image = (Image)resources.GetObject("btnMoveToLastPointsPage.Image");
+        btnMoveToLastPointsPage.ImageTransparentColor = Color.Magenta;
+        btnMoveToLastPointsPage.Name = "btnMoveToLastPointsPage";
+        btnMoveToLastPointsPage.Size = new Size(23, 22);
+        btnMoveToLastPointsPage.ToolTipText = "GO TO LAST PAGE";
+        btnMoveToLastPointsPage.Click += new EventHandler(SelectLastPage);
         // detailSeparatorOne
         detailSeparatorOne.Name = "toolStripSeparator7";
         detailSeparatorOne.Size = new Size(6, 25);
-        // detailSelectButton
-        detailSelectButton.Image = (Image)resources.GetObject("btnApplyPointFilter.Image");
-        detailSelectButton.ImageTransparentColor = Color.Magenta;
-        detailSelectButton.Name = "btnApplyPointFilter";
-        detailSelectButton.Size = new Size(120, 22);
-        detailSelectButton.Text = "ADD/EDIT FILTER...";
-        detailSelectButton.Click += new EventHandler(ShowEditDialog);
-        // applyButton
-        applyButton.Image = (Image)resources.GetObject("btnRemovePointFilter.Image");
-        applyButton.ImageTransparentColor = Color.Magenta;
-        applyButton.Name = "btnRemovePointFilter";
-        applyButton.Size = new Size(107, 22);
-        applyButton.Text = "REMOVE FILTER";
-        applyButton.Click += new EventHandler(ConfigureDisplayFlags);
+        // btnApplyPointFilter
+        btnApplyPointFilter.Image = (Image)resources.GetObject("btnApplyPointFilter.Image");
+        btnApplyPointFilter.ImageTransparentColor = Color.Magenta;
+        btnApplyPointFilter.Name = "btnApplyPointFilter";
+        btnApplyPointFilter.Size = new Size(120, 22);
+        btnApplyPointFilter.Text = "ADD/EDIT FILTER...";
+        btnApplyPointFilter.Click += new EventHandler(ShowEditDialog);
+        // btnRemovePointFilter
+        btnRemovePointFilter.Image = (Image)resources.GetObject("btnRemovePointFilter.Image");
+        btnRemovePointFilter.ImageTransparentColor = Color.Magenta;
+        btnRemovePointFilter.Name = "btnRemovePointFilter";
+        btnRemovePointFilter.Size = new Size(107, 22);
+        btnRemovePointFilter.Text = "REMOVE FILTER";
+        btnRemovePointFilter.Click += new EventHandler(ConfigureDisplayFlags);
         // detailSeparatorTwo
         detailSeparatorTwo.Name = "toolStripSeparator8";
         detailSeparatorTwo.Size = new Size(6, 25);
@@ -1652,75 +1652,75 @@ internal sealed partial class ProjectExplorerForm : Form
         trianglesToolStrip.Font = new Font("Segoe UI", 8.25f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
         trianglesToolStrip.GripStyle = ToolStripGripStyle.Hidden;
         trianglesToolStrip.Items.AddRange(new ToolStripItem[] {
-            refreshButton,
-            copyButton,
+            btnMoveToFirstSurfacePage,
+            btnMoveToPreviousSurfacePage,
             cbSurfacePageList,
-            filterButton,
-            groupButton,
+            btnMoveToNextSurfacePage,
+            btnMoveToLastSurfacePage,
             summarySeparatorOne,
-            clearButton,
-            exportButton2,
+            btnApplyTriangleFilter,
+            btnRemoveTriangleFilter,
             summarySeparatorTwo});
         trianglesToolStrip.Location = new Point(0, 0);
         trianglesToolStrip.Name = "tsTriangles";
         trianglesToolStrip.Size = new Size(912, 25);
         trianglesToolStrip.TabIndex = 1;
         trianglesToolStrip.Text = "toolStrip3";
-        // refreshButton
-        refreshButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
-        refreshButton.Image = (Image)resources.GetObject("btnMoveToFirstSurfacePage.Image");
-        refreshButton.ImageTransparentColor = Color.Magenta;
-        refreshButton.Name = "btnMoveToFirstSurfacePage";
-        refreshButton.Size = new Size(23, 22);
-        refreshButton.ToolTipText = "GO TO FIRST PAGE";
-        refreshButton.Click += new EventHandler(MoveToFirstPage);
-        // copyButton
-        copyButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
-        copyButton.Image = (Image)resources.GetObject("btnMoveToPreviousSurfacePage.Image");
-        copyButton.ImageTransparentColor = Color.Magenta;
-        copyButton.Name = "btnMoveToPreviousSurfacePage";
-        copyButton.Size = new Size(23, 22);
-        copyButton.ToolTipText = "GO TO PREVIOUS PAGE";
-        copyButton.Click += new EventHandler(MoveToPreviousPage);
+        // btnMoveToFirstSurfacePage
+        btnMoveToFirstSurfacePage.DisplayStyle = ToolStripItemDisplayStyle.Image;
+        btnMoveToFirstSurfacePage.Image = (Image)resources.GetObject("btnMoveToFirstSurfacePage.Image");
+        btnMoveToFirstSurfacePage.ImageTransparentColor = Color.Magenta;
+        btnMoveToFirstSurfacePage.Name = "btnMoveToFirstSurfacePage";
+        btnMoveToFirstSurfacePage.Size = new Size(23, 22);
+        btnMoveToFirstSurfacePage.ToolTipText = "GO TO FIRST PAGE";
+        btnMoveToFirstSurfacePage.Click += new EventHandler(MoveToFirstPage);
+        // btnMoveToPreviousSurfacePage
+        btnMoveToPreviousSurfacePage.DisplayStyle = ToolStripItemDisplayStyle.Image;
+        btnMoveToPreviousSurfacePage.Image = (Image)resources.GetObject("btnMoveToPreviousSurfacePage.Image");
+        btnMoveToPreviousSurfacePage.ImageTransparentColor = Color.Magenta;
+        btnMoveToPreviousSurfacePage.Name = "btnMoveToPreviousSurfacePage";
+        btnMoveToPreviousSurfacePage.Size = new Size(23, 22);
+        btnMoveToPreviousSurfacePage.ToolTipText = "GO TO PREVIOUS PAGE";
+        btnMoveToPreviousSurfacePage.Click += new EventHandler(MoveToPreviousPage);
         // cbSurfacePageList
         cbSurfacePageList.Name = "cbSurfacePageList";
         cbSurfacePageList.Size = new Size(180, 25);
         cbSurfacePageList.ToolTipText = "GO TO PAGE";
-        // filterButton
-        filterButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
-        filterButton.Image = (Image)resources.GetObject("btnMoveToNextSurfacePage.Image");
-        filterButton.ImageTransparentColor = Color.Magenta;
-        filterButton.Name = "btnMoveToNextSurfacePage";
-        filterButton.Size = new Size(23, 22);
-        filterButton.ToolTipText = "GO TO NEXT PAGE";
-        filterButton.Click += new EventHandler(MoveToNextPage);
-        // groupButton
-        groupButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
-        groupButton.Image = (Image)resources.GetObject("btnMoveToLastSurfacePage.Image");
-        groupButton.ImageTransparentColor = Color.Magenta;
-        groupButton.Name = "btnMoveToLastSurfacePage";
-        groupButton.Size = new Size(23, 22);
-        groupButton.ToolTipText = "GO TO LAST PAGE";
-        groupButton.Click += new EventHandler(MoveToLastPage);
+        // btnMoveToNextSurfacePage
+        btnMoveToNextSurfacePage.DisplayStyle = ToolStripItemDisplayStyle.Image;
+        btnMoveToNextSurfacePage.Image = (Image)resources.GetObject("btnMoveToNextSurfacePage.Image");
+        btnMoveToNextSurfacePage.ImageTransparentColor = Color.Magenta;
+        btnMoveToNextSurfacePage.Name = "btnMoveToNextSurfacePage";
+        btnMoveToNextSurfacePage.Size = new Size(23, 22);
+        btnMoveToNextSurfacePage.ToolTipText = "GO TO NEXT PAGE";
+        btnMoveToNextSurfacePage.Click += new EventHandler(MoveToNextPage);
+        // btnMoveToLastSurfacePage
+        btnMoveToLastSurfacePage.DisplayStyle = ToolStripItemDisplayStyle.Image;
+        btnMoveToLastSurfacePage.Image = (Image)resources.GetObject("btnMoveToLastSurfacePage.Image");
+        btnMoveToLastSurfacePage.ImageTransparentColor = Color.Magenta;
+        btnMoveToLastSurfacePage.Name = "btnMoveToLastSurfacePage";
+        btnMoveToLastSurfacePage.Size = new Size(23, 22);
+        btnMoveToLastSurfacePage.ToolTipText = "GO TO LAST PAGE";
+        btnMoveToLastSurfacePage.Click += new EventHandler(MoveToLastPage);
         // summarySeparatorOne
         summarySeparatorOne.Name = "toolStripSeparator5";
         summarySeparatorOne.Size = new Size(6, 25);
-        // clearButton
-        clearButton.BackColor = Color.Transparent;
-        clearButton.Image = (Image)resources.GetObject("btnApplyTriangleFilter.Image");
-        clearButton.ImageTransparentColor = Color.Magenta;
-        clearButton.Name = "btnApplyTriangleFilter";
-        clearButton.Size = new Size(120, 22);
-        clearButton.Text = "ADD/EDIT FILTER...";
-        clearButton.Click += new EventHandler(ApplyFilterToSurface);
-        // exportButton2
-        exportButton2.BackColor = Color.Transparent;
-        exportButton2.Image = (Image)resources.GetObject("btnRemoveTriangleFilter.Image");
-        exportButton2.ImageTransparentColor = Color.Magenta;
-        exportButton2.Name = "btnRemoveTriangleFilter";
-        exportButton2.Size = new Size(107, 22);
-        exportButton2.Text = "REMOVE FILTER";
-        exportButton2.Click += new EventHandler(UpdateSurfaceOptions);
+        // btnApplyTriangleFilter
+        btnApplyTriangleFilter.BackColor = Color.Transparent;
+        btnApplyTriangleFilter.Image = (Image)resources.GetObject("btnApplyTriangleFilter.Image");
+        btnApplyTriangleFilter.ImageTransparentColor = Color.Magenta;
+        btnApplyTriangleFilter.Name = "btnApplyTriangleFilter";
+        btnApplyTriangleFilter.Size = new Size(120, 22);
+        btnApplyTriangleFilter.Text = "ADD/EDIT FILTER...";
+        btnApplyTriangleFilter.Click += new EventHandler(ApplyFilterToSurface);
+        // btnRemoveTriangleFilter
+        btnRemoveTriangleFilter.BackColor = Color.Transparent;
+        btnRemoveTriangleFilter.Image = (Image)resources.GetObject("btnRemoveTriangleFilter.Image");
+        btnRemoveTriangleFilter.ImageTransparentColor = Color.Magenta;
+        btnRemoveTriangleFilter.Name = "btnRemoveTriangleFilter";
+        btnRemoveTriangleFilter.Size = new Size(107, 22);
+        btnRemoveTriangleFilter.Text = "REMOVE FILTER";
+        btnRemoveTriangleFilter.Click += new EventHandler(UpdateSurfaceOptions);
         // summarySeparatorTwo
         summarySeparatorTwo.Name = "toolStripSeparator6";
         summarySeparatorTwo.Size = new Size(6, 25);
@@ -1999,17 +1999,17 @@ internal sealed partial class ProjectExplorerForm : Form
             bottomDropSeparator,
             bottomDropDownTwo,
             bottomSepThree,
-            bottomButtonOne,
-            bottomButtonTwo,
-            bottomButtonThree,
-            bottomButtonFour,
-            bottomButtonFive,
+            btnNvShowGrid,
+            btnNvShowAxis,
+            btnNvShowText,
+            btnNvShowOrds,
+            btnNvShowTicks,
             bottomSepFour,
             FirstDropDown,
             bottomMenuSepThree,
             SecondDropDown,
             rootSepThree,
-            dryRunButton,
+            cbLockSelection,
             bottomMenuSepFour,
             distanceLabel,
             gridSepFour,
@@ -2073,61 +2073,61 @@ internal sealed partial class ProjectExplorerForm : Form
         bottomSepThree.Name = "toolStripSeparator21";
         bottomSepThree.Overflow = ToolStripItemOverflow.Never;
         bottomSepThree.Size = new Size(6, 25);
-        // bottomButtonOne
-        bottomButtonOne.Checked = true;
-        bottomButtonOne.CheckOnClick = true;
-        bottomButtonOne.CheckState = CheckState.Checked;
-        bottomButtonOne.DisplayStyle = ToolStripItemDisplayStyle.Text;
-        bottomButtonOne.ImageTransparentColor = Color.Magenta;
-        bottomButtonOne.Name = "btnNvShowGrid";
-        bottomButtonOne.Size = new Size(33, 23);
-        bottomButtonOne.Text = "Grid";
-        bottomButtonOne.ToolTipText = "SHOW/HIDE GRID";
-        bottomButtonOne.CheckedChanged += new EventHandler(OnGridToggled);
-        // bottomButtonTwo
-        bottomButtonTwo.Checked = true;
-        bottomButtonTwo.CheckOnClick = true;
-        bottomButtonTwo.CheckState = CheckState.Checked;
-        bottomButtonTwo.DisplayStyle = ToolStripItemDisplayStyle.Text;
-        bottomButtonTwo.ImageTransparentColor = Color.Magenta;
-        bottomButtonTwo.Name = "btnNvShowAxis";
-        bottomButtonTwo.Size = new Size(31, 23);
-        bottomButtonTwo.Text = "Axis";
-        bottomButtonTwo.ToolTipText = "SHOW/HIDE AXIS";
-        bottomButtonTwo.CheckedChanged += new EventHandler(OnGuidesToggled);
-        // bottomButtonThree
-        bottomButtonThree.Checked = true;
-        bottomButtonThree.CheckOnClick = true;
-        bottomButtonThree.CheckState = CheckState.Checked;
-        bottomButtonThree.DisplayStyle = ToolStripItemDisplayStyle.Text;
-        bottomButtonThree.ImageTransparentColor = Color.Magenta;
-        bottomButtonThree.Name = "btnNvShowText";
-        bottomButtonThree.Size = new Size(33, 23);
-        bottomButtonThree.Text = "TEXT";
-        bottomButtonThree.ToolTipText = "SHOW/HIDE TEXT";
-        bottomButtonThree.CheckedChanged += new EventHandler(OnLabelsToggled);
-        // bottomButtonFour
-        bottomButtonFour.Checked = true;
-        bottomButtonFour.CheckOnClick = true;
-        bottomButtonFour.CheckState = CheckState.Checked;
-        bottomButtonFour.DisplayStyle = ToolStripItemDisplayStyle.Text;
-        bottomButtonFour.ImageTransparentColor = Color.Magenta;
-        bottomButtonFour.Name = "btnNvShowOrds";
-        bottomButtonFour.Size = new Size(35, 23);
-        bottomButtonFour.Text = "VTPS";
-        bottomButtonFour.ToolTipText = "SHOW/HIDE VTPS";
-        bottomButtonFour.CheckedChanged += new EventHandler(OnPolylinesToggled);
-        // bottomButtonFive
-        bottomButtonFive.Checked = true;
-        bottomButtonFive.CheckOnClick = true;
-        bottomButtonFive.CheckState = CheckState.Checked;
-        bottomButtonFive.DisplayStyle = ToolStripItemDisplayStyle.Text;
-        bottomButtonFive.ImageTransparentColor = Color.Magenta;
-        bottomButtonFive.Name = "btnNvShowTicks";
-        bottomButtonFive.Size = new Size(38, 23);
-        bottomButtonFive.Text = "TICKS";
-        bottomButtonFive.ToolTipText = "SHOW/HIDE TICKS";
-        bottomButtonFive.CheckedChanged += new EventHandler(OnExtrasToggled);
+        // btnNvShowGrid
+        btnNvShowGrid.Checked = true;
+        btnNvShowGrid.CheckOnClick = true;
+        btnNvShowGrid.CheckState = CheckState.Checked;
+        btnNvShowGrid.DisplayStyle = ToolStripItemDisplayStyle.Text;
+        btnNvShowGrid.ImageTransparentColor = Color.Magenta;
+        btnNvShowGrid.Name = "btnNvShowGrid";
+        btnNvShowGrid.Size = new Size(33, 23);
+        btnNvShowGrid.Text = "Grid";
+        btnNvShowGrid.ToolTipText = "SHOW/HIDE GRID";
+        btnNvShowGrid.CheckedChanged += new EventHandler(OnGridToggled);
+        // btnNvShowAxis
+        btnNvShowAxis.Checked = true;
+        btnNvShowAxis.CheckOnClick = true;
+        btnNvShowAxis.CheckState = CheckState.Checked;
+        btnNvShowAxis.DisplayStyle = ToolStripItemDisplayStyle.Text;
+        btnNvShowAxis.ImageTransparentColor = Color.Magenta;
+        btnNvShowAxis.Name = "btnNvShowAxis";
+        btnNvShowAxis.Size = new Size(31, 23);
+        btnNvShowAxis.Text = "Axis";
+        btnNvShowAxis.ToolTipText = "SHOW/HIDE AXIS";
+        btnNvShowAxis.CheckedChanged += new EventHandler(OnGuidesToggled);
+        // btnNvShowText
+        btnNvShowText.Checked = true;
+        btnNvShowText.CheckOnClick = true;
+        btnNvShowText.CheckState = CheckState.Checked;
+        btnNvShowText.DisplayStyle = ToolStripItemDisplayStyle.Text;
+        btnNvShowText.ImageTransparentColor = Color.Magenta;
+        btnNvShowText.Name = "btnNvShowText";
+        btnNvShowText.Size = new Size(33, 23);
+        btnNvShowText.Text = "TEXT";
+        btnNvShowText.ToolTipText = "SHOW/HIDE TEXT";
+        btnNvShowText.CheckedChanged += new EventHandler(OnLabelsToggled);
+        // btnNvShowOrds
+        btnNvShowOrds.Checked = true;
+        btnNvShowOrds.CheckOnClick = true;
+        btnNvShowOrds.CheckState = CheckState.Checked;
+        btnNvShowOrds.DisplayStyle = ToolStripItemDisplayStyle.Text;
+        btnNvShowOrds.ImageTransparentColor = Color.Magenta;
+        btnNvShowOrds.Name = "btnNvShowOrds";
+        btnNvShowOrds.Size = new Size(35, 23);
+        btnNvShowOrds.Text = "VTPS";
+        btnNvShowOrds.ToolTipText = "SHOW/HIDE VTPS";
+        btnNvShowOrds.CheckedChanged += new EventHandler(OnPolylinesToggled);
+        // btnNvShowTicks
+        btnNvShowTicks.Checked = true;
+        btnNvShowTicks.CheckOnClick = true;
+        btnNvShowTicks.CheckState = CheckState.Checked;
+        btnNvShowTicks.DisplayStyle = ToolStripItemDisplayStyle.Text;
+        btnNvShowTicks.ImageTransparentColor = Color.Magenta;
+        btnNvShowTicks.Name = "btnNvShowTicks";
+        btnNvShowTicks.Size = new Size(38, 23);
+        btnNvShowTicks.Text = "TICKS";
+        btnNvShowTicks.ToolTipText = "SHOW/HIDE TICKS";
+        btnNvShowTicks.CheckedChanged += new EventHandler(OnExtrasToggled);
         // bottomSepFour
         bottomSepFour.Name = "toolStripSeparator22";
         bottomSepFour.Overflow = ToolStripItemOverflow.Never;
@@ -2163,16 +2163,16 @@ internal sealed partial class ProjectExplorerForm : Form
         rootSepThree.Name = "toolStripSeparator35";
         rootSepThree.Overflow = ToolStripItemOverflow.Never;
         rootSepThree.Size = new Size(6, 25);
-        // dryRunButton
-        dryRunButton.Checked = true;
-        dryRunButton.CheckOnClick = true;
-        dryRunButton.CheckState = CheckState.Checked;
-        dryRunButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
-        dryRunButton.Image = (Image)resources.GetObject("cbLockSelection.Image");
-        dryRunButton.ImageTransparentColor = Color.Magenta;
-        dryRunButton.Name = "cbLockSelection";
-        dryRunButton.Size = new Size(23, 23);
-        dryRunButton.ToolTipText = "Lock Pipe Network View to Selected Pipe";
+        // cbLockSelection
+        cbLockSelection.Checked = true;
+        cbLockSelection.CheckOnClick = true;
+        cbLockSelection.CheckState = CheckState.Checked;
+        cbLockSelection.DisplayStyle = ToolStripItemDisplayStyle.Image;
+        cbLockSelection.Image = (Image)resources.GetObject("cbLockSelection.Image");
+        cbLockSelection.ImageTransparentColor = Color.Magenta;
+        cbLockSelection.Name = "cbLockSelection";
+        cbLockSelection.Size = new Size(23, 23);
+        cbLockSelection.ToolTipText = "Lock Pipe Network View to Selected Pipe";
         // bottomMenuSepFour
         bottomMenuSepFour.Name = "toolStripSeparator26";
         bottomMenuSepFour.Overflow = ToolStripItemOverflow.Never;
@@ -2218,7 +2218,7 @@ internal sealed partial class ProjectExplorerForm : Form
             footerLabel,
             cbFilterPipesAndStructures,
             bottomSepFive,
-            bottomButtonSix});
+            cbShowNetworkView});
         footerToolStrip.Location = new Point(0, 0);
         footerToolStrip.Name = "tsPipeNetworks";
         footerToolStrip.Size = new Size(912, 25);
@@ -2235,16 +2235,16 @@ internal sealed partial class ProjectExplorerForm : Form
         // bottomSepFive
         bottomSepFive.Name = "toolStripSeparator23";
         bottomSepFive.Size = new Size(6, 25);
-        // bottomButtonSix
-        bottomButtonSix.Alignment = ToolStripItemAlignment.Right;
-        bottomButtonSix.CheckOnClick = true;
-        bottomButtonSix.DisplayStyle = ToolStripItemDisplayStyle.Image;
-        bottomButtonSix.Image = (Image)resources.GetObject("cbShowNetworkView.Image");
-        bottomButtonSix.ImageTransparentColor = Color.Magenta;
-        bottomButtonSix.Name = "cbShowNetworkView";
-        bottomButtonSix.Size = new Size(23, 22);
-        bottomButtonSix.Text = "PROFILE VIEW";
-        bottomButtonSix.ToolTipText = "SHOW/HIDE PIPE NETWORK PROFILE VIEW";
+        // cbShowNetworkView
+        cbShowNetworkView.Alignment = ToolStripItemAlignment.Right;
+        cbShowNetworkView.CheckOnClick = true;
+        cbShowNetworkView.DisplayStyle = ToolStripItemDisplayStyle.Image;
+        cbShowNetworkView.Image = (Image)resources.GetObject("cbShowNetworkView.Image");
+        cbShowNetworkView.ImageTransparentColor = Color.Magenta;
+        cbShowNetworkView.Name = "cbShowNetworkView";
+        cbShowNetworkView.Size = new Size(23, 22);
+        cbShowNetworkView.Text = "PROFILE VIEW";
+        cbShowNetworkView.ToolTipText = "SHOW/HIDE PIPE NETWORK PROFILE VIEW";
         // sampleLinesTab
         sampleLinesTab.Controls.Add(reportSplit);
         sampleLinesTab.ImageIndex = 43;
@@ -2392,13 +2392,13 @@ internal sealed partial class ProjectExplorerForm : Form
         lowerStatusStrip.Items.AddRange(new ToolStripItem[] {
             lowerDropDown,
             lowerSeparatorOne,
-            displayModeButton,
+            ddbtnSvZoomMode,
             lowerSeparatorTwo,
-            lowerButtonOne,
-            lowerButtonTwo,
-            lowerButtonThree,
-            lowerButtonFour,
-            lowerButtonFive,
+            btnSvShowGrid,
+            btnSvShowAxis,
+            btnSvShowOrds,
+            btnSvShowTicks,
+            btnSvShowText,
             lowerStatusLabel});
         lowerStatusStrip.Location = new Point(0, 267);
         lowerStatusStrip.Name = "ssSectionView";
@@ -2422,18 +2422,18 @@ internal sealed partial class ProjectExplorerForm : Form
         lowerSeparatorOne.Name = "toolStripSeparator1";
         lowerSeparatorOne.Overflow = ToolStripItemOverflow.Never;
         lowerSeparatorOne.Size = new Size(6, 25);
-        // displayModeButton
-        displayModeButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
-        displayModeButton.DropDownItems.AddRange(new ToolStripItem[] {
+        // ddbtnSvZoomMode
+        ddbtnSvZoomMode.DisplayStyle = ToolStripItemDisplayStyle.Image;
+        ddbtnSvZoomMode.DropDownItems.AddRange(new ToolStripItem[] {
             lowerItemOne,
             lowerItemTwo,
             copyModeItem});
-        displayModeButton.Image = (Image)resources.GetObject("ddbtnSvZoomMode.Image");
-        displayModeButton.ImageTransparentColor = Color.Magenta;
-        displayModeButton.Name = "ddbtnSvZoomMode";
-        displayModeButton.Size = new Size(29, 23);
-        displayModeButton.Text = "toolStripDropDownButton1";
-        displayModeButton.ToolTipText = "ZOOM MODE: ALL";
+        ddbtnSvZoomMode.Image = (Image)resources.GetObject("ddbtnSvZoomMode.Image");
+        ddbtnSvZoomMode.ImageTransparentColor = Color.Magenta;
+        ddbtnSvZoomMode.Name = "ddbtnSvZoomMode";
+        ddbtnSvZoomMode.Size = new Size(29, 23);
+        ddbtnSvZoomMode.Text = "toolStripDropDownButton1";
+        ddbtnSvZoomMode.ToolTipText = "ZOOM MODE: ALL";
         // lowerItemOne
         lowerItemOne.Image = (Image)resources.GetObject("ddItmSvZoomModeAll.Image");
         lowerItemOne.Name = "ddItmSvZoomModeAll";
@@ -2456,62 +2456,62 @@ internal sealed partial class ProjectExplorerForm : Form
         lowerSeparatorTwo.Name = "toolStripSeparator2";
         lowerSeparatorTwo.Overflow = ToolStripItemOverflow.Never;
         lowerSeparatorTwo.Size = new Size(6, 25);
-        // lowerButtonOne
-        lowerButtonOne.Checked = true;
-        lowerButtonOne.CheckOnClick = true;
-        lowerButtonOne.CheckState = CheckState.Checked;
-        lowerButtonOne.DisplayStyle = ToolStripItemDisplayStyle.Text;
-        lowerButtonOne.ImageTransparentColor = Color.Magenta;
-        lowerButtonOne.Name = "btnSvShowGrid";
-        lowerButtonOne.Size = new Size(37, 23);
-        lowerButtonOne.Text = "GRID";
-        lowerButtonOne.ToolTipText = "SHOW/HIDE GRID";
-        lowerButtonOne.CheckedChanged += new EventHandler(OnShowMajorToggled);
-        // lowerButtonTwo
-        lowerButtonTwo.Checked = true;
-        lowerButtonTwo.CheckOnClick = true;
-        lowerButtonTwo.CheckState = CheckState.Checked;
-        lowerButtonTwo.DisplayStyle = ToolStripItemDisplayStyle.Text;
-        lowerButtonTwo.ImageTransparentColor = Color.Magenta;
-        lowerButtonTwo.Name = "btnSvShowAxis";
-        lowerButtonTwo.Size = new Size(33, 23);
-        lowerButtonTwo.Text = "AXIS";
-        lowerButtonTwo.ToolTipText = "SHOW/HIDE AXIS";
-        lowerButtonTwo.CheckedChanged += new EventHandler(OnShowMinorToggled);
-        // lowerButtonThree
-        lowerButtonThree.Checked = true;
-        lowerButtonThree.CheckOnClick = true;
-        lowerButtonThree.CheckState = CheckState.Checked;
-        lowerButtonThree.DisplayStyle = ToolStripItemDisplayStyle.Text;
-        lowerButtonThree.ImageTransparentColor = Color.Magenta;
-        lowerButtonThree.Name = "btnSvShowOrds";
-        lowerButtonThree.Size = new Size(41, 23);
-        lowerButtonThree.Text = "ORDS";
-        lowerButtonThree.ToolTipText = "SHOW/HIDE ORDINATES";
-        lowerButtonThree.CheckedChanged += new EventHandler(OnShowLabelsToggled);
-        // lowerButtonFour
-        lowerButtonFour.Checked = true;
-        lowerButtonFour.CheckOnClick = true;
-        lowerButtonFour.CheckState = CheckState.Checked;
-        lowerButtonFour.DisplayStyle = ToolStripItemDisplayStyle.Text;
-        lowerButtonFour.ImageTransparentColor = Color.Magenta;
-        lowerButtonFour.Name = "btnSvShowTicks";
-        lowerButtonFour.Size = new Size(38, 23);
-        lowerButtonFour.Text = "TICKS";
-        lowerButtonFour.ToolTipText = "SHOW/HIDE TICKS";
-        lowerButtonFour.CheckedChanged += new EventHandler(OnShowCursorToggled);
-        // lowerButtonFive
-        lowerButtonFive.Checked = true;
-        lowerButtonFive.CheckOnClick = true;
-        lowerButtonFive.CheckState = CheckState.Checked;
-        lowerButtonFive.DisplayStyle = ToolStripItemDisplayStyle.Text;
-        lowerButtonFive.Image = (Image)resources.GetObject("btnSvShowText.Image");
-        lowerButtonFive.ImageTransparentColor = Color.Magenta;
-        lowerButtonFive.Name = "btnSvShowText";
-        lowerButtonFive.Size = new Size(33, 23);
-        lowerButtonFive.Text = "TEXT";
-        lowerButtonFive.ToolTipText = "SHOW/HIDE TEXT";
-        lowerButtonFive.CheckedChanged += new EventHandler(OnShowAxesToggled);
+        // btnSvShowGrid
+        btnSvShowGrid.Checked = true;
+        btnSvShowGrid.CheckOnClick = true;
+        btnSvShowGrid.CheckState = CheckState.Checked;
+        btnSvShowGrid.DisplayStyle = ToolStripItemDisplayStyle.Text;
+        btnSvShowGrid.ImageTransparentColor = Color.Magenta;
+        btnSvShowGrid.Name = "btnSvShowGrid";
+        btnSvShowGrid.Size = new Size(37, 23);
+        btnSvShowGrid.Text = "GRID";
+        btnSvShowGrid.ToolTipText = "SHOW/HIDE GRID";
+        btnSvShowGrid.CheckedChanged += new EventHandler(OnShowMajorToggled);
+        // btnSvShowAxis
+        btnSvShowAxis.Checked = true;
+        btnSvShowAxis.CheckOnClick = true;
+        btnSvShowAxis.CheckState = CheckState.Checked;
+        btnSvShowAxis.DisplayStyle = ToolStripItemDisplayStyle.Text;
+        btnSvShowAxis.ImageTransparentColor = Color.Magenta;
+        btnSvShowAxis.Name = "btnSvShowAxis";
+        btnSvShowAxis.Size = new Size(33, 23);
+        btnSvShowAxis.Text = "AXIS";
+        btnSvShowAxis.ToolTipText = "SHOW/HIDE AXIS";
+        btnSvShowAxis.CheckedChanged += new EventHandler(OnShowMinorToggled);
+        // btnSvShowOrds
+        btnSvShowOrds.Checked = true;
+        btnSvShowOrds.CheckOnClick = true;
+        btnSvShowOrds.CheckState = CheckState.Checked;
+        btnSvShowOrds.DisplayStyle = ToolStripItemDisplayStyle.Text;
+        btnSvShowOrds.ImageTransparentColor = Color.Magenta;
+        btnSvShowOrds.Name = "btnSvShowOrds";
+        btnSvShowOrds.Size = new Size(41, 23);
+        btnSvShowOrds.Text = "ORDS";
+        btnSvShowOrds.ToolTipText = "SHOW/HIDE ORDINATES";
+        btnSvShowOrds.CheckedChanged += new EventHandler(OnShowLabelsToggled);
+        // btnSvShowTicks
+        btnSvShowTicks.Checked = true;
+        btnSvShowTicks.CheckOnClick = true;
+        btnSvShowTicks.CheckState = CheckState.Checked;
+        btnSvShowTicks.DisplayStyle = ToolStripItemDisplayStyle.Text;
+        btnSvShowTicks.ImageTransparentColor = Color.Magenta;
+        btnSvShowTicks.Name = "btnSvShowTicks";
+        btnSvShowTicks.Size = new Size(38, 23);
+        btnSvShowTicks.Text = "TICKS";
+        btnSvShowTicks.ToolTipText = "SHOW/HIDE TICKS";
+        btnSvShowTicks.CheckedChanged += new EventHandler(OnShowCursorToggled);
+        // btnSvShowText
+        btnSvShowText.Checked = true;
+        btnSvShowText.CheckOnClick = true;
+        btnSvShowText.CheckState = CheckState.Checked;
+        btnSvShowText.DisplayStyle = ToolStripItemDisplayStyle.Text;
+        btnSvShowText.Image = (Image)resources.GetObject("btnSvShowText.Image");
+        btnSvShowText.ImageTransparentColor = Color.Magenta;
+        btnSvShowText.Name = "btnSvShowText";
+        btnSvShowText.Size = new Size(33, 23);
+        btnSvShowText.Text = "TEXT";
+        btnSvShowText.ToolTipText = "SHOW/HIDE TEXT";
+        btnSvShowText.CheckedChanged += new EventHandler(OnShowAxesToggled);
         // lowerStatusLabel
         lowerStatusLabel.Name = "lblSectionCursorCoords";
         lowerStatusLabel.RightToLeft = RightToLeft.No;
@@ -2539,12 +2539,12 @@ internal sealed partial class ProjectExplorerForm : Form
         mainToolStrip.Font = new Font("Segoe UI", 8.25f);
         mainToolStrip.GripStyle = ToolStripGripStyle.Hidden;
         mainToolStrip.Items.AddRange(new ToolStripItem[] {
-            gridButtonSix,
-            moveUpButton,
-            moveDownButton,
+            cbShowSectionView,
+            btnSvMoveToStartStation,
+            btnSvMoveToPreviousStation,
             cbSvStationList,
-            printButton,
-            editButton,
+            btnSvMoveToNextStation,
+            btnSvMoveToEndStation,
             gridSepNine,
             rootLabel,
             cbSvSectionList,
@@ -2556,33 +2556,33 @@ internal sealed partial class ProjectExplorerForm : Form
         mainToolStrip.Size = new Size(625, 25);
         mainToolStrip.TabIndex = 1;
         mainToolStrip.Text = "toolStrip1";
-        // gridButtonSix
-        gridButtonSix.Alignment = ToolStripItemAlignment.Right;
-        gridButtonSix.CheckOnClick = true;
-        gridButtonSix.DisplayStyle = ToolStripItemDisplayStyle.Image;
-        gridButtonSix.Image = (Image)resources.GetObject("cbShowSectionView.Image");
-        gridButtonSix.ImageTransparentColor = Color.Magenta;
-        gridButtonSix.Name = "cbShowSectionView";
-        gridButtonSix.RightToLeft = RightToLeft.No;
-        gridButtonSix.Size = new Size(23, 22);
-        gridButtonSix.Text = "SECTION VIEW";
-        gridButtonSix.ToolTipText = "SHOW/HIDE SECTION VIEW";
-        // moveUpButton
-        moveUpButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
-        moveUpButton.Image = (Image)resources.GetObject("btnSvMoveToStartStation.Image");
-        moveUpButton.ImageTransparentColor = Color.Magenta;
-        moveUpButton.Name = "btnSvMoveToStartStation";
-        moveUpButton.Size = new Size(23, 22);
-        moveUpButton.ToolTipText = "GO TO START STATION";
-        moveUpButton.Click += new EventHandler(SelectFirstItem);
-        // moveDownButton
-        moveDownButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
-        moveDownButton.Image = (Image)resources.GetObject("btnSvMoveToPreviousStation.Image");
-        moveDownButton.ImageTransparentColor = Color.Magenta;
-        moveDownButton.Name = "btnSvMoveToPreviousStation";
-        moveDownButton.Size = new Size(23, 22);
-        moveDownButton.ToolTipText = "GO TO PREVIOUS STATION";
-        moveDownButton.Click += new EventHandler(SelectPreviousItem);
+        // cbShowSectionView
+        cbShowSectionView.Alignment = ToolStripItemAlignment.Right;
+        cbShowSectionView.CheckOnClick = true;
+        cbShowSectionView.DisplayStyle = ToolStripItemDisplayStyle.Image;
+        cbShowSectionView.Image = (Image)resources.GetObject("cbShowSectionView.Image");
+        cbShowSectionView.ImageTransparentColor = Color.Magenta;
+        cbShowSectionView.Name = "cbShowSectionView";
+        cbShowSectionView.RightToLeft = RightToLeft.No;
+        cbShowSectionView.Size = new Size(23, 22);
+        cbShowSectionView.Text = "SECTION VIEW";
+        cbShowSectionView.ToolTipText = "SHOW/HIDE SECTION VIEW";
+        // btnSvMoveToStartStation
+        btnSvMoveToStartStation.DisplayStyle = ToolStripItemDisplayStyle.Image;
+        btnSvMoveToStartStation.Image = (Image)resources.GetObject("btnSvMoveToStartStation.Image");
+        btnSvMoveToStartStation.ImageTransparentColor = Color.Magenta;
+        btnSvMoveToStartStation.Name = "btnSvMoveToStartStation";
+        btnSvMoveToStartStation.Size = new Size(23, 22);
+        btnSvMoveToStartStation.ToolTipText = "GO TO START STATION";
+        btnSvMoveToStartStation.Click += new EventHandler(SelectFirstItem);
+        // btnSvMoveToPreviousStation
+        btnSvMoveToPreviousStation.DisplayStyle = ToolStripItemDisplayStyle.Image;
+        btnSvMoveToPreviousStation.Image = (Image)resources.GetObject("btnSvMoveToPreviousStation.Image");
+        btnSvMoveToPreviousStation.ImageTransparentColor = Color.Magenta;
+        btnSvMoveToPreviousStation.Name = "btnSvMoveToPreviousStation";
+        btnSvMoveToPreviousStation.Size = new Size(23, 22);
+        btnSvMoveToPreviousStation.ToolTipText = "GO TO PREVIOUS STATION";
+        btnSvMoveToPreviousStation.Click += new EventHandler(SelectPreviousItem);
         // cbSvStationList
         cbSvStationList.DropDownWidth = 60;
         cbSvStationList.Name = "cbSvStationList";
@@ -2593,22 +2593,22 @@ internal sealed partial class ProjectExplorerForm : Form
         cbSvStationList.Enter += new EventHandler(OnBoxLoaded);
         cbSvStationList.KeyUp += new KeyEventHandler(OnPreviewKeyDown);
         cbSvStationList.TextChanged += new EventHandler(OnBoxResized);
-        // printButton
-        printButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
-        printButton.Image = (Image)resources.GetObject("btnSvMoveToNextStation.Image");
-        printButton.ImageTransparentColor = Color.Magenta;
-        printButton.Name = "btnSvMoveToNextStation";
-        printButton.Size = new Size(23, 22);
-        printButton.ToolTipText = "GO TO NEXT STATION";
-        printButton.Click += new EventHandler(SelectNextItem);
-        // editButton
-        editButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
-        editButton.Image = (Image)resources.GetObject("btnSvMoveToEndStation.Image");
-        editButton.ImageTransparentColor = Color.Magenta;
-        editButton.Name = "btnSvMoveToEndStation";
-        editButton.Size = new Size(23, 22);
-        editButton.ToolTipText = "GO TO END STATION";
-        editButton.Click += new EventHandler(SelectLastItem);
+        // btnSvMoveToNextStation
+        btnSvMoveToNextStation.DisplayStyle = ToolStripItemDisplayStyle.Image;
+        btnSvMoveToNextStation.Image = (Image)resources.GetObject("btnSvMoveToNextStation.Image");
+        btnSvMoveToNextStation.ImageTransparentColor = Color.Magenta;
+        btnSvMoveToNextStation.Name = "btnSvMoveToNextStation";
+        btnSvMoveToNextStation.Size = new Size(23, 22);
+        btnSvMoveToNextStation.ToolTipText = "GO TO NEXT STATION";
+        btnSvMoveToNextStation.Click += new EventHandler(SelectNextItem);
+        // btnSvMoveToEndStation
+        btnSvMoveToEndStation.DisplayStyle = ToolStripItemDisplayStyle.Image;
+        btnSvMoveToEndStation.Image = (Image)resources.GetObject("btnSvMoveToEndStation.Image");
+        btnSvMoveToEndStation.ImageTransparentColor = Color.Magenta;
+        btnSvMoveToEndStation.Name = "btnSvMoveToEndStation";
+        btnSvMoveToEndStation.Size = new Size(23, 22);
+        btnSvMoveToEndStation.ToolTipText = "GO TO END STATION";
+        btnSvMoveToEndStation.Click += new EventHandler(SelectLastItem);
         // gridSepNine
         gridSepNine.Name = "toolStripSeparator39";
         gridSepNine.Overflow = ToolStripItemOverflow.Never;
@@ -2774,57 +2774,57 @@ internal sealed partial class ProjectExplorerForm : Form
         // mainToolStrip2
         mainToolStrip2.Font = new Font("Segoe UI", 8.25f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
         mainToolStrip2.Items.AddRange(new ToolStripItem[] {
-            rootButtonOne,
-            reportButton,
+            btnAddObjectSet,
+            btnRemObjectSet,
             rootSepOne,
-            deleteToolButton,
+            btnRunActions,
             rootSepTwo,
-            projectButton,
+            btnReportHistory,
             projectSeparator});
         mainToolStrip2.Location = new Point(0, 0);
         mainToolStrip2.Name = "tsObjectSets";
         mainToolStrip2.Size = new Size(325, 25);
         mainToolStrip2.TabIndex = 2;
         mainToolStrip2.Text = "toolStrip3";
-        // rootButtonOne
-        rootButtonOne.DisplayStyle = ToolStripItemDisplayStyle.Image;
-        rootButtonOne.Image = (Image)resources.GetObject("btnAddObjectSet.Image");
-        rootButtonOne.ImageTransparentColor = Color.Magenta;
-        rootButtonOne.Name = "btnAddObjectSet";
-        rootButtonOne.Size = new Size(23, 22);
-        rootButtonOne.ToolTipText = "CREATE OBJECT SET...";
-        rootButtonOne.Click += new EventHandler(OnSetToolbarClicked);
-        // reportButton
-        reportButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
-        reportButton.Image = (Image)resources.GetObject("btnRemObjectSet.Image");
-        reportButton.ImageTransparentColor = Color.Magenta;
-        reportButton.Name = "btnRemObjectSet";
-        reportButton.Size = new Size(23, 22);
-        reportButton.ToolTipText = "DELETE OBJECT SET";
-        reportButton.Click += new EventHandler(RefreshToolStripOnClick);
+        // btnAddObjectSet
+        btnAddObjectSet.DisplayStyle = ToolStripItemDisplayStyle.Image;
+        btnAddObjectSet.Image = (Image)resources.GetObject("btnAddObjectSet.Image");
+        btnAddObjectSet.ImageTransparentColor = Color.Magenta;
+        btnAddObjectSet.Name = "btnAddObjectSet";
+        btnAddObjectSet.Size = new Size(23, 22);
+        btnAddObjectSet.ToolTipText = "CREATE OBJECT SET...";
+        btnAddObjectSet.Click += new EventHandler(OnSetToolbarClicked);
+        // btnRemObjectSet
+        btnRemObjectSet.DisplayStyle = ToolStripItemDisplayStyle.Image;
+        btnRemObjectSet.Image = (Image)resources.GetObject("btnRemObjectSet.Image");
+        btnRemObjectSet.ImageTransparentColor = Color.Magenta;
+        btnRemObjectSet.Name = "btnRemObjectSet";
+        btnRemObjectSet.Size = new Size(23, 22);
+        btnRemObjectSet.ToolTipText = "DELETE OBJECT SET";
+        btnRemObjectSet.Click += new EventHandler(RefreshToolStripOnClick);
         // rootSepOne
         rootSepOne.Name = "toolStripSeparator40";
         rootSepOne.Size = new Size(6, 25);
-        // deleteToolButton
-        deleteToolButton.Image = (Image)resources.GetObject("btnRunActions.Image");
-        deleteToolButton.ImageTransparentColor = Color.Magenta;
-        deleteToolButton.Name = "btnRunActions";
-        deleteToolButton.Size = new Size(118, 22);
-        deleteToolButton.Text = "RUN ALL ACTIONS";
-        deleteToolButton.ToolTipText = "RUN ALL OBJECT SET ACTIONS";
-        deleteToolButton.Click += new EventHandler(GenerateAllReports);
+        // btnRunActions
+        btnRunActions.Image = (Image)resources.GetObject("btnRunActions.Image");
+        btnRunActions.ImageTransparentColor = Color.Magenta;
+        btnRunActions.Name = "btnRunActions";
+        btnRunActions.Size = new Size(118, 22);
+        btnRunActions.Text = "RUN ALL ACTIONS";
+        btnRunActions.ToolTipText = "RUN ALL OBJECT SET ACTIONS";
+        btnRunActions.Click += new EventHandler(GenerateAllReports);
         // rootSepTwo
         rootSepTwo.Name = "toolStripSeparator41";
         rootSepTwo.Size = new Size(6, 25);
-        // projectButton
-        projectButton.Image = (Image)resources.GetObject("btnReportHistory.Image");
-        projectButton.ImageTransparentColor = Color.Magenta;
-        projectButton.Margin = new Padding(2, 1, 0, 2);
-        projectButton.Name = "btnReportHistory";
-        projectButton.Size = new Size(100, 22);
-        projectButton.Text = "VIEW HISTORY";
-        projectButton.ToolTipText = "VIEW OUTPUT GENERATION HISTORY";
-        projectButton.Click += new EventHandler(OnGenerateAllClick);
+        // btnReportHistory
+        btnReportHistory.Image = (Image)resources.GetObject("btnReportHistory.Image");
+        btnReportHistory.ImageTransparentColor = Color.Magenta;
+        btnReportHistory.Margin = new Padding(2, 1, 0, 2);
+        btnReportHistory.Name = "btnReportHistory";
+        btnReportHistory.Size = new Size(100, 22);
+        btnReportHistory.Text = "VIEW HISTORY";
+        btnReportHistory.ToolTipText = "VIEW OUTPUT GENERATION HISTORY";
+        btnReportHistory.Click += new EventHandler(OnGenerateAllClick);
         // projectSeparator
         projectSeparator.Name = "toolStripSeparator37";
         projectSeparator.Size = new Size(6, 25);
@@ -2850,90 +2850,90 @@ internal sealed partial class ProjectExplorerForm : Form
         // toolStrip
         toolStrip.Font = new Font("Segoe UI", 8.25f, FontStyle.Regular, GraphicsUnit.Point, (byte)0);
         toolStrip.Items.AddRange(new ToolStripItem[] {
-            lowerToolButtonOne,
+            btnClearSelectionSet,
             lowerToolSeparatorOne,
-            lowerToolButtonTwo,
-            lowerToolButtonThree,
-            lowerToolButtonFour,
+            btnReportMoveUp,
+            btnReportMoveDown,
+            btnReportRemoveItem,
             gridSepSeven,
-            lowerToolButtonFive,
+            btnRunThisAction,
             gridSepEight,
-            addToolButton,
+            btnObjectSetFilter,
             lowerToolSeparatorTwo,
-            alignmentButton,
+            btnObjectSetCompareTo,
             gridSepSix});
         toolStrip.Location = new Point(0, 0);
         toolStrip.Name = "tsObjectSetContent";
         toolStrip.Size = new Size(583, 25);
         toolStrip.TabIndex = 1;
         toolStrip.Text = "toolStrip3";
-        // lowerToolButtonOne
-        lowerToolButtonOne.DisplayStyle = ToolStripItemDisplayStyle.Image;
-        lowerToolButtonOne.Image = (Image)resources.GetObject("btnClearSelectionSet.Image");
-        lowerToolButtonOne.ImageTransparentColor = Color.Magenta;
-        lowerToolButtonOne.Name = "btnClearSelectionSet";
-        lowerToolButtonOne.Size = new Size(23, 22);
-        lowerToolButtonOne.ToolTipText = "CLEAR CONTENT FROM OBJECT SET";
-        lowerToolButtonOne.Click += new EventHandler(OnClearObjectSetClick);
+        // btnClearSelectionSet
+        btnClearSelectionSet.DisplayStyle = ToolStripItemDisplayStyle.Image;
+        btnClearSelectionSet.Image = (Image)resources.GetObject("btnClearSelectionSet.Image");
+        btnClearSelectionSet.ImageTransparentColor = Color.Magenta;
+        btnClearSelectionSet.Name = "btnClearSelectionSet";
+        btnClearSelectionSet.Size = new Size(23, 22);
+        btnClearSelectionSet.ToolTipText = "CLEAR CONTENT FROM OBJECT SET";
+        btnClearSelectionSet.Click += new EventHandler(OnClearObjectSetClick);
         // lowerToolSeparatorOne
         lowerToolSeparatorOne.Name = "toolStripSeparator16";
         lowerToolSeparatorOne.Size = new Size(6, 25);
-        // lowerToolButtonTwo
-        lowerToolButtonTwo.DisplayStyle = ToolStripItemDisplayStyle.Image;
-        lowerToolButtonTwo.Image = (Image)resources.GetObject("btnReportMoveUp.Image");
-        lowerToolButtonTwo.ImageTransparentColor = Color.Magenta;
-        lowerToolButtonTwo.Name = "btnReportMoveUp";
-        lowerToolButtonTwo.Size = new Size(23, 22);
-        lowerToolButtonTwo.ToolTipText = "MOVE UP";
-        lowerToolButtonTwo.Click += new EventHandler(RefreshItemSelection);
-        // lowerToolButtonThree
-        lowerToolButtonThree.DisplayStyle = ToolStripItemDisplayStyle.Image;
-        lowerToolButtonThree.Image = (Image)resources.GetObject("btnReportMoveDown.Image");
-        lowerToolButtonThree.ImageTransparentColor = Color.Magenta;
-        lowerToolButtonThree.Name = "btnReportMoveDown";
-        lowerToolButtonThree.Size = new Size(23, 22);
-        lowerToolButtonThree.ToolTipText = "MOVE DOWN";
-        lowerToolButtonThree.Click += new EventHandler(UpdateItemPanel);
-        // lowerToolButtonFour
-        lowerToolButtonFour.DisplayStyle = ToolStripItemDisplayStyle.Image;
-        lowerToolButtonFour.Image = (Image)resources.GetObject("btnReportRemoveItem.Image");
-        lowerToolButtonFour.ImageTransparentColor = Color.Magenta;
-        lowerToolButtonFour.Name = "btnReportRemoveItem";
-        lowerToolButtonFour.Size = new Size(23, 22);
-        lowerToolButtonFour.ToolTipText = "REMOVE SELECTED ITEM";
-        lowerToolButtonFour.Click += new EventHandler(RefreshOnIdle);
+        // btnReportMoveUp
+        btnReportMoveUp.DisplayStyle = ToolStripItemDisplayStyle.Image;
+        btnReportMoveUp.Image = (Image)resources.GetObject("btnReportMoveUp.Image");
+        btnReportMoveUp.ImageTransparentColor = Color.Magenta;
+        btnReportMoveUp.Name = "btnReportMoveUp";
+        btnReportMoveUp.Size = new Size(23, 22);
+        btnReportMoveUp.ToolTipText = "MOVE UP";
+        btnReportMoveUp.Click += new EventHandler(RefreshItemSelection);
+        // btnReportMoveDown
+        btnReportMoveDown.DisplayStyle = ToolStripItemDisplayStyle.Image;
+        btnReportMoveDown.Image = (Image)resources.GetObject("btnReportMoveDown.Image");
+        btnReportMoveDown.ImageTransparentColor = Color.Magenta;
+        btnReportMoveDown.Name = "btnReportMoveDown";
+        btnReportMoveDown.Size = new Size(23, 22);
+        btnReportMoveDown.ToolTipText = "MOVE DOWN";
+        btnReportMoveDown.Click += new EventHandler(UpdateItemPanel);
+        // btnReportRemoveItem
+        btnReportRemoveItem.DisplayStyle = ToolStripItemDisplayStyle.Image;
+        btnReportRemoveItem.Image = (Image)resources.GetObject("btnReportRemoveItem.Image");
+        btnReportRemoveItem.ImageTransparentColor = Color.Magenta;
+        btnReportRemoveItem.Name = "btnReportRemoveItem";
+        btnReportRemoveItem.Size = new Size(23, 22);
+        btnReportRemoveItem.ToolTipText = "REMOVE SELECTED ITEM";
+        btnReportRemoveItem.Click += new EventHandler(RefreshOnIdle);
         // gridSepSeven
         gridSepSeven.Name = "toolStripSeparator19";
         gridSepSeven.Size = new Size(6, 25);
-        // lowerToolButtonFive
-        lowerToolButtonFive.Image = (Image)resources.GetObject("btnRunThisAction.Image");
-        lowerToolButtonFive.ImageTransparentColor = Color.Magenta;
-        lowerToolButtonFive.Name = "btnRunThisAction";
-        lowerToolButtonFive.Size = new Size(92, 22);
-        lowerToolButtonFive.Text = "RUN ACTION";
-        lowerToolButtonFive.Click += new EventHandler(GenerateSelectedReport);
+        // btnRunThisAction
+        btnRunThisAction.Image = (Image)resources.GetObject("btnRunThisAction.Image");
+        btnRunThisAction.ImageTransparentColor = Color.Magenta;
+        btnRunThisAction.Name = "btnRunThisAction";
+        btnRunThisAction.Size = new Size(92, 22);
+        btnRunThisAction.Text = "RUN ACTION";
+        btnRunThisAction.Click += new EventHandler(GenerateSelectedReport);
         // gridSepEight
         gridSepEight.Name = "toolStripSeparator38";
         gridSepEight.Size = new Size(6, 25);
-        // addToolButton
-        addToolButton.Enabled = false;
-        addToolButton.Image = (Image)resources.GetObject("btnObjectSetFilter.Image");
-        addToolButton.ImageTransparentColor = Color.Magenta;
-        addToolButton.Name = "btnObjectSetFilter";
-        addToolButton.Size = new Size(94, 22);
-        addToolButton.Text = "ADD FILTER...";
-        addToolButton.Click += new EventHandler(OnItemContextAction);
+        // btnObjectSetFilter
+        btnObjectSetFilter.Enabled = false;
+        btnObjectSetFilter.Image = (Image)resources.GetObject("btnObjectSetFilter.Image");
+        btnObjectSetFilter.ImageTransparentColor = Color.Magenta;
+        btnObjectSetFilter.Name = "btnObjectSetFilter";
+        btnObjectSetFilter.Size = new Size(94, 22);
+        btnObjectSetFilter.Text = "ADD FILTER...";
+        btnObjectSetFilter.Click += new EventHandler(OnItemContextAction);
         // lowerToolSeparatorTwo
         lowerToolSeparatorTwo.Name = "toolStripSeparator17";
         lowerToolSeparatorTwo.Size = new Size(6, 25);
-        // alignmentButton
-        alignmentButton.Enabled = false;
-        alignmentButton.Image = (Image)resources.GetObject("btnObjectSetCompareTo.Image");
-        alignmentButton.ImageTransparentColor = Color.Magenta;
-        alignmentButton.Name = "btnObjectSetCompareTo";
-        alignmentButton.Size = new Size(105, 22);
-        alignmentButton.Text = "COMPARE TO...";
-        alignmentButton.Click += new EventHandler(OnObjectSetSelected);
+        // btnObjectSetCompareTo
+        btnObjectSetCompareTo.Enabled = false;
+        btnObjectSetCompareTo.Image = (Image)resources.GetObject("btnObjectSetCompareTo.Image");
+        btnObjectSetCompareTo.ImageTransparentColor = Color.Magenta;
+        btnObjectSetCompareTo.Name = "btnObjectSetCompareTo";
+        btnObjectSetCompareTo.Size = new Size(105, 22);
+        btnObjectSetCompareTo.Text = "COMPARE TO...";
+        btnObjectSetCompareTo.Click += new EventHandler(OnObjectSetSelected);
         // gridSepSix
         gridSepSix.Name = "toolStripSeparator36";
         gridSepSix.Size = new Size(6, 25);
@@ -3005,47 +3005,47 @@ internal sealed partial class ProjectExplorerForm : Form
         LargeIconImages.Images.SetKeyName(2, "1802.ico");
         LargeIconImages.Images.SetKeyName(3, "1871.ico");
         LargeIconImages.Images.SetKeyName(4, "1917.ico");
-        // addFileButton
-        addFileButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-        addFileButton.Location = new Point(854, 528);
-        addFileButton.Margin = new Padding(2);
-        addFileButton.Name = "btnHelp";
-        addFileButton.Size = new Size(80, 23);
-        addFileButton.TabIndex = 1;
-        addFileButton.Text = "HELP";
-        addFileButton.UseVisualStyleBackColor = true;
-        addFileButton.Click += new EventHandler(OnToolbarRefreshClick);
-        // removeFileButton
-        removeFileButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-        removeFileButton.DialogResult = DialogResult.OK;
-        removeFileButton.Location = new Point(686, 528);
-        removeFileButton.Margin = new Padding(2);
-        removeFileButton.Name = "btnClose";
-        removeFileButton.Size = new Size(80, 23);
-        removeFileButton.TabIndex = 2;
-        removeFileButton.Text = "CLOSE";
-        removeFileButton.UseVisualStyleBackColor = true;
-        removeFileButton.Click += new EventHandler(OnExitClick);
-        // moveFileButton
-        moveFileButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-        moveFileButton.Location = new Point(770, 528);
-        moveFileButton.Margin = new Padding(2);
-        moveFileButton.Name = "btnAbout";
-        moveFileButton.Size = new Size(80, 23);
-        moveFileButton.TabIndex = 5;
-        moveFileButton.Text = "ABOUT...";
-        moveFileButton.UseVisualStyleBackColor = true;
-        moveFileButton.Click += new EventHandler(OnShowAboutDialog);
-        // exportButton
-        exportButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
-        exportButton.Location = new Point(119, 528);
-        exportButton.Margin = new Padding(2);
-        exportButton.Name = "btnOptions";
-        exportButton.Size = new Size(105, 23);
-        exportButton.TabIndex = 6;
-        exportButton.Text = "LAYOUT OPTIONS...";
-        exportButton.UseVisualStyleBackColor = true;
-        exportButton.Click += new EventHandler(OnDisplayOptionsClick);
+        // btnHelp
+        btnHelp.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+        btnHelp.Location = new Point(854, 528);
+        btnHelp.Margin = new Padding(2);
+        btnHelp.Name = "btnHelp";
+        btnHelp.Size = new Size(80, 23);
+        btnHelp.TabIndex = 1;
+        btnHelp.Text = "HELP";
+        btnHelp.UseVisualStyleBackColor = true;
+        btnHelp.Click += new EventHandler(OnToolbarRefreshClick);
+        // btnClose
+        btnClose.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+        btnClose.DialogResult = DialogResult.OK;
+        btnClose.Location = new Point(686, 528);
+        btnClose.Margin = new Padding(2);
+        btnClose.Name = "btnClose";
+        btnClose.Size = new Size(80, 23);
+        btnClose.TabIndex = 2;
+        btnClose.Text = "CLOSE";
+        btnClose.UseVisualStyleBackColor = true;
+        btnClose.Click += new EventHandler(OnExitClick);
+        // btnAbout
+        btnAbout.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+        btnAbout.Location = new Point(770, 528);
+        btnAbout.Margin = new Padding(2);
+        btnAbout.Name = "btnAbout";
+        btnAbout.Size = new Size(80, 23);
+        btnAbout.TabIndex = 5;
+        btnAbout.Text = "ABOUT...";
+        btnAbout.UseVisualStyleBackColor = true;
+        btnAbout.Click += new EventHandler(OnShowAboutDialog);
+        // btnOptions
+        btnOptions.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
+        btnOptions.Location = new Point(119, 528);
+        btnOptions.Margin = new Padding(2);
+        btnOptions.Name = "btnOptions";
+        btnOptions.Size = new Size(105, 23);
+        btnOptions.TabIndex = 6;
+        btnOptions.Text = "LAYOUT OPTIONS...";
+        btnOptions.UseVisualStyleBackColor = true;
+        btnOptions.Click += new EventHandler(OnDisplayOptionsClick);
         // contextMenu3
         contextMenu3.Name = "menu_lvTriangles";
         contextMenu3.Size = new Size(61, 4);
@@ -3103,16 +3103,16 @@ internal sealed partial class ProjectExplorerForm : Form
         ItemToolTip.ToolTipIcon = ToolTipIcon.Warning;
         ItemToolTip.UseAnimation = false;
         ItemToolTip.UseFading = false;
-        // closeButton
-        closeButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
-        closeButton.Location = new Point(10, 528);
-        closeButton.Margin = new Padding(2);
-        closeButton.Name = "btnPreferences";
-        closeButton.Size = new Size(105, 23);
-        closeButton.TabIndex = 29;
-        closeButton.Text = "PREFERENCES...";
-        closeButton.UseVisualStyleBackColor = true;
-        closeButton.Click += new EventHandler(OnPreferencesClick);
+        // btnPreferences
+        btnPreferences.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
+        btnPreferences.Location = new Point(10, 528);
+        btnPreferences.Margin = new Padding(2);
+        btnPreferences.Name = "btnPreferences";
+        btnPreferences.Size = new Size(105, 23);
+        btnPreferences.TabIndex = 29;
+        btnPreferences.Text = "PREFERENCES...";
+        btnPreferences.UseVisualStyleBackColor = true;
+        btnPreferences.Click += new EventHandler(OnPreferencesClick);
         // groupMenu
         groupMenu.Name = "menu_lvPoints";
         groupMenu.Size = new Size(61, 4);
@@ -3133,16 +3133,16 @@ internal sealed partial class ProjectExplorerForm : Form
         FeatureLinePointMenu.Name = "menu_lvAlignments";
         FeatureLinePointMenu.Size = new Size(61, 4);
         FeatureLinePointMenu.Opening += new CancelEventHandler(OnFeatureLinePointMenuOpening);
-        // browseButton
-        browseButton.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
-        browseButton.Location = new Point(228, 528);
-        browseButton.Margin = new Padding(2);
-        browseButton.Name = "btnResetLayout";
-        browseButton.Size = new Size(105, 23);
-        browseButton.TabIndex = 32;
-        browseButton.Text = "RESET LAYOUT";
-        browseButton.UseVisualStyleBackColor = true;
-        browseButton.Click += new EventHandler(OnCommandInvoked);
+        // btnResetLayout
+        btnResetLayout.Anchor = AnchorStyles.Bottom | AnchorStyles.Left;
+        btnResetLayout.Location = new Point(228, 528);
+        btnResetLayout.Margin = new Padding(2);
+        btnResetLayout.Name = "btnResetLayout";
+        btnResetLayout.Size = new Size(105, 23);
+        btnResetLayout.TabIndex = 32;
+        btnResetLayout.Text = "RESET LAYOUT";
+        btnResetLayout.UseVisualStyleBackColor = true;
+        btnResetLayout.Click += new EventHandler(OnCommandInvoked);
         // projectTimer
         projectTimer.Tick += new EventHandler(OnRefreshTimerTick);
         // ProjectExplorerForm
@@ -3150,12 +3150,12 @@ internal sealed partial class ProjectExplorerForm : Form
         AutoScaleMode = AutoScaleMode.Dpi;
         ClientSize = new Size(944, 562);
         Controls.Add(mainTabs);
-        Controls.Add(addFileButton);
-        Controls.Add(moveFileButton);
-        Controls.Add(removeFileButton);
-        Controls.Add(closeButton);
-        Controls.Add(exportButton);
-        Controls.Add(browseButton);
+        Controls.Add(btnHelp);
+        Controls.Add(btnAbout);
+        Controls.Add(btnClose);
+        Controls.Add(btnPreferences);
+        Controls.Add(btnOptions);
+        Controls.Add(btnResetLayout);
         Font = new Font("Segoe UI", 8.25f);
         Icon = (Icon)resources.GetObject("$this.Icon");
         Margin = new Padding(2);

@@ -68,7 +68,7 @@ internal sealed partial class ProjectExplorerForm : Form {
 	/// disabled drop-downs show that object. Unlocking enables them again without a refresh.
 	/// </summary>
 	private void ApplyDryRunSetting(object sender, EventArgs e) {
-		preferenceOptions.LockNetworkView = dryRunButton.Checked;
+		preferenceOptions.LockNetworkView = cbLockSelection.Checked;
 		if (preferenceOptions.LockNetworkView) {
 			ObjectId entityId = GetSingleSelectedObjectId(lvPipes);
 			RefreshDropDownLabels(entityId);
@@ -118,13 +118,13 @@ internal sealed partial class ProjectExplorerForm : Form {
 	/// </summary>
 	private void ApplyResponsiveLayout(object sender, EventArgs e) {
 		cbGroupAlignmentEntities.Visible = this.Width > 750;
-		browseButton.Visible = this.Width > 650;
-		exportButton.Visible = this.Width > 525;
-		closeButton.Visible = heightNumeric.Visible = heightLabel.Visible = this.Width > 400;
+		btnResetLayout.Visible = this.Width > 650;
+		btnOptions.Visible = this.Width > 525;
+		btnPreferences.Visible = heightNumeric.Visible = heightLabel.Visible = this.Width > 400;
 		spacingNumeric.Visible = spacingLabel.Visible = this.Width > 550;
-		exportButton2.DisplayStyle = this.Width > 550 ? ToolStripItemDisplayStyle.ImageAndText : ToolStripItemDisplayStyle.Image;
-		applyButton.DisplayStyle = this.Width > 550 ? ToolStripItemDisplayStyle.ImageAndText : ToolStripItemDisplayStyle.Image;
-		clearButton.DisplayStyle = detailSelectButton.DisplayStyle = this.Width > 480 ? ToolStripItemDisplayStyle.ImageAndText : ToolStripItemDisplayStyle.Image;
+		btnRemoveTriangleFilter.DisplayStyle = this.Width > 550 ? ToolStripItemDisplayStyle.ImageAndText : ToolStripItemDisplayStyle.Image;
+		btnRemovePointFilter.DisplayStyle = this.Width > 550 ? ToolStripItemDisplayStyle.ImageAndText : ToolStripItemDisplayStyle.Image;
+		btnApplyTriangleFilter.DisplayStyle = btnApplyPointFilter.DisplayStyle = this.Width > 480 ? ToolStripItemDisplayStyle.ImageAndText : ToolStripItemDisplayStyle.Image;
 	}
 	/// <summary>
 	/// Each status method adds its own lines to infoStrings and then sets the tooltip, image index
@@ -282,16 +282,16 @@ internal sealed partial class ProjectExplorerForm : Form {
 	/// </summary>
 	private void OnMainSplitterMoved(object sender, SplitterEventArgs e) {
 		var leftWidth = mainSplitter.Panel1.Width;
-		if ((leftWidth < 320)) projectButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
-		else projectButton.DisplayStyle = ToolStripItemDisplayStyle.ImageAndText;
+		if ((leftWidth < 320)) btnReportHistory.DisplayStyle = ToolStripItemDisplayStyle.Image;
+		else btnReportHistory.DisplayStyle = ToolStripItemDisplayStyle.ImageAndText;
 		var leftPanelWidth = mainSplitter.Panel1.Width;
-		if ((leftPanelWidth < 220)) deleteToolButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
-		else deleteToolButton.DisplayStyle = ToolStripItemDisplayStyle.ImageAndText;
-		if ((mainSplitter.Panel2.Width < 400)) alignmentButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
-		else alignmentButton.DisplayStyle = ToolStripItemDisplayStyle.ImageAndText;
-		if ((mainSplitter.Panel2.Width < 340)) addToolButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
-		else addToolButton.DisplayStyle = ToolStripItemDisplayStyle.ImageAndText;
-		if ((mainSplitter.Panel2.Width < 280)) lowerToolButtonFive.DisplayStyle = ToolStripItemDisplayStyle.Image;
-		else lowerToolButtonFive.DisplayStyle = ToolStripItemDisplayStyle.ImageAndText;
+		if ((leftPanelWidth < 220)) btnRunActions.DisplayStyle = ToolStripItemDisplayStyle.Image;
+		else btnRunActions.DisplayStyle = ToolStripItemDisplayStyle.ImageAndText;
+		if ((mainSplitter.Panel2.Width < 400)) btnObjectSetCompareTo.DisplayStyle = ToolStripItemDisplayStyle.Image;
+		else btnObjectSetCompareTo.DisplayStyle = ToolStripItemDisplayStyle.ImageAndText;
+		if ((mainSplitter.Panel2.Width < 340)) btnObjectSetFilter.DisplayStyle = ToolStripItemDisplayStyle.Image;
+		else btnObjectSetFilter.DisplayStyle = ToolStripItemDisplayStyle.ImageAndText;
+		if ((mainSplitter.Panel2.Width < 280)) btnRunThisAction.DisplayStyle = ToolStripItemDisplayStyle.Image;
+		else btnRunThisAction.DisplayStyle = ToolStripItemDisplayStyle.ImageAndText;
 	}
 }

@@ -139,9 +139,9 @@ internal sealed partial class ProjectExplorerForm : System.Windows.Forms.Form
         LargePreview.MouseWheel += OnCanvasMouseWheel;
         MediumPreview.MouseWheel += OnCanvasMouseWheel2;
         TinyPreview.MouseWheel += ZoomOnMouseWheel;
-        dryRunButton.CheckedChanged += ApplyDryRunSetting;
-        bottomButtonSix.CheckedChanged += OnPanelToggleChanged;
-        gridButtonSix.CheckedChanged += OnToggleSidePanel;
+        cbLockSelection.CheckedChanged += ApplyDryRunSetting;
+        cbShowNetworkView.CheckedChanged += OnPanelToggleChanged;
+        cbShowSectionView.CheckedChanged += OnToggleSidePanel;
         autoUpdateCheck.CheckedChanged += OnCollapseToggled;
         cbGroupAlignmentEntities.SelectedIndexChanged += OnProfileComboChanged;
         cbFilterPipesAndStructures.SelectedIndexChanged += OnViewModeChanged;

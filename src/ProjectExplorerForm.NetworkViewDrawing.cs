@@ -263,7 +263,7 @@ internal sealed partial class ProjectExplorerForm : Form
 
 	private void OnPanelToggleChanged(object sender, EventArgs e)
 	{
-		preferenceOptions.ShowNetworkView = bottomButtonSix.Checked;
+		preferenceOptions.ShowNetworkView = cbShowNetworkView.Checked;
 		lowerSplit.Panel2Collapsed = !preferenceOptions.ShowNetworkView;
 		Redraw(ActiveIds, false);
 	}
@@ -419,31 +419,31 @@ internal sealed partial class ProjectExplorerForm : Form
 
 	private void OnGridToggled(object sender, EventArgs e)
 	{
-		preferenceOptions.NetworkViewShowGrid = bottomButtonOne.Checked;
+		preferenceOptions.NetworkViewShowGrid = btnNvShowGrid.Checked;
 		Redraw(ActiveIds, false);
 	}
 
 	private void OnGuidesToggled(object sender, EventArgs e)
 	{
-		preferenceOptions.NetworkViewShowAxis = bottomButtonTwo.Checked;
+		preferenceOptions.NetworkViewShowAxis = btnNvShowAxis.Checked;
 		Redraw(ActiveIds, false);
 	}
 
 	private void OnLabelsToggled(object sender, EventArgs e)
 	{
-		preferenceOptions.NetworkViewShowText = bottomButtonThree.Checked;
+		preferenceOptions.NetworkViewShowText = btnNvShowText.Checked;
 		Redraw(ActiveIds, false);
 	}
 
 	private void OnPolylinesToggled(object sender, EventArgs e)
 	{
-		preferenceOptions.NetworkViewShowOrdinates = bottomButtonFour.Checked;
+		preferenceOptions.NetworkViewShowOrdinates = btnNvShowOrds.Checked;
 		Redraw(ActiveIds, false);
 	}
 
 	private void OnExtrasToggled(object sender, EventArgs e)
 	{
-		preferenceOptions.NetworkViewShowTicks = bottomButtonFive.Checked;
+		preferenceOptions.NetworkViewShowTicks = btnNvShowTicks.Checked;
 		Redraw(ActiveIds, false);
 	}
 

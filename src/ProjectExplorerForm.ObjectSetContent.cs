@@ -57,27 +57,27 @@ internal sealed partial class ProjectExplorerForm : Form
       // fifth, which depends on the set's key.
       if (0 == objectSets[treeIndex].Count)
       {
-        lowerToolButtonTwo.Enabled = false;
-        lowerToolButtonThree.Enabled = false;
-        lowerToolButtonFour.Enabled = false;
-        lowerToolButtonOne.Enabled = false;
-        alignmentButton.Enabled = false;
-        addToolButton.Enabled = false;
-        lowerToolButtonFive.Enabled = false;
+        btnReportMoveUp.Enabled = false;
+        btnReportMoveDown.Enabled = false;
+        btnReportRemoveItem.Enabled = false;
+        btnClearSelectionSet.Enabled = false;
+        btnObjectSetCompareTo.Enabled = false;
+        btnObjectSetFilter.Enabled = false;
+        btnRunThisAction.Enabled = false;
       }
       else
       {
-        lowerToolButtonTwo.Enabled = true;
-        lowerToolButtonThree.Enabled = true;
-        lowerToolButtonFour.Enabled = true;
-        lowerToolButtonOne.Enabled = true;
-        alignmentButton.Enabled = true;
-        addToolButton.Enabled = true;
+        btnReportMoveUp.Enabled = true;
+        btnReportMoveDown.Enabled = true;
+        btnReportRemoveItem.Enabled = true;
+        btnClearSelectionSet.Enabled = true;
+        btnObjectSetCompareTo.Enabled = true;
+        btnObjectSetFilter.Enabled = true;
 
         KeyValuePair<int, string[]> treeData = SetNames[treeIndex];
 
         // The fifth button is enabled only when the set's key is non-zero.
-        lowerToolButtonFive.Enabled = 0 != treeData.Key;
+        btnRunThisAction.Enabled = 0 != treeData.Key;
       }
 
       // Populate the list view with the drawing's current entities of the set

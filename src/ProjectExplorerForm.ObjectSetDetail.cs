@@ -98,8 +98,8 @@ internal sealed partial class ProjectExplorerForm : Form
 
     // Both buttons start disabled. Only the alignment branch and the corridor branch turn one back
     // on.
-    addToolButton.Enabled =
-      alignmentButton.Enabled =
+    btnObjectSetFilter.Enabled =
+      btnObjectSetCompareTo.Enabled =
       false;
 
     // The detail list is shown only when exactly one set and exactly one object are selected. With
@@ -198,7 +198,7 @@ internal sealed partial class ProjectExplorerForm : Form
     // matches more than one cast is therefore shown by the earliest branch.
     if(alignment != null)
     {
-      alignmentButton.Enabled = true;
+      btnObjectSetCompareTo.Enabled = true;
 
       Dictionary<ColumnKind, string[]> specifiedFormatValues =
         new Dictionary<ColumnKind, string[]>();
@@ -270,7 +270,7 @@ internal sealed partial class ProjectExplorerForm : Form
     }
     else if (corridor != null)
     {
-      addToolButton.Enabled = true;
+      btnObjectSetFilter.Enabled = true;
 
       // The corridor payload is '|'-separated. The first field must parse as an integer, and the
       // last field holds a comma list of entries. Convert.ToInt32 throws on a non-numeric first
@@ -660,19 +660,19 @@ internal sealed partial class ProjectExplorerForm : Form
       rootMenu
     );
 
-    rootButtonOne.Enabled = true;
-    projectButton.Enabled = true;
+    btnAddObjectSet.Enabled = true;
+    btnReportHistory.Enabled = true;
 
     // Delete and report are only possible when at least one set exists.
     if (SetNames.Count > 0)
     {
-      deleteToolButton.Enabled = true;
-      reportButton.Enabled = true;
+      btnRunActions.Enabled = true;
+      btnRemObjectSet.Enabled = true;
     }
     else
     {
-      deleteToolButton.Enabled = false;
-      reportButton.Enabled = false;
+      btnRunActions.Enabled = false;
+      btnRemObjectSet.Enabled = false;
     }
   }
   #endregion (End Object Sets)

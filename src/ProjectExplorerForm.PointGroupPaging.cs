@@ -115,15 +115,15 @@ internal sealed partial class ProjectExplorerForm : Form
     private int ReadCheckboxFlags()
     {
         int selected = 0;
-        if (bottomOkButton.Checked && bottomCancelButton.Checked)
+        if (btnCorridorCodesLeft.Checked && btnCorridorCodesRight.Checked)
         {
             selected = 0;
         }
-        else if (bottomOkButton.Checked)
+        else if (btnCorridorCodesLeft.Checked)
         {
             selected = -1;
         }
-        else if (bottomCancelButton.Checked)
+        else if (btnCorridorCodesRight.Checked)
         {
             selected = 1;
         }
@@ -162,9 +162,9 @@ internal sealed partial class ProjectExplorerForm : Form
         cbPointsPageList.SelectedIndex = -1;
         cbPointsPageList.Items.Clear();
         cbPointsPageList.ToolTipText = string.Empty;
-        detailSelectButton.Enabled = false;
-        applyButton.Enabled = false;
-        detailSelectButton.Tag = new PlotSettings();
+        btnApplyPointFilter.Enabled = false;
+        btnRemovePointFilter.Enabled = false;
+        btnApplyPointFilter.Tag = new PlotSettings();
 
         if (lvPointGroups.SelectedItems.Count != 1)
         {
@@ -182,13 +182,13 @@ internal sealed partial class ProjectExplorerForm : Form
             PointGroup pointGroup = tr.GetObject(pointGroupId, OpenMode.ForRead) as PointGroup;
             // The filter is applied to the fresh settings object in the Tag, and the same object
             // is then passed to the edit dialog.
-            SurfaceDescriber.ApplyPointGroupFilter(tr, pointGroup, (PlotSettings)detailSelectButton.Tag);
+            SurfaceDescriber.ApplyPointGroupFilter(tr, pointGroup, (PlotSettings)btnApplyPointFilter.Tag);
             itemsById = SurfaceDescriber.GetPointGroupPointRows(tr, pointGroupId, numberFormat, ContextName, unitSuffix, IsLoading,
                 (AngleFormat)displayOptions.AzimuthFormat, LabelStyleName, (AngleDisplayMode)displayOptions.BearingDisplayType);
             // Keys are sorted ascending so pages run in point-number order.
             labelKeys = new List<uint>(itemsById.Keys);
             labelKeys.Sort();
-            detailSelectButton.Enabled = true;
+            btnApplyPointFilter.Enabled = true;
         }
 
         // Removing before adding keeps exactly one OnPageChanged subscription however often the
@@ -305,7 +305,7 @@ internal sealed partial class ProjectExplorerForm : Form
             return;
         }
 
-        PlotSettings filterSettings = (PlotSettings)detailSelectButton.Tag;
+        PlotSettings filterSettings = (PlotSettings)btnApplyPointFilter.Tag;
         DialogResult result = ShowEntryDialog(pointGroupId, displayOptions.WorldDecimalPlaces, ref filterSettings);
         if (result == DialogResult.OK)
         {
@@ -313,7 +313,7 @@ internal sealed partial class ProjectExplorerForm : Form
             // itemsById keeps every row. The tooltip's total therefore stays unchanged.
             labelKeys = SurfaceDescriber.FilterPointNumbers(itemsById, false, filterSettings);
             BuildPageItems(labelKeys.Count, preferenceOptions.PointGroupPointsPerPage, itemsById.Count);
-            applyButton.Enabled = true;
+            btnRemovePointFilter.Enabled = true;
         }
 
         // The tool strip is refreshed whether or not the dialog was accepted.
@@ -336,14 +336,14 @@ internal sealed partial class ProjectExplorerForm : Form
 
         // The four flags are cleared on the shared settings object held in the Tag. The visible
         // keys are then rebuilt from every row, and Apply is disabled again.
-        PlotSettings filterSettings = (PlotSettings)detailSelectButton.Tag;
+        PlotSettings filterSettings = (PlotSettings)btnApplyPointFilter.Tag;
         filterSettings.IsModified = false;
         filterSettings.IsLocked = false;
         filterSettings.IsVisible = false;
         filterSettings.IsEnabled = false;
         labelKeys = new List<uint>(itemsById.Keys);
         BuildPageItems(labelKeys.Count, preferenceOptions.PointGroupPointsPerPage, itemsById.Count);
-        applyButton.Enabled = false;
+        btnRemovePointFilter.Enabled = false;
     }
 
     private void HandleListMouseDown(object sender, MouseEventArgs e)

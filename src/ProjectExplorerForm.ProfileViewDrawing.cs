@@ -21,31 +21,31 @@ internal sealed partial class ProjectExplorerForm : Form
 
 	private void OnShowMajorToggled(object sender, EventArgs e)
 	{
-		preferenceOptions.SectionViewShowGrid = lowerButtonOne.Checked;
+		preferenceOptions.SectionViewShowGrid = btnSvShowGrid.Checked;
 		DrawProfile(MediumBuffer, sampleCount, sampleStep, false);
 	}
 
 	private void OnShowMinorToggled(object sender, EventArgs e)
 	{
-		preferenceOptions.SectionViewShowAxis = lowerButtonTwo.Checked;
+		preferenceOptions.SectionViewShowAxis = btnSvShowAxis.Checked;
 		DrawProfile(MediumBuffer, sampleCount, sampleStep, false);
 	}
 
 	private void OnShowAxesToggled(object sender, EventArgs e)
 	{
-		preferenceOptions.SectionViewShowText = lowerButtonFive.Checked;
+		preferenceOptions.SectionViewShowText = btnSvShowText.Checked;
 		DrawProfile(MediumBuffer, sampleCount, sampleStep, false);
 	}
 
 	private void OnShowLabelsToggled(object sender, EventArgs e)
 	{
-		preferenceOptions.SectionViewShowOrdinates = lowerButtonThree.Checked;
+		preferenceOptions.SectionViewShowOrdinates = btnSvShowOrds.Checked;
 		DrawProfile(MediumBuffer, sampleCount, sampleStep, false);
 	}
 
 	private void OnShowCursorToggled(object sender, EventArgs e)
 	{
-		preferenceOptions.SectionViewShowTicks = lowerButtonFour.Checked;
+		preferenceOptions.SectionViewShowTicks = btnSvShowTicks.Checked;
 		DrawProfile(MediumBuffer, sampleCount, sampleStep, false);
 	}
 
@@ -62,8 +62,8 @@ internal sealed partial class ProjectExplorerForm : Form
 
 	private void ApplyNormalMode(object sender, EventArgs e)
 	{
-		displayModeButton.Image = lowerItemOne.Image;
-		displayModeButton.ToolTipText = lowerItemOne.Text;
+		ddbtnSvZoomMode.Image = lowerItemOne.Image;
+		ddbtnSvZoomMode.ToolTipText = lowerItemOne.Text;
 		isNormalMode = true;
 		// Normal mode sets both flags true, reverse mode clears only the label flag, and copy mode
 		// clears only the normal flag.
@@ -72,16 +72,16 @@ internal sealed partial class ProjectExplorerForm : Form
 
 	private void ApplyReverseMode(object sender, EventArgs e)
 	{
-		displayModeButton.Image = lowerItemTwo.Image;
-		displayModeButton.ToolTipText = lowerItemTwo.Text;
+		ddbtnSvZoomMode.Image = lowerItemTwo.Image;
+		ddbtnSvZoomMode.ToolTipText = lowerItemTwo.Text;
 		isNormalMode = true;
 		isLabelMode = false;
 	}
 
 	private void ApplyCopyMode(object sender, EventArgs e)
 	{
-		displayModeButton.Image = copyModeItem.Image;
-		displayModeButton.ToolTipText = copyModeItem.Text;
+		ddbtnSvZoomMode.Image = copyModeItem.Image;
+		ddbtnSvZoomMode.ToolTipText = copyModeItem.Text;
 		isNormalMode = false;
 		isLabelMode = true;
 	}

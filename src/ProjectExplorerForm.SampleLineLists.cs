@@ -169,10 +169,10 @@ internal sealed partial class ProjectExplorerForm : Form
         // selected, because the method returns before they are re-enabled.
         if (initialize == true)
         {
-            this.moveUpButton.Enabled = false;
-            this.moveDownButton.Enabled = false;
-            this.printButton.Enabled = false;
-            this.editButton.Enabled = false;
+            this.btnSvMoveToStartStation.Enabled = false;
+            this.btnSvMoveToPreviousStation.Enabled = false;
+            this.btnSvMoveToNextStation.Enabled = false;
+            this.btnSvMoveToEndStation.Enabled = false;
 
             this.cbSvStationList.SelectedIndex = -1;
             this.cbSvStationList.Items.Clear();
@@ -230,10 +230,10 @@ internal sealed partial class ProjectExplorerForm : Form
 
         if (initialize == true)
         {
-            this.moveUpButton.Enabled = true;
-            this.moveDownButton.Enabled = true;
-            this.printButton.Enabled = true;
-            this.editButton.Enabled = true;
+            this.btnSvMoveToStartStation.Enabled = true;
+            this.btnSvMoveToPreviousStation.Enabled = true;
+            this.btnSvMoveToNextStation.Enabled = true;
+            this.btnSvMoveToEndStation.Enabled = true;
 
             this.cbSvStationList.Items.AddRange(lstrStations.ToArray());
             this.cbSvStationList.Enabled = true;

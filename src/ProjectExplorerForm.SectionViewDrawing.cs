@@ -310,7 +310,7 @@ internal sealed partial class ProjectExplorerForm : Form
 
     private void OnToggleSidePanel(object sender, EventArgs e)
     {
-        this.preferenceOptions.ShowSectionView = this.gridButtonSix.Checked;
+        this.preferenceOptions.ShowSectionView = this.cbShowSectionView.Checked;
         this.reportLowerSplit.Panel1Collapsed = !this.preferenceOptions.ShowSectionView;
         this.DrawProfile(this.MediumBuffer, this.sampleCount, this.sampleStep, false);
     }

@@ -191,12 +191,12 @@ internal sealed partial class ProjectExplorerForm : Form
         cbSurfacePageList.Items.Clear();
         cbSurfacePageList.ToolTipText = "";
 
-        clearButton.Enabled = false;
-        exportButton2.Enabled = false;
+        btnApplyTriangleFilter.Enabled = false;
+        btnRemoveTriangleFilter.Enabled = false;
         // The tag holds the filter bounds for the current surface. It is rebuilt for each
         // selection, and ApplyFilterToSurface and UpdateSurfaceOptions read it back with a cast,
         // so it must always be a PlotSettings.
-        clearButton.Tag = new PlotSettings();
+        btnApplyTriangleFilter.Tag = new PlotSettings();
 
         if (lvSurfaces.SelectedItems.Count != 1)
         {
@@ -216,7 +216,7 @@ internal sealed partial class ProjectExplorerForm : Form
 
             // Bounds are written into the fresh settings before paging starts, so the filter
             // dialog opens with this surface's values.
-            SurfaceDescriber.UpdateSurfaceBounds(acTrans, surface, (PlotSettings)clearButton.Tag);
+            SurfaceDescriber.UpdateSurfaceBounds(acTrans, surface, (PlotSettings)btnApplyTriangleFilter.Tag);
 
             // All four page handlers are detached before one is attached. Without this, handlers
             // from an earlier surface would pile up and each page change would fill the list more
@@ -232,7 +232,7 @@ internal sealed partial class ProjectExplorerForm : Form
                 pageKeys = new List<uint>(pageValues.Keys);
 
                 cbSurfacePageList.SelectedIndexChanged += new EventHandler(this.ShowTinPage);
-                clearButton.Enabled = true;
+                btnApplyTriangleFilter.Enabled = true;
                 // Before filtering, pageKeys holds every key, so count and total match and the
                 // tooltip reports zero filtered.
                 UpdatePageRangeItems(pageKeys.Count, preferenceOptions.SurfaceTrianglesPerPage, pageValues.Count);
@@ -243,7 +243,7 @@ internal sealed partial class ProjectExplorerForm : Form
                 pageKeys = new List<uint>(pageValues.Keys);
 
                 cbSurfacePageList.SelectedIndexChanged += new EventHandler(this.ShowGridPage);
-                clearButton.Enabled = true;
+                btnApplyTriangleFilter.Enabled = true;
                 UpdatePageRangeItems(pageKeys.Count, preferenceOptions.SurfaceTrianglesPerPage, pageValues.Count);
             }
             else if (surface is TinVolumeSurface)
@@ -252,7 +252,7 @@ internal sealed partial class ProjectExplorerForm : Form
                 pageKeys = new List<uint>(pageValues.Keys);
 
                 cbSurfacePageList.SelectedIndexChanged += new EventHandler(this.ShowTinVolumePage);
-                clearButton.Enabled = true;
+                btnApplyTriangleFilter.Enabled = true;
                 UpdatePageRangeItems(pageKeys.Count, preferenceOptions.SurfaceTrianglesPerPage, pageValues.Count);
             }
             else if (surface is GridVolumeSurface)
@@ -261,7 +261,7 @@ internal sealed partial class ProjectExplorerForm : Form
                 pageKeys = new List<uint>(pageValues.Keys);
 
                 cbSurfacePageList.SelectedIndexChanged += new EventHandler(this.ShowGridVolumePage);
-                clearButton.Enabled = true;
+                btnApplyTriangleFilter.Enabled = true;
                 UpdatePageRangeItems(pageKeys.Count, preferenceOptions.SurfaceTrianglesPerPage, pageValues.Count);
             }
         }
@@ -401,7 +401,7 @@ internal sealed partial class ProjectExplorerForm : Form
             return;
         }
 
-        PlotSettings settings = (PlotSettings)clearButton.Tag;
+        PlotSettings settings = (PlotSettings)btnApplyTriangleFilter.Tag;
 
         using (Transaction acTrans = Autodesk.AutoCAD.ApplicationServices.Core.Application.DocumentManager.MdiActiveDocument.Database.TransactionManager.StartTransaction())
         {
@@ -420,7 +420,7 @@ internal sealed partial class ProjectExplorerForm : Form
                     // again.
                     pageKeys = SurfaceDescriber.FilterPointNumbers(pageValues, false, settings);
                     UpdatePageRangeItems(pageKeys.Count, preferenceOptions.SurfaceTrianglesPerPage, pageValues.Count);
-                    exportButton2.Enabled = true;
+                    btnRemoveTriangleFilter.Enabled = true;
                 }
             }
             if (surface is GridSurface || surface is GridVolumeSurface)
@@ -430,7 +430,7 @@ internal sealed partial class ProjectExplorerForm : Form
                 {
                     pageKeys = SurfaceDescriber.SelectIdsCrossingBounds(pageValues, false, settings);
                     UpdatePageRangeItems(pageKeys.Count, preferenceOptions.SurfaceTrianglesPerPage, pageValues.Count);
-                    exportButton2.Enabled = true;
+                    btnRemoveTriangleFilter.Enabled = true;
                 }
             }
         }
@@ -459,7 +459,7 @@ internal sealed partial class ProjectExplorerForm : Form
 
         // Clearing these flags resets the filter state held in the tag. This object is shared by
         // reference with later filter runs.
-        PlotSettings settings = (PlotSettings)clearButton.Tag;
+        PlotSettings settings = (PlotSettings)btnApplyTriangleFilter.Tag;
         settings.IsModified = false;
         settings.IsLocked = false;
         settings.IsVisible = false;
@@ -469,7 +469,7 @@ internal sealed partial class ProjectExplorerForm : Form
         // only after a filter has been applied.
         pageKeys = new List<uint>(pageValues.Keys);
         UpdatePageRangeItems(pageKeys.Count, preferenceOptions.SurfaceTrianglesPerPage, pageValues.Count);
-        exportButton2.Enabled = false;
+        btnRemoveTriangleFilter.Enabled = false;
     }
 
     private void SortAuxListByColumn(object sender, ColumnClickEventArgs e)

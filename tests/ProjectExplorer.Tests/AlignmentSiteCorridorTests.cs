@@ -224,8 +224,8 @@ public class AlignmentSiteCorridorTests
             Select(corridors, "Corridor - (1)");
             // A side chosen while no code is: no lines, and no fault.
             var lines = F<ListView>(form, "lvCorridorLines");
-            F<ToolStripButton>(form, "bottomOkButton").Checked = false;
-            F<ToolStripButton>(form, "bottomOkButton").Checked = true;
+            F<ToolStripButton>(form, "btnCorridorCodesLeft").Checked = false;
+            F<ToolStripButton>(form, "btnCorridorCodesLeft").Checked = true;
             Assert.Empty(lines.Items);
             var regions = C<ListView>(form, "lvCorridorRegions");
             Assert.Equal(new[] { "Baseline (1)", "RG - Road Assembly - (1)" }, Col(regions, "Name"));
@@ -237,9 +237,9 @@ public class AlignmentSiteCorridorTests
             Assert.Equal(new[] { "Show All  (2)", "Top  (1)", "ETW  (1)" }, filter.Items.Cast<string>());
             Assert.Equal(new[] { "Baseline (1)", "ETW", "Top" }, Col(lines, "Name").OrderBy(n => n));
             Assert.True(lines.Items.Cast<ListViewItem>().Single(i => i.Text == "Baseline (1)").SubItems[1].Font.Bold);
-            F<ToolStripButton>(form, "bottomCancelButton").Checked = false;
+            F<ToolStripButton>(form, "btnCorridorCodesRight").Checked = false;
             Assert.Equal(new[] { "Baseline (1)", "ETW" }, Col(lines, "Name").OrderBy(n => n));
-            F<ToolStripButton>(form, "bottomCancelButton").Checked = true;
+            F<ToolStripButton>(form, "btnCorridorCodesRight").Checked = true;
             filter.SelectedIndex = 1;
             Assert.Equal(new[] { "Baseline (1)", "Top" }, Col(lines, "Name").OrderBy(n => n));
 

@@ -109,7 +109,7 @@ public class ObjectSetInteractionTests
         {
             // Create a set from the toolbar; the dialog is answered with a name.
             Show(form, "tabObjectSets");
-            Click(form, "rootButtonOne", f => f.Controls.Find("tbName", true).Single().Text = "Road Set");
+            Click(form, "btnAddObjectSet", f => f.Controls.Find("tbName", true).Single().Text = "Road Set");
             var sets = F<ListView>(form, "lvObjectSets");
             Assert.Equal(new[] { "Road Set|None" }, sets.Items.Cast<ListViewItem>().Select(i => i.Text + "|" + i.SubItems[2].Text));
 
@@ -136,17 +136,17 @@ public class ObjectSetInteractionTests
 
             // Move the baseline up, remove the erased entry.
             Select(content, "3");
-            Click(form, "lowerToolButtonTwo");
+            Click(form, "btnReportMoveUp");
             Select(content, "3");
-            Click(form, "lowerToolButtonFour");
+            Click(form, "btnReportRemoveItem");
             Assert.Equal(new[] { "Alignment - (1)|", "Baseline (1)|" }, Rows(content));
             Assert.Equal("2", sets.Items[0].SubItems[1].Text);
 
             // Compare the alignment to (2); filter the baseline by its feature line code.
             Select(content, "1");
-            Click(form, "alignmentButton", f => Select(((ObreRel.C3D.ProjectExplorer.AlignmentSelectorForm)f).AlignmentsList, "Alignment - (2)"));
+            Click(form, "btnObjectSetCompareTo", f => Select(((ObreRel.C3D.ProjectExplorer.AlignmentSelectorForm)f).AlignmentsList, "Alignment - (2)"));
             Select(content, "2");
-            Click(form, "addToolButton", f => F<ListView>(f, "lvValues").Items[0].Selected = true);
+            Click(form, "btnObjectSetFilter", f => F<ListView>(f, "lvValues").Items[0].Selected = true);
             Assert.Equal(new[] { "Alignment - (1)|Alignment - (2)", "Baseline (1)|" }, Rows(content));
             Assert.Equal("0|Top", F<System.Collections.Generic.List<System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<ObjectId, string>>>>(form, "objectSets")[0][1].Value);
 
@@ -169,9 +169,9 @@ public class ObjectSetInteractionTests
             int targetEasting = details.Columns.Cast<ColumnHeader>().Single(c => c.Text == "Target Easting").Index;
             Assert.Equal(new[] { "80.0000", "" }, new[] { 8, 9 }.Select(i => details.Items[i].SubItems[targetEasting].Text));
             // With no entry selected, the alignment's compare button is off again.
-            Assert.True(F<ToolStripItem>(form, "alignmentButton").Enabled);
+            Assert.True(F<ToolStripItem>(form, "btnObjectSetCompareTo").Enabled);
             Select(content, "none");
-            Assert.False(F<ToolStripItem>(form, "alignmentButton").Enabled);
+            Assert.False(F<ToolStripItem>(form, "btnObjectSetCompareTo").Enabled);
 
             // Rename the set from its menu.
             Answer(() => Menu(sets, "Rename Object Set...").PerformClick(), f => f.Controls.Find("tbName", true).Single().Text = "Main Set");
@@ -180,7 +180,7 @@ public class ObjectSetInteractionTests
 
             // Clear the set, then delete it.
             Select(content, "1");
-            Click(form, "lowerToolButtonOne");
+            Click(form, "btnClearSelectionSet");
             Assert.Empty(content.Items);
             Assert.Equal("0", sets.Items[0].SubItems[1].Text);
             Answer(() => Menu(sets, "Delete Object Set...").PerformClick());
@@ -268,7 +268,7 @@ public class ObjectSetInteractionTests
             // Reset Layout brings back the default columns after they were changed.
             Show(form, "tabAlignments");
             var alignments = F<ListView>(form, "lvAlignments");
-            var reset = F<Button>(form, "browseButton");
+            var reset = F<Button>(form, "btnResetLayout");
             reset.PerformClick();
             var defaults = Columns(alignments);
             Assert.Equal("Type", alignments.Columns[1].Text);

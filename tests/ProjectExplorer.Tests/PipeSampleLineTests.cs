@@ -143,7 +143,7 @@ public class PipeSampleLineTests
             Assert.Equal(Get<Structure>(doc, "Structure - (2)").SumpElevation, F<double>(form, "minY"), 6);
 
             // The TICKS toggle marks the ground samples: the drawn view changes with it.
-            var ticks = F<ToolStripButton>(form, "bottomButtonFive");
+            var ticks = F<ToolStripButton>(form, "btnNvShowTicks");
             ticks.Checked = true;
             var on = View(form);
             ticks.Checked = false;
@@ -255,12 +255,12 @@ public class PipeSampleLineTests
             Assert.Equal(-20.0, F<double>(form, "dataMin"));
             Assert.Equal(20.0, F<double>(form, "dataMax"));
 
-            F<ToolStripItem>(form, "moveUpButton").PerformClick();
+            F<ToolStripItem>(form, "btnSvMoveToStartStation").PerformClick();
             Assert.Equal("0+050.00", Names(lines)[lines.SelectedIndices[0]]);
             Assert.Equal(3, L(form, "lvSampleLinePoints").Items.Count);
             // The section view's datum is the ground at the alignment.
             Assert.Equal(Get<TinSurface>(doc, "EG").FindElevationAtXY(50, 0), F<double>(form, "sampleStep"), 9);
-            F<ToolStripItem>(form, "printButton").PerformClick();
+            F<ToolStripItem>(form, "btnSvMoveToNextStation").PerformClick();
             Assert.Equal("0+075.00", Names(lines)[lines.SelectedIndices[0]]);
             Assert.Equal(2, L(form, "lvSampleLinePoints").Items.Count);
             // This section rises to the right (100.75 at -20, 101.75 at 20), and is drawn so: its white line lies higher right of the
@@ -270,7 +270,7 @@ public class PipeSampleLineTests
             var image = (System.Drawing.Bitmap)F<PictureBox>(form, "MediumPreview").Image;
             var white = (from x in Enumerable.Range(0, image.Width) from y in Enumerable.Range(0, image.Height) where image.GetPixel(x, y).ToArgb() == -1 select new { x, y }).ToList();
             Assert.True(white.Where(p => p.x < buffer[0]).Average(p => p.y) > white.Where(p => p.x > buffer[0]).Average(p => p.y));
-            F<ToolStripItem>(form, "editButton").PerformClick();
+            F<ToolStripItem>(form, "btnSvMoveToEndStation").PerformClick();
             Assert.Equal("0+100.00", Names(lines)[lines.SelectedIndices[0]]);
 
             EditCell(form, lines, "Sample Line", f => Set(f, "tbValue", "Last"));

@@ -148,7 +148,7 @@ public class ReportTests
             form.GetType().GetMethod("RefreshView", Any).Invoke(form, new object[] { null, "" });
             F<ListView>(form, "lvObjectSets").Items[0].Selected = true;
 
-            Click(form, "lowerToolButtonFive", DialogResult.No);
+            Click(form, "btnRunThisAction", DialogResult.No);
             string file = Path.Combine(output, "Roads - Action.csv");
             Assert.Contains("\"Main, North\",0,Standard,", File.ReadAllText(file));
             var entry = SurfaceDescriber.LoadEntries().Single();
@@ -157,7 +157,7 @@ public class ReportTests
             // VIEW HISTORY lists the entry; Clear History (confirmed) empties it.
             string[] listed = null;
             int left = -1;
-            Click(form, "projectButton", DialogResult.OK, f =>
+            Click(form, "btnReportHistory", DialogResult.OK, f =>
             {
                 var history = (ListView)f.Controls.Find("lvReportHistory", true).Single();
                 listed = history.Items[0].SubItems.Cast<ListViewItem.ListViewSubItem>().Select(i => i.Text).ToArray();
