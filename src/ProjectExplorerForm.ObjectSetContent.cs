@@ -154,12 +154,7 @@ internal sealed partial class ProjectExplorerForm : Form
             profileItem.Name = GetProfileHandle(profile);
             itemsa.Add(profileItem);
 
-            // Any copy of the handler pair attached by an earlier entry is removed first, so the
-            // pair is attached at most once per refresh.
-            list.KeyDown -= new KeyEventHandler(this.ExpandPrimaryList);
-            list.KeyUp -= new KeyEventHandler(this.CollapsePrimaryList);
-            list.KeyDown += new KeyEventHandler(this.ExpandPrimaryList);
-            list.KeyUp += new KeyEventHandler(this.CollapsePrimaryList);
+            AttachKeyHandlers(list, this.ExpandPrimaryList, this.CollapsePrimaryList);
 
             continue;
           }
@@ -185,10 +180,7 @@ internal sealed partial class ProjectExplorerForm : Form
             alignmentItem.Name = alignment.Handle.ToString();
             itemsa.Add(alignmentItem);
 
-            list.KeyDown -= new KeyEventHandler(this.ExpandPrimaryList);
-            list.KeyUp -= new KeyEventHandler(this.CollapsePrimaryList);
-            list.KeyDown += new KeyEventHandler(this.ExpandPrimaryList);
-            list.KeyUp += new KeyEventHandler(this.CollapsePrimaryList);
+            AttachKeyHandlers(list, this.ExpandPrimaryList, this.CollapsePrimaryList);
 
             continue;
           }
@@ -215,10 +207,7 @@ internal sealed partial class ProjectExplorerForm : Form
             assemblyItem.Name = assembly.Handle.ToString();
             itemsa.Add(assemblyItem);
 
-            list.KeyDown -= new KeyEventHandler(this.ExpandPrimaryList);
-            list.KeyUp -= new KeyEventHandler(this.CollapsePrimaryList);
-            list.KeyDown += new KeyEventHandler(this.ExpandPrimaryList);
-            list.KeyUp += new KeyEventHandler(this.CollapsePrimaryList);
+            AttachKeyHandlers(list, this.ExpandPrimaryList, this.CollapsePrimaryList);
 
             continue;
           }
@@ -272,10 +261,7 @@ internal sealed partial class ProjectExplorerForm : Form
 
             itemsa.Add(corridorItem);
 
-            list.KeyDown -= new KeyEventHandler(this.ExpandPrimaryList);
-            list.KeyUp -= new KeyEventHandler(this.CollapsePrimaryList);
-            list.KeyDown += new KeyEventHandler(this.ExpandPrimaryList);
-            list.KeyUp += new KeyEventHandler(this.CollapsePrimaryList);
+            AttachKeyHandlers(list, this.ExpandPrimaryList, this.CollapsePrimaryList);
 
             continue;
           }
@@ -303,10 +289,7 @@ internal sealed partial class ProjectExplorerForm : Form
               pointGroupItem.Tag = (object)null;
             itemsa.Add(pointGroupItem);
 
-            list.KeyDown -= new KeyEventHandler(this.ExpandPrimaryList);
-            list.KeyUp -= new KeyEventHandler(this.CollapsePrimaryList);
-            list.KeyDown += new KeyEventHandler(this.ExpandPrimaryList);
-            list.KeyUp += new KeyEventHandler(this.CollapsePrimaryList);
+            AttachKeyHandlers(list, this.ExpandPrimaryList, this.CollapsePrimaryList);
 
             continue;
           }
@@ -333,10 +316,7 @@ internal sealed partial class ProjectExplorerForm : Form
 
             itemsa.Add(surfaceItem);
 
-            list.KeyDown -= new KeyEventHandler(this.ExpandPrimaryList);
-            list.KeyUp -= new KeyEventHandler(this.CollapsePrimaryList);
-            list.KeyDown += new KeyEventHandler(this.ExpandPrimaryList);
-            list.KeyUp += new KeyEventHandler(this.CollapsePrimaryList);
+            AttachKeyHandlers(list, this.ExpandPrimaryList, this.CollapsePrimaryList);
 
             continue;
           }
@@ -361,10 +341,7 @@ internal sealed partial class ProjectExplorerForm : Form
 
             itemsa.Add(surfaceItem);
 
-            list.KeyDown -= new KeyEventHandler(this.ExpandPrimaryList);
-            list.KeyUp -= new KeyEventHandler(this.CollapsePrimaryList);
-            list.KeyDown += new KeyEventHandler(this.ExpandPrimaryList);
-            list.KeyUp += new KeyEventHandler(this.CollapsePrimaryList);
+            AttachKeyHandlers(list, this.ExpandPrimaryList, this.CollapsePrimaryList);
 
             continue;
           }
@@ -389,10 +366,7 @@ internal sealed partial class ProjectExplorerForm : Form
 
             itemsa.Add(surfaceItem);
 
-            list.KeyDown -= new KeyEventHandler(this.ExpandPrimaryList);
-            list.KeyUp -= new KeyEventHandler(this.CollapsePrimaryList);
-            list.KeyDown += new KeyEventHandler(this.ExpandPrimaryList);
-            list.KeyUp += new KeyEventHandler(this.CollapsePrimaryList);
+            AttachKeyHandlers(list, this.ExpandPrimaryList, this.CollapsePrimaryList);
 
             continue;
           }
@@ -415,10 +389,7 @@ internal sealed partial class ProjectExplorerForm : Form
 
             itemsa.Add(surfaceItem);
 
-            list.KeyDown -= new KeyEventHandler(this.ExpandPrimaryList);
-            list.KeyUp -= new KeyEventHandler(this.CollapsePrimaryList);
-            list.KeyDown += new KeyEventHandler(this.ExpandPrimaryList);
-            list.KeyUp += new KeyEventHandler(this.CollapsePrimaryList);
+            AttachKeyHandlers(list, this.ExpandPrimaryList, this.CollapsePrimaryList);
 
             continue;
           }
@@ -437,10 +408,7 @@ internal sealed partial class ProjectExplorerForm : Form
             ListViewItem parcelItem = ListViewHelpers.CreateListViewItem(0, 17, (object)idItem.Key, stuff2, displayOptions.ReportBuilderContentColumnIndexes, displayOptions.ReportBuilderContentColumnChecked, new int[0], preferenceOptions.ConstraintHighlightColor, new int[displayOptions.ReportBuilderContentColumnIndexes.Length], preferenceOptions.EditableValueHighlightColor, DefaultFont);
             parcelItem.Name = parcel.Handle.ToString();
             itemsa.Add(parcelItem);
-            list.KeyDown -= new KeyEventHandler(this.ExpandPrimaryList);
-            list.KeyUp -= new KeyEventHandler(this.CollapsePrimaryList);
-            list.KeyDown += new KeyEventHandler(this.ExpandPrimaryList);
-            list.KeyUp += new KeyEventHandler(this.CollapsePrimaryList);
+            AttachKeyHandlers(list, this.ExpandPrimaryList, this.CollapsePrimaryList);
 
             continue;
           }
@@ -458,10 +426,7 @@ internal sealed partial class ProjectExplorerForm : Form
             ListViewItem featureLineItem = ListViewHelpers.CreateListViewItem(0, 16, (object)idItem.Key, stuff2, displayOptions.ReportBuilderContentColumnIndexes, displayOptions.ReportBuilderContentColumnChecked, new int[0], preferenceOptions.ConstraintHighlightColor, new int[displayOptions.ReportBuilderContentColumnIndexes.Length], preferenceOptions.EditableValueHighlightColor, DefaultFont);
             featureLineItem.Name = fl.Handle.ToString();
             itemsa.Add(featureLineItem);
-            list.KeyDown -= new KeyEventHandler(this.ExpandPrimaryList);
-            list.KeyUp -= new KeyEventHandler(this.CollapsePrimaryList);
-            list.KeyDown += new KeyEventHandler(this.ExpandPrimaryList);
-            list.KeyUp += new KeyEventHandler(this.CollapsePrimaryList);
+            AttachKeyHandlers(list, this.ExpandPrimaryList, this.CollapsePrimaryList);
 
             continue;
           }
@@ -488,10 +453,7 @@ internal sealed partial class ProjectExplorerForm : Form
 
             // Pipe networks attach a different handler pair from the profile-through-feature-line
             // kinds.
-            list.KeyDown -= new KeyEventHandler(this.ForwardPointsKeyDown);
-            list.KeyUp -= new KeyEventHandler(this.ForwardPointsKeyUp);
-            list.KeyDown += new KeyEventHandler(this.ForwardPointsKeyDown);
-            list.KeyUp += new KeyEventHandler(this.ForwardPointsKeyUp);
+            AttachKeyHandlers(list, this.ForwardPointsKeyDown, this.ForwardPointsKeyUp);
 
             continue;
           }
@@ -517,10 +479,7 @@ internal sealed partial class ProjectExplorerForm : Form
             itemsa.Add(sampleLineGroupItem);
 
             // Sample line groups attach the Alt handler pair.
-            list.KeyDown -= new KeyEventHandler(this.ForwardPointsKeyDownAlt);
-            list.KeyUp -= new KeyEventHandler(this.ForwardPointsKeyUpAlt);
-            list.KeyDown += new KeyEventHandler(this.ForwardPointsKeyDownAlt);
-            list.KeyUp += new KeyEventHandler(this.ForwardPointsKeyUpAlt);
+            AttachKeyHandlers(list, this.ForwardPointsKeyDownAlt, this.ForwardPointsKeyUpAlt);
 
             continue;
           }
@@ -547,10 +506,7 @@ internal sealed partial class ProjectExplorerForm : Form
 
             // Blocks attach the command key handlers. This is the last cast, so there is no
             // continue.
-            list.KeyDown -= new KeyEventHandler(this.HandleKeyDownCommand);
-            list.KeyUp -= new KeyEventHandler(this.HandleKeyUpCommand);
-            list.KeyDown += new KeyEventHandler(this.HandleKeyDownCommand);
-            list.KeyUp += new KeyEventHandler(this.HandleKeyUpCommand);
+            AttachKeyHandlers(list, this.HandleKeyDownCommand, this.HandleKeyUpCommand);
           }
         }
       }
@@ -565,5 +521,17 @@ internal sealed partial class ProjectExplorerForm : Form
       // and ids, not opened objects. The name of the previously selected item is passed along with
       // them.
       ListViewHelpers.PopulateListView(list, itemsa, false, 0, preferenceOptions.AutoResizeColumns, listASelectedItemName, true, ActionMenu);
+    }
+
+    /// <summary>
+    /// Attaches a key handler pair to the list, first removing any copy that an earlier entry of
+    /// the same refresh attached, so each pair is attached at most once per refresh.
+    /// </summary>
+    private static void AttachKeyHandlers(ListView list, KeyEventHandler keyDown, KeyEventHandler keyUp)
+    {
+        list.KeyDown -= keyDown;
+        list.KeyUp -= keyUp;
+        list.KeyDown += keyDown;
+        list.KeyUp += keyUp;
     }
 }
