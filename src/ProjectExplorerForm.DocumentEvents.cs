@@ -230,7 +230,8 @@ internal sealed partial class ProjectExplorerForm : Form
 
     private void OnDocumentToBeDestroyed(object sender, DocumentCollectionEventArgs e)
     {
-        if (e.Document == (Document)null)
+        // Only the active drawing's lists and handlers are its own to save and release.
+        if (e.Document == (Document)null || e.Document != Autodesk.AutoCAD.ApplicationServices.Application.DocumentManager.MdiActiveDocument)
             return;
         SurfaceDescriber.SaveEntries(new List<KeyValuePair<ObjectId, string>>());
         SurfaceDescriber.SaveEntries(SetNames);

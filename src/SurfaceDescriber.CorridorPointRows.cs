@@ -140,6 +140,7 @@ internal sealed partial class SurfaceDescriber
         var rows = new Dictionary<double, string[]>();
         var corridor = tr.GetObject(corridorId, OpenMode.ForRead) as Corridor;
         Baseline baseline = corridor.Baselines[baselineIndex];
+        if (baseline.AlignmentId.IsNull) return rows;
         double[] stations = baseline.SortedStations();
         Alignment alignment = tr.GetObject(baseline.AlignmentId, OpenMode.ForRead) as Alignment;
         int rowNumber = 0;

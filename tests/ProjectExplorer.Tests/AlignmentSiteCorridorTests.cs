@@ -266,6 +266,16 @@ public class AlignmentSiteCorridorTests
             Select(corridors, "Corridor - (1)");
             Menu(corridors, "Rebuild Corridor").PerformClick();
             Assert.False(corridor.IsOutOfDate);
+
+            // A baseline with no alignment lists its rows; its baseline row gives no stations.
+            var second = corridor.Baselines.Add(new Baseline { Name = "Baseline (2)" });
+            second.BaselineRegions.Add(new BaselineRegion { Name = "RG - (2)", AssemblyId = corridor.Baselines[0].BaselineRegions[0].AssemblyId });
+            second.MainBaselineFeatureLines.Add(new CorridorFeatureLine("Top"));
+            doc.Editor.RaiseEnteringQuiescentState();
+            Select(corridors, "Corridor - (1)");
+            Select(regions, "RG - (2)");
+            Select(lines, "Baseline (2)");
+            Assert.Empty(points.Items);
         }, d =>
         {
             var corridor = Get<Corridor>(d, "Corridor - (1)");

@@ -105,6 +105,19 @@ public class MainWindowTests
             Assert.Equal("ProjectExplorer for AutoCAD Civil 3D [Two.dwg]", form.Text);
             Assert.Equal("Alignments (2)", Tab(form, "tabAlignments"));
             Assert.Equal(2, Alignments(form).Items.Count);
+            // Closing a drawing that is not the active one leaves the active one listed and refreshing.
+            var three = Drawing("Three.dwg", 3);
+            manager.Add(three);
+            manager.Close(three);
+            Assert.Equal(2, Alignments(form).Items.Count);
+            using (var tr = two.Database.TransactionManager.StartTransaction())
+            {
+                var road = (Alignment)tr.GetObject(two.Database.Objects.OfType<Alignment>().First().ObjectId, OpenMode.ForWrite);
+                road.Name = "Road 9";
+                tr.Commit();
+            }
+            two.Editor.RaiseEnteringQuiescentState();
+            Assert.Contains("Road 9", Alignments(form).Items.Cast<ListViewItem>().Select(i => i.Text));
         }
         finally { CloseAll(form, one, two); }
     }
