@@ -170,7 +170,7 @@ internal sealed partial class SurfaceDescriber
     internal static string[] BaselineRegionRow(Transaction tr, Corridor corridor, Baseline baseline, BaselineRegion region, string stationFormat, string numberFormat, string unitSuffix, int precision)
     {
         Assembly assembly = tr.GetObject(region.AssemblyId, OpenMode.ForRead) as Assembly;
-        Alignment alignment = baseline.AlignmentId.IsNull ? null : tr.GetObject(baseline.AlignmentId, OpenMode.ForRead) as Alignment;
+        Alignment alignment = GetCivilEntity(tr, baseline.AlignmentId) as Alignment;
         string result = "";
         result = region.Name;
         // Blank entries keep this row at ten columns in the same positions as BaselineRow, so both
@@ -216,7 +216,7 @@ internal sealed partial class SurfaceDescriber
     internal static string[] BaselineRow(Transaction tr, Corridor corridor, Baseline baseline, string stationFormat, string unitSuffix, int precision)
     {
         string name = "";
-        Alignment alignment = baseline.AlignmentId.IsNull ? null : tr.GetObject(baseline.AlignmentId, OpenMode.ForRead) as Alignment;
+        Alignment alignment = GetCivilEntity(tr, baseline.AlignmentId) as Alignment;
         if (alignment != null)
         {
             name = alignment.Name;
